@@ -1,0 +1,12 @@
+using System;
+
+namespace SELTEVIA.Hsms.Events
+{
+    public class DisconnectEventArgs : EventArgs
+    {
+        public DisconnectEventArgs()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace BRILELIN.ActivityLibrary {
+	public class BRILELINActivity {
+		public BRILELINActivity() {
+		}
+	}
+}

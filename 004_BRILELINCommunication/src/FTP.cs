@@ -1,0 +1,6 @@
+namespace BRILELIN.Communication
+{
+    public class FTP
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace BRILELIN.Framework
+{
+    internal interface IRemoteObserver
+    {
+        void Notify(RemoteObject notifyData);
+    }
+}

@@ -1,0 +1,4 @@
+namespace BRILELIN.Framework
+{
+    internal delegate void ResultNotifyEventHandler(RemoteObject resultData);
+}

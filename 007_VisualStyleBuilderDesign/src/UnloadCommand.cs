@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using Telerik.WinControls;
+
+namespace VisualStyleBuilder.Design
+{
+    /// <summary>
+    /// Unloads the theme from the Visual Style Builder.
+    /// </summary>
+    public class UnloadCommand : VsbCommandBase
+    {
+        public UnloadCommand()
+            : base(CommandID.Unload)
+        {
+            this.Text = "&Unload";
+            this.Shortcuts.Add(new RadShortcut(Keys.Control, Keys.U));
+        }
+
+        public override bool CanExecute(object context)
+        {
+            return VSBApplication.Instance.StorageManager.ThemeLoaded;
+        }
+
+        protected override bool ExecuteCore(object context)
+        {
+            bool processed = true;
+            // Only a true bool context asks about unsaved changes first.
+            if(context is bool && (bool)context)
+            {
+                processed = VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.PromptSave);
+            }
+            // Auto-recovery data is cleared before the unload decision, so it is cleared even when
+            // the unload is cancelled.
+            VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.ClearAutoRecoveryData);
+            // The unload goes on when the theme is unmodified or the save prompt returned true.
+            if(!VSBApplication.Instance.StorageManager.ThemeModified || processed)
+            {
+                // Theme changes are suspended while styles, repository and registrations are
+                // cleared, then resumed with false.
+                Telerik.WinControls.ThemeResolutionService.SuspendThemeChange();
+                // False is passed so that these commands clear without their own prompts.
+                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.ClearControlsStyles, false);
+                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.ClearRepository, false);
+                VSBApplication.Instance.StorageManager.ClearLoadedRegistrations();
+                VSBApplication.Instance.StorageManager.ThemeLoaded = false;
+                VSBApplication.Instance.StorageManager.ThemeModified = false;
+                VSBApplication.Instance.StorageManager.ThemeSaveName = null;
+                Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(false);
+                VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ThemeUnloaded, null, this));
+                return true;
+            }
+            return false;
+        }
+    }
+}
