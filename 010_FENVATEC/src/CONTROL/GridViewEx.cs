@@ -1,5 +1,5 @@
 using FENVATEC.DATA;
-using FENVATEC.DATA.CustomerAttributes;
+using static FENVATEC.DATA.CustomerAttributes;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using TIBCO.Rendezvous;
+using Message = TIBCO.Rendezvous.Message;
 
 namespace FENVATEC.TIB
 {
