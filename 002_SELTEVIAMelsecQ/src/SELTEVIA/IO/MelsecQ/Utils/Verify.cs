@@ -316,6 +316,15 @@ namespace SELTEVIA.IO.MelsecQ.Utils
         /// Assert not null object.
         /// </summary>
         /// <param name="a">object</param>
+        public static void IsNotNull(object a, string eMsg)
+        {
+            if (a == null) throw new MelsecQException(eMsg);
+        }
+
+        /// <summary>
+        /// Assert not null object.
+        /// </summary>
+        /// <param name="a">object</param>
         public static void IsNotNull(object a, object b, string eMsg)
         {
             // Throws only when both are null; one non-null value is enough to pass.

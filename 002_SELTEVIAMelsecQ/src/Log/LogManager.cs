@@ -1,0 +1,29 @@
+using System;
+
+namespace SELTEVIA.MelsecQ.Log
+{
+    /// <summary>
+    /// The rolling-file loggers are made by SELTEVIA.Hsms.Logs.LogManager (the Hsms assembly, where
+    /// that class is not public); each result is wrapped in this project's Logger.
+    /// </summary>
+    static class LogManager
+    {
+        private static readonly Type hsmsLogManager = Type.GetType("SELTEVIA.Hsms.Logs.LogManager, SELTEVIA.Hsms", true);
+
+        public static ILog GetNewLogger(string name, string directoryName, string fileName, bool isHourly, double maxDays, string logTimeFormat)
+        {
+            return call("GetNewLogger", new[] { typeof(string), typeof(string), typeof(string), typeof(bool), typeof(double), typeof(string) },
+                name, directoryName, fileName, isHourly, maxDays, logTimeFormat);
+        }
+
+        public static ILog GetLogger(string name, bool useLog4netConfig)
+        {
+            return call("GetLogger", new[] { typeof(string), typeof(bool) }, name, useLog4netConfig);
+        }
+
+        private static ILog call(string method, Type[] types, params object[] args)
+        {
+            return new Logger((log4net.ILog)hsmsLogManager.GetMethod(method, types).Invoke(null, args));
+        }
+    }
+}
