@@ -12,6 +12,7 @@ namespace BRILELIN.ActivityLibrary.DynamicInvoke {
 	/// </summary>
 	public class AssemblyLoader : IDisposable {
 		private AppDomain _childDomain;
+		private _AssemblyLoader _worker;
 
 		public AssemblyLoader() {
 			_childDomain = AppDomain.CreateDomain("myDomain");
@@ -30,7 +31,9 @@ namespace BRILELIN.ActivityLibrary.DynamicInvoke {
 				var type = typeof(_AssemblyLoader);
 
 				if (type.Assembly != null) {
-					var worker = (_AssemblyLoader)_childDomain.CreateInstanceFrom(type.Assembly.Location, type.FullName).Unwrap();
+					_worker = (_AssemblyLoader)_childDomain.CreateInstanceFrom(type.Assembly.Location, type.FullName).Unwrap();
+					// The worker loads the library reflection-only inside the child domain.
+					_worker.GetMethodNames(fileInfo.FullName);
 				}
 			} catch (Exception ex) {
 				throw ex;

@@ -101,6 +101,8 @@ namespace BRILELIN.ActivityLibrary.DynamicInvoke
                         // before any method is chosen.
                         ModelProperty classEditor = this.ModelItem.Properties["ClassName"];
                         classEditor.SetValue(item.CLASS_NAME);
+                        // Execute loads <LibraryName>.dll, so the library is stored by file name.
+                        this.ModelItem.Properties["LibraryName"].SetValue(System.IO.Path.GetFileNameWithoutExtension(item.LIBRARY_FULL_NAME));
 
                         ObservableCollection<DTO_METHOD_INFO> methodInfos = new ObservableCollection<DTO_METHOD_INFO>(item.METHOD_LIST);
                         methodList.ItemsSource = methodInfos;
@@ -125,6 +127,9 @@ namespace BRILELIN.ActivityLibrary.DynamicInvoke
                     // when the class selection did not write it.
                     ModelProperty classEditor = this.ModelItem.Properties["ClassName"];
                     classEditor.SetValue(method.CLASS_NAME);
+                    // Execute picks the method by MethodName; a new name clears Parameters
+                    // (ModelItem_PropertyChanged), so the list below is rebuilt for this method.
+                    this.ModelItem.Properties["MethodName"].SetValue(method.METHOD_NAME);
 
                     // Parameters is rebuilt only when it is null or empty, so switching methods
                     // keeps an argument list the user has already edited.
@@ -150,7 +155,7 @@ namespace BRILELIN.ActivityLibrary.DynamicInvoke
                                     // The type name does not resolve in this domain, so the
                                     // argument falls back to object and the type name string
                                     // becomes its default expression.
-                                    argDict.Add(param.PARAM_NAME, new InArgument<object>(param.PARAM_TYPE));
+                                    argDict.Add(param.PARAM_NAME, new InArgument<object>((object)param.PARAM_TYPE));
                                 }
                             }
                             catch
