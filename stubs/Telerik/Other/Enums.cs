@@ -10,18 +10,6 @@ namespace Telerik.WinControls
 
     public enum RadAutoSizeMode { WrapAroundChildren, FitToAvailableSize }
 
-    [Flags]
-    public enum ElementPropertyOptions
-    {
-        None = 0,
-        AffectsDisplay = 1,
-        AffectsTheme = 2,
-        CanInheritValue = 4,
-    }
-
-    [Flags]
-    public enum ValueResetFlags { None = 0, Local = 1 }
-
     public enum DisplayStyle { None, Text, Image, ImageAndText }
 
     public enum GradientStyles { Solid, Linear }
