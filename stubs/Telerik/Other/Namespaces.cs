@@ -1,0 +1,22 @@
+// Stand-in for namespaces of the control library that the designer's files import but whose
+// types it does not name: each holds one internal marker so that the imports resolve.
+
+namespace Telerik.WinControls.Design { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Themes.UI { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.UI.VisualElementTree { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.RadControlSpy { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Localization { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Elements { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Keyboard { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Docking { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Commands { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.StructuredMetadata { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Spreadsheet.UI { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.Themes.FileSerialization { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.UI.Design { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinForms.Documents.Model { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinForms.Documents.FormatProviders { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinForms.Documents.FormatProviders.Rtf { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinForms.Documents.Common.FormatProviders { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinForms.Controls.Spreadsheet.Worksheets.Margins { internal static class OtherNamespaceMarker { } }
+namespace TelerikCommon { internal static class OtherNamespaceMarker { } }
