@@ -127,8 +127,8 @@ namespace SELTEVIA.MelsecQ
 		}
 
 		/// <summary>
-		/// With useLogEvent true the same line is queued twice and written to the logger twice,
-		/// once per queue.
+		/// The debug queue writes the line to the log file; with useLogEvent true it is also
+		/// raised as LogEvent.
 		/// </summary>
 		private void onLog(eLogLevel level, string message, string log, bool useLogEvent = true)
 		{
@@ -138,7 +138,6 @@ namespace SELTEVIA.MelsecQ
 				LogQueue.Add(new EventWorkerTask(null, new LogArgs(level, message, log), ((sender, obj, arg) =>
 				{
 					LogArgs logArgs = (LogArgs)obj;
-					logger.Info(String.Format("{0},{1},{2},{3}", logArgs.CreateTime, logArgs.LogLevel, logArgs.MessageName, logArgs.Log));
 					if ((LogEvent != null))
 					{
 						LogEvent(logArgs.LogLevel, logArgs.CreateTime, logArgs.MessageName, logArgs.Log);

@@ -29,6 +29,7 @@ namespace McPlc
         private TcpClient current;
         private volatile bool running;
         private ushort injectedEndCode;
+        private int injectedCommand;
 
         /// <param name="points">points of each device: bits of B, words of W, D and ZR</param>
         public McPlcServer(int points = 65536)
@@ -72,10 +73,13 @@ namespace McPlc
             }
         }
 
-        /// <summary>The next request is answered with this end code and not carried out.</summary>
-        public void InjectEndCode(ushort endCode)
+        /// <summary>
+        /// The next request (with command 0x0401 or 0x1401 only, when given) is answered with this
+        /// end code and not carried out.
+        /// </summary>
+        public void InjectEndCode(ushort endCode, int command = 0)
         {
-            lock (memLock) { injectedEndCode = endCode; }
+            lock (memLock) { injectedEndCode = endCode; injectedCommand = command; }
         }
 
         /// <summary>Every request frame received so far.</summary>
@@ -192,7 +196,7 @@ namespace McPlc
 
             lock (memLock)
             {
-                if (injectedEndCode != 0)
+                if (injectedEndCode != 0 && (injectedCommand == 0 || injectedCommand == command))
                 {
                     ushort code = injectedEndCode;
                     injectedEndCode = 0;

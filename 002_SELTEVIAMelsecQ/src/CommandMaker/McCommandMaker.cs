@@ -92,10 +92,9 @@ namespace SELTEVIA.MelsecQ.CommandMaker
                     }
                     else
                     {
-                        // sAdd is not advanced between chunks, so every chunk in this loop starts
-                        // at the same address.
                         tmpList2.Add(new CommandOrder(device.ToString(), sAdd, 960, makeReadCommand(device, sAdd, 960, cmd_Read, subCmd_W)));
                         devPoint -= 960;
+                        sAdd += 960;
                     }
                 }
                 res.Add(tmpList2);
@@ -148,19 +147,24 @@ namespace SELTEVIA.MelsecQ.CommandMaker
         {
             // A single-bit write sends one data byte, with 0x10 for on and 0x00 for off.
             byte[] data = bit ? new byte[] { 0x10 } : new byte[] { 0x00 };
-            return makeWriteCommand(device, sAdd, 1, data);
+            return makeWriteCommand(device, sAdd, 1, data, subCmd_B);
 
         }
 
         /// <summary>
-        /// Splits the data into chunks of up to oneShortSize points, two bytes per point, read from
-        /// the buffer in order.
+        /// Splits the data into chunks of up to oneShortSize points, two bytes per point (B: up to
+        /// oneShortSize * 16 points, two per byte), read from the buffer in order.
         /// </summary>
         public List<CommandOrder> MakeWriteCommand(DEVICE device, int sAdd , int devPoint, byte[] data)
         {
             int devPoint2;
             List<CommandOrder> cmdList = new List<CommandOrder>();
             byte[] tmp = null;
+
+            // A write carries no more words than its data holds, so a group's size rounded up to
+            // 16 does not zero the words past the group.
+            if (!device.Equals(DEVICE.B))
+                devPoint = Math.Min(devPoint, data.Length / 2);
 
             using (MemoryStream ms = new MemoryStream(data))
             {                               
@@ -169,13 +173,18 @@ namespace SELTEVIA.MelsecQ.CommandMaker
                 {
                     int tmpAdd = sAdd;
 
-                    // deviceCode is a byte and DEVICE.B is an enum, so Equals compares across
-                    // types and this branch is never taken; the word branch always runs.
-                    if(deviceCode.Equals(DEVICE.B))
+                    byte[] subCommand = subCmd_W;
+                    int byteCount;
+
+                    // B goes out in bit units: one point per nibble, the first in the high nibble,
+                    // as a bit tag's value holds it (0x10 = ON).
+                    if(device.Equals(DEVICE.B))
                     {
-                        devPoint2 = devPoint > oneShortSize * 16 ? oneShortSize : devPoint / 16 + 1;
+                        devPoint2 = devPoint > oneShortSize * 16 ? oneShortSize * 16 : devPoint;
                         devPoint -= oneShortSize * 16;
                         sAdd += oneShortSize * 16;
+                        subCommand = subCmd_B;
+                        byteCount = (devPoint2 + 1) / 2;
                     }
                     else
                     {
@@ -184,6 +193,7 @@ namespace SELTEVIA.MelsecQ.CommandMaker
                         devPoint2 = devPoint > oneShortSize ? oneShortSize : devPoint;
                         devPoint -= oneShortSize;
                         sAdd += oneShortSize;
+                        byteCount = devPoint2 * 2;
                     }
 
                     // A zero or negative remainder ends the loop, so a devPoint of zero yields an
@@ -191,15 +201,15 @@ namespace SELTEVIA.MelsecQ.CommandMaker
                     if (devPoint2 <= 0)
                         break;
                                       
-                    tmp = new byte[devPoint2 * 2];
+                    tmp = new byte[byteCount];
                     ms.Read(tmp, 0, tmp.Length);
-                    cmdList.Add(new CommandOrder(device.ToString(), tmpAdd, devPoint2, makeWriteCommand(device, tmpAdd, devPoint2, tmp)));
+                    cmdList.Add(new CommandOrder(device.ToString(), tmpAdd, devPoint2, makeWriteCommand(device, tmpAdd, devPoint2, tmp, subCommand)));
                 }
             }
             return cmdList;
         }
 
-        private byte[] makeWriteCommand(DEVICE device, int sAdd, int devPoint, byte[] data)
+        private byte[] makeWriteCommand(DEVICE device, int sAdd, int devPoint, byte[] data, byte[] subCommand)
         {
             List<byte> ret = new List<byte>(21);
             ret.AddRange(subheader);       // Sub Header
@@ -213,7 +223,7 @@ namespace SELTEVIA.MelsecQ.CommandMaker
 
             ret.AddRange(new byte[]{0x00,0x00});// Monitoring timer   : unit 250ms
             ret.AddRange(new byte[] { 0x01, 0x14 });        // 2byte (Read : 0401 / Write : 1401)           
-            ret.AddRange(new byte[] { 0x00, 0x00 });      // 2byte (Bit : 0100 / Word : 0000)   
+            ret.AddRange(subCommand);      // 2byte (Bit : 0100 / Word : 0000)   
 
             // -- 15
             ret.AddRange(McConverter.To3Bytes(sAdd));

@@ -187,6 +187,9 @@ namespace SELTEVIA.MelsecQ.Melsec
         {
             try
             {
+                // A stopped client no longer answers PlcMap, whose handlers outlive it.
+                PlcMap.Instance.McMessageUpdatedEvent -= new McMessageUpdatedEventHandler(Instance_McMessageUpdatedEvent);
+                PlcMap.Instance.WordReadRequest -= new PlcMap.WordReadRequestEventHandler(Instance_WordReadRequest);
                 ThreadMgr.Kill(thread);
                 return tcpConnector.Terminate();
 

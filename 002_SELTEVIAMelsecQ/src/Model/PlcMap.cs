@@ -175,13 +175,14 @@ namespace SELTEVIA.MelsecQ.Model
 		}
 
 		/// <summary>
-		/// Call before any Update method; calling it again re-adds the W, D and ZR keys to
-		/// Array_Word and throws on the duplicates.
+		/// Call before any Update method; calling it again builds the map anew from the file.
 		/// </summary>
 		public void InitConfig(string fileName, string address = "", string port = "")
 		{
 			BitAddress = new Dictionary<DEVICE, AddressCollection>();
 			WordAddress = new Dictionary<DEVICE, List<AddressCollection>>();
+			mcMessageList.Clear();
+			Array_Word.Clear();
 
 			McConfig.Compose(fileName, address, port);
 

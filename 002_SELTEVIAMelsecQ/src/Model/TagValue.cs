@@ -473,10 +473,7 @@ namespace SELTEVIA.MelsecQ.Model
         {
         }
 
-        /// <summary>
-        /// This overload goes through the uint constructor, so its format is U4 rather than I4.
-        /// </summary>
-        public I4TagValue(uint value, int division) : base(value)
+        public I4TagValue(int value, int division) : base(value, eDataFormat.I4, 2)
         {
             this.Division = division;
         }

@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using McPlc;
+using SELTEVIA.MelsecQ.Model;
+using Xunit;
+
+namespace Melsec.Tests
+{
+    /// <summary>
+    /// The rules the jobs rest on: the frames sent, error end codes, long reads, value encoding
+    /// and decoding.
+    /// </summary>
+    public class RuleTests
+    {
+        private static string hex(byte[] frame)
+        {
+            return BitConverter.ToString(frame).Replace("-", " ");
+        }
+
+        [Fact]
+        public void FramesAre3EBinaryWithWordUnitsForWordsAndBitUnitsForB()
+        {
+            using (Rig rig = new Rig())
+            {
+                int before = rig.Plc.Requests.Count;
+                rig.Driver.WriteWord("Mon.G.Speed", new U2TagValue(1234));
+                rig.Driver.WriteBit("Mon.G.Run", true);
+                rig.Driver.ReadBit("Mon.G.Run");
+                rig.Driver.ReadWord(DEVICE.D, 1000, 7);
+                // Leaves out the poll's word reads of B and W.
+                string[] frames = rig.Plc.Requests.Skip(before)
+                    .Where(f => !(f[11] == 0x01 && f[12] == 0x04 && f[13] == 0x00 && (f[18] == McPlcServer.B || f[18] == McPlcServer.W)))
+                    .Select(hex).ToArray();
+
+                Assert.Equal(new[]
+                {
+                    "50 00 00 FF FF 03 00 0E 00 00 00 01 14 00 00 00 00 00 B4 01 00 D2 04",
+                    "50 00 00 FF FF 03 00 0D 00 00 00 01 14 01 00 10 00 00 A0 01 00 10",
+                    "50 00 00 FF FF 03 00 0C 00 00 00 01 04 01 00 10 00 00 A0 01 00",
+                    "50 00 00 FF FF 03 00 0C 00 00 00 01 04 00 00 E8 03 00 A8 07 00",
+                }, frames);
+            }
+        }
+
+        [Fact]
+        public void ErrorEndCodesFailTheRequestOrDropThePollingLink()
+        {
+            using (Rig rig = new Rig())
+            {
+                rig.Plc.InjectEndCode(McPlcServer.RangeExceeded, 0x1401);
+                Assert.False(rig.Driver.WriteWord("Mon.G.Speed", new U2TagValue(9)));
+                Assert.Equal(0, rig.Plc.GetWords(McPlcServer.W, 0, 1)[0]);
+
+                rig.Plc.InjectEndCode(McPlcServer.WrongCommand, 0x0401);
+                Assert.True(rig.Disconnected.WaitOne(5000));
+                Assert.True(rig.Connected.WaitOne(5000));
+            }
+        }
+
+        [Fact]
+        public void PollsOver960WordsReadEachChunkFromItsOwnAddress()
+        {
+            using (Rig rig = new Rig("BigTagMap.xml"))
+            {
+                rig.Plc.SetWords(McPlcServer.D, 960, 0x5859);
+                rig.Plc.SetWords(McPlcServer.D, 0, 0x4142);
+                string text;
+                do
+                {
+                    text = rig.WaitEvent("Big.G.Text").OwnerTag.Values.ASCIIVal;
+                } while (!text.StartsWith("AB"));
+                Assert.Equal("XY", text.Substring(1920, 2));
+            }
+        }
+
+        [Fact]
+        public void ValuesEncodeLittleEndianLowWordFirst()
+        {
+            Assert.Equal(new byte[] { 0xFE, 0xFF }, new I2TagValue(-2).Bytes);
+            Assert.Equal(new byte[] { 0x78, 0x56, 0x34, 0x12 }, new U4TagValue(0x12345678).Bytes);
+            Assert.Equal(new byte[] { 0x60, 0x79, 0xFE, 0xFF }, new I4TagValue(-100000, 0).Bytes);
+            Assert.Equal(eDataFormat.I4, new I4TagValue(-100000, 0).Format);
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x20, 0x20 }, new ASCIITagValue("AB", 2).Bytes);
+            Assert.Equal(new byte[] { 0x41, 0x42 }, new ASCIITagValue("ABCD", 1).Bytes);
+        }
+
+        [Fact]
+        public void PlcBytesDecodeByTheTagsFormat()
+        {
+            WordTag text = new WordTag("T.G.A", "0", DEVICE.D, new ASCIITagValue("", 2));
+            text.UpdateValue(new byte[] { 0x4F, 0x4C, 0x01, 0x4B });
+            Assert.Equal("LOK ", text.Values.ASCIIVal);
+
+            WordTag signed = new WordTag("T.G.I", "0", DEVICE.D, new I4TagValue(0, 1));
+            signed.UpdateValue(new byte[] { 0x2E, 0xFB, 0xFF, 0xFF });
+            Assert.Equal(-1234, signed.Values.IntVal);
+            Assert.Equal(-123.4, signed.Values.DoubleVal, 6);
+
+            WordTag unsigned = new WordTag("T.G.U", "10", DEVICE.W, new U2TagValue(0, 2));
+            unsigned.UpdateValue(new byte[] { 0xD2, 0x04 });
+            Assert.Equal(12.34, unsigned.Values.DoubleVal, 6);
+            Assert.Equal(0x10, unsigned.AddressDec);
+        }
+    }
+}
