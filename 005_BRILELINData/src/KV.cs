@@ -83,16 +83,16 @@ namespace BRILELIN.Data
                 }
                 else 
                 {
-                    // Any DateTime value is replaced by the server's current time, so the value
-                    // stored in the property is never written.
+                    // A DateTime is written as its own value, to the millisecond, in a form the
+                    // server reads the same way whatever its language settings.
                     if (type.Name.Equals("DateTime")) 
                     {
                         switch (DBMgr.Inst.TYPE)
                         {
                             case "MSSQL":
-                                return "GETDATE()";
+                                return String.Format("'{0}'", ((DateTime)VALUE).ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture));
                             case "ORACLE":
-                                return "SYSDATE";
+                                return String.Format("TO_TIMESTAMP('{0}', 'YYYY-MM-DD HH24:MI:SS.FF3')", ((DateTime)VALUE).ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
                     if (type.Name.Equals("Byte[]"))

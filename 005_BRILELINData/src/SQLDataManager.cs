@@ -256,9 +256,9 @@ namespace BRILELIN.Data
                                     )
                 )
                 {
-                    // The path is relative to the process's current directory, not the
-                    // executable's folder.
-                    const string dbScriptFileName = ".\\\\CreateDB.sql";
+                    // The script ships beside the binaries, so it is looked up in the
+                    // application's folder, whatever the current directory is.
+                    string dbScriptFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CreateDB.sql");
                     // The script is checked before anything is created, so a missing file leaves
                     // the server untouched.
                     if (!File.Exists(dbScriptFileName))

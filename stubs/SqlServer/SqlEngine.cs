@@ -12,9 +12,9 @@ using System.Text.RegularExpressions;
 namespace SqlServerStandIn
 {
     /// <summary>A SQL Server error: number, severity class and message as the client shows them.</summary>
-    public class SqlError : Exception
+    public class TSqlError : Exception
     {
-        public SqlError(int number, string message, byte cls = 16) : base(message) { Number = number; Class = cls; }
+        public TSqlError(int number, string message, byte cls = 16) : base(message) { Number = number; Class = cls; }
         public int Number { get; }
         public byte Class { get; }
     }
@@ -53,13 +53,13 @@ namespace SqlServerStandIn
         void CreateDatabase(string name)
         {
             if (Exists(name))
-                throw new SqlError(1801, string.Format("Database '{0}' already exists. Choose a different database name.", name));
+                throw new TSqlError(1801, string.Format("Database '{0}' already exists. Choose a different database name.", name));
             dbs[name] = Sqlite.Open(dataDir == null ? ":memory:" : Path.Combine(dataDir, name + ".sqlite"));
         }
 
         /// <summary>
         /// Runs a batch in database <paramref name="db"/> (USE changes it), handing each statement's
-        /// result to <paramref name="onResult"/>. Throws SqlError at the first failing statement.
+        /// result to <paramref name="onResult"/>. Throws TSqlError at the first failing statement.
         /// </summary>
         public void Execute(ref string db, string batch, IDictionary<string, object> parameters, Action<StatementResult> onResult)
         {
@@ -76,7 +76,7 @@ namespace SqlServerStandIn
                 {
                     string name = Name(m.Groups[1].Value, lits);
                     if (!Exists(name))
-                        throw new SqlError(911, string.Format("Database '{0}' does not exist. Make sure that the name is entered correctly.", name));
+                        throw new TSqlError(911, string.Format("Database '{0}' does not exist. Make sure that the name is entered correctly.", name));
                     db = name;
                 }
                 else if ((m = Regex.Match(s, @"^CREATE\s+DATABASE\s+(\S+)$", RegexOptions.IgnoreCase)).Success)
@@ -135,7 +135,7 @@ namespace SqlServerStandIn
             Match m = Regex.Match(code, @"^\s*CREATE\s+TRIGGER\s+(?<name>\S+)\s+ON\s+(?<table>\S+)\s+AFTER\s+(?<events>[\w\s,]+?)\s+AS\s+BEGIN\s+(SET\s+NOCOUNT\s+ON\s*;\s*)?" +
                 @"UPDATE\s+(?<target>\S+)\s+SET\s+(?<set>.+?)\s+FROM\s+\S+\s+(?<a>\w+)\s+(INNER\s+)?JOIN\s+inserted\s+(?<i>\w+)\s+ON\s+(?<on>.+?)\s*;?\s*END\s*;?\s*$",
                 RegexOptions.IgnoreCase | RegexOptions.Singleline);
-            if (!m.Success) throw new SqlError(102, "Incorrect syntax near 'TRIGGER' (the stand-in takes AFTER triggers that update their table joined on inserted).", 15);
+            if (!m.Success) throw new TSqlError(102, "Incorrect syntax near 'TRIGGER' (the stand-in takes AFTER triggers that update their table joined on inserted).", 15);
             Func<string, string> cols = t => Regex.Replace(Regex.Replace(t, @"\b" + m.Groups["a"].Value + @"\.", ""), @"\b" + m.Groups["i"].Value + @"\.", "NEW.");
             foreach (string ev in m.Groups["events"].Value.Split(','))
                 yield return string.Format("CREATE TRIGGER \"{0}_{1}\" AFTER {1} ON {2} FOR EACH ROW BEGIN UPDATE {3} SET {4} WHERE {5}; END",
@@ -164,7 +164,7 @@ namespace SqlServerStandIn
                 string name = Sqlite.ParamName(stmt, i);
                 object v;
                 if (parameters == null || !parameters.TryGetValue(name, out v))
-                    throw new SqlError(137, string.Format("Must declare the scalar variable \"{0}\".", name), 15);
+                    throw new TSqlError(137, string.Format("Must declare the scalar variable \"{0}\".", name), 15);
                 Bind(stmt, i, v);
             }
             var r = new StatementResult();
@@ -218,20 +218,20 @@ namespace SqlServerStandIn
             v is long ? ColType.BigInt : v is double ? ColType.Float : v is byte[] ? ColType.VarBinary : ColType.NVarChar;
 
         /// <summary>SQLite's message as the SQL Server error a client would see for the same fault.</summary>
-        static SqlError Map(string msg)
+        static TSqlError Map(string msg)
         {
             Match m;
             if ((m = Regex.Match(msg, @"^no such table: (?:\w+\.)?(.+)$")).Success)
-                return new SqlError(208, string.Format("Invalid object name '{0}'.", m.Groups[1].Value));
+                return new TSqlError(208, string.Format("Invalid object name '{0}'.", m.Groups[1].Value));
             if ((m = Regex.Match(msg, @"^(?:table \S+ has )?no (?:such )?column(?: named)?:? (.+)$")).Success)
-                return new SqlError(207, string.Format("Invalid column name '{0}'.", m.Groups[1].Value));
+                return new TSqlError(207, string.Format("Invalid column name '{0}'.", m.Groups[1].Value));
             if ((m = Regex.Match(msg, @"^UNIQUE constraint failed: (\w+)\.(.+)$")).Success)
-                return new SqlError(2627, string.Format("Violation of PRIMARY KEY constraint 'PK_{0}'. Cannot insert duplicate key in object 'dbo.{0}'.", m.Groups[1].Value), 14);
+                return new TSqlError(2627, string.Format("Violation of PRIMARY KEY constraint 'PK_{0}'. Cannot insert duplicate key in object 'dbo.{0}'.", m.Groups[1].Value), 14);
             if ((m = Regex.Match(msg, @"^NOT NULL constraint failed: (\w+)\.(\w+)$")).Success)
-                return new SqlError(515, string.Format("Cannot insert the value NULL into column '{1}', table '{0}'; column does not allow nulls. INSERT fails.", m.Groups[1].Value, m.Groups[2].Value));
+                return new TSqlError(515, string.Format("Cannot insert the value NULL into column '{1}', table '{0}'; column does not allow nulls. INSERT fails.", m.Groups[1].Value, m.Groups[2].Value));
             if ((m = Regex.Match(msg, @"^table (\S+) already exists$")).Success)
-                return new SqlError(2714, string.Format("There is already an object named '{0}' in the database.", m.Groups[1].Value));
-            return new SqlError(102, msg, 15);
+                return new TSqlError(2714, string.Format("There is already an object named '{0}' in the database.", m.Groups[1].Value));
+            return new TSqlError(102, msg, 15);
         }
 
         public void Dispose()

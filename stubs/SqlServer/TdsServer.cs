@@ -86,7 +86,7 @@ namespace SqlServerStandIn
                             break;
                         case RPC: Rpc(ref db, msg, w); break;
                         case ATTENTION: w.Done(0xFD, DONE_ATTN, 0, 0); break;
-                        default: w.Error(new SqlError(50000, "Request type " + type + " is not handled by the stand-in.")); w.Done(0xFD, DONE_ERROR, 0, 0); break;
+                        default: w.Error(new TSqlError(50000, "Request type " + type + " is not handled by the stand-in.")); w.Done(0xFD, DONE_ERROR, 0, 0); break;
                     }
                     Send(ns, REPLY, w.ToArray());
                 }
@@ -163,7 +163,7 @@ namespace SqlServerStandIn
             lock (engine.Sync) known = engine.Exists(db);
             if (!known)
             {
-                w.Error(new SqlError(4060, string.Format("Cannot open database \"{0}\" requested by the login. The login failed.", db), 11));
+                w.Error(new TSqlError(4060, string.Format("Cannot open database \"{0}\" requested by the login. The login failed.", db), 11));
                 w.Done(0xFD, DONE_ERROR, 0, 0);
                 return null;
             }
@@ -196,7 +196,7 @@ namespace SqlServerStandIn
             }
             if (!proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) || values.Count == 0)
             {
-                w.Error(new SqlError(2812, string.Format("Could not find stored procedure '{0}'.", proc)));
+                w.Error(new TSqlError(2812, string.Format("Could not find stored procedure '{0}'.", proc)));
                 w.Done(0xFE, DONE_ERROR, 0, 0);
                 return;
             }
@@ -208,12 +208,12 @@ namespace SqlServerStandIn
         {
             byte done = rpc ? (byte)0xFF : (byte)0xFD;
             var results = new List<StatementResult>();
-            SqlError error = null;
+            TSqlError error = null;
             lock (engine.Sync)
             {
                 try { engine.Execute(ref db, sql, parameters, results.Add); }
-                catch (SqlError e) { error = e; }
-                catch (Exception e) { error = new SqlError(50000, e.Message); }
+                catch (TSqlError e) { error = e; }
+                catch (Exception e) { error = new TSqlError(50000, e.Message); }
             }
             foreach (StatementResult res in results)
             {
@@ -223,7 +223,7 @@ namespace SqlServerStandIn
                     if (res.IsSelect) rows.Result(res);
                     w.Bytes(rows.ToArray());
                 }
-                catch (Exception e) { error = error ?? new SqlError(241, "Conversion failed: " + e.Message); break; }
+                catch (Exception e) { error = error ?? new TSqlError(241, "Conversion failed: " + e.Message); break; }
                 w.Done(done, (ushort)(DONE_MORE | (res.RowCount.HasValue ? DONE_COUNT : 0)), (ushort)(res.IsSelect ? 0xC1 : 0xC3), res.RowCount ?? 0);
             }
             if (error != null) w.Error(error);
@@ -263,7 +263,7 @@ namespace SqlServerStandIn
             public void EnvChange(byte type, string now, string old) => Sized(0xE3, t => { t.Byte(type); t.BVarChar(now); t.BVarChar(old); });
             public void EnvChangeBytes(byte type, byte[] now) => Sized(0xE3, t => { t.Byte(type); t.Byte((byte)now.Length); t.Bytes(now); t.Byte(0); });
 
-            public void Error(SqlError e) => Sized(0xAA, t =>
+            public void Error(TSqlError e) => Sized(0xAA, t =>
             {
                 t.Int(e.Number); t.Byte(1); t.Byte(e.Class);
                 t.UsVarChar(e.Message); t.BVarChar("127.0.0.1"); t.BVarChar(""); t.Int(1);

@@ -43,8 +43,8 @@ namespace BRILELIN.Data.Model
             // non-null in the table.
             FailoverUse = (bool)row["FailoverUse"];
             OriginIP = row["OriginIP"].ToString();
-            // State is a DateTime, so on save KV writes GETDATE() or SYSDATE for it instead of
-            // this value.
+            // On MSSQL the DateTimeTrigger that CreateDB adds overwrites State with GETDATE() on
+            // every insert and update, so the saved value is the server's time.
             State = (DateTime)row["State"];
         }
 
