@@ -594,7 +594,7 @@ namespace FENVATEC
                 XmlNode target = sender.GetSingleNodeByName(name, true);
                 if (target == null)
                     return false;
-                sender.RemoveChild(target);
+                target.ParentNode.RemoveChild(target);
                 return true;
             }
             catch (Exception ex)
@@ -615,7 +615,7 @@ namespace FENVATEC
                 // The full-scan result is a separate array, so removing nodes does not disturb the
                 // enumeration.
                 foreach (XmlNode node in sender.GetNodesByName(name, true))
-                    sender.RemoveChild(node);
+                    node.ParentNode.RemoveChild(node);
                 return true;
             }
             catch (Exception ex)
@@ -665,7 +665,7 @@ namespace FENVATEC
         {
             try
             {
-                return System.Text.RegularExpressions.Regex.Unescape(sender);
+                return sender.Replace("&lt;", "<").Replace("&gt;", ">").Replace("&quot;", "\"").Replace("&apos;", "'").Replace("&amp;", "&");
             }
             catch
             {

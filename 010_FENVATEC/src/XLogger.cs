@@ -247,6 +247,8 @@ namespace FENVATEC {
 				fileAppender = appender as FileAppender;
 
 				logger.AddAppender(appender);
+				// A repository that is not marked configured enables no level, so nothing would be written.
+				logger.Repository.Configured = true;
 			} catch (Exception e) { Instance.Fatal(e); }
 		}
 

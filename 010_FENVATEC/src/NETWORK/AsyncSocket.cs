@@ -97,7 +97,7 @@ namespace FENVATEC.NETWORK
                     m_Port = endPoint.Port;
                 }
 
-                if (m_Socket != null && m_Socket.IsBound)
+                if (m_Socket != null && m_Socket.Connected)
                 {
                     Receive();
                 }

@@ -181,14 +181,14 @@ namespace FENVATEC.TIB
 
                         if (value != null)
                         {
-                            // A FUNCTION may return a string (set as text), an XmlNode[] (appended
-                            // as children) or null (the function edited the node itself, as
-                            // GetChilds does). Other return types are dropped.
-                            if (value.GetType() == typeof(string))
-                                node.SetText((string)value);
-                            else if (value.GetType() == typeof(XmlNode[]))
+                            // A FUNCTION may return a string or number (set as text), an array of
+                            // nodes (appended as children) or null (the function edited the node
+                            // itself, as GetChilds does). Other return types are dropped.
+                            if (value is string || value.GetType().IsPrimitive)
+                                node.SetText(value.ToString());
+                            else if (value is object[] nodes)
                             {
-                                foreach (XmlNode childNode in value as XmlNode[])
+                                foreach (XmlNode childNode in nodes)
                                     node.AppendChild(childNode);
                             }
                         }
@@ -327,10 +327,9 @@ namespace FENVATEC.TIB
             object value = string.Empty;
             for (int i = 0; i < method.GetParameters().Length; i++)
             {
-                // An argument without % signs leaves the previous argument name in place, so only
-                // %-wrapped arguments are looked up by name.
-                if (values[i].StartsWith("%") && values[i].EndsWith("%"))
-                    argument = values[i].Replace("%", "");
+                // Each argument starts afresh: its name without the % signs, and no value yet.
+                argument = values[i].Replace("%", "");
+                value = null;
 
                 if (argument.ToUpper() == "XMLNODE")
                 {

@@ -81,7 +81,7 @@ namespace FENVATEC.TIB
 
         public TibRendezvous(XLogger logger = null)
         {
-            Logger = logger;
+            Logger = logger ?? XLogger.Instance;
         }
 
         /// <summary>
@@ -91,7 +91,7 @@ namespace FENVATEC.TIB
         {
             try
             {
-                Logger = logger;
+                Logger = logger ?? XLogger.Instance;
                 ServerInfo = serverInfo;
             }
             catch (Exception ex)

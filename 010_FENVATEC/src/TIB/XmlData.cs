@@ -179,9 +179,9 @@ namespace FENVATEC.TIB
 
             if (string.IsNullOrEmpty(xmlData)) return;
 
-            // The input is unescaped before parsing, so an escaped payload taken from a bus field
-            // loads as plain XML.
-            doc.LoadXml(xmlData.XMLUnescape());
+            // An escaped payload taken from a bus field is unescaped before parsing; plain XML
+            // loads as it is.
+            doc.LoadXml(xmlData.TrimStart().StartsWith("<") ? xmlData : xmlData.XMLUnescape());
 
             Message = doc.GetSingleNodeByName("Message", true);
             Header = doc.GetSingleNodeByName("Header", true);

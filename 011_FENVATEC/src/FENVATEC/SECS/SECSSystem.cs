@@ -194,9 +194,12 @@ namespace FENVATEC.SECS
             // The format code fills the upper six bits of the first byte. The low two bits are
             // OR-ed in below as the count of length bytes.
             byte first = (byte)((byte)Format << 2);
-            byte[] length = System.BitConverter.GetBytes(this.LengthByte);
+            // The length is the value's byte count (the child count for L), written most
+            // significant byte first.
+            int lengthValue = Format == ItemFormat.L ? Items.Count : (ByteValue?.Length ?? 0);
+            byte[] length = System.BitConverter.GetBytes(lengthValue);
             int i = 0;
-            // Counts the little-endian bytes of LengthByte up to the highest non-zero one, with a
+            // Counts the little-endian bytes of the length up to the highest non-zero one, with a
             // minimum of 1. For example, 5 gives 1, 300 (2C 01 00 00) gives 2, and 0 gives 1.
             for (int j = length.Length - 1; j > 0; j--)
             {
@@ -212,13 +215,13 @@ namespace FENVATEC.SECS
                 case ItemFormat.L:
                     {
                         bin.Add(first);
-                        bin.AddRange(ExtensionByte.Clone(length, 0, i));
+                        bin.AddRange(ExtensionByte.Clone(length, 0, i).Reverse());
                         break;
                     }
                 default:
                     {
                         bin.Add(first);
-                        bin.AddRange(ExtensionByte.Clone(length, 0, i));
+                        bin.AddRange(ExtensionByte.Clone(length, 0, i).Reverse());
                         bin.AddRange(ByteValue);
                         break;
                     }
