@@ -1,0 +1,316 @@
+// Stand-in for the chart types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class AreaSeries : LightVisualElement {
+}
+
+public partial class BarSeries : LightVisualElement {
+    public BarSeries(string a0) : this() { }
+    public BarSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class BezierSeries : LightVisualElement {
+    public BezierSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class BubbleSeries : LightVisualElement {
+    public BubbleSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public int AutoScaleMaxWidth { get; set; }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class CandlestickSeries : LightVisualElement {
+    public CandlestickSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class CartesianArea {
+}
+
+public partial class CartesianSeries : LightVisualElement {
+    public string CategoryMember { get; set; }
+    public object DataSource { get; set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public string ValueMember { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class CategoricalAxis {
+    public string Title { get; set; }
+}
+
+public enum ChartAreaType { Cartesian, Funnel, Pie, Polar }
+
+public partial class DonutSeries : LightVisualElement {
+    public DonutSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+}
+
+public partial class FunnelSeries : LightVisualElement {
+    public FunnelSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+}
+
+public partial class HlcSeries : LightVisualElement {
+    public HlcSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class LineSeries : LightVisualElement {
+    public LineSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+}
+
+public partial class LinearAxis {
+    public AxisType AxisType { get; set; }
+    public int LabelFitMode { get; set; }
+    public double MajorStep { get; set; }
+    public decimal Maximum { get; set; }
+    public decimal Minimum { get; set; }
+    public string Title { get; set; }
+}
+
+public partial class OhlcSeries : LightVisualElement {
+    public OhlcSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class PieSeries : LightVisualElement {
+    public PieSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+}
+
+public partial class PolarArea {
+}
+
+public partial class PolarAreaSeries : LightVisualElement {
+    public PolarAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+}
+
+public partial class PolarLineSeries : LightVisualElement {
+    public PolarLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+}
+
+public partial class PolarPointSeries : LightVisualElement {
+    public PolarPointSeries() { DataPoints = new RadItemOwnerCollection(this); PolarAxis = AddPart(new PolarPointSeriesPolarAxisElement()); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+    public PolarPointSeriesPolarAxisElement PolarAxis { get; set; }
+}
+
+public partial class PolarPointSeriesPolarAxisElement : LightVisualElement {
+    public string Title { get; set; }
+}
+
+public partial class RadChartDrillNavigatorElement : LightVisualElement {
+}
+
+public partial class RadChartElement : LightVisualElement {
+    public RadChartElement() { DrillNavigator = AddPart(new RadChartDrillNavigatorElement()); LegendElement = AddPart(new RadChartLegendElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public RadChartDrillNavigatorElement DrillNavigator { get; set; }
+    public RadChartLegendElement LegendElement { get; set; }
+    public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class RadChartLegendElement : LightVisualElement {
+    public RadChartLegendElement() { StackElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement StackElement { get; set; }
+    public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class RadChartView : RadControl {
+    public RadChartView() { Axes = new RadItemOwnerCollection(this.RootElement); ChartElement = AddPart(new RadChartElement()); Series = new RadItemOwnerCollection(this.RootElement); View = AddPart(new RadChartViewViewElement()); }
+    public object AreaDesign { get; set; }
+    public int AreaType { get; set; }
+    public RadItemOwnerCollection Axes { get; private set; }
+    public RadChartElement ChartElement { get; set; }
+    public void GetArea() { }
+    public RadItemOwnerCollection Series { get; private set; }
+    public bool ShowDrillNavigation { get; set; }
+    public bool ShowGrid { get; set; }
+    public bool ShowLegend { get; set; }
+    public bool ShowTitle { get; set; }
+    public RadChartViewViewElement View { get; set; }
+}
+
+public partial class RadChartViewViewAreaElement : LightVisualElement {
+    public RadChartViewViewAreaElement() { Series = new RadItemOwnerCollection(this); }
+    public object Grid { get; set; }
+    public RadItemOwnerCollection Series { get; private set; }
+}
+
+public partial class RadChartViewViewElement : LightVisualElement {
+    public RadChartViewViewElement() { Area = AddPart(new RadChartViewViewAreaElement()); Axes = new RadItemOwnerCollection(this); Series = new RadItemOwnerCollection(this); }
+    public RadChartViewViewAreaElement Area { get; set; }
+    public RadItemOwnerCollection Axes { get; private set; }
+    public RadItemOwnerCollection Series { get; private set; }
+}
+
+public partial class RadSparklineViewAreaElement : LightVisualElement {
+    public RadSparklineViewAreaElement() { Axes = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Axes { get; private set; }
+}
+
+public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
+    public RadTaskDialogPageContentAreaElement() { ProgressBarPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement ProgressBarPanel { get; set; }
+}
+
+public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisualElement {
+    public RadTaskDialogPageHeaderLayoutContentAreaElement() { DescriptionTextElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement DescriptionTextElement { get; set; }
+    public LightVisualElement TextElement { get; set; }
+}
+
+public partial class RadWizardViewCommandAreaElement : LightVisualElement {
+    public RadWizardViewCommandAreaElement() { CancelButton = AddPart(new LightVisualElement()); FinishButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); NextButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement CancelButton { get; set; }
+    public LightVisualElement FinishButton { get; set; }
+    public LightVisualElement HelpButton { get; set; }
+    public LightVisualElement NextButton { get; set; }
+}
+
+public partial class RadarAreaSeries : LightVisualElement {
+    public RadarAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+}
+
+public partial class RadarColumnSeries : LightVisualElement {
+    public RadarColumnSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+}
+
+public partial class RadarLineSeries : LightVisualElement {
+    public RadarLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+}
+
+public partial class RadarPointSeries : LightVisualElement {
+    public RadarPointSeries() { DataPoints = new RadItemOwnerCollection(this); PolarAxis = AddPart(new RadarPointSeriesPolarAxisElement()); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public string LegendTitle { get; set; }
+    public RadarPointSeriesPolarAxisElement PolarAxis { get; set; }
+}
+
+public partial class RadarPointSeriesPolarAxisElement : LightVisualElement {
+    public string Title { get; set; }
+}
+
+public partial class RangeBarSeries : LightVisualElement {
+    public RangeBarSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class RangeSelectorChartScaleLabelElement : LightVisualElement {
+}
+
+public partial class RangeSeries : LightVisualElement {
+    public RangeSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class ScatterAreaSeries : LightVisualElement {
+    public ScatterAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class ScatterLineSeries : LightVisualElement {
+    public ScatterLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class ScatterSeries : LightVisualElement {
+    public ScatterSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class SchedulerDayViewDataAreaElement : LightVisualElement {
+    public SchedulerDayViewDataAreaElement() { Ruler = AddPart(new SchedulerDayViewDataAreaRulerElement()); Table = AddPart(new SchedulerDayViewDataAreaTableElement()); }
+    public SchedulerDayViewDataAreaRulerElement Ruler { get; set; }
+    public object ScrollView { get; set; }
+    public SchedulerDayViewDataAreaTableElement Table { get; set; }
+}
+
+public partial class SchedulerDayViewDataAreaRulerElement : LightVisualElement {
+    public SchedulerDayViewDataAreaRulerElement() { Border = AddPart(new BorderPrimitive()); }
+    public BorderPrimitive Border { get; set; }
+}
+
+public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
+}
+
+public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement {
+    public SchedulerMonthViewMonthViewAreaElement() { CellElements = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection CellElements { get; private set; }
+}
+
+public partial class SteplineSeries : LightVisualElement {
+}
+
+public partial class WaterfallSeries : LightVisualElement {
+    public WaterfallSeries() { DataPoints = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection DataPoints { get; private set; }
+    public object HorizontalAxis { get; set; }
+    public string LegendTitle { get; set; }
+    public object VerticalAxis { get; set; }
+}
+
+public partial class Wizard97CommandArea {
+    public Wizard97CommandArea() { BackButton = new LightVisualElement(); }
+    public LightVisualElement BackButton { get; set; }
+}
+}

@@ -1,0 +1,46 @@
+// Stand-in for the chat types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadChat : RadControl {
+    public RadChat() { ChatElement = AddPart(new RadChatElement()); }
+    public void AddMessage() { }
+    public object Author { get; set; }
+    public RadChatElement ChatElement { get; set; }
+    public bool IsMoreButtonVisible { get; set; }
+    public bool ShowAvatars { get; set; }
+}
+
+public partial class RadChatElement : LightVisualElement {
+    public RadChatElement() { MessagesViewElement = AddPart(new RadChatMessagesViewElement()); PromptInputElement = AddPart(new PromptInputElement()); ReplyPreviewElement = AddPart(new LightVisualElement()); SuggestedActionsElement = AddPart(new LightVisualElement()); ToolbarElement = AddPart(new RadChatToolbarElement()); }
+    public RadChatMessagesViewElement MessagesViewElement { get; set; }
+    public PromptInputElement PromptInputElement { get; set; }
+    public LightVisualElement ReplyPreviewElement { get; set; }
+    public bool ShowToolbarButtonElement { get; set; }
+    public LightVisualElement SuggestedActionsElement { get; set; }
+    public RadChatToolbarElement ToolbarElement { get; set; }
+    public void StartReply() { }
+}
+
+public partial class RadChatMessagesViewElement : LightVisualElement {
+    public RadChatMessagesViewElement() { Items = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public partial class RadChatToolbarElement : LightVisualElement {
+    public RadChatToolbarElement() { ScrollLeftElement = AddPart(new LightVisualElement()); ScrollRightElement = AddPart(new LightVisualElement()); }
+    public void AddToolbarAction() { }
+    public LightVisualElement ScrollLeftElement { get; set; }
+    public LightVisualElement ScrollRightElement { get; set; }
+}
+}

@@ -1,0 +1,91 @@
+// Stand-in for the commandbar types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class CommandBarButton : RadCommandBarBaseItem {
+    public string Text { get; set; }
+}
+
+public partial class CommandBarDropDownButton : RadCommandBarBaseItem {
+    public CommandBarDropDownButton() { ArrowPart = new CommandBarDropDownButtonArrowPartElement(); }
+    public CommandBarDropDownButtonArrowPartElement ArrowPart { get; set; }
+    public RadItemOwnerCollection Items { get; set; }
+    public string Text { get; set; }
+}
+
+public partial class CommandBarDropDownButtonArrowPartElement : LightVisualElement {
+    public CommandBarDropDownButtonArrowPartElement() { Arrow = AddPart(new LightVisualElement()); }
+    public LightVisualElement Arrow { get; set; }
+}
+
+public partial class CommandBarDropDownList : RadCommandBarBaseItem {
+    public RadItemOwnerCollection Items { get; set; }
+}
+
+public partial class CommandBarLabel : RadCommandBarBaseItem {
+    public string Text { get; set; }
+}
+
+public partial class CommandBarMaskedEditBox : RadCommandBarBaseItem {
+    public string Text { get; set; }
+}
+
+public partial class CommandBarRowElement : LightVisualElement {
+    public CommandBarRowElement() { Strips = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Strips { get; private set; }
+}
+
+public partial class CommandBarSeparator : RadCommandBarBaseItem {
+}
+
+public partial class CommandBarSplitButton : RadCommandBarBaseItem {
+    public CommandBarSplitButton() { ActionPartBorder = new BorderPrimitive(); ArrowPart = new CommandBarSplitButtonArrowPartElement(); }
+    public BorderPrimitive ActionPartBorder { get; set; }
+    public CommandBarSplitButtonArrowPartElement ArrowPart { get; set; }
+    public RadItemOwnerCollection Items { get; set; }
+    public RadSeparator Separator { get; set; }
+    public string Text { get; set; }
+}
+
+public partial class CommandBarSplitButtonArrowPartElement : LightVisualElement {
+    public CommandBarSplitButtonArrowPartElement() { Arrow = AddPart(new LightVisualElement()); }
+    public LightVisualElement Arrow { get; set; }
+}
+
+public partial class CommandBarStripElement : LightVisualElement {
+    public CommandBarStripElement() { Items = new RadItemOwnerCollection(this); ItemsLayout = AddPart(new CommandBarStripItemsLayout()); }
+    public RadItemOwnerCollection Items { get; private set; }
+    public CommandBarStripItemsLayout ItemsLayout { get; set; }
+}
+
+public partial class CommandBarStripItemsLayout : LightVisualElement {
+    public bool AllowOverflow { get; set; }
+}
+
+public partial class CommandBarTextBox : RadCommandBarBaseItem {
+    public string Text { get; set; }
+}
+
+public partial class CommandBarToggleButton : RadCommandBarBaseItem {
+    public string Text { get; set; }
+}
+
+public partial class RadCommandBar : RadControl {
+    public RadCommandBar() { CommandBarElement = AddPart(new LightVisualElement()); Rows = new RadItemOwnerCollection(this.RootElement); }
+    public LightVisualElement CommandBarElement { get; set; }
+    public RadItemOwnerCollection Rows { get; private set; }
+}
+
+public partial class RadCommandBarBaseItem {
+}
+}

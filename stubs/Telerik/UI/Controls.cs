@@ -1,0 +1,991 @@
+// Stand-in for the controls types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class BaseInputEditor {
+    public BaseInputEditor() { EditorElement = new LightVisualElement(); }
+    public LightVisualElement EditorElement { get; set; }
+}
+
+public partial class ChoroplethColorizationStrategy {
+    public object ColorStops { get; set; }
+    public object Colors { get; set; }
+}
+
+public partial class ControlStyleBuilderInfo {
+    public ControlStyleBuilderInfo(string a0, string a1) : this() { }
+    public ControlStyleBuilderInfo() {  }
+    public object MainElementClassName { get; set; }
+    public object Placemenet { get; set; }
+    public object PreviewControl { get; set; }
+    public object Registration { get; set; }
+    public object StyleDispatcher { get; set; }
+    public object StylePreviewRoot { get; set; }
+    public object TheamableRoot { get; set; }
+}
+
+public partial class DataGridViewRadTextBoxEditingControl {
+}
+
+public partial class DrillBackButton {
+    public DrillBackButton(string a0) : this() { }
+    public DrillBackButton() {  }
+    public string Text { get; set; }
+}
+
+public partial class DrillBackSingleButton {
+    public string Text { get; set; }
+}
+
+public partial class EditorElementStateManager {
+}
+
+public partial class FastNavigationItem {
+    public FastNavigationItem(string a0, string a1) : this() { }
+    public FastNavigationItem() {  }
+}
+
+public partial struct HslColor {
+    public static void FromAhsl() { }
+    public static void FromColor() { }
+    public object H { get; set; }
+    public object L { get; set; }
+    public object RgbValue { get; set; }
+    public object S { get; set; }
+}
+
+public partial interface IBoxElement {  }
+
+public partial interface IPictureBoxPanelElement { RadItemOwnerCollection CenterItems { get; } RadItemOwnerCollection FarItems { get; } RadItemOwnerCollection NearItems { get; } }
+
+public partial class ImageEditorCanvasElement : LightVisualElement {
+    public ImageEditorCanvasElement() { AcceptButton = AddPart(new LightVisualElement()); CancelButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement AcceptButton { get; set; }
+    public LightVisualElement CancelButton { get; set; }
+}
+
+public partial class ImageEditorCommandsElement : LightVisualElement {
+    public ImageEditorCommandsElement() { OpenButton = AddPart(new LightVisualElement()); RedoButton = AddPart(new LightVisualElement()); SaveButton = AddPart(new LightVisualElement()); UndoButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement OpenButton { get; set; }
+    public LightVisualElement RedoButton { get; set; }
+    public LightVisualElement SaveButton { get; set; }
+    public LightVisualElement UndoButton { get; set; }
+}
+
+public partial class ItemStateManagerBase {
+    public static void CombineStateNames() { }
+    public object DefaultVisibleStates { get; set; }
+    public void GetAvailableStates() { }
+    public void VerifyState() { }
+}
+
+public partial class ItemViewBase {
+    public ItemViewBase() { RowInfo = new ItemViewBaseRowInfoElement(); }
+    public ItemViewBaseRowInfoElement RowInfo { get; set; }
+}
+
+public partial class ItemViewBaseRowInfoElement : LightVisualElement {
+    public object Cells { get; set; }
+}
+
+public partial class LegendItemElement : LightVisualElement {
+}
+
+public partial class PieDataPoint {
+    public PieDataPoint(string a0, string a1) : this() { }
+    public PieDataPoint() {  }
+    public RadLabel Label { get; set; }
+}
+
+public partial class PromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class PromptInputAttachedFilesElement : LightVisualElement {
+    public PromptInputAttachedFilesElement() { AttachedFiles = AddPart(new PromptInputAttachedFilesAttachedFilesElement()); }
+    public PromptInputAttachedFilesAttachedFilesElement AttachedFiles { get; set; }
+}
+
+public partial class PromptInputElement : LightVisualElement {
+    public PromptInputElement() { RecentPrompts = new RadItemOwnerCollection(this); AttachedFilesElement = AddPart(new PromptInputAttachedFilesElement()); SuggestedPrompts = AddPart(new PromptInputSuggestedPromptsElement()); }
+    public RadItemOwnerCollection RecentPrompts { get; private set; }
+    public PromptInputAttachedFilesElement AttachedFilesElement { get; set; }
+    public bool IsProcessing { get; set; }
+    public bool ShowClearButton { get; set; }
+    public bool ShowPromptSuggestionsButton { get; set; }
+    public PromptInputSuggestedPromptsElement SuggestedPrompts { get; set; }
+}
+
+public partial class PromptInputSuggestedPromptsElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class PropertyFilter {
+    public PropertyFilter(string a0) : this() { }
+    public PropertyFilter() {  }
+    public static PropertyFilter AppearanceFilter { get; set; }
+    public static PropertyFilter BehaviorFilter { get; set; }
+    public static PropertyFilter LayoutFilter { get; set; }
+}
+
+public partial class RadAutoCompleteBox : RadControl {
+    public RadAutoCompleteBox() { TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public RadTextBoxElement TextBoxElement { get; set; }
+}
+
+public partial class RadBindingNavigator : RadControl {
+    public RadBindingNavigator() { BindingNavigatorElement = AddPart(new RadBindingNavigatorElement()); }
+    public RadBindingNavigatorElement BindingNavigatorElement { get; set; }
+}
+
+public partial class RadBindingNavigatorElement : LightVisualElement {
+    public void AddStandardItems() { }
+}
+
+public partial class RadBrowseEditor : RadControl {
+    public RadBrowseEditor() { BrowseElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement BrowseElement { get; set; }
+}
+
+public partial class RadBrowseEditorElement : LightVisualElement {
+}
+
+public partial class RadButton : RadControl {
+    public RadButton() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+    public DisplayStyle DisplayStyle { get; set; }
+    public ContentAlignment ImageAlignment { get; set; }
+    public ImageList SmallImageList { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadButtonElement : RadButtonItem {
+    public RadButtonElement(string a0) : this() { }
+    public RadButtonElement() { TextElement = AddPart(new LightVisualElement()); CheckMarkPrimitive = AddPart(new LightVisualElement()); }
+    public ContentAlignment TextAlignment { get; set; }
+    public LightVisualElement TextElement { get; set; }
+    public LightVisualElement CheckMarkPrimitive { get; set; }
+    public object CustomFont { get; set; }
+    public bool EnableFocusBorder { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadButtonItem : RadItem {
+}
+
+public partial class RadCalculator : RadControl {
+    public RadCalculator() { CalculatorElement = AddPart(new RadCalculatorElement()); }
+    public RadCalculatorElement CalculatorElement { get; set; }
+}
+
+public partial class RadCalculatorCalculationBehaviorElement : LightVisualElement {
+    public object DisplayedValue { get; set; }
+    public bool IsMemoryUpdated { get; set; }
+    public object MemoryValue { get; set; }
+}
+
+public partial class RadCalculatorElement : LightVisualElement {
+    public RadCalculatorElement() { ArrowButton = AddPart(new LightVisualElement()); CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ArrowButton { get; set; }
+    public RadCalculatorCalculationBehaviorElement CalculationBehavior { get; set; }
+    public RadCalculatorElement CalculatorElement { get; set; }
+    public LightVisualElement EditorContentElement { get; set; }
+    public LightVisualElement MemoryElement { get; set; }
+    public LightVisualElement TextAreaElement { get; set; }
+}
+
+public partial class RadCheckBox : RadControl {
+    public RadCheckBox() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+    public ContentAlignment CheckAlignment { get; set; }
+    public CheckState CheckState { get; set; }
+    public event EventHandler CheckStateChanged;
+    public bool Checked { get; set; }
+    public DisplayStyle DisplayStyle { get; set; }
+    public void GetChildAt() { }
+    public ContentAlignment ImageAlignment { get; set; }
+    public bool IsChecked { get; set; }
+    public ImageList SmallImageList { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
+    public event EventHandler ToggleStateChanged;
+}
+
+public partial class RadCheckBoxEditor : RadControl {
+}
+
+public partial class RadCheckBoxElement : RadToggleButtonElement {
+}
+
+public partial class RadCheckmark : RadControl {
+    public CheckState CheckState { get; set; }
+    public bool EnableVisualStates { get; set; }
+}
+
+public partial class RadClock : RadControl {
+    public RadClock() { ClockElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ClockElement { get; set; }
+}
+
+public partial class RadCollapsiblePanel : RadControl {
+    public RadCollapsiblePanel() { CollapsiblePanelElement = AddPart(new RadCollapsiblePanelElement()); }
+    public RadCollapsiblePanelElement CollapsiblePanelElement { get; set; }
+}
+
+public partial class RadCollapsiblePanelElement : LightVisualElement {
+    public RadCollapsiblePanelElement() { HeaderElement = AddPart(new RadCollapsiblePanelHeaderElement()); LayoutElement = AddPart(new LightVisualElement()); }
+    public RadCollapsiblePanelHeaderElement HeaderElement { get; set; }
+    public LightVisualElement LayoutElement { get; set; }
+}
+
+public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
+    public RadCollapsiblePanelHeaderElement() { HeaderButtonElement = AddPart(new LightVisualElement()); HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement HeaderButtonElement { get; set; }
+    public LightVisualElement HeaderLineElement { get; set; }
+    public LightVisualElement HeaderTextElement { get; set; }
+}
+
+public partial class RadColorBox : RadControl {
+    public object Value { get; set; }
+}
+
+public partial class RadColorDialog : RadControl {
+    public Color SelectedColor { get; set; }
+    public Color SelectedHslColor { get; set; }
+}
+
+public partial class RadColorEditorAttribute : System.Attribute {
+}
+
+public partial class RadColorEditorConverterAttribute : System.Attribute {
+}
+
+public partial class RadComboBox : RadControl {
+    public RadComboBox() { Items = new RadItemOwnerCollection(this.RootElement); SelectedItem = AddPart(new LightVisualElement()); }
+    public int AutoCompleteMode { get; set; }
+    public int DropDownSizingMode { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public int MaxLength { get; set; }
+    public string NullText { get; set; }
+    public event EventHandler SelectedIndexChanged;
+    public LightVisualElement SelectedItem { get; set; }
+    public ImageList SmallImageList { get; set; }
+}
+
+public partial class RadComboBoxItem {
+    public string Text { get; set; }
+}
+
+public partial class RadContainerElement : LightVisualElement {
+    public void RebuildLayoutTree() { }
+}
+
+public partial class RadDataEntry : RadControl {
+    public RadDataEntry() { DataEntryElement = AddPart(new RadDataEntryElement()); }
+    public RadDataEntryElement DataEntryElement { get; set; }
+    public bool ShowValidationPanel { get; set; }
+    public ValidationPanel ValidationPanel { get; set; }
+}
+
+public partial class RadDataEntryElement : LightVisualElement {
+    public object ItemValidated { get; set; }
+}
+
+public partial class RadDateTimePicker : RadControl {
+    public RadDateTimePicker() { DateTimePickerElement = AddPart(new RadDateTimePickerElement()); }
+    public RadDateTimePickerElement DateTimePickerElement { get; set; }
+    public bool ShowCheckBox { get; set; }
+    public bool ShowUpDown { get; set; }
+}
+
+public partial class RadDateTimePickerElement : LightVisualElement {
+    public RadDateTimePickerElement() { TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public object CurrentBehavior { get; set; }
+    public RadTextBoxElement TextBoxElement { get; set; }
+}
+
+public partial class RadDateTimePickerSpinEdit : RadControl {
+    public RadDateTimePickerSpinEdit() { ContentLayout = AddPart(new LightVisualElement()); }
+    public LightVisualElement ContentLayout { get; set; }
+}
+
+public partial class RadDesktopAlert : RadControl {
+}
+
+public partial class RadDesktopAlertButtonsPanel : LightVisualElement {
+    public RadDesktopAlertButtonsPanel() { Items = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public partial class RadDesktopAlertElement : LightVisualElement {
+    public RadDesktopAlertElement() { ButtonsPanel = AddPart(new RadDesktopAlertButtonsPanel()); }
+    public RadDesktopAlertButtonsPanel ButtonsPanel { get; set; }
+    public string CaptionText { get; set; }
+    public string ContentText { get; set; }
+}
+
+public partial class RadDomainUpDown : RadControl {
+    public RadDomainUpDown() { DomainUpDownElement = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public LightVisualElement DomainUpDownElement { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public partial class RadDragDropService : RadControl {
+}
+
+public partial class RadFilterView : RadControl {
+    public RadFilterView() { FilterViewElement = AddPart(new RadFilterViewElement()); }
+    public RadFilterViewElement FilterViewElement { get; set; }
+}
+
+public partial class RadFilterViewElement : LightVisualElement {
+    public object Categories { get; set; }
+    public void SetupCategory() { }
+}
+
+public partial class RadGdiGraphics : RadControl {
+    public RadGdiGraphics(string a0) : this() { }
+    public RadGdiGraphics() {  }
+    public void DrawString() { }
+}
+
+public partial class RadGradientDialog : RadControl {
+    public RadGradientDialog() { Fill = AddPart(new FillPrimitive()); }
+    public FillPrimitive Fill { get; set; }
+}
+
+public partial class RadGroupBox : RadControl {
+    public RadGroupBox() { GroupBoxElement = AddPart(new LightVisualElement()); }
+    public int FooterImageIndex { get; set; }
+    public object FooterImageKey { get; set; }
+    public LightVisualElement GroupBoxElement { get; set; }
+    public int HeaderImageIndex { get; set; }
+    public object HeaderImageKey { get; set; }
+    public Padding HeaderMargin { get; set; }
+    public string HeaderText { get; set; }
+}
+
+public partial class RadHScrollBar : RadControl {
+}
+
+public partial class RadHostItem : RadItem {
+    protected virtual void ArrangeCore(RectangleF finalRect) { }
+    protected virtual SizeF MeasureCore(SizeF availableSize) => default;
+    protected virtual void OnElementTreeChanged(ComponentThemableElementTree previousTree) { }
+}
+
+public partial class RadImageEditor : RadControl {
+    public RadImageEditor() { ImageEditorElement = AddPart(new RadImageEditorElement()); }
+    public RadImageEditorElement ImageEditorElement { get; set; }
+    public void OpenImage() { }
+}
+
+public partial class RadImageEditorElement : LightVisualElement {
+    public RadImageEditorElement() { CanvasElement = AddPart(new LightVisualElement()); CommandsElement = AddPart(new LightVisualElement()); ZoomElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement CanvasElement { get; set; }
+    public LightVisualElement CommandsElement { get; set; }
+    public LightVisualElement ZoomElement { get; set; }
+}
+
+public partial class RadItemCollectionEditorAttribute : System.Attribute {
+}
+
+public partial class RadLabel : RadControl {
+    public RadLabel() { LabelElement = AddPart(new RadLabelElement()); }
+    public RadLabelElement LabelElement { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public bool TextWrap { get; set; }
+}
+
+public partial class RadLabelElement : RadItem {
+    public bool TextWrap { get; set; }
+}
+
+public partial class RadLabelRootElement : LightVisualElement {
+}
+
+public partial class RadMaskedEditBox : RadControl {
+    public RadMaskedEditBox() { MaskedEditBoxElement = AddPart(new RadMaskedEditBoxElement()); }
+    public RadMaskedEditBoxElement MaskedEditBoxElement { get; set; }
+}
+
+public partial class RadMaskedEditBoxElement : LightVisualElement {
+}
+
+public partial class RadMultiColumnComboBox : RadControl {
+    public RadMultiColumnComboBox() { MultiColumnComboBoxElement = AddPart(new LightVisualElement()); }
+    public object DataSource { get; set; }
+    public string DisplayMember { get; set; }
+    public LightVisualElement MultiColumnComboBoxElement { get; set; }
+}
+
+public partial class RadOffice2007ScreenTip : RadControl {
+    public RadOffice2007ScreenTip() { ScreenTipElement = AddPart(new RadScreenTipElement()); }
+    public RadScreenTipElement ScreenTipElement { get; set; }
+}
+
+public partial class RadOffice2007ScreenTipElement : LightVisualElement {
+    public RadOffice2007ScreenTipElement() { CaptionLabel = AddPart(new LightVisualElement()); FooterLine = AddPart(new LightVisualElement()); FooterTextLabel = AddPart(new LightVisualElement()); MainTextLabel = AddPart(new LightVisualElement()); }
+    public LightVisualElement CaptionLabel { get; set; }
+    public LightVisualElement FooterLine { get; set; }
+    public LightVisualElement FooterTextLabel { get; set; }
+    public bool FooterVisible { get; set; }
+    public LightVisualElement MainTextLabel { get; set; }
+}
+
+public partial class RadOfficeNavigationBarElement : LightVisualElement {
+    public bool UseCompactFont { get; set; }
+}
+
+public partial class RadPanel : RadControl {
+    public RadPanel() { PanelElement = AddPart(new RadPanelElement()); }
+    public void GetChildAt() { }
+    public RadPanelElement PanelElement { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+}
+
+public partial class RadPanelElement : LightVisualElement {
+    public RadPanelElement() { PanelBorder = AddPart(new BorderPrimitive()); }
+    public BorderPrimitive PanelBorder { get; set; }
+    public string PanelText { get; set; }
+}
+
+public partial class RadPictureBox : RadControl {
+    public RadPictureBox() { BottomPanel = AddPart(new LightVisualElement()); LeftPanel = AddPart(new LightVisualElement()); PictureBoxElement = AddPart(new RadPictureBoxElement()); RightPanel = AddPart(new LightVisualElement()); TopPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement BottomPanel { get; set; }
+    public LightVisualElement LeftPanel { get; set; }
+    public int PanelDisplayMode { get; set; }
+    public RadPictureBoxElement PictureBoxElement { get; set; }
+    public LightVisualElement RightPanel { get; set; }
+    public bool ShowBackground { get; set; }
+    public bool ShowBorder { get; set; }
+    public LightVisualElement TopPanel { get; set; }
+}
+
+public partial class RadPictureBoxElement : LightVisualElement {
+    public RadPictureBoxElement() { BottomPanel = AddPart(new LightVisualElement()); CanvasElement = AddPart(new LightVisualElement()); LeftPanel = AddPart(new LightVisualElement()); RightPanel = AddPart(new LightVisualElement()); TopPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement BottomPanel { get; set; }
+    public LightVisualElement CanvasElement { get; set; }
+    public LightVisualElement LeftPanel { get; set; }
+    public LightVisualElement RightPanel { get; set; }
+    public LightVisualElement TopPanel { get; set; }
+}
+
+public partial class RadPipsPager : RadControl {
+    public RadPipsPager() { PipsPagerElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement PipsPagerElement { get; set; }
+}
+
+public partial class RadPopupControlBase : Form {
+    public virtual bool CanClosePopup(RadPopupCloseReason reason) => default;
+    protected virtual void CreateChildItems(RadElement parent) { }
+    protected virtual Point GetCorrectedLocation(Rectangle alignmentRectangle) => default;
+    public virtual bool OnKeyDown(Keys keyData) => default;
+    public virtual bool OnMouseWheel(System.Windows.Forms.Control target, int delta) => default;
+    protected virtual void OnPopupClosing(RadPopupClosingEventArgs args) { }
+    protected virtual void OnPopupOpened() { }
+    protected virtual void OnPopupOpening(CancelEventArgs args) { }
+}
+
+public partial class RadProgressBar : RadControl {
+    public RadProgressBar() { ProgressBarElement = AddPart(new RadProgressBarElement()); }
+    public RadProgressBarElement ProgressBarElement { get; set; }
+    public object State { get; set; }
+    public object Value { get; set; }
+}
+
+public partial class RadProgressBarElement : LightVisualElement {
+    public RadProgressBarElement() { TextElement = AddPart(new LightVisualElement()); }
+    public object IndicatorElement1 { get; set; }
+    public object IndicatorElement2 { get; set; }
+    public LightVisualElement TextElement { get; set; }
+}
+
+public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
+    public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new LightVisualElement()); MoreButton = AddPart(new LightVisualElement()); PromptSuggestionsButton = AddPart(new LightVisualElement()); SendButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement ClearButton { get; set; }
+    public LightVisualElement MoreButton { get; set; }
+    public LightVisualElement PromptSuggestionsButton { get; set; }
+    public LightVisualElement SendButton { get; set; }
+    public RadSpeechToTextButton SpeechToTextButton { get; set; }
+}
+
+public partial class RadPromptInputElement : LightVisualElement {
+    public RadPromptInputElement() { AttachedFilesElement = AddPart(new LightVisualElement()); ButtonsPanelElement = AddPart(new RadPromptInputButtonsPanelElement()); InputTextBox = AddPart(new LightVisualElement()); }
+    public LightVisualElement AttachedFilesElement { get; set; }
+    public RadPromptInputButtonsPanelElement ButtonsPanelElement { get; set; }
+    public LightVisualElement InputTextBox { get; set; }
+}
+
+public partial class RadQuickAccessToolBar : RadControl {
+}
+
+public partial class RadRadioButton : RadControl {
+    public void GetChildAt() { }
+    public bool TextWrap { get; set; }
+    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
+}
+
+public partial class RadRadioButtonElement : RadToggleButtonElement {
+    public RadRadioButtonElement() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement BorderElement { get; set; }
+    public LightVisualElement ButtonFillElement { get; set; }
+}
+
+public partial class RadRadiomark : RadControl {
+}
+
+public partial class RadRangeSelector : RadControl {
+    public RadRangeSelector() { RangeSelectorElement = AddPart(new RadRangeSelectorElement()); }
+    public Control AssociatedControl { get; set; }
+    public RadRangeSelectorElement RangeSelectorElement { get; set; }
+}
+
+public partial class RadRangeSelectorBodyElement : LightVisualElement {
+    public RadRangeSelectorBodyElement() { LeftArrow = AddPart(new LightVisualElement()); RightArrow = AddPart(new LightVisualElement()); ViewContainer = AddPart(new RadRangeSelectorBodyViewContainerElement()); }
+    public LightVisualElement LeftArrow { get; set; }
+    public LightVisualElement RightArrow { get; set; }
+    public RadRangeSelectorBodyViewContainerElement ViewContainer { get; set; }
+}
+
+public partial class RadRangeSelectorBodyViewContainerElement : LightVisualElement {
+    public RadRangeSelectorBodyViewContainerElement() { AssociatedElement = AddPart(new LightVisualElement()); TrackingElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement AssociatedElement { get; set; }
+    public object SelectionRectangle { get; set; }
+    public LightVisualElement TrackingElement { get; set; }
+}
+
+public partial class RadRangeSelectorElement : LightVisualElement {
+    public RadRangeSelectorElement() { BodyElement = AddPart(new RadRangeSelectorBodyElement()); ScrollSelectorElement = AddPart(new LightVisualElement()); }
+    public RadRangeSelectorBodyElement BodyElement { get; set; }
+    public object BottomRightScales { get; set; }
+    public LightVisualElement ScrollSelectorElement { get; set; }
+}
+
+public partial class RadRating : RadControl {
+    public RadRating() { Caption = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this.RootElement); RatingElement = AddPart(new RadRatingElement()); }
+    public LightVisualElement Caption { get; set; }
+    public string Description { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public RadRatingElement RatingElement { get; set; }
+    public string Subcaption { get; set; }
+}
+
+public partial class RadRatingElement : LightVisualElement {
+    public RadRatingElement() { CaptionElement = AddPart(new LightVisualElement()); DescriptionElement = AddPart(new LightVisualElement()); ElementsLayout = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this); SubCaptionElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement CaptionElement { get; set; }
+    public LightVisualElement DescriptionElement { get; set; }
+    public LightVisualElement ElementsLayout { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public LightVisualElement SubCaptionElement { get; set; }
+}
+
+public partial class RadRepeatButton : RadControl {
+    public RadRepeatButton() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+}
+
+public partial class RadRepeatButtonElement : LightVisualElement {
+}
+
+public partial class RadScreenTipElement : LightVisualElement {
+}
+
+public partial class RadScrollBar : RadControl {
+    public RadScrollBar() { ScrollBarElement = AddPart(new RadScrollBarElement()); }
+    public RadScrollBarElement ScrollBarElement { get; set; }
+    public int ScrollType { get; set; }
+}
+
+public partial class RadScrollBarBoundingRectangleElement : LightVisualElement {
+    public int Height { get; set; }
+    public int Width { get; set; }
+}
+
+public partial class RadScrollBarElement : LightVisualElement {
+    public RadScrollBarElement() { BoundingRectangle = AddPart(new RadScrollBarBoundingRectangleElement()); }
+    public static RadScrollBarElement HorizontalScrollBarHeight { get; set; }
+    public static RadScrollBarElement VerticalScrollBarWidth { get; set; }
+    public RadScrollBarBoundingRectangleElement BoundingRectangle { get; set; }
+    public object RadPropertyChanged { get; set; }
+}
+
+public partial class RadScrollablePanel : RadControl {
+    public RadScrollablePanel() { PanelContainer = AddPart(new RadScrollablePanelPanelContainerElement()); PanelElement = AddPart(new RadPanelElement()); }
+    public RadScrollablePanelPanelContainerElement PanelContainer { get; set; }
+    public RadPanelElement PanelElement { get; set; }
+}
+
+public partial class RadScrollablePanelPanelContainerControlsElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class RadScrollablePanelPanelContainerElement : LightVisualElement {
+    public RadScrollablePanelPanelContainerElement() { Controls = AddPart(new RadScrollablePanelPanelContainerControlsElement()); }
+    public RadScrollablePanelPanelContainerControlsElement Controls { get; set; }
+}
+
+public partial class RadSeparator : RadControl {
+    public RadSeparator() { SeparatorElement = AddPart(new SeparatorElement()); }
+    public SeparatorElement SeparatorElement { get; set; }
+}
+
+public partial class RadSizablePopupControl : RadControl {
+}
+
+public partial class RadSlideView : RadControl {
+    public RadSlideView() { SlideViewElement = AddPart(new RadSlideViewElement()); }
+    public RadSlideViewElement SlideViewElement { get; set; }
+    public event EventHandler TemplateUpdated;
+}
+
+public partial class RadSlideViewElement : LightVisualElement {
+    public RadSlideViewElement() { TemplateElement = AddPart(new LightVisualElement()); }
+    public int SelectedIndex { get; set; }
+    public LightVisualElement TemplateElement { get; set; }
+}
+
+public partial class RadSmartPasteButton : RadControl {
+    public RadSmartPasteButton() { SmartPasteButtonElement = AddPart(new RadSmartPasteButtonElement()); }
+    public RadSmartPasteButtonElement SmartPasteButtonElement { get; set; }
+    public event EventHandler SmartPasteRequest;
+}
+
+public partial class RadSmartPasteButtonElement : LightVisualElement {
+}
+
+public partial class RadSparkline : RadControl {
+    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); Series = new RadItemOwnerCollection(this.RootElement); SparklineElement = AddPart(new RadSparklineElement()); }
+    public RadItemOwnerCollection Axes { get; private set; }
+    public RadItemOwnerCollection Series { get; private set; }
+    public bool ShowAxis { get; set; }
+    public bool ShowFirstPointIndicator { get; set; }
+    public bool ShowHighPointIndicator { get; set; }
+    public bool ShowLastPointIndicator { get; set; }
+    public bool ShowLowPointIndicator { get; set; }
+    public bool ShowNegativePointIndicators { get; set; }
+    public bool ShowToolTip { get; set; }
+    public RadSparklineElement SparklineElement { get; set; }
+    public object View { get; set; }
+}
+
+public partial class RadSparklineElement : LightVisualElement {
+    public RadSparklineElement() { View = AddPart(new RadSparklineViewElement()); }
+    public RadSparklineViewElement View { get; set; }
+}
+
+public partial class RadSparklineViewElement : LightVisualElement {
+    public RadSparklineViewElement() { Area = AddPart(new RadSparklineViewAreaElement()); }
+    public RadSparklineViewAreaElement Area { get; set; }
+}
+
+public partial class RadSpeechToTextButton : RadControl {
+    public RadSpeechToTextButton() { SpeechButtonElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement SpeechButtonElement { get; set; }
+}
+
+public partial class RadSpinEditor : RadControl {
+    public RadSpinEditor() { SpinElement = AddPart(new RadSpinElement()); }
+    public int DecimalPlaces { get; set; }
+    public decimal Increment { get; set; }
+    public decimal Maximum { get; set; }
+    public decimal Minimum { get; set; }
+    public object NullableValue { get; set; }
+    public bool ShowBorder { get; set; }
+    public RadSpinElement SpinElement { get; set; }
+    public object Value { get; set; }
+    public event EventHandler ValueChanged;
+}
+
+public partial class RadSpinElement : LightVisualElement {
+    public RadSpinElement() { TextBoxItem = AddPart(new RadTextBoxItem()); }
+    public RadTextBoxItem TextBoxItem { get; set; }
+}
+
+public partial class RadSpreadsheet : RadControl {
+    public RadSpreadsheet() { SpreadsheetElement = AddPart(new RadSpreadsheetElement()); }
+    public RadSpreadsheetElement SpreadsheetElement { get; set; }
+}
+
+public partial class RadSpreadsheetElement : LightVisualElement {
+    public RadSpreadsheetElement() { AIPanelElement = AddPart(new LightVisualElement()); FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); StatusBar = AddPart(new LightVisualElement()); }
+    public LightVisualElement AIPanelElement { get; set; }
+    public void EnsureAIPanelContent() { }
+    public RadSpreadsheetFormulaBarElement FormulaBar { get; set; }
+    public bool IsAIPanelVisible { get; set; }
+    public object SheetSelector { get; set; }
+    public LightVisualElement StatusBar { get; set; }
+}
+
+public partial class RadStatusBarPanelElement : LightVisualElement {
+}
+
+public partial class RadStatusStrip : RadControl {
+    public RadStatusStrip() { StatusBarElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement StatusBarElement { get; set; }
+}
+
+public partial class RadStepProgressBar : RadControl {
+    public RadStepProgressBar() { StepProgressBarElement = AddPart(new RadStepProgressBarElement()); Steps = new RadItemOwnerCollection(this.RootElement); }
+    public bool EnableItemInProgressVisualState { get; set; }
+    public int LayoutMode { get; set; }
+    public RadStepProgressBarElement StepProgressBarElement { get; set; }
+    public RadItemOwnerCollection Steps { get; private set; }
+}
+
+public partial class RadStepProgressBarElement : LightVisualElement {
+    public RadStepProgressBarElement() { NextButton = AddPart(new LightVisualElement()); PreviousButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement NextButton { get; set; }
+    public LightVisualElement PreviousButton { get; set; }
+}
+
+public partial class RadSyntaxEditor : RadControl {
+    public RadSyntaxEditor() { SyntaxEditorElement = AddPart(new RadSyntaxEditorElement()); TaggersRegistry = AddPart(new RadSyntaxEditorTaggersRegistryElement()); }
+    public RadSyntaxEditorElement SyntaxEditorElement { get; set; }
+    public RadSyntaxEditorTaggersRegistryElement TaggersRegistry { get; set; }
+}
+
+public partial class RadSyntaxEditorElement : LightVisualElement {
+    public RadSyntaxEditorElement() { TaggersRegistry = AddPart(new RadSyntaxEditorTaggersRegistryElement()); }
+    public object Document { get; set; }
+    public RadSyntaxEditorTaggersRegistryElement TaggersRegistry { get; set; }
+}
+
+public partial class RadSyntaxEditorTaggersRegistryElement : LightVisualElement {
+    public void RegisterTagger() { }
+}
+
+public partial class RadTextBox : RadControl {
+    public RadTextBox() { TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public string NullText { get; set; }
+    public bool ReadOnly { get; set; }
+    public RadTextBoxElement TextBoxElement { get; set; }
+}
+
+public partial class RadTextBoxControl : RadControl {
+    public RadTextBoxControl() { TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public RadTextBoxElement TextBoxElement { get; set; }
+}
+
+public partial class RadTextBoxElement : RadItem {
+    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new LightVisualElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadViewElement()); }
+    public FillPrimitive Fill { get; set; }
+    public LightVisualElement ClearButton { get; set; }
+    public bool IsReadOnly { get; set; }
+    public LightVisualElement NullTextViewElement { get; set; }
+    public RadTextBoxItem TextBoxItem { get; set; }
+    public RadViewElement ViewElement { get; set; }
+}
+
+public partial class RadTextBoxItem : VisualElement {
+}
+
+public partial class RadThemeDesignerDataAttribute : System.Attribute {
+}
+
+public partial class RadThemeDesignerDataAttributeAttribute : System.Attribute {
+}
+
+public partial class RadTimePicker : RadControl {
+    public RadTimePicker() { TimePickerElement = AddPart(new RadTimePickerElement()); }
+    public RadTimePickerElement TimePickerElement { get; set; }
+}
+
+public partial class RadTimePickerContent : RadControl {
+    public RadTimePickerContent() { TimePickerElement = AddPart(new RadTimePickerElement()); }
+    public RadTimePickerElement TimePickerElement { get; set; }
+}
+
+public partial class RadTimePickerElement : LightVisualElement {
+    public RadTimePickerElement() { FooterPanel = AddPart(new RadTimePickerFooterPanel()); PopupContentElement = AddPart(new RadTimePickerPopupContentElement()); PopupForm = AddPart(new RadTimePickerPopupFormElement()); SpinButtonsStackLayout = AddPart(new LightVisualElement()); }
+    public object ClockBeforeTables { get; set; }
+    public RadTimePickerFooterPanel FooterPanel { get; set; }
+    public RadTimePickerPopupContentElement PopupContentElement { get; set; }
+    public RadTimePickerPopupFormElement PopupForm { get; set; }
+    public LightVisualElement SpinButtonsStackLayout { get; set; }
+}
+
+public partial class RadTimePickerFooterPanel : LightVisualElement {
+    public RadTimePickerFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+}
+
+public partial class RadTimePickerPopupContentElement : LightVisualElement {
+    public RadTimePickerPopupContentElement() { FooterPanel = AddPart(new RadTimePickerPopupContentFooterPanel()); }
+    public object ClockBeforeTables { get; set; }
+    public RadTimePickerPopupContentFooterPanel FooterPanel { get; set; }
+}
+
+public partial class RadTimePickerPopupContentFooterPanel : LightVisualElement {
+    public RadTimePickerPopupContentFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+}
+
+public partial class RadTitleBar : RadControl {
+    public RadTitleBar() { TitleBarElement = AddPart(new RadTitleBarElement()); SystemButtons = new RadItemOwnerCollection(this.RootElement); }
+    public RadTitleBarElement TitleBarElement { get; set; }
+    public RadItemOwnerCollection SystemButtons { get; private set; }
+}
+
+public partial class RadTitleBarElement : LightVisualElement {
+    public RadTitleBarElement() { HelpButton = AddPart(new LightVisualElement()); SystemButtons = new RadItemOwnerCollection(this); }
+    public LightVisualElement HelpButton { get; set; }
+    public RadItemOwnerCollection SystemButtons { get; private set; }
+}
+
+public partial class RadToggleButton : RadControl {
+    public RadToggleButton() { ButtonElement = AddPart(new RadButtonElement()); }
+    public RadButtonElement ButtonElement { get; set; }
+    public DisplayStyle DisplayStyle { get; set; }
+    public ContentAlignment ImageAlignment { get; set; }
+    public ImageList SmallImageList { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
+    public event EventHandler ToggleStateChanged;
+}
+
+public partial class RadToggleButtonElement : RadButtonElement {
+    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
+    public event EventHandler ToggleStateChanged;
+}
+
+public partial class RadToggleSwitch : RadControl {
+    public RadToggleSwitch() { ToggleSwitchElement = AddPart(new RadToggleSwitchElement()); }
+    public RadToggleSwitchElement ToggleSwitchElement { get; set; }
+}
+
+public partial class RadToggleSwitchElement : LightVisualElement {
+    public RadToggleSwitchElement() { OffElement = AddPart(new LightVisualElement()); OnElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement OffElement { get; set; }
+    public LightVisualElement OnElement { get; set; }
+    public object Thumb { get; set; }
+}
+
+public partial class RadToolStrip : RadControl {
+}
+
+public partial class RadToolboxItemAttribute : System.Attribute {
+    public RadToolboxItemAttribute() { VisibleAsNewItem = new LightVisualElement(); }
+    public LightVisualElement VisibleAsNewItem { get; set; }
+}
+
+public partial class RadViewElement : LightVisualElement {
+    public RadViewElement() { Footer = AddPart(new RadViewFooterElement()); ScrollableRows = new RadItemOwnerCollection(this); TopPinnedRows = new RadItemOwnerCollection(this); }
+    public RadViewFooterElement Footer { get; set; }
+    public object ForwardNavigator { get; set; }
+    public int ItemDragMode { get; set; }
+    public RadItemOwnerCollection ScrollableRows { get; private set; }
+    public bool ShowItemCloseButton { get; set; }
+    public object TextBlockFormatting { get; set; }
+    public RadItemOwnerCollection TopPinnedRows { get; private set; }
+}
+
+public partial class RadViewFooterElement : LightVisualElement {
+}
+
+public partial class RadVirtualKeyboard : RadControl {
+    public RadVirtualKeyboard() { VirtualKeyboardElement = AddPart(new RadVirtualKeyboardElement()); }
+    public RadVirtualKeyboardElement VirtualKeyboardElement { get; set; }
+}
+
+public partial class RadVirtualKeyboardElement : LightVisualElement {
+    public RadVirtualKeyboardElement() { MainLayoutPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement MainLayoutPanel { get; set; }
+}
+
+public partial class RadVisualStyleBuilderVisible : RadControl {
+}
+
+public partial class RadWebCam : RadControl {
+    public RadWebCam(string a0) : this() { }
+    public RadWebCam() { CameraBorderElement = AddPart(new LightVisualElement()); WebCamElement = AddPart(new RadWebCamElement()); }
+    public LightVisualElement CameraBorderElement { get; set; }
+    public RadWebCamElement WebCamElement { get; set; }
+}
+
+public partial class RadWebCamElement : LightVisualElement {
+    public bool IsSimulationMode { get; set; }
+}
+
+public partial class RangeSelectorViewElement : LightVisualElement {
+}
+
+public partial class RatingDiamondVisualElement : LightVisualElement {
+}
+
+public partial class RatingHeartVisualElement : LightVisualElement {
+}
+
+public partial class RatingVisualElement : LightVisualElement {
+}
+
+public partial class ScrollViewElement<T> : RadItem {
+    public ScrollViewElement() { ViewElement = new RadViewElement(); }
+    public void GetThemeEffectiveType() { }
+    public object ItemStateManagerFactoryRegistry { get; set; }
+    public RadViewElement ViewElement { get; set; }
+}
+
+public partial class SeparatorElement : LightVisualElement {
+    public SeparatorElement() { Line1 = AddPart(new LightVisualElement()); Line2 = AddPart(new LightVisualElement()); }
+    public LightVisualElement Line1 { get; set; }
+    public LightVisualElement Line2 { get; set; }
+}
+
+public partial class ServiceProviderSite {
+    public ServiceProviderSite(string a0) : this() { }
+    public ServiceProviderSite() {  }
+}
+
+public partial class SizeGripElement : LightVisualElement {
+    public SizingMode SizingMode { get; set; }
+}
+
+public partial class SlideView {
+}
+
+public partial class StepProgressItem {
+    public string FirstDescription { get; set; }
+    public string FirstHeader { get; set; }
+    public string SecondDescription { get; set; }
+    public string SecondHeader { get; set; }
+}
+
+public partial class ToggleSwitchThumbElement : LightVisualElement {
+}
+
+public partial class TokenizedTextBlockElement : LightVisualElement {
+    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); RemoveButton = AddPart(new LightVisualElement()); }
+    public bool AllowRemove { get; set; }
+    public LightVisualElement ContentElement { get; set; }
+    public LightVisualElement RemoveButton { get; set; }
+}
+
+public partial class ValidationPanel : Control {
+    public ValidationPanel() { PanelContainer = new ValidationPanelPanelContainerElement(); PanelElement = new RadPanelElement(); }
+    public ValidationPanelPanelContainerElement PanelContainer { get; set; }
+    public RadPanelElement PanelElement { get; set; }
+}
+
+public partial class ValidationPanelPanelContainerControlsElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class ValidationPanelPanelContainerElement : LightVisualElement {
+    public ValidationPanelPanelContainerElement() { Controls = AddPart(new ValidationPanelPanelContainerControlsElement()); }
+    public ValidationPanelPanelContainerControlsElement Controls { get; set; }
+}
+}

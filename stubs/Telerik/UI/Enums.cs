@@ -1,0 +1,32 @@
+// Stand-in for the enums types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public enum MessageDispatchMode { Post, Send }
+
+public enum NavigationViewDisplayModes { Auto, Expanded }
+
+public enum RadDirection { Down }
+
+public enum RadEasingType { Default, InOutSine, Linear, OutSine }
+
+public enum RadPopupCloseReason { None }
+
+public enum SizingMode { UpDownAndRightBottom }
+
+public enum StackViewItemSelectionMode { None }
+
+public enum StackViewPosition { None }
+
+public enum StripViewAlignment { None }
+}

@@ -1,0 +1,121 @@
+// Stand-in for the forms types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadColorDialogForm : RadControl {
+    public Color SelectedColor { get; set; }
+}
+
+public partial class RadFormBehavior : RadControl {
+    protected virtual bool IsMdiChildMaximized => default;
+}
+
+public partial class RadFormElement : LightVisualElement {
+    public RadFormElement() { Border = AddPart(new BorderPrimitive()); ImageBorder = AddPart(new BorderPrimitive()); MdiControlStrip = AddPart(new LightVisualElement()); }
+    public BorderPrimitive Border { get; set; }
+    public BorderPrimitive ImageBorder { get; set; }
+    public LightVisualElement MdiControlStrip { get; set; }
+    public RadTitleBar TitleBar { get; set; }
+}
+
+public partial class RadFormMdiControlStripItem {
+    public RadFormMdiControlStripItem() { CloseButton = new LightVisualElement(); Fill = new FillPrimitive(); MaximizeButton = new LightVisualElement(); MinimizeButton = new LightVisualElement(); SystemButtonsLayout = new LightVisualElement(); }
+    public LightVisualElement CloseButton { get; set; }
+    public FillPrimitive Fill { get; set; }
+    public LightVisualElement MaximizeButton { get; set; }
+    public LightVisualElement MinimizeButton { get; set; }
+    public LightVisualElement SystemButtonsLayout { get; set; }
+}
+
+public partial class RadSpreadsheetFormulaBarElement : LightVisualElement {
+    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); CancelFormulaButton = AddPart(new LightVisualElement()); InsertFormulaButton = AddPart(new LightVisualElement()); InsertFunctionButton = AddPart(new LightVisualElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public LightVisualElement ButtonsElement { get; set; }
+    public LightVisualElement CancelFormulaButton { get; set; }
+    public LightVisualElement InsertFormulaButton { get; set; }
+    public LightVisualElement InsertFunctionButton { get; set; }
+    public LightVisualElement NameBoxElement { get; set; }
+    public RadTextBoxElement TextBoxElement { get; set; }
+}
+
+public partial class RadTabbedForm : RadForm {
+    public RadTabbedForm() { FormElement = new RadFormElement(); }
+    public bool AllowAero { get; set; }
+    public RadFormElement FormElement { get; set; }
+}
+
+public partial class RadTabbedFormControl : RadControl {
+    public RadTabbedFormControl() { LeftItemsContainer = AddPart(new RadTabbedFormLeftItemsContainerElement()); RightItemsContainer = AddPart(new RadTabbedFormRightItemsContainerElement()); TabbedFormControlElement = AddPart(new RadTabbedFormControlElement()); Tabs = new RadItemOwnerCollection(this.RootElement); }
+    public int ItemDragMode { get; set; }
+    public RadTabbedFormLeftItemsContainerElement LeftItemsContainer { get; set; }
+    public RadTabbedFormRightItemsContainerElement RightItemsContainer { get; set; }
+    public RadTabbedFormControlElement TabbedFormControlElement { get; set; }
+    public RadItemOwnerCollection Tabs { get; private set; }
+}
+
+public partial class RadTabbedFormControlElement : LightVisualElement {
+    public RadTabbedFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); TabbedFormCaption = AddPart(new RadTabbedFormControlTabbedFormCaptionElement()); }
+    public LightVisualElement CaptionTextElement { get; set; }
+    public RadTabbedFormControlTabbedFormCaptionElement TabbedFormCaption { get; set; }
+}
+
+public partial class RadTabbedFormControlTab : RadControl {
+    public RadTabbedFormControlTab(string a0) : this() { }
+    public RadTabbedFormControlTab() {  }
+}
+
+public partial class RadTabbedFormControlTabbedFormCaptionElement : LightVisualElement {
+    public RadTabbedFormControlTabbedFormCaptionElement() { HelpButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement HelpButton { get; set; }
+}
+
+public partial class RadTabbedFormLeftItemsContainerElement : LightVisualElement {
+    public RadTabbedFormLeftItemsContainerElement() { Items = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public partial class RadTabbedFormRightItemsContainerElement : LightVisualElement {
+    public RadTabbedFormRightItemsContainerElement() { Items = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public partial class RadTimePickerPopupFormElement : LightVisualElement {
+}
+
+public partial class RadToolbarForm : RadForm {
+    public RadToolbarForm() { FormElement = new RadFormElement(); }
+    public bool AllowAero { get; set; }
+    public RadFormElement FormElement { get; set; }
+    public string ShowText { get; set; }
+}
+
+public partial class RadToolbarFormControl : RadControl {
+    public RadToolbarFormControl() { CenterItems = new RadItemOwnerCollection(this.RootElement); FarItems = new RadItemOwnerCollection(this.RootElement); NearItems = new RadItemOwnerCollection(this.RootElement); ToolbarFormControlElement = AddPart(new RadToolbarFormControlElement()); }
+    public RadItemOwnerCollection CenterItems { get; private set; }
+    public RadItemOwnerCollection FarItems { get; private set; }
+    public RadItemOwnerCollection NearItems { get; private set; }
+    public RadToolbarFormControlElement ToolbarFormControlElement { get; set; }
+}
+
+public partial class RadToolbarFormControlElement : LightVisualElement {
+    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement CaptionTextElement { get; set; }
+    public LightVisualElement HelpButton { get; set; }
+}
+
+public partial class RadToolbarFormTextBoxElement : LightVisualElement {
+}
+
+public partial class TextBlockFormattingEventArgs : System.EventArgs {
+    public object TextBlock { get; set; }
+}
+}

@@ -1,0 +1,65 @@
+// Stand-in for the gantt types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class GanttViewTaskLinkHandleElement : LightVisualElement {
+}
+
+public partial class GanttViewTextItemElement : LightVisualElement {
+}
+
+public partial class GanttViewTextViewCellElement : LightVisualElement {
+}
+
+public partial class GanttViewTextViewColumn {
+    public GanttViewTextViewColumn(string a0) : this() { }
+    public GanttViewTextViewColumn() {  }
+}
+
+public partial class GanttViewTextViewHeaderCellElement : LightVisualElement {
+}
+
+public partial class GanttViewTimelineCellElement : LightVisualElement {
+}
+
+public partial class GanttViewTimelineItemElement : LightVisualElement {
+}
+
+public partial class RadGanttView : RadControl {
+    public RadGanttView() { GanttViewElement = AddPart(new RadGanttViewElement()); }
+    public RadGanttViewElement GanttViewElement { get; set; }
+}
+
+public partial class RadGanttViewElement : LightVisualElement {
+    public RadGanttViewElement() { Columns = new RadItemOwnerCollection(this); GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
+    public object ChildMember { get; set; }
+    public RadItemOwnerCollection Columns { get; private set; }
+    public object DataSource { get; set; }
+    public object EndMember { get; set; }
+    public RadGanttViewGraphicalViewElement GraphicalViewElement { get; set; }
+    public object LinkDataMember { get; set; }
+    public object LinkEndMember { get; set; }
+    public object LinkStartMember { get; set; }
+    public object LinkTypeMember { get; set; }
+    public object ParentMember { get; set; }
+    public object ProgressMember { get; set; }
+    public object StartMember { get; set; }
+    public object TaskDataMember { get; set; }
+    public object TitleMember { get; set; }
+}
+
+public partial class RadGanttViewGraphicalViewElement : LightVisualElement {
+    public object TimelineEnd { get; set; }
+    public object TimelineStart { get; set; }
+}
+}

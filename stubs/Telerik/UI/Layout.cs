@@ -1,0 +1,74 @@
+// Stand-in for the layout types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class DataLayoutItemValidatedEventArgs : System.EventArgs {
+    public ErrorProvider ErrorProvider { get; set; }
+}
+
+public delegate void DataLayoutItemValidatedEventHandler(object sender, EventArgs e);
+
+public partial class DoubleBufferedTableLayoutPanel : TableLayoutPanel {
+}
+
+public partial class LayoutControlGroupItem {
+    public LayoutControlGroupItem() { ContainerElement = new RadContainerElement(); }
+    public RadItemOwnerCollection Items { get; set; }
+    public string Text { get; set; }
+    public RadContainerElement ContainerElement { get; set; }
+}
+
+public partial class LayoutControlItem {
+    public Control AssociatedControl { get; set; }
+    public string DrawText { get; set; }
+    public string Text { get; set; }
+}
+
+public partial class LayoutControlLabelItem {
+    public string Text { get; set; }
+}
+
+public partial class LayoutControlSeparatorItem {
+}
+
+public partial class LayoutControlSplitterItem {
+}
+
+public partial class LayoutControlTabbedGroup {
+    public RadItemOwnerCollection ItemGroups { get; set; }
+}
+
+public partial class RadDataLayout : RadControl {
+    public RadDataLayout() { DataLayoutElement = AddPart(new RadDataLayoutElement()); }
+    public RadDataLayoutElement DataLayoutElement { get; set; }
+    public object DataSource { get; set; }
+    public RadLayoutControl LayoutControl { get; set; }
+    public bool ShowValidationPanel { get; set; }
+    public ValidationPanel ValidationPanel { get; set; }
+}
+
+public partial class RadDataLayoutElement : LightVisualElement {
+    public object ItemValidated { get; set; }
+}
+
+public partial class RadLayoutControl : RadControl {
+    public RadLayoutControl() { ContainerElement = AddPart(new RadContainerElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public void AddItem() { }
+    public RadContainerElement ContainerElement { get; set; }
+    public void HideDragOverlay() { }
+    public void ShowDragOverlay() { }
+    public RadItemOwnerCollection Items { get; private set; }
+}
+
+public enum StepLayoutMode { Minimal, Normal, TopItemsGap }
+}

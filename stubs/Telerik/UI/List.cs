@@ -1,0 +1,148 @@
+// Stand-in for the list types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class ControlStyleBuilderInfoList {
+    public void Add() { }
+    public int Count { get; set; }
+}
+
+public partial class DescriptionTextListDataItem : RadListDataItem {
+    public DescriptionTextListDataItem(string a0, string a1) : this() { }
+    public DescriptionTextListDataItem() {  }
+}
+
+public partial class DescriptionTextListVisualItem : LightVisualElement {
+    public DescriptionTextListVisualItem() { DescriptionContent = AddPart(new LightVisualElement()); ImageContent = AddPart(new LightVisualElement()); MainContent = AddPart(new LightVisualElement()); }
+    public LightVisualElement DescriptionContent { get; set; }
+    public LightVisualElement ImageContent { get; set; }
+    public LightVisualElement MainContent { get; set; }
+    public RadSeparator Separator { get; set; }
+}
+
+public partial class RadCalculatorDropDown : RadControl {
+    public RadCalculatorDropDown() { CalculatorElement = AddPart(new RadCalculatorElement()); }
+    public RadCalculatorElement CalculatorElement { get; set; }
+    public object Value { get; set; }
+}
+
+public partial class RadDropDownButton : RadControl {
+    public RadDropDownButton() { DropDownButtonElement = AddPart(new RadDropDownButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public DisplayStyle DisplayStyle { get; set; }
+    public RadDropDownButtonElement DropDownButtonElement { get; set; }
+    public int DropDownDirection { get; set; }
+    public ContentAlignment ImageAlignment { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public bool ShowArrow { get; set; }
+    public ImageList SmallImageList { get; set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadDropDownButtonActionButton : LightVisualElement {
+    public RadDropDownButtonActionButton() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement BorderElement { get; set; }
+    public LightVisualElement ButtonFillElement { get; set; }
+}
+
+public partial class RadDropDownButtonArrowButton : LightVisualElement {
+    public RadDropDownButtonArrowButton() { Arrow = AddPart(new LightVisualElement()); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); TextPrimitive = AddPart(new LightVisualElement()); }
+    public LightVisualElement Arrow { get; set; }
+    public BorderPrimitive Border { get; set; }
+    public FillPrimitive Fill { get; set; }
+    public LightVisualElement TextPrimitive { get; set; }
+}
+
+public partial class RadDropDownButtonElement : RadItem {
+    public RadDropDownButtonElement() { ActionButton = AddPart(new RadDropDownButtonActionButton()); ArrowButton = AddPart(new RadDropDownButtonArrowButton()); }
+    public RadDropDownButtonActionButton ActionButton { get; set; }
+    public RadDropDownButtonArrowButton ArrowButton { get; set; }
+    public int ArrowPosition { get; set; }
+    public RadDropDownMenu DropDownMenu { get; set; }
+}
+
+public partial class RadDropDownList : RadControl {
+    public RadDropDownList() { DropDownListElement = AddPart(new RadDropDownListElement()); Items = new RadItemOwnerCollection(this.RootElement); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadDropDownListElement DropDownListElement { get; set; }
+    public int DropDownSizingMode { get; set; }
+    public int DropDownStyle { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public int SelectedIndex { get; set; }
+    public event EventHandler SelectedIndexChanged;
+    public LightVisualElement SelectedItem { get; set; }
+    public object SelectedValue { get; set; }
+    public SortStyle SortStyle { get; set; }
+}
+
+public partial class RadDropDownListElement : LightVisualElement {
+    public RadDropDownListElement() { Items = new RadItemOwnerCollection(this); SelectedItem = AddPart(new LightVisualElement()); Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
+    public RadItemOwnerCollection Items { get; private set; }
+    public LightVisualElement SelectedItem { get; set; }
+    public RadDropDownListPopupElement Popup { get; set; }
+    public RadDropDownListPopupFormElement PopupForm { get; set; }
+    public RadTextBox TextBox { get; set; }
+}
+
+public partial class RadDropDownListPopupElement : LightVisualElement {
+}
+
+public partial class RadDropDownListPopupFormElement : LightVisualElement {
+}
+
+public partial class RadDropDownTextBoxElement : LightVisualElement {
+}
+
+public partial class RadListBoxItem {
+    public string Text { get; set; }
+    protected virtual Type ThemeEffectiveType => default;
+}
+
+public partial class RadListControl : RadControl {
+    public RadListControl() { Items = new RadItemOwnerCollection(this.RootElement); ListElement = AddPart(new LightVisualElement()); SelectedItem = AddPart(new LightVisualElement()); }
+    public void BeginUpdate() { }
+    public void EndUpdate() { }
+    public int ItemHeight { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public LightVisualElement ListElement { get; set; }
+    public int SelectedIndex { get; set; }
+    public event EventHandler SelectedIndexChanged;
+    public LightVisualElement SelectedItem { get; set; }
+    public SelectionMode SelectionMode { get; set; }
+}
+
+public partial class RadListDataItem {
+    public RadListDataItem(string a0) : this() { }
+    public RadListDataItem(string a0, string a1) : this() { }
+    public RadListDataItem() {  }
+    public Image Image { get; set; }
+    public object Tag { get; set; }
+    public string Text { get; set; }
+}
+
+public partial class RadListVisualItem : LightVisualElement {
+}
+
+public partial class ThumbnailListElement : LightVisualElement {
+}
+
+public partial class ThumbnailListHeaderElement : LightVisualElement {
+}
+
+public partial class WeakReferenceList<T> {
+    public WeakReferenceList(string a0) : this() { }
+    public WeakReferenceList() {  }
+    public void Add() { }
+    public int Count { get; set; }
+    public void Remove() { }
+}
+}

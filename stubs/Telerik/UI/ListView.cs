@@ -1,0 +1,93 @@
+// Stand-in for the listview types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class CardListViewVisualItem : LightVisualElement {
+}
+
+public partial class DetailListViewDataCellElement : LightVisualElement {
+}
+
+public partial class DetailListViewGroupVisualItem : LightVisualElement {
+}
+
+public partial class DetailListViewHeaderCellElement : LightVisualElement {
+}
+
+public partial class DetailListViewVisualItem : LightVisualElement {
+}
+
+public partial class IconListViewGroupVisualItem : LightVisualElement {
+}
+
+public partial class IconListViewVisualItem : LightVisualElement {
+}
+
+public partial class ListViewDataItemGroup {
+    public string Text { get; set; }
+}
+
+public partial class ListViewDetailColumn {
+    public ListViewDetailColumn(string a0, string a1) : this() { }
+    public ListViewDetailColumn() {  }
+}
+
+public partial class ListViewItemCheckbox {
+}
+
+public enum ListViewType { DetailsView, IconsView, ListView }
+
+public partial class RadCardView : RadControl {
+    public RadCardView() { CardViewElement = AddPart(new RadCardViewElement()); ListViewElement = AddPart(new RadListViewElement()); }
+    public RadCardViewElement CardViewElement { get; set; }
+    public RadListViewElement ListViewElement { get; set; }
+    public int ViewType { get; set; }
+}
+
+public partial class RadCardViewElement : LightVisualElement {
+    public RadCardViewElement() { Columns = new RadItemOwnerCollection(this); Groups = new RadItemOwnerCollection(this); Items = new RadItemOwnerCollection(this); ShowGroups = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Columns { get; private set; }
+    public bool EnableColumnSort { get; set; }
+    public bool EnableCustomGrouping { get; set; }
+    public bool EnableSorting { get; set; }
+    public RadItemOwnerCollection Groups { get; private set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public bool MultiSelect { get; set; }
+    public RadItemOwnerCollection ShowGroups { get; private set; }
+}
+
+public partial class RadListView : RadControl {
+    public RadListView() { ListViewElement = AddPart(new RadListViewElement()); }
+    public RadListViewElement ListViewElement { get; set; }
+    public int ViewType { get; set; }
+}
+
+public partial class RadListViewElement : LightVisualElement {
+    public RadListViewElement() { Columns = new RadItemOwnerCollection(this); Groups = new RadItemOwnerCollection(this); Items = new RadItemOwnerCollection(this); ShowGroups = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection Columns { get; private set; }
+    public bool EnableColumnSort { get; set; }
+    public bool EnableCustomGrouping { get; set; }
+    public bool EnableSorting { get; set; }
+    public RadItemOwnerCollection Groups { get; private set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public bool MultiSelect { get; set; }
+    public bool ShowCheckBoxes { get; set; }
+    public RadItemOwnerCollection ShowGroups { get; private set; }
+}
+
+public partial class SimpleListViewGroupVisualItem : LightVisualElement {
+}
+
+public partial class SimpleListViewVisualItem : LightVisualElement {
+}
+}

@@ -1,0 +1,113 @@
+// Stand-in for the map types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class LocalMapProvider {
+    public LocalMapProvider() { Resources = new LocalMapProviderResourcesElement(); }
+    public virtual object Clone() => default;
+    public object DirectoryPath { get; set; }
+    public object FileFormat { get; set; }
+    public virtual List<MapViewInfo> GetSupportedViews() => default;
+    public object Initialized { get; set; }
+    public virtual Image LoadTile(int x, int y, int zoom) => default;
+    public int MaxZoomLevel { get; set; }
+    public int MinZoomLevel { get; set; }
+    public object NoImageAvailable { get; set; }
+    public LocalMapProviderResourcesElement Resources { get; set; }
+    public virtual void SetView(MapViewInfo view) { }
+}
+
+public partial class LocalMapProviderResourcesElement : LightVisualElement {
+    public object MapVsbTile { get; set; }
+}
+
+public partial class MapLegendElement : LightVisualElement {
+    public MapLegendElement() { ItemStackElement = AddPart(new LightVisualElement()); SubtitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ItemStackElement { get; set; }
+    public LightVisualElement SubtitleElement { get; set; }
+    public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class MapLegendItemElement : LightVisualElement {
+    public MapLegendItemElement() { ColorElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ColorElement { get; set; }
+    public LightVisualElement TextElement { get; set; }
+}
+
+public partial class MapNavigationBarElement : LightVisualElement {
+}
+
+public partial class MapViewInfo {
+    public MapViewInfo(string a0, string a1, string a2, string a3) : this() { }
+    public MapViewInfo() {  }
+    public bool IsCurrent { get; set; }
+    public string Name { get; set; }
+}
+
+public partial class PropertyMapper {
+    public PropertyMapper(string a0) : this() { }
+    public PropertyMapper() {  }
+}
+
+public partial class RadHeatMap : RadControl {
+    public RadHeatMap() { HeatMapElement = AddPart(new LightVisualElement()); }
+    public object Definition { get; set; }
+    public LightVisualElement HeatMapElement { get; set; }
+    public string Title { get; set; }
+}
+
+public partial class RadMap : RadControl {
+    public RadMap() { MapElement = AddPart(new RadMapElement()); }
+    public RadMapElement MapElement { get; set; }
+}
+
+public partial class RadMapElement : LightVisualElement {
+    public RadMapElement() { LegendElement = AddPart(new RadMapLegendElement()); MiniMapElement = AddPart(new RadMapMiniMapElement()); NavigationBarElement = AddPart(new LightVisualElement()); Providers = AddPart(new RadMapProvidersElement()); ScaleIndicatorElement = AddPart(new LightVisualElement()); SearchBarElement = AddPart(new RadMapSearchBarElement()); }
+    public RadMapLegendElement LegendElement { get; set; }
+    public RadMapMiniMapElement MiniMapElement { get; set; }
+    public LightVisualElement NavigationBarElement { get; set; }
+    public RadMapProvidersElement Providers { get; set; }
+    public LightVisualElement ScaleIndicatorElement { get; set; }
+    public RadMapSearchBarElement SearchBarElement { get; set; }
+}
+
+public partial class RadMapLegendElement : LightVisualElement {
+    public RadMapLegendElement() { SubtitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public object LegendInfoProvider { get; set; }
+    public LightVisualElement SubtitleElement { get; set; }
+    public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class RadMapMiniMapElement : LightVisualElement {
+    public RadMapMiniMapElement() { ToggleMiniMapButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement ToggleMiniMapButton { get; set; }
+}
+
+public partial class RadMapProvidersElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class RadMapSearchBarElement : LightVisualElement {
+    public RadMapSearchBarElement() { SearchIconElement = AddPart(new LightVisualElement()); SearchTextBoxElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement SearchIconElement { get; set; }
+    public LightVisualElement SearchTextBoxElement { get; set; }
+}
+
+public partial class RadTreeMap : RadControl {
+    public RadTreeMap() { Groups = new RadItemOwnerCollection(this.RootElement); Items = new RadItemOwnerCollection(this.RootElement); TreeMapElement = AddPart(new LightVisualElement()); }
+    public RadItemOwnerCollection Groups { get; private set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public string Title { get; set; }
+    public LightVisualElement TreeMapElement { get; set; }
+}
+}

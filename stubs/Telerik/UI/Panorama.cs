@@ -1,0 +1,42 @@
+// Stand-in for the panorama types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadPanorama : RadControl {
+    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); PanoramaElement = AddPart(new RadPanoramaElement()); ShowGroups = new RadItemOwnerCollection(this.RootElement); }
+    public RadItemOwnerCollection Groups { get; private set; }
+    public RadPanoramaElement PanoramaElement { get; set; }
+    public RadItemOwnerCollection ShowGroups { get; private set; }
+}
+
+public partial class RadPanoramaElement : LightVisualElement {
+    public RadPanoramaElement() { BackgroundImagePrimitive = AddPart(new LightVisualElement()); Groups = new RadItemOwnerCollection(this); }
+    public LightVisualElement BackgroundImagePrimitive { get; set; }
+    public RadItemOwnerCollection Groups { get; private set; }
+}
+
+public partial class RadTileElement : LightVisualElement {
+    public RadTileElement() { Row = AddPart(new LightVisualElement()); }
+    public object ColSpan { get; set; }
+    public object Column { get; set; }
+    public LightVisualElement Row { get; set; }
+    public object RowSpan { get; set; }
+}
+
+public partial class TileGroupElement : LightVisualElement {
+    public TileGroupElement() { Items = new RadItemOwnerCollection(this); }
+    public int ColumnsCount { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public int RowsCount { get; set; }
+}
+}

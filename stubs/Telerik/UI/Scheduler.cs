@@ -1,0 +1,86 @@
+// Stand-in for the scheduler types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class DayViewAllDayHeader {
+    public RadElementCollection Children { get; set; }
+    public void GetLeftCornerCell() { }
+    public void GetRightCornerCell() { }
+}
+
+public partial class DayViewHeader {
+    public RadElementCollection Children { get; set; }
+}
+
+public partial class RadScheduler : RadControl {
+    public RadScheduler() { SchedulerElement = AddPart(new RadSchedulerElement()); ViewElement = AddPart(new RadViewElement()); }
+    public int ActiveViewType { get; set; }
+    public RadSchedulerElement SchedulerElement { get; set; }
+    public RadViewElement ViewElement { get; set; }
+}
+
+public partial class RadSchedulerElement : LightVisualElement {
+    public RadSchedulerElement() { ViewElement = AddPart(new RadViewElement()); }
+    public RadViewElement ViewElement { get; set; }
+}
+
+public partial class RadSchedulerNavigator : RadControl {
+    public RadSchedulerNavigator() { SchedulerNavigatorElement = AddPart(new RadSchedulerNavigatorElement()); }
+    public RadSchedulerNavigatorElement SchedulerNavigatorElement { get; set; }
+}
+
+public partial class RadSchedulerNavigatorElement : LightVisualElement {
+    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); DateSelectorButton = AddPart(new LightVisualElement()); DayViewButton = AddPart(new LightVisualElement()); NavigateBackwardsButton = AddPart(new LightVisualElement()); NavigateForwardsButton = AddPart(new LightVisualElement()); NavigateTodayButton = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
+    public LightVisualElement DateLabel { get; set; }
+    public LightVisualElement DateSelectorButton { get; set; }
+    public LightVisualElement DayViewButton { get; set; }
+    public LightVisualElement NavigateBackwardsButton { get; set; }
+    public LightVisualElement NavigateForwardsButton { get; set; }
+    public LightVisualElement NavigateTodayButton { get; set; }
+    public LightVisualElement NavigationPanel { get; set; }
+    public BorderPrimitive NavigationPanelBorder { get; set; }
+    public FillPrimitive NavigationPanelFill { get; set; }
+    public bool ShowWeekendCheckBox { get; set; }
+    public bool ShowWeekendCheckBoxPanel { get; set; }
+    public LightVisualElement TimeZoneLabel { get; set; }
+    public object TimeZonesDropDown { get; set; }
+    public LightVisualElement TimeZonesElementLayout { get; set; }
+    public LightVisualElement TodayButtonElementLayout { get; set; }
+    public LightVisualElement ViewPanel { get; set; }
+    public BorderPrimitive ViewPanelBorder { get; set; }
+    public FillPrimitive ViewPanelFill { get; set; }
+}
+
+public partial class SchedulerCellElement : LightVisualElement {
+}
+
+public partial class SchedulerDayViewElement : LightVisualElement {
+    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new LightVisualElement()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement AllDayHeaderElement { get; set; }
+    public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
+    public LightVisualElement HeaderElement { get; set; }
+}
+
+public partial class SchedulerHeaderCellElement : LightVisualElement {
+}
+
+public partial class SchedulerMonthViewElement : LightVisualElement {
+    public SchedulerMonthViewElement() { MonthViewAreaElement = AddPart(new SchedulerMonthViewMonthViewAreaElement()); }
+    public string Header { get; set; }
+    public SchedulerMonthViewMonthViewAreaElement MonthViewAreaElement { get; set; }
+    public string VerticalHeader { get; set; }
+}
+
+public partial class SchedulerTimelineViewElement : LightVisualElement {
+}
+}

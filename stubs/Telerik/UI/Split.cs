@@ -1,0 +1,70 @@
+// Stand-in for the split types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadSplitButton : RadControl {
+    public RadSplitButton() { DefaultItem = AddPart(new LightVisualElement()); DropDownButtonElement = AddPart(new RadDropDownButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public LightVisualElement DefaultItem { get; set; }
+    public DisplayStyle DisplayStyle { get; set; }
+    public RadDropDownButtonElement DropDownButtonElement { get; set; }
+    public int DropDownDirection { get; set; }
+    public ContentAlignment ImageAlignment { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public ContentAlignment TextAlignment { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadSplitButtonElement : RadDropDownButtonElement {
+    public RadSplitButtonElement() { ButtonSeparator = AddPart(new LightVisualElement()); DefaultItem = AddPart(new LightVisualElement()); ExpandArrowButton = AddPart(new LightVisualElement()); }
+    public Size ArrowButtonMinSize { get; set; }
+    public LightVisualElement ButtonSeparator { get; set; }
+    public LightVisualElement DefaultItem { get; set; }
+    public int DropDownDirection { get; set; }
+    public LightVisualElement ExpandArrowButton { get; set; }
+    public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadSplitContainer : SplitPanel {
+    public RadSplitContainer(string a0) : this() { }
+    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); SplitPanels = new RadItemOwnerCollection(this.RootElement); Splitters = new RadItemOwnerCollection(this.RootElement); }
+    public bool IsCleanUpTarget { get; set; }
+    public LightVisualElement SplitContainerElement { get; set; }
+    public RadItemOwnerCollection SplitPanels { get; private set; }
+    public int SplitterWidth { get; set; }
+    public RadItemOwnerCollection Splitters { get; private set; }
+}
+
+public partial class SplitPanel : RadControl {
+    public SplitPanel() { SizeInfo = AddPart(new SplitPanelSizeInfoElement()); SplitPanelElement = AddPart(new SplitPanelElement()); }
+    public SplitPanelSizeInfoElement SizeInfo { get; set; }
+    public SplitPanelElement SplitPanelElement { get; set; }
+}
+
+public partial class SplitPanelElement : LightVisualElement {
+    public SplitPanelElement() { Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); }
+    public BorderPrimitive Border { get; set; }
+    public FillPrimitive Fill { get; set; }
+}
+
+public partial class SplitPanelSizeInfoElement : LightVisualElement {
+    public object AbsoluteSize { get; set; }
+    public object AutoSizeScale { get; set; }
+    public object SplitterCorrection { get; set; }
+}
+
+public partial class SplitterElement : LightVisualElement {
+    public SplitterElement() { BackgroundFill = AddPart(new FillPrimitive()); Border = AddPart(new BorderPrimitive()); }
+    public FillPrimitive BackgroundFill { get; set; }
+    public BorderPrimitive Border { get; set; }
+}
+}

@@ -1,0 +1,37 @@
+// Stand-in for the tabs types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadTabStrip : RadControl {
+    public RadTabStrip() { Items = new RadItemOwnerCollection(this.RootElement); TabStripElement = AddPart(new LightVisualElement()); }
+    public RadItemOwnerCollection Items { get; private set; }
+    public object SelectedTab { get; set; }
+    public LightVisualElement TabStripElement { get; set; }
+}
+
+public partial class TabEventArgs : System.EventArgs {
+    public TabItem TabItem { get; set; }
+}
+
+public partial class TabItem {
+    public bool IsSelected { get; set; }
+    public object Tag { get; set; }
+    public string Text { get; set; }
+}
+
+public partial class TabStripItem {
+    public TabStripItem() { CloseButton = new LightVisualElement(); PinButton = new LightVisualElement(); }
+    public LightVisualElement CloseButton { get; set; }
+    public LightVisualElement PinButton { get; set; }
+}
+}

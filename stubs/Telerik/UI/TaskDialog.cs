@@ -1,0 +1,82 @@
+// Stand-in for the taskdialog types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadTaskDialogButton : RadControl {
+    public RadTaskDialogButton(string a0, string a1, string a2) : this() { }
+    public RadTaskDialogButton() {  }
+    public static RadTaskDialogButton OK { get; set; }
+}
+
+public partial class RadTaskDialogCommandLinkButton : RadControl {
+    public RadTaskDialogCommandLinkButton(string a0, string a1, string a2, string a3) : this() { }
+    public RadTaskDialogCommandLinkButton() {  }
+}
+
+public partial class RadTaskDialogControl : RadControl {
+    public RadTaskDialogControl() { Page = AddPart(new LightVisualElement()); TaskDialogControlElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement Page { get; set; }
+    public LightVisualElement TaskDialogControlElement { get; set; }
+}
+
+public partial class RadTaskDialogExpanderPosition : RadControl {
+}
+
+public partial class RadTaskDialogPage {
+    public RadTaskDialogPage() { BottomLayout = new RadTaskDialogPageBottomLayout(); CommandArea = new LightVisualElement(); ContentArea = new RadTaskDialogPageContentAreaElement(); Expander = new RadTaskDialogPageExpanderElement(); HeaderLayout = new RadTaskDialogPageHeaderLayout(); Verification = new LightVisualElement(); }
+    public RadTaskDialogPageBottomLayout BottomLayout { get; set; }
+    public LightVisualElement CommandArea { get; set; }
+    public RadItemOwnerCollection CommandAreaButtons { get; set; }
+    public RadTaskDialogPageContentAreaElement ContentArea { get; set; }
+    public RadItemOwnerCollection ContentAreaButtons { get; set; }
+    public RadTaskDialogPageExpanderElement Expander { get; set; }
+    public string Footnote { get; set; }
+    public RadTaskDialogPageHeaderLayout HeaderLayout { get; set; }
+    public string Heading { get; set; }
+    public Image Icon { get; set; }
+    public RadProgressBar ProgressBar { get; set; }
+    public RadItemOwnerCollection RadioButtons { get; set; }
+    public string Text { get; set; }
+    public LightVisualElement Verification { get; set; }
+}
+
+public partial class RadTaskDialogPageBottomLayout : LightVisualElement {
+    public RadTaskDialogPageBottomLayout() { DescriptionSeparator = AddPart(new LightVisualElement()); FootnoteSeparator = AddPart(new LightVisualElement()); }
+    public string Description { get; set; }
+    public LightVisualElement DescriptionSeparator { get; set; }
+    public string Footnote { get; set; }
+    public LightVisualElement FootnoteSeparator { get; set; }
+}
+
+public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
+    public object Expanded { get; set; }
+}
+
+public partial class RadTaskDialogPageHeaderLayout : LightVisualElement {
+    public RadTaskDialogPageHeaderLayout() { ContentArea = AddPart(new RadTaskDialogPageHeaderLayoutContentAreaElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
+    public RadTaskDialogPageHeaderLayoutContentAreaElement ContentArea { get; set; }
+    public LightVisualElement HeaderTextElement { get; set; }
+}
+
+public partial class RadTaskDialogProgressBar : RadControl {
+    public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); }
+    public object State { get; set; }
+    public RadWaitingBarElement WaitingBarElement { get; set; }
+}
+
+public partial class RadTaskDialogRadioButton : RadControl {
+    public RadTaskDialogRadioButton(string a0) : this() { }
+    public RadTaskDialogRadioButton() {  }
+    public event EventHandler ToggleStateChanged;
+}
+}

@@ -1,0 +1,59 @@
+// Stand-in for the waitingbar types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class DotsLineWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class DotsRingWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class DotsSpinnerWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class FadingRingWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class LineRingWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class RadWaitingBar : RadControl {
+    public RadWaitingBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); }
+    public string ShowText { get; set; }
+    public void StartWaiting() { }
+    public RadWaitingBarElement WaitingBarElement { get; set; }
+    public object WaitingIndicators { get; set; }
+    public int WaitingStyle { get; set; }
+}
+
+public partial class RadWaitingBarElement : LightVisualElement {
+    public RadWaitingBarElement() { ContentElement = AddPart(new LightVisualElement()); SeparatorElement = AddPart(new SeparatorElement()); TextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ContentElement { get; set; }
+    public SeparatorElement SeparatorElement { get; set; }
+    public void StartWaiting() { }
+    public LightVisualElement TextElement { get; set; }
+}
+
+public partial class RotatingRingsWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class SegmentedRingWaitingBarIndicatorElement : LightVisualElement {
+}
+
+public partial class WaitingBarIndicatorElement : LightVisualElement {
+    public WaitingBarIndicatorElement() { SeparatorElement = AddPart(new SeparatorElement()); }
+    public SeparatorElement SeparatorElement { get; set; }
+}
+
+public enum WaitingBarStyles { Dash, Indeterminate, Throbber }
+}

@@ -1,0 +1,73 @@
+// Stand-in for the wizard types of the Telerik.WinControls.UI namespace: plain WinForms-based
+// controls and element classes with the members the theme designer (007) calls.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+using Telerik.WinControls.Enumerations;
+using Telerik.Charting;
+
+namespace Telerik.WinControls.UI
+{
+public partial class RadWizard : RadControl {
+    public RadWizard() { Pages = new RadItemOwnerCollection(this.RootElement); SelectedPage = AddPart(new LightVisualElement()); WizardElement = AddPart(new RadWizardElement()); }
+    public bool EnableAeroStyle { get; set; }
+    public int Mode { get; set; }
+    public RadItemOwnerCollection Pages { get; private set; }
+    public LightVisualElement SelectedPage { get; set; }
+    public RadWizardElement WizardElement { get; set; }
+}
+
+public partial class RadWizardElement : LightVisualElement {
+    public RadWizardElement() { View = AddPart(new RadWizardViewElement()); }
+    public RadWizardViewElement View { get; set; }
+}
+
+public partial class RadWizardViewElement : LightVisualElement {
+    public RadWizardViewElement() { CommandArea = AddPart(new RadWizardViewCommandAreaElement()); CompletionImageElement = AddPart(new LightVisualElement()); PageHeaderElement = AddPart(new RadWizardViewPageHeaderElement()); WelcomeImageElement = AddPart(new LightVisualElement()); }
+    public RadWizardViewCommandAreaElement CommandArea { get; set; }
+    public LightVisualElement CompletionImageElement { get; set; }
+    public RadWizardViewPageHeaderElement PageHeaderElement { get; set; }
+    public LightVisualElement WelcomeImageElement { get; set; }
+}
+
+public partial class RadWizardViewPageHeaderElement : LightVisualElement {
+    public RadWizardViewPageHeaderElement() { HeaderElement = AddPart(new LightVisualElement()); IconElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement HeaderElement { get; set; }
+    public LightVisualElement IconElement { get; set; }
+    public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class Wizard97View {
+}
+
+public partial class WizardAeroView {
+    public WizardAeroView() { TopElement = new WizardAeroViewTopElement(); }
+    public WizardAeroViewTopElement TopElement { get; set; }
+}
+
+public partial class WizardAeroViewTopElement : LightVisualElement {
+    public WizardAeroViewTopElement() { BackButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement BackButton { get; set; }
+}
+
+public partial class WizardCompletionPage {
+    public WizardCompletionPage() { ContentArea = new LightVisualElement(); }
+    public LightVisualElement ContentArea { get; set; }
+}
+
+public enum WizardMode { Aero, Wizard97 }
+
+public partial class WizardPage {
+    public WizardPage() { ContentArea = new LightVisualElement(); }
+    public LightVisualElement ContentArea { get; set; }
+}
+
+public partial class WizardWelcomePage {
+    public WizardWelcomePage() { ContentArea = new LightVisualElement(); }
+    public LightVisualElement ContentArea { get; set; }
+}
+}
