@@ -262,7 +262,7 @@ namespace SELTEVIA.Hsms
 
                 driverLogEvent("Initialize()");
 
-                if (Configuration.CommParameters.ConnectMode != Connectmode.ACTIVE)
+                if (Configuration.CommParameters.ConnectMode != ConnectMode.Active)
                     makeNewListener();
 
                 makeNewClient();
@@ -292,7 +292,7 @@ namespace SELTEVIA.Hsms
 
                 // In ACTIVE mode, T5 is started before the first connection attempt so that a
                 // failed attempt is retried when T5 fires.
-                if (Configuration.CommParameters.ConnectMode == Connectmode.ACTIVE)
+                if (Configuration.CommParameters.ConnectMode == ConnectMode.Active)
                 {
                     timeoutMgr.Start(TimerType.T5);
                     startClient();
@@ -340,7 +340,7 @@ namespace SELTEVIA.Hsms
 
             try
             {
-                if (Configuration.CommParameters.ConnectMode != Connectmode.ACTIVE)
+                if (Configuration.CommParameters.ConnectMode != ConnectMode.Active)
                 {
                     stopListener();
                 }
@@ -488,7 +488,7 @@ namespace SELTEVIA.Hsms
             driverLogEvent("ResetConnection()");
             stopClient();
 
-            if (IsStarted && Configuration.CommParameters.ConnectMode == Connectmode.ACTIVE)
+            if (IsStarted && Configuration.CommParameters.ConnectMode == ConnectMode.Active)
             {
                 timeoutMgr.Start(TimerType.T5);
             }
@@ -1698,9 +1698,9 @@ namespace SELTEVIA.Hsms
 
                     HsmsMessage.Decode(buffer, out hsmsHeader, out message);
 
-                    WriteHSMSLog(LogType.RCVD, buffer, (hsmsHeader.SType == HsmsSessionType.DATA) ? message.ToString() : hsmsHeader.SType.ToString());
+                    WriteHSMSLog(LogType.RCVD, buffer, (hsmsHeader.SType == HsmsSessionType.Data) ? message.ToString() : hsmsHeader.SType.ToString());
 
-                    if (hsmsHeader.SType == HsmsSessionType.DATA)
+                    if (hsmsHeader.SType == HsmsSessionType.Data)
                     {
                         // A deep copy is queued, so later processing never shares item objects
                         // with the decoded message.
