@@ -11,12 +11,10 @@ namespace Telerik.WinControls.Keyboard { internal static class OtherNamespaceMar
 namespace Telerik.WinControls.Docking { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Commands { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.StructuredMetadata { internal static class OtherNamespaceMarker { } }
-namespace Telerik.WinControls.Spreadsheet.UI { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Themes.FileSerialization { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.UI.Design { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinForms.Documents.Model { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinForms.Documents.FormatProviders { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinForms.Documents.FormatProviders.Rtf { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinForms.Documents.Common.FormatProviders { internal static class OtherNamespaceMarker { } }
-namespace Telerik.WinForms.Controls.Spreadsheet.Worksheets.Margins { internal static class OtherNamespaceMarker { } }
 namespace TelerikCommon { internal static class OtherNamespaceMarker { } }
