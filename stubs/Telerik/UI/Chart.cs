@@ -16,34 +16,31 @@ public partial class AreaSeries : LightVisualElement {
 }
 
 public partial class BarSeries : LightVisualElement {
-    public BarSeries(string a0) : this() { }
-    public BarSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public BarSeries(string text0) : this() { this.Text = text0; }
+    public BarSeries() {  }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class BezierSeries : LightVisualElement {
-    public BezierSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class BubbleSeries : LightVisualElement {
-    public BubbleSeries() { DataPoints = new RadItemOwnerCollection(this); }
     public int AutoScaleMaxWidth { get; set; }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class CandlestickSeries : LightVisualElement {
-    public CandlestickSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
@@ -68,26 +65,22 @@ public partial class CategoricalAxis {
 public enum ChartAreaType { Cartesian, Funnel, Pie, Polar }
 
 public partial class DonutSeries : LightVisualElement {
-    public DonutSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
 public partial class FunnelSeries : LightVisualElement {
-    public FunnelSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
 public partial class HlcSeries : LightVisualElement {
-    public HlcSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class LineSeries : LightVisualElement {
-    public LineSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
 public partial class LinearAxis {
@@ -100,36 +93,32 @@ public partial class LinearAxis {
 }
 
 public partial class OhlcSeries : LightVisualElement {
-    public OhlcSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class PieSeries : LightVisualElement {
-    public PieSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
 public partial class PolarArea {
 }
 
 public partial class PolarAreaSeries : LightVisualElement {
-    public PolarAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
 }
 
 public partial class PolarLineSeries : LightVisualElement {
-    public PolarLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
 }
 
 public partial class PolarPointSeries : LightVisualElement {
-    public PolarPointSeries() { DataPoints = new RadItemOwnerCollection(this); PolarAxis = AddPart(new PolarPointSeriesPolarAxisElement()); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public PolarPointSeries() { PolarAxis = AddPart(new PolarPointSeriesPolarAxisElement()); }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
     public PolarPointSeriesPolarAxisElement PolarAxis { get; set; }
 }
@@ -207,26 +196,23 @@ public partial class RadWizardViewCommandAreaElement : LightVisualElement {
 }
 
 public partial class RadarAreaSeries : LightVisualElement {
-    public RadarAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
 }
 
 public partial class RadarColumnSeries : LightVisualElement {
-    public RadarColumnSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
 }
 
 public partial class RadarLineSeries : LightVisualElement {
-    public RadarLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
 }
 
 public partial class RadarPointSeries : LightVisualElement {
-    public RadarPointSeries() { DataPoints = new RadItemOwnerCollection(this); PolarAxis = AddPart(new RadarPointSeriesPolarAxisElement()); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadarPointSeries() { PolarAxis = AddPart(new RadarPointSeriesPolarAxisElement()); }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
     public RadarPointSeriesPolarAxisElement PolarAxis { get; set; }
 }
@@ -236,8 +222,7 @@ public partial class RadarPointSeriesPolarAxisElement : LightVisualElement {
 }
 
 public partial class RangeBarSeries : LightVisualElement {
-    public RangeBarSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
@@ -247,32 +232,28 @@ public partial class RangeSelectorChartScaleLabelElement : LightVisualElement {
 }
 
 public partial class RangeSeries : LightVisualElement {
-    public RangeSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class ScatterAreaSeries : LightVisualElement {
-    public ScatterAreaSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class ScatterLineSeries : LightVisualElement {
-    public ScatterLineSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
 }
 
 public partial class ScatterSeries : LightVisualElement {
-    public ScatterSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
@@ -302,8 +283,7 @@ public partial class SteplineSeries : LightVisualElement {
 }
 
 public partial class WaterfallSeries : LightVisualElement {
-    public WaterfallSeries() { DataPoints = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection DataPoints { get; private set; }
+    public RadCollection<DataPoint> DataPoints { get; set; }
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }

@@ -14,7 +14,7 @@ namespace Telerik.WinControls.UI
 {
 public partial class RadChat : RadControl {
     public RadChat() { ChatElement = AddPart(new RadChatElement()); }
-    public void AddMessage() { }
+    public void AddMessage(ConversationalUI.AIChatTextMessage arg0) { }
     public object Author { get; set; }
     public RadChatElement ChatElement { get; set; }
     public bool IsMoreButtonVisible { get; set; }
@@ -29,7 +29,7 @@ public partial class RadChatElement : LightVisualElement {
     public bool ShowToolbarButtonElement { get; set; }
     public LightVisualElement SuggestedActionsElement { get; set; }
     public RadChatToolbarElement ToolbarElement { get; set; }
-    public void StartReply() { }
+    public void StartReply(ConversationalUI.AIChatTextMessage arg0) { }
 }
 
 public partial class RadChatMessagesViewElement : LightVisualElement {

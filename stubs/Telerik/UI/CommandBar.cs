@@ -29,7 +29,7 @@ public partial class CommandBarDropDownButtonArrowPartElement : LightVisualEleme
 }
 
 public partial class CommandBarDropDownList : RadCommandBarBaseItem {
-    public RadItemOwnerCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; set; }
 }
 
 public partial class CommandBarLabel : RadCommandBarBaseItem {

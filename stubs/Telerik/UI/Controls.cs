@@ -22,23 +22,11 @@ public partial class ChoroplethColorizationStrategy {
     public object Colors { get; set; }
 }
 
-public partial class ControlStyleBuilderInfo {
-    public ControlStyleBuilderInfo(string a0, string a1) : this() { }
-    public ControlStyleBuilderInfo() {  }
-    public object MainElementClassName { get; set; }
-    public object Placemenet { get; set; }
-    public object PreviewControl { get; set; }
-    public object Registration { get; set; }
-    public object StyleDispatcher { get; set; }
-    public object StylePreviewRoot { get; set; }
-    public object TheamableRoot { get; set; }
-}
-
 public partial class DataGridViewRadTextBoxEditingControl {
 }
 
 public partial class DrillBackButton {
-    public DrillBackButton(string a0) : this() { }
+    public DrillBackButton(int value0) : this() {  }
     public DrillBackButton() {  }
     public string Text { get; set; }
 }
@@ -51,13 +39,13 @@ public partial class EditorElementStateManager {
 }
 
 public partial class FastNavigationItem {
-    public FastNavigationItem(string a0, string a1) : this() { }
+    public FastNavigationItem(string text0, string text1) : this() {  }
     public FastNavigationItem() {  }
 }
 
 public partial struct HslColor {
-    public static void FromAhsl() { }
-    public static void FromColor() { }
+    public static void FromAhsl(double value0, object value1, object value2) { }
+    public static void FromColor(Color arg0) { }
     public object H { get; set; }
     public object L { get; set; }
     public object RgbValue { get; set; }
@@ -83,10 +71,10 @@ public partial class ImageEditorCommandsElement : LightVisualElement {
 }
 
 public partial class ItemStateManagerBase {
-    public static void CombineStateNames() { }
+    public static void CombineStateNames(string text0, string text1) { }
     public object DefaultVisibleStates { get; set; }
-    public void GetAvailableStates() { }
-    public void VerifyState() { }
+    public void GetAvailableStates(string text0) { }
+    public void VerifyState(string text0) { }
 }
 
 public partial class ItemViewBase {
@@ -102,13 +90,13 @@ public partial class LegendItemElement : LightVisualElement {
 }
 
 public partial class PieDataPoint {
-    public PieDataPoint(string a0, string a1) : this() { }
+    public PieDataPoint(double value0, string text1) : this() {  }
     public PieDataPoint() {  }
     public RadLabel Label { get; set; }
 }
 
 public partial class PromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
-    public void Add() { }
+    public void Add(ConversationalUI.PromptInputAttachedFile arg0) { }
 }
 
 public partial class PromptInputAttachedFilesElement : LightVisualElement {
@@ -127,11 +115,11 @@ public partial class PromptInputElement : LightVisualElement {
 }
 
 public partial class PromptInputSuggestedPromptsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(string text0) { }
 }
 
 public partial class PropertyFilter {
-    public PropertyFilter(string a0) : this() { }
+    public PropertyFilter(RadProperty[] arg0) : this() {  }
     public PropertyFilter() {  }
     public static PropertyFilter AppearanceFilter { get; set; }
     public static PropertyFilter BehaviorFilter { get; set; }
@@ -171,7 +159,7 @@ public partial class RadButton : RadControl {
 }
 
 public partial class RadButtonElement : RadButtonItem {
-    public RadButtonElement(string a0) : this() { }
+    public RadButtonElement(string text0) : this() { this.Text = text0; }
     public RadButtonElement() { TextElement = AddPart(new LightVisualElement()); CheckMarkPrimitive = AddPart(new LightVisualElement()); }
     public ContentAlignment TextAlignment { get; set; }
     public LightVisualElement TextElement { get; set; }
@@ -213,7 +201,7 @@ public partial class RadCheckBox : RadControl {
     public event EventHandler CheckStateChanged;
     public bool Checked { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
-    public void GetChildAt() { }
+    public void GetChildAt(int value0) { }
     public ContentAlignment ImageAlignment { get; set; }
     public bool IsChecked { get; set; }
     public ImageList SmallImageList { get; set; }
@@ -273,10 +261,10 @@ public partial class RadColorEditorConverterAttribute : System.Attribute {
 }
 
 public partial class RadComboBox : RadControl {
-    public RadComboBox() { Items = new RadItemOwnerCollection(this.RootElement); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadComboBox() { SelectedItem = AddPart(new LightVisualElement()); }
     public int AutoCompleteMode { get; set; }
     public int DropDownSizingMode { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadListDataItemCollection Items { get; set; }
     public int MaxLength { get; set; }
     public string NullText { get; set; }
     public event EventHandler SelectedIndexChanged;
@@ -337,9 +325,9 @@ public partial class RadDesktopAlertElement : LightVisualElement {
 }
 
 public partial class RadDomainUpDown : RadControl {
-    public RadDomainUpDown() { DomainUpDownElement = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public RadDomainUpDown() { DomainUpDownElement = AddPart(new LightVisualElement()); }
     public LightVisualElement DomainUpDownElement { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadListDataItemCollection Items { get; set; }
 }
 
 public partial class RadDragDropService : RadControl {
@@ -352,11 +340,11 @@ public partial class RadFilterView : RadControl {
 
 public partial class RadFilterViewElement : LightVisualElement {
     public object Categories { get; set; }
-    public void SetupCategory() { }
+    public void SetupCategory(Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement arg0, System.Collections.Generic.List<object> arg1) { }
 }
 
 public partial class RadGdiGraphics : RadControl {
-    public RadGdiGraphics(string a0) : this() { }
+    public RadGdiGraphics(string text0) : this() {  }
     public RadGdiGraphics() {  }
     public void DrawString() { }
 }
@@ -451,7 +439,7 @@ public partial class RadOfficeNavigationBarElement : LightVisualElement {
 
 public partial class RadPanel : RadControl {
     public RadPanel() { PanelElement = AddPart(new RadPanelElement()); }
-    public void GetChildAt() { }
+    public void GetChildAt(int value0) { }
     public RadPanelElement PanelElement { get; set; }
     public ContentAlignment TextAlignment { get; set; }
 }
@@ -533,7 +521,7 @@ public partial class RadQuickAccessToolBar : RadControl {
 }
 
 public partial class RadRadioButton : RadControl {
-    public void GetChildAt() { }
+    public void GetChildAt(int value0) { }
     public bool TextWrap { get; set; }
     public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
 }
@@ -629,7 +617,7 @@ public partial class RadScrollablePanel : RadControl {
 }
 
 public partial class RadScrollablePanelPanelContainerControlsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Label arg0) { }
 }
 
 public partial class RadScrollablePanelPanelContainerElement : LightVisualElement {
@@ -738,11 +726,11 @@ public partial class RadStatusStrip : RadControl {
 }
 
 public partial class RadStepProgressBar : RadControl {
-    public RadStepProgressBar() { StepProgressBarElement = AddPart(new RadStepProgressBarElement()); Steps = new RadItemOwnerCollection(this.RootElement); }
+    public RadStepProgressBar() { StepProgressBarElement = AddPart(new RadStepProgressBarElement()); }
     public bool EnableItemInProgressVisualState { get; set; }
     public int LayoutMode { get; set; }
     public RadStepProgressBarElement StepProgressBarElement { get; set; }
-    public RadItemOwnerCollection Steps { get; private set; }
+    public RadCollection<StepProgressItem> Steps { get; set; }
 }
 
 public partial class RadStepProgressBarElement : LightVisualElement {
@@ -910,7 +898,7 @@ public partial class RadVisualStyleBuilderVisible : RadControl {
 }
 
 public partial class RadWebCam : RadControl {
-    public RadWebCam(string a0) : this() { }
+    public RadWebCam(bool flag0) : this() {  }
     public RadWebCam() { CameraBorderElement = AddPart(new LightVisualElement()); WebCamElement = AddPart(new RadWebCamElement()); }
     public LightVisualElement CameraBorderElement { get; set; }
     public RadWebCamElement WebCamElement { get; set; }
@@ -945,11 +933,6 @@ public partial class SeparatorElement : LightVisualElement {
     public LightVisualElement Line2 { get; set; }
 }
 
-public partial class ServiceProviderSite {
-    public ServiceProviderSite(string a0) : this() { }
-    public ServiceProviderSite() {  }
-}
-
 public partial class SizeGripElement : LightVisualElement {
     public SizingMode SizingMode { get; set; }
 }
@@ -958,10 +941,16 @@ public partial class SlideView {
 }
 
 public partial class StepProgressItem {
+    public StepProgressItem() { FirstContentElement = new LightVisualElement(); StepIndicator = new LightVisualElement(); }
     public string FirstDescription { get; set; }
     public string FirstHeader { get; set; }
     public string SecondDescription { get; set; }
     public string SecondHeader { get; set; }
+    public object Connection { get; set; }
+    public bool Enabled { get; set; }
+    public LightVisualElement FirstContentElement { get; set; }
+    public object Progress { get; set; }
+    public LightVisualElement StepIndicator { get; set; }
 }
 
 public partial class ToggleSwitchThumbElement : LightVisualElement {
@@ -981,7 +970,7 @@ public partial class ValidationPanel : Control {
 }
 
 public partial class ValidationPanelPanelContainerControlsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Label arg0) { }
 }
 
 public partial class ValidationPanelPanelContainerElement : LightVisualElement {

@@ -49,6 +49,6 @@ public partial class RadDataFilter : RadTreeView {
 }
 
 public partial class RadDataFilterElement : LightVisualElement {
-    public void GetElement() { }
+    public void GetElement(object value0) { }
 }
 }

@@ -54,12 +54,12 @@ public partial class RadTabbedForm : RadForm {
 }
 
 public partial class RadTabbedFormControl : RadControl {
-    public RadTabbedFormControl() { LeftItemsContainer = AddPart(new RadTabbedFormLeftItemsContainerElement()); RightItemsContainer = AddPart(new RadTabbedFormRightItemsContainerElement()); TabbedFormControlElement = AddPart(new RadTabbedFormControlElement()); Tabs = new RadItemOwnerCollection(this.RootElement); }
+    public RadTabbedFormControl() { LeftItemsContainer = AddPart(new RadTabbedFormLeftItemsContainerElement()); RightItemsContainer = AddPart(new RadTabbedFormRightItemsContainerElement()); TabbedFormControlElement = AddPart(new RadTabbedFormControlElement()); }
     public int ItemDragMode { get; set; }
     public RadTabbedFormLeftItemsContainerElement LeftItemsContainer { get; set; }
     public RadTabbedFormRightItemsContainerElement RightItemsContainer { get; set; }
     public RadTabbedFormControlElement TabbedFormControlElement { get; set; }
-    public RadItemOwnerCollection Tabs { get; private set; }
+    public RadCollection<RadTabbedFormControlTab> Tabs { get; set; }
 }
 
 public partial class RadTabbedFormControlElement : LightVisualElement {
@@ -69,7 +69,7 @@ public partial class RadTabbedFormControlElement : LightVisualElement {
 }
 
 public partial class RadTabbedFormControlTab : RadControl {
-    public RadTabbedFormControlTab(string a0) : this() { }
+    public RadTabbedFormControlTab(string text0) : this() {  }
     public RadTabbedFormControlTab() {  }
 }
 

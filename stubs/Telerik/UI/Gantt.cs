@@ -22,7 +22,7 @@ public partial class GanttViewTextViewCellElement : LightVisualElement {
 }
 
 public partial class GanttViewTextViewColumn {
-    public GanttViewTextViewColumn(string a0) : this() { }
+    public GanttViewTextViewColumn(string text0) : this() {  }
     public GanttViewTextViewColumn() {  }
 }
 

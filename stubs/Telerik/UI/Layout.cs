@@ -63,7 +63,7 @@ public partial class RadDataLayoutElement : LightVisualElement {
 
 public partial class RadLayoutControl : RadControl {
     public RadLayoutControl() { ContainerElement = AddPart(new RadContainerElement()); Items = new RadItemOwnerCollection(this.RootElement); }
-    public void AddItem() { }
+    public void AddItem(LayoutControlLabelItem arg0) { }
     public RadContainerElement ContainerElement { get; set; }
     public void HideDragOverlay() { }
     public void ShowDragOverlay() { }

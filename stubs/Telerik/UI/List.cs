@@ -12,13 +12,8 @@ using Telerik.Charting;
 
 namespace Telerik.WinControls.UI
 {
-public partial class ControlStyleBuilderInfoList {
-    public void Add() { }
-    public int Count { get; set; }
-}
-
 public partial class DescriptionTextListDataItem : RadListDataItem {
-    public DescriptionTextListDataItem(string a0, string a1) : this() { }
+    public DescriptionTextListDataItem(string text0, string text1) : this() {  }
     public DescriptionTextListDataItem() {  }
 }
 
@@ -72,11 +67,11 @@ public partial class RadDropDownButtonElement : RadItem {
 }
 
 public partial class RadDropDownList : RadControl {
-    public RadDropDownList() { DropDownListElement = AddPart(new RadDropDownListElement()); Items = new RadItemOwnerCollection(this.RootElement); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadDropDownList() { DropDownListElement = AddPart(new RadDropDownListElement()); SelectedItem = AddPart(new LightVisualElement()); }
     public RadDropDownListElement DropDownListElement { get; set; }
     public int DropDownSizingMode { get; set; }
     public int DropDownStyle { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadListDataItemCollection Items { get; set; }
     public int SelectedIndex { get; set; }
     public event EventHandler SelectedIndexChanged;
     public LightVisualElement SelectedItem { get; set; }
@@ -85,8 +80,8 @@ public partial class RadDropDownList : RadControl {
 }
 
 public partial class RadDropDownListElement : LightVisualElement {
-    public RadDropDownListElement() { Items = new RadItemOwnerCollection(this); SelectedItem = AddPart(new LightVisualElement()); Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadDropDownListElement() { SelectedItem = AddPart(new LightVisualElement()); Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
+    public RadListDataItemCollection Items { get; set; }
     public LightVisualElement SelectedItem { get; set; }
     public RadDropDownListPopupElement Popup { get; set; }
     public RadDropDownListPopupFormElement PopupForm { get; set; }
@@ -108,11 +103,11 @@ public partial class RadListBoxItem {
 }
 
 public partial class RadListControl : RadControl {
-    public RadListControl() { Items = new RadItemOwnerCollection(this.RootElement); ListElement = AddPart(new LightVisualElement()); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadListControl() { ListElement = AddPart(new LightVisualElement()); SelectedItem = AddPart(new LightVisualElement()); }
     public void BeginUpdate() { }
     public void EndUpdate() { }
     public int ItemHeight { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadListDataItemCollection Items { get; set; }
     public LightVisualElement ListElement { get; set; }
     public int SelectedIndex { get; set; }
     public event EventHandler SelectedIndexChanged;
@@ -121,8 +116,8 @@ public partial class RadListControl : RadControl {
 }
 
 public partial class RadListDataItem {
-    public RadListDataItem(string a0) : this() { }
-    public RadListDataItem(string a0, string a1) : this() { }
+    public RadListDataItem(string text0) : this() { this.Text = text0; }
+    public RadListDataItem(string text0, object value1) : this() { this.Text = text0; }
     public RadListDataItem() {  }
     public Image Image { get; set; }
     public object Tag { get; set; }
@@ -139,7 +134,7 @@ public partial class ThumbnailListHeaderElement : LightVisualElement {
 }
 
 public partial class WeakReferenceList<T> {
-    public WeakReferenceList(string a0) : this() { }
+    public WeakReferenceList(bool flag0) : this() {  }
     public WeakReferenceList() {  }
     public void Add() { }
     public int Count { get; set; }

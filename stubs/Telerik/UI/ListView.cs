@@ -38,7 +38,7 @@ public partial class ListViewDataItemGroup {
 }
 
 public partial class ListViewDetailColumn {
-    public ListViewDetailColumn(string a0, string a1) : this() { }
+    public ListViewDetailColumn(string text0, string text1) : this() {  }
     public ListViewDetailColumn() {  }
 }
 
@@ -55,13 +55,13 @@ public partial class RadCardView : RadControl {
 }
 
 public partial class RadCardViewElement : LightVisualElement {
-    public RadCardViewElement() { Columns = new RadItemOwnerCollection(this); Groups = new RadItemOwnerCollection(this); Items = new RadItemOwnerCollection(this); ShowGroups = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection Columns { get; private set; }
+    public RadCardViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
+    public RadCollection<ListViewDetailColumn> Columns { get; set; }
     public bool EnableColumnSort { get; set; }
     public bool EnableCustomGrouping { get; set; }
     public bool EnableSorting { get; set; }
-    public RadItemOwnerCollection Groups { get; private set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadCollection<ListViewDataItemGroup> Groups { get; set; }
+    public ListViewDataItemCollection Items { get; set; }
     public bool MultiSelect { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
 }
@@ -73,13 +73,13 @@ public partial class RadListView : RadControl {
 }
 
 public partial class RadListViewElement : LightVisualElement {
-    public RadListViewElement() { Columns = new RadItemOwnerCollection(this); Groups = new RadItemOwnerCollection(this); Items = new RadItemOwnerCollection(this); ShowGroups = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection Columns { get; private set; }
+    public RadListViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
+    public RadCollection<ListViewDetailColumn> Columns { get; set; }
     public bool EnableColumnSort { get; set; }
     public bool EnableCustomGrouping { get; set; }
     public bool EnableSorting { get; set; }
-    public RadItemOwnerCollection Groups { get; private set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadCollection<ListViewDataItemGroup> Groups { get; set; }
+    public ListViewDataItemCollection Items { get; set; }
     public bool MultiSelect { get; set; }
     public bool ShowCheckBoxes { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }

@@ -48,14 +48,14 @@ public partial class MapNavigationBarElement : LightVisualElement {
 }
 
 public partial class MapViewInfo {
-    public MapViewInfo(string a0, string a1, string a2, string a3) : this() { }
+    public MapViewInfo(string text0, bool flag1, bool flag2, bool flag3) : this() {  }
     public MapViewInfo() {  }
     public bool IsCurrent { get; set; }
     public string Name { get; set; }
 }
 
 public partial class PropertyMapper {
-    public PropertyMapper(string a0) : this() { }
+    public PropertyMapper(string text0) : this() {  }
     public PropertyMapper() {  }
 }
 
@@ -94,7 +94,7 @@ public partial class RadMapMiniMapElement : LightVisualElement {
 }
 
 public partial class RadMapProvidersElement : LightVisualElement {
-    public void Add() { }
+    public void Add(object value0) { }
 }
 
 public partial class RadMapSearchBarElement : LightVisualElement {

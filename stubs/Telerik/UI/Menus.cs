@@ -118,7 +118,7 @@ public partial class RadMenu : RadControl {
 }
 
 public partial class RadMenuButtonItem : RadMenuItemBase {
-    public RadMenuButtonItem(string a0) : this() { }
+    public RadMenuButtonItem(string text0) : this() { this.Text = text0; }
     public RadMenuButtonItem() {  }
 }
 
@@ -147,18 +147,18 @@ public partial class RadMenuElement : LightVisualElement {
 }
 
 public partial class RadMenuHeaderItem : RadMenuItemBase {
-    public RadMenuHeaderItem(string a0) : this() { }
+    public RadMenuHeaderItem(string text0) : this() { this.Text = text0; }
     public RadMenuHeaderItem() {  }
 }
 
 public partial class RadMenuHostItem : RadMenuItemBase {
-    public RadMenuHostItem(string a0) : this() { }
+    public RadMenuHostItem(string text0) : this() { this.Text = text0; }
     public RadMenuHostItem() {  }
 }
 
 public partial class RadMenuItem : RadMenuItemBase {
-    public RadMenuItem(string a0) : this() { }
-    public RadMenuItem(string a0, string a1) : this() { }
+    public RadMenuItem(string text0) : this() { this.Text = text0; }
+    public RadMenuItem(string text0, string text1) : this() { this.Text = text0; }
     public RadMenuItem() { Shortcuts = new RadItemOwnerCollection(this); }
     protected virtual bool CanHandleShortcut(ShortcutEventArgs e) => default;
     public bool CheckOnClick { get; set; }

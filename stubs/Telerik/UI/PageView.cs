@@ -15,9 +15,9 @@ namespace Telerik.WinControls.UI
 public enum PageViewMode { Backstage, ExplorerBar, NavigationView, OfficeNavigationBar, Outlook, Stack, Strip }
 
 public partial class RadPageView : RadControl {
-    public RadPageView() { Pages = new RadItemOwnerCollection(this.RootElement); SelectedPage = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadViewElement()); }
+    public RadPageView() { SelectedPage = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadViewElement()); }
     public event EventHandler PageRemoving;
-    public RadItemOwnerCollection Pages { get; private set; }
+    public ControlItemCollection<RadPageViewPage> Pages { get; set; }
     public LightVisualElement SelectedPage { get; set; }
     public RadViewElement ViewElement { get; set; }
     public int ViewMode { get; set; }
@@ -48,8 +48,8 @@ public partial class RadPageViewOutlookElement : LightVisualElement {
 }
 
 public partial class RadPageViewPage : Panel {
-    public RadPageViewPage() { Item = new LightVisualElement(); }
-    public LightVisualElement Item { get; set; }
+    public RadPageViewPage() { Item = new RadItem(); }
+    public RadItem Item { get; set; }
 }
 
 public partial class RadPageViewStackElement : LightVisualElement {

@@ -16,7 +16,7 @@ public partial class PdfSizeGripElement : LightVisualElement {
 }
 
 public partial class RadPdfViewer : RadControl {
-    public void LoadDocument() { }
+    public void LoadDocument(System.IO.Stream arg0) { }
     public void ShowThumbnails() { }
 }
 

@@ -36,11 +36,11 @@ public partial class RadPivotGrid : RadControl {
 }
 
 public partial class RadPivotGridAggregateDescriptionsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Telerik.Pivot.Core.PropertyAggregateDescription arg0) { }
 }
 
 public partial class RadPivotGridColumnGroupDescriptionsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Telerik.Pivot.Core.PropertyGroupDescription arg0) { }
 }
 
 public partial class RadPivotGridElement : LightVisualElement {
@@ -61,10 +61,10 @@ public partial class RadPivotGridElement : LightVisualElement {
 }
 
 public partial class RadPivotGridFilterDescriptionsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Telerik.Pivot.Core.PropertyFilterDescription arg0) { }
 }
 
 public partial class RadPivotGridRowGroupDescriptionsElement : LightVisualElement {
-    public void Add() { }
+    public void Add(Telerik.Pivot.Core.DateTimeGroupDescription arg0) { }
 }
 }

@@ -76,8 +76,7 @@ public partial class PropertyGridItemFormattingEventArgs : System.EventArgs {
 public delegate void PropertyGridItemFormattingEventHandler(object sender, EventArgs e);
 
 public partial class PropertyGridItemValueChangedEventArgs : System.EventArgs {
-    public PropertyGridItemValueChangedEventArgs() { Item = new RadItem(); }
-    public RadItem Item { get; set; }
+    public PropertyGridItem Item { get; set; }
 }
 
 public delegate void PropertyGridItemValueChangedEventHandler(object sender, EventArgs e);
@@ -87,13 +86,13 @@ public partial class PropertyGridPropertyTableElement : LightVisualElement {
     public RadContextMenu ContextMenu { get; set; }
     public object ContextMenuOpening { get; set; }
     public object EditorInitialized { get; set; }
-    public void GetElementAt() { }
+    public void GetElementAt(int value0, int value1) { }
     public object ItemFormatting { get; set; }
     public int ItemHeight { get; set; }
     public object PropertySort { get; set; }
     public LightVisualElement SelectedGridItem { get; set; }
     public object SelectedObject { get; set; }
-    public void Update() { }
+    public void Update(object value0) { }
     public RadViewElement ViewElement { get; set; }
 }
 

@@ -13,7 +13,7 @@ using Telerik.Charting;
 namespace Telerik.WinControls.UI
 {
 public partial class BackstageButtonItem {
-    public BackstageButtonItem(string a0) : this() { }
+    public BackstageButtonItem(string text0) : this() {  }
     public BackstageButtonItem() {  }
 }
 
@@ -24,7 +24,7 @@ public partial class BackstageItemsPanelElement : LightVisualElement {
 }
 
 public partial class BackstageTabItem {
-    public BackstageTabItem(string a0) : this() { }
+    public BackstageTabItem(string text0) : this() {  }
     public BackstageTabItem() {  }
 }
 
@@ -58,13 +58,13 @@ public partial class RadGalleryGroupFilter : RadControl {
 }
 
 public partial class RadGalleryGroupItem : RadItem {
-    public RadGalleryGroupItem(string a0) : this() { }
+    public RadGalleryGroupItem(string text0) : this() { this.Text = text0; }
     public RadGalleryGroupItem() { Items = new RadItemOwnerCollection(this); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
 public partial class RadGalleryItem : RadItem {
-    public RadGalleryItem(string a0) : this() { }
+    public RadGalleryItem(string text0) : this() { this.Text = text0; }
     public RadGalleryItem() {  }
     public string DescriptionText { get; set; }
     public DisplayStyle DisplayStyle { get; set; }

@@ -35,11 +35,11 @@ public partial class RadSplitButtonElement : RadDropDownButtonElement {
 }
 
 public partial class RadSplitContainer : SplitPanel {
-    public RadSplitContainer(string a0) : this() { }
-    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); SplitPanels = new RadItemOwnerCollection(this.RootElement); Splitters = new RadItemOwnerCollection(this.RootElement); }
+    public RadSplitContainer(Orientation arg0) : this() {  }
+    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); Splitters = new RadItemOwnerCollection(this.RootElement); }
     public bool IsCleanUpTarget { get; set; }
     public LightVisualElement SplitContainerElement { get; set; }
-    public RadItemOwnerCollection SplitPanels { get; private set; }
+    public ControlItemCollection<SplitPanel> SplitPanels { get; set; }
     public int SplitterWidth { get; set; }
     public RadItemOwnerCollection Splitters { get; private set; }
 }

@@ -13,13 +13,13 @@ using Telerik.Charting;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTaskDialogButton : RadControl {
-    public RadTaskDialogButton(string a0, string a1, string a2) : this() { }
+    public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() {  }
     public RadTaskDialogButton() {  }
     public static RadTaskDialogButton OK { get; set; }
 }
 
 public partial class RadTaskDialogCommandLinkButton : RadControl {
-    public RadTaskDialogCommandLinkButton(string a0, string a1, string a2, string a3) : this() { }
+    public RadTaskDialogCommandLinkButton(string text0, string text1, bool flag2, bool flag3) : this() {  }
     public RadTaskDialogCommandLinkButton() {  }
 }
 
@@ -36,16 +36,16 @@ public partial class RadTaskDialogPage {
     public RadTaskDialogPage() { BottomLayout = new RadTaskDialogPageBottomLayout(); CommandArea = new LightVisualElement(); ContentArea = new RadTaskDialogPageContentAreaElement(); Expander = new RadTaskDialogPageExpanderElement(); HeaderLayout = new RadTaskDialogPageHeaderLayout(); Verification = new LightVisualElement(); }
     public RadTaskDialogPageBottomLayout BottomLayout { get; set; }
     public LightVisualElement CommandArea { get; set; }
-    public RadItemOwnerCollection CommandAreaButtons { get; set; }
+    public RadCollection<RadTaskDialogButton> CommandAreaButtons { get; set; }
     public RadTaskDialogPageContentAreaElement ContentArea { get; set; }
-    public RadItemOwnerCollection ContentAreaButtons { get; set; }
+    public RadCollection<RadTaskDialogCommandLinkButton> ContentAreaButtons { get; set; }
     public RadTaskDialogPageExpanderElement Expander { get; set; }
     public string Footnote { get; set; }
     public RadTaskDialogPageHeaderLayout HeaderLayout { get; set; }
     public string Heading { get; set; }
     public Image Icon { get; set; }
     public RadProgressBar ProgressBar { get; set; }
-    public RadItemOwnerCollection RadioButtons { get; set; }
+    public RadCollection<RadTaskDialogRadioButton> RadioButtons { get; set; }
     public string Text { get; set; }
     public LightVisualElement Verification { get; set; }
 }
@@ -75,7 +75,7 @@ public partial class RadTaskDialogProgressBar : RadControl {
 }
 
 public partial class RadTaskDialogRadioButton : RadControl {
-    public RadTaskDialogRadioButton(string a0) : this() { }
+    public RadTaskDialogRadioButton(string text0) : this() {  }
     public RadTaskDialogRadioButton() {  }
     public event EventHandler ToggleStateChanged;
 }

@@ -13,19 +13,20 @@ using Telerik.Charting;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTreeNode {
-    public RadTreeNode(string a0) : this() { }
-    public RadTreeNode(string a0, string a1) : this() { }
+    public RadTreeNode(string text0) : this() {  }
+    public RadTreeNode(string text0, bool flag1) : this() {  }
     public RadTreeNode() { FirstNode = new RadTreeNodeFirstNodeElement(); }
     public void Expand() { }
     public RadTreeNodeFirstNodeElement FirstNode { get; set; }
     public Image Image { get; set; }
     public object Level { get; set; }
-    public RadItemOwnerCollection Nodes { get; set; }
+    public RadTreeNodeCollection Nodes { get; set; }
     public object Tag { get; set; }
+    public object Selected { get; set; }
 }
 
 public partial class RadTreeNodeCollection {
-    public void Add() { }
+    public void Add(RadTreeNode arg0) { }
     public void Clear() { }
 }
 
@@ -40,13 +41,13 @@ public partial class RadTreeNodeFirstNodeLastNodeElement : LightVisualElement {
 }
 
 public partial class RadTreeView : RadControl {
-    public RadTreeView() { Nodes = new RadItemOwnerCollection(this.RootElement); SelectedNode = AddPart(new RadTreeViewSelectedNodeElement()); SpacingBetweenNodes = new RadItemOwnerCollection(this.RootElement); TreeViewElement = AddPart(new RadTreeViewElement()); }
-    public void CollapseAll() { }
+    public RadTreeView() { SelectedNode = AddPart(new RadTreeViewSelectedNodeElement()); SpacingBetweenNodes = new RadItemOwnerCollection(this.RootElement); TreeViewElement = AddPart(new RadTreeViewElement()); }
+    public void CollapseAll(object value0) { }
     public bool ExpandAll { get; set; }
     public int ItemHeight { get; set; }
     public bool MultiSelect { get; set; }
     public event EventHandler NodeMouseUp;
-    public RadItemOwnerCollection Nodes { get; private set; }
+    public RadTreeNodeCollection Nodes { get; set; }
     public RadTreeViewSelectedNodeElement SelectedNode { get; set; }
     public event EventHandler SelectedNodeChanged;
     public event EventHandler SelectedNodeChanging;
@@ -62,7 +63,7 @@ public partial class RadTreeViewElement : LightVisualElement {
     public RadTreeViewElement() { Scroller = AddPart(new RadTreeViewScrollerElement()); }
     public Color AllowAlternatingRowColor { get; set; }
     public object AutoScrollOnClick { get; set; }
-    public void GetElement() { }
+    public void GetElement(object value0) { }
     public RadTreeViewScrollerElement Scroller { get; set; }
 }
 

@@ -13,10 +13,10 @@ using Telerik.Charting;
 namespace Telerik.WinControls.UI
 {
 public partial class RadWizard : RadControl {
-    public RadWizard() { Pages = new RadItemOwnerCollection(this.RootElement); SelectedPage = AddPart(new LightVisualElement()); WizardElement = AddPart(new RadWizardElement()); }
+    public RadWizard() { SelectedPage = AddPart(new LightVisualElement()); WizardElement = AddPart(new RadWizardElement()); }
     public bool EnableAeroStyle { get; set; }
     public int Mode { get; set; }
-    public RadItemOwnerCollection Pages { get; private set; }
+    public RadCollection<WizardPage> Pages { get; set; }
     public LightVisualElement SelectedPage { get; set; }
     public RadWizardElement WizardElement { get; set; }
 }
