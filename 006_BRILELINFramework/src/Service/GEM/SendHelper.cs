@@ -56,7 +56,7 @@ namespace BRILELIN.Framework.Service.GEM
 
     internal static class SendHelperUtil
     {
-        public static ItemFormatCode ToFormatCode(eSECSDataType type)
+        public static ItemFormatCode ToFormatCode(this eSECSDataType type)
         {
              ItemFormatCode code = ItemFormatCode.A;
 
