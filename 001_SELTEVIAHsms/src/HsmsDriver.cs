@@ -1438,10 +1438,10 @@ namespace SELTEVIA.Hsms
                             sb.AppendFormat("{0}\t\t\t", Environment.NewLine);
                             sb.Append(message.SML.Replace(Environment.NewLine, Environment.NewLine + "\t\t\t"));
                         }
-                        Logger.Secs2(logType, sb.ToString());
+                        Logger.Secs2(logType, "{0}", sb.ToString());
                         break;
                     case MessageLogLevel.Simple:
-                        Logger.Secs2(logType, sb.ToString());
+                        Logger.Secs2(logType, "{0}", sb.ToString());
                         break;
                     case MessageLogLevel.None:
                         break;

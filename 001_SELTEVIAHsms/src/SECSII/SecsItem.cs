@@ -383,9 +383,11 @@ namespace SELTEVIA.Hsms.SECSII
             {
                 if (FormatCode.Equals(ItemFormatCode.A))
                 {
+                    // A declared Count is kept (the text is padded to it); only a longer text raises it.
                     var data = ASCIIChecker.GetEncoding(characterEncoding).GetBytes(value.ToString());
-                    Count = data.Length;
-
+                    if (Count < data.Length) Count = data.Length;
+                    Value = value;
+                    return;
                 }
                 this.value = (ItemValue)value;
             }
@@ -1595,7 +1597,7 @@ namespace SELTEVIA.Hsms.SECSII
         public SecsItem Add(SecsItem item)
         {
             listAddPreCheck();
-            Parent = this;
+            item.Parent = this;
             Items.Add(item);
             return item;
         }
@@ -1621,7 +1623,7 @@ namespace SELTEVIA.Hsms.SECSII
         }
         public void Insert(int Index, SecsItem item)
         {
-            Parent = this;
+            item.Parent = this;
             Items.Insert(Index, item);
         }
 
@@ -1650,6 +1652,7 @@ namespace SELTEVIA.Hsms.SECSII
         }
         #endregion
 
+        [XmlIgnore]
         public SecsItem Parent { get; set; }
     }
 }

@@ -102,7 +102,7 @@ namespace SELTEVIA.Hsms.SECSII
         {
             lock (this._syncRoot)
             {
-
+                base.Clear();
             }
         }
 

@@ -14,7 +14,8 @@ namespace SELTEVIA.Hsms.Utils
         {
             if (dic == null)
             {
-                dic = new Dictionary<CharacterEncoding,Encoding>();
+                // Filled before it is published, so a failing code page never leaves a half-filled table.
+                var dic = new Dictionary<CharacterEncoding,Encoding>();
 
                 dic.Add(CharacterEncoding.ISO10646, Encoding.Unicode);
                 dic.Add(CharacterEncoding.None, Encoding.Default);
@@ -28,9 +29,14 @@ namespace SELTEVIA.Hsms.Utils
                 dic.Add(CharacterEncoding.JAPANESE, Encoding.GetEncoding(51932));
                 dic.Add(CharacterEncoding.KOREAN, Encoding.GetEncoding(51949));
                 dic.Add(CharacterEncoding.CHINESE_GB, Encoding.GetEncoding(936));
-                dic.Add(CharacterEncoding.CHINESE_EUC_CN, Encoding.GetEncoding(51936));
+                Encoding eucCn;
+                try { eucCn = Encoding.GetEncoding(51936); }
+                // Mono has no code page 51936; 936 (GBK) encodes the same GB2312 bytes.
+                catch (System.NotSupportedException) { eucCn = Encoding.GetEncoding(936); }
+                dic.Add(CharacterEncoding.CHINESE_EUC_CN, eucCn);
                 dic.Add(CharacterEncoding.CHINESE_BIG5, Encoding.GetEncoding(950));
                 dic.Add(CharacterEncoding.CHINESE_EUC_TW, Encoding.GetEncoding(65001));
+                ASCIIChecker.dic = dic;
             }
 
             return dic[encoding];
