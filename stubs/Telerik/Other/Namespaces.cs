@@ -4,7 +4,6 @@
 namespace Telerik.WinControls.Design { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Themes.UI { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.UI.VisualElementTree { internal static class OtherNamespaceMarker { } }
-namespace Telerik.WinControls.RadControlSpy { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Localization { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Elements { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Keyboard { internal static class OtherNamespaceMarker { } }
