@@ -12,16 +12,13 @@ using Telerik.Charting;
 
 namespace Telerik.WinControls.UI
 {
-public partial class AreaSeries : LightVisualElement {
+public partial class AreaSeries : CartesianSeries {
 }
 
-public partial class BarSeries : LightVisualElement {
+public partial class BarSeries : CartesianSeries {
     public BarSeries(string text0) : this() { this.Text = text0; }
     public BarSeries() {  }
     public RadCollection<DataPoint> DataPoints { get; set; }
-    public object HorizontalAxis { get; set; }
-    public string LegendTitle { get; set; }
-    public object VerticalAxis { get; set; }
 }
 
 public partial class BezierSeries : LightVisualElement {
@@ -79,13 +76,13 @@ public partial class HlcSeries : LightVisualElement {
     public object VerticalAxis { get; set; }
 }
 
-public partial class LineSeries : LightVisualElement {
+public partial class LineSeries : CartesianSeries {
     public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
 public partial class LinearAxis {
     public AxisType AxisType { get; set; }
-    public int LabelFitMode { get; set; }
+    public Telerik.Charting.AxisLabelFitMode LabelFitMode { get; set; }
     public double MajorStep { get; set; }
     public decimal Maximum { get; set; }
     public decimal Minimum { get; set; }
@@ -146,7 +143,7 @@ public partial class RadChartLegendElement : LightVisualElement {
 public partial class RadChartView : RadControl {
     public RadChartView() { Axes = new RadItemOwnerCollection(this.RootElement); ChartElement = AddPart(new RadChartElement()); Series = new RadItemOwnerCollection(this.RootElement); View = AddPart(new RadChartViewViewElement()); }
     public object AreaDesign { get; set; }
-    public int AreaType { get; set; }
+    public ChartAreaType AreaType { get; set; }
     public RadItemOwnerCollection Axes { get; private set; }
     public RadChartElement ChartElement { get; set; }
     public void GetArea() { }
@@ -252,11 +249,8 @@ public partial class ScatterLineSeries : LightVisualElement {
     public object VerticalAxis { get; set; }
 }
 
-public partial class ScatterSeries : LightVisualElement {
+public partial class ScatterSeries : CartesianSeries {
     public RadCollection<DataPoint> DataPoints { get; set; }
-    public object HorizontalAxis { get; set; }
-    public string LegendTitle { get; set; }
-    public object VerticalAxis { get; set; }
 }
 
 public partial class SchedulerDayViewDataAreaElement : LightVisualElement {
@@ -279,7 +273,7 @@ public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement
     public RadItemOwnerCollection CellElements { get; private set; }
 }
 
-public partial class SteplineSeries : LightVisualElement {
+public partial class SteplineSeries : CartesianSeries {
 }
 
 public partial class WaterfallSeries : LightVisualElement {
@@ -289,8 +283,8 @@ public partial class WaterfallSeries : LightVisualElement {
     public object VerticalAxis { get; set; }
 }
 
-public partial class Wizard97CommandArea {
-    public Wizard97CommandArea() { BackButton = new LightVisualElement(); }
+public partial class Wizard97CommandArea : RadWizardViewCommandAreaElement {
+    public Wizard97CommandArea() { BackButton = AddPart(new LightVisualElement()); }
     public LightVisualElement BackButton { get; set; }
 }
 }

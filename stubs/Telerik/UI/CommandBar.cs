@@ -42,6 +42,7 @@ public partial class CommandBarMaskedEditBox : RadCommandBarBaseItem {
 
 public partial class CommandBarRowElement : LightVisualElement {
     public CommandBarRowElement() { Strips = new RadItemOwnerCollection(this); }
+    public Orientation Orientation { get; set; }
     public RadItemOwnerCollection Strips { get; private set; }
 }
 
@@ -66,6 +67,7 @@ public partial class CommandBarStripElement : LightVisualElement {
     public CommandBarStripElement() { Items = new RadItemOwnerCollection(this); ItemsLayout = AddPart(new CommandBarStripItemsLayout()); }
     public RadItemOwnerCollection Items { get; private set; }
     public CommandBarStripItemsLayout ItemsLayout { get; set; }
+    public Orientation Orientation { get; set; }
 }
 
 public partial class CommandBarStripItemsLayout : LightVisualElement {

@@ -25,21 +25,19 @@ public partial class ChoroplethColorizationStrategy {
 public partial class DataGridViewRadTextBoxEditingControl {
 }
 
-public partial class DrillBackButton {
+public partial class DrillBackButton : LightVisualElement {
     public DrillBackButton(int value0) : this() {  }
     public DrillBackButton() {  }
-    public string Text { get; set; }
 }
 
-public partial class DrillBackSingleButton {
-    public string Text { get; set; }
+public partial class DrillBackSingleButton : LightVisualElement {
 }
 
 public partial class EditorElementStateManager {
 }
 
-public partial class FastNavigationItem {
-    public FastNavigationItem(string text0, string text1) : this() {  }
+public partial class FastNavigationItem : LightVisualElement {
+    public FastNavigationItem(string text0, string text1) : this() { this.Text = text0; }
     public FastNavigationItem() {  }
 }
 
@@ -89,7 +87,7 @@ public partial class ItemViewBaseRowInfoElement : LightVisualElement {
 public partial class LegendItemElement : LightVisualElement {
 }
 
-public partial class PieDataPoint {
+public partial class PieDataPoint : Telerik.Charting.DataPoint {
     public PieDataPoint(double value0, string text1) : this() {  }
     public PieDataPoint() {  }
     public RadLabel Label { get; set; }
@@ -148,14 +146,21 @@ public partial class RadBrowseEditor : RadControl {
 public partial class RadBrowseEditorElement : LightVisualElement {
 }
 
-public partial class RadButton : RadControl {
+public partial class RadButton : RadButtonBase {
     public RadButton() { ButtonElement = AddPart(new RadButtonElement()); }
+    public object Behavior { get; set; }
     public RadButtonElement ButtonElement { get; set; }
+    public DialogResult DialogResult { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
+    public Image Image { get; set; }
     public ContentAlignment ImageAlignment { get; set; }
+    public ImageList ImageList { get; set; }
     public ImageList SmallImageList { get; set; }
     public ContentAlignment TextAlignment { get; set; }
     public TextImageRelation TextImageRelation { get; set; }
+}
+
+public partial class RadButtonBase : RadControl {
 }
 
 public partial class RadButtonElement : RadButtonItem {
@@ -163,6 +168,7 @@ public partial class RadButtonElement : RadButtonItem {
     public RadButtonElement() { TextElement = AddPart(new LightVisualElement()); CheckMarkPrimitive = AddPart(new LightVisualElement()); }
     public ContentAlignment TextAlignment { get; set; }
     public LightVisualElement TextElement { get; set; }
+    public string ToolTipText { get; set; }
     public LightVisualElement CheckMarkPrimitive { get; set; }
     public object CustomFont { get; set; }
     public bool EnableFocusBorder { get; set; }
@@ -193,22 +199,13 @@ public partial class RadCalculatorElement : LightVisualElement {
     public LightVisualElement TextAreaElement { get; set; }
 }
 
-public partial class RadCheckBox : RadControl {
-    public RadCheckBox() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
+public partial class RadCheckBox : RadToggleButton {
     public ContentAlignment CheckAlignment { get; set; }
     public CheckState CheckState { get; set; }
     public event EventHandler CheckStateChanged;
     public bool Checked { get; set; }
-    public DisplayStyle DisplayStyle { get; set; }
     public void GetChildAt(int value0) { }
-    public ContentAlignment ImageAlignment { get; set; }
     public bool IsChecked { get; set; }
-    public ImageList SmallImageList { get; set; }
-    public ContentAlignment TextAlignment { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
-    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-    public event EventHandler ToggleStateChanged;
 }
 
 public partial class RadCheckBoxEditor : RadControl {
@@ -217,8 +214,8 @@ public partial class RadCheckBoxEditor : RadControl {
 public partial class RadCheckBoxElement : RadToggleButtonElement {
 }
 
-public partial class RadCheckmark : RadControl {
-    public CheckState CheckState { get; set; }
+public partial class RadCheckmark : LightVisualElement {
+    public Telerik.WinControls.Enumerations.ToggleState CheckState { get; set; }
     public bool EnableVisualStates { get; set; }
 }
 
@@ -251,7 +248,8 @@ public partial class RadColorBox : RadControl {
 
 public partial class RadColorDialog : RadControl {
     public Color SelectedColor { get; set; }
-    public Color SelectedHslColor { get; set; }
+    public HslColor SelectedHslColor { get; set; }
+    public void ShowDialog() { }
 }
 
 public partial class RadColorEditorAttribute : System.Attribute {
@@ -264,6 +262,7 @@ public partial class RadComboBox : RadControl {
     public RadComboBox() { SelectedItem = AddPart(new LightVisualElement()); }
     public int AutoCompleteMode { get; set; }
     public int DropDownSizingMode { get; set; }
+    public ImageList ImageList { get; set; }
     public RadListDataItemCollection Items { get; set; }
     public int MaxLength { get; set; }
     public string NullText { get; set; }
@@ -352,6 +351,7 @@ public partial class RadGdiGraphics : RadControl {
 public partial class RadGradientDialog : RadControl {
     public RadGradientDialog() { Fill = AddPart(new FillPrimitive()); }
     public FillPrimitive Fill { get; set; }
+    public void ShowDialog() { }
 }
 
 public partial class RadGroupBox : RadControl {
@@ -392,6 +392,7 @@ public partial class RadItemCollectionEditorAttribute : System.Attribute {
 
 public partial class RadLabel : RadControl {
     public RadLabel() { LabelElement = AddPart(new RadLabelElement()); }
+    public Image Image { get; set; }
     public RadLabelElement LabelElement { get; set; }
     public ContentAlignment TextAlignment { get; set; }
     public bool TextWrap { get; set; }
@@ -424,7 +425,7 @@ public partial class RadOffice2007ScreenTip : RadControl {
     public RadScreenTipElement ScreenTipElement { get; set; }
 }
 
-public partial class RadOffice2007ScreenTipElement : LightVisualElement {
+public partial class RadOffice2007ScreenTipElement : RadScreenTipElement {
     public RadOffice2007ScreenTipElement() { CaptionLabel = AddPart(new LightVisualElement()); FooterLine = AddPart(new LightVisualElement()); FooterTextLabel = AddPart(new LightVisualElement()); MainTextLabel = AddPart(new LightVisualElement()); }
     public LightVisualElement CaptionLabel { get; set; }
     public LightVisualElement FooterLine { get; set; }
@@ -433,7 +434,7 @@ public partial class RadOffice2007ScreenTipElement : LightVisualElement {
     public LightVisualElement MainTextLabel { get; set; }
 }
 
-public partial class RadOfficeNavigationBarElement : LightVisualElement {
+public partial class RadOfficeNavigationBarElement : RadPageViewOutlookElement {
     public bool UseCompactFont { get; set; }
 }
 
@@ -473,6 +474,7 @@ public partial class RadPictureBoxElement : LightVisualElement {
 
 public partial class RadPipsPager : RadControl {
     public RadPipsPager() { PipsPagerElement = AddPart(new LightVisualElement()); }
+    public Orientation Orientation { get; set; }
     public LightVisualElement PipsPagerElement { get; set; }
 }
 
@@ -518,6 +520,7 @@ public partial class RadPromptInputElement : LightVisualElement {
 }
 
 public partial class RadQuickAccessToolBar : RadControl {
+    public RadElementCollection Children { get; set; }
 }
 
 public partial class RadRadioButton : RadControl {
@@ -532,7 +535,7 @@ public partial class RadRadioButtonElement : RadToggleButtonElement {
     public LightVisualElement ButtonFillElement { get; set; }
 }
 
-public partial class RadRadiomark : RadControl {
+public partial class RadRadiomark : LightVisualElement {
 }
 
 public partial class RadRangeSelector : RadControl {
@@ -585,7 +588,7 @@ public partial class RadRepeatButton : RadControl {
     public RadButtonElement ButtonElement { get; set; }
 }
 
-public partial class RadRepeatButtonElement : LightVisualElement {
+public partial class RadRepeatButtonElement : RadButtonElement {
 }
 
 public partial class RadScreenTipElement : LightVisualElement {
@@ -607,7 +610,6 @@ public partial class RadScrollBarElement : LightVisualElement {
     public static RadScrollBarElement HorizontalScrollBarHeight { get; set; }
     public static RadScrollBarElement VerticalScrollBarWidth { get; set; }
     public RadScrollBarBoundingRectangleElement BoundingRectangle { get; set; }
-    public object RadPropertyChanged { get; set; }
 }
 
 public partial class RadScrollablePanel : RadControl {
@@ -635,6 +637,7 @@ public partial class RadSizablePopupControl : RadControl {
 
 public partial class RadSlideView : RadControl {
     public RadSlideView() { SlideViewElement = AddPart(new RadSlideViewElement()); }
+    public Orientation Orientation { get; set; }
     public RadSlideViewElement SlideViewElement { get; set; }
     public event EventHandler TemplateUpdated;
 }
@@ -728,7 +731,8 @@ public partial class RadStatusStrip : RadControl {
 public partial class RadStepProgressBar : RadControl {
     public RadStepProgressBar() { StepProgressBarElement = AddPart(new RadStepProgressBarElement()); }
     public bool EnableItemInProgressVisualState { get; set; }
-    public int LayoutMode { get; set; }
+    public StepLayoutMode LayoutMode { get; set; }
+    public Orientation Orientation { get; set; }
     public RadStepProgressBarElement StepProgressBarElement { get; set; }
     public RadCollection<StepProgressItem> Steps { get; set; }
 }
@@ -760,6 +764,7 @@ public partial class RadTextBox : RadControl {
     public string NullText { get; set; }
     public bool ReadOnly { get; set; }
     public RadTextBoxElement TextBoxElement { get; set; }
+    public void GetThemeEffectiveType() { }
 }
 
 public partial class RadTextBoxControl : RadControl {
@@ -768,16 +773,20 @@ public partial class RadTextBoxControl : RadControl {
 }
 
 public partial class RadTextBoxElement : RadItem {
-    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new LightVisualElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadViewElement()); }
+    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new LightVisualElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
     public FillPrimitive Fill { get; set; }
     public LightVisualElement ClearButton { get; set; }
     public bool IsReadOnly { get; set; }
     public LightVisualElement NullTextViewElement { get; set; }
     public RadTextBoxItem TextBoxItem { get; set; }
-    public RadViewElement ViewElement { get; set; }
+    public RadTextBoxViewElement ViewElement { get; set; }
 }
 
 public partial class RadTextBoxItem : VisualElement {
+}
+
+public partial class RadTextBoxViewElement : LightVisualElement {
+    public object TextBlockFormatting { get; set; }
 }
 
 public partial class RadThemeDesignerDataAttribute : System.Attribute {
@@ -833,16 +842,19 @@ public partial class RadTitleBarElement : LightVisualElement {
     public RadItemOwnerCollection SystemButtons { get; private set; }
 }
 
-public partial class RadToggleButton : RadControl {
+public partial class RadToggleButton : RadButtonBase {
     public RadToggleButton() { ButtonElement = AddPart(new RadButtonElement()); }
+    public object Behavior { get; set; }
     public RadButtonElement ButtonElement { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
+    public Image Image { get; set; }
     public ContentAlignment ImageAlignment { get; set; }
+    public ImageList ImageList { get; set; }
     public ImageList SmallImageList { get; set; }
     public ContentAlignment TextAlignment { get; set; }
     public TextImageRelation TextImageRelation { get; set; }
     public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-    public event EventHandler ToggleStateChanged;
+    public event StateChangedEventHandler ToggleStateChanged;
 }
 
 public partial class RadToggleButtonElement : RadButtonElement {
@@ -868,17 +880,6 @@ public partial class RadToolStrip : RadControl {
 public partial class RadToolboxItemAttribute : System.Attribute {
     public RadToolboxItemAttribute() { VisibleAsNewItem = new LightVisualElement(); }
     public LightVisualElement VisibleAsNewItem { get; set; }
-}
-
-public partial class RadViewElement : LightVisualElement {
-    public RadViewElement() { Footer = AddPart(new RadViewFooterElement()); ScrollableRows = new RadItemOwnerCollection(this); TopPinnedRows = new RadItemOwnerCollection(this); }
-    public RadViewFooterElement Footer { get; set; }
-    public object ForwardNavigator { get; set; }
-    public int ItemDragMode { get; set; }
-    public RadItemOwnerCollection ScrollableRows { get; private set; }
-    public bool ShowItemCloseButton { get; set; }
-    public object TextBlockFormatting { get; set; }
-    public RadItemOwnerCollection TopPinnedRows { get; private set; }
 }
 
 public partial class RadViewFooterElement : LightVisualElement {
@@ -921,10 +922,10 @@ public partial class RatingVisualElement : LightVisualElement {
 }
 
 public partial class ScrollViewElement<T> : RadItem {
-    public ScrollViewElement() { ViewElement = new RadViewElement(); }
+    public ScrollViewElement() { ViewElement = new LightVisualElement(); }
     public void GetThemeEffectiveType() { }
     public object ItemStateManagerFactoryRegistry { get; set; }
-    public RadViewElement ViewElement { get; set; }
+    public LightVisualElement ViewElement { get; set; }
 }
 
 public partial class SeparatorElement : LightVisualElement {
@@ -963,8 +964,8 @@ public partial class TokenizedTextBlockElement : LightVisualElement {
     public LightVisualElement RemoveButton { get; set; }
 }
 
-public partial class ValidationPanel : Control {
-    public ValidationPanel() { PanelContainer = new ValidationPanelPanelContainerElement(); PanelElement = new RadPanelElement(); }
+public partial class ValidationPanel : RadControl {
+    public ValidationPanel() { PanelContainer = AddPart(new ValidationPanelPanelContainerElement()); PanelElement = AddPart(new RadPanelElement()); }
     public ValidationPanelPanelContainerElement PanelContainer { get; set; }
     public RadPanelElement PanelElement { get; set; }
 }

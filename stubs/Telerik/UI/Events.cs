@@ -19,7 +19,7 @@ public partial class ItemValidatedEventArgs : System.EventArgs {
     public ErrorProvider ErrorProvider { get; set; }
 }
 
-public delegate void ItemValidatedEventHandler(object sender, EventArgs e);
+public delegate void ItemValidatedEventHandler(object sender, ItemValidatedEventArgs e);
 
 public partial class RadPopupClosingEventArgs : CancelEventArgs {
 }
@@ -31,7 +31,7 @@ public partial class StateChangedEventArgs : System.EventArgs {
     public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
 }
 
-public delegate void StateChangedEventHandler(object sender, EventArgs e);
+public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs e);
 
 public partial class StateServiceStartingEventArgs : System.EventArgs {
     public bool Cancel { get; set; }

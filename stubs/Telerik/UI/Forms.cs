@@ -14,6 +14,7 @@ namespace Telerik.WinControls.UI
 {
 public partial class RadColorDialogForm : RadControl {
     public Color SelectedColor { get; set; }
+    public void ShowDialog() { }
 }
 
 public partial class RadFormBehavior : RadControl {
@@ -89,6 +90,7 @@ public partial class RadTabbedFormRightItemsContainerElement : LightVisualElemen
 }
 
 public partial class RadTimePickerPopupFormElement : LightVisualElement {
+    public void LoadElementTree() { }
 }
 
 public partial class RadToolbarForm : RadForm {

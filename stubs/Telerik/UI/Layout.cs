@@ -16,36 +16,36 @@ public partial class DataLayoutItemValidatedEventArgs : System.EventArgs {
     public ErrorProvider ErrorProvider { get; set; }
 }
 
-public delegate void DataLayoutItemValidatedEventHandler(object sender, EventArgs e);
+public delegate void DataLayoutItemValidatedEventHandler(object sender, DataLayoutItemValidatedEventArgs e);
 
 public partial class DoubleBufferedTableLayoutPanel : TableLayoutPanel {
 }
 
-public partial class LayoutControlGroupItem {
-    public LayoutControlGroupItem() { ContainerElement = new RadContainerElement(); }
-    public RadItemOwnerCollection Items { get; set; }
-    public string Text { get; set; }
+public partial class LayoutControlGroupItem : LayoutControlItemBase {
+    public LayoutControlGroupItem() { Items = new RadItemOwnerCollection(this); ContainerElement = AddPart(new RadContainerElement()); }
+    public RadItemOwnerCollection Items { get; private set; }
     public RadContainerElement ContainerElement { get; set; }
 }
 
-public partial class LayoutControlItem {
+public partial class LayoutControlItem : LayoutControlItemBase {
     public Control AssociatedControl { get; set; }
-    public string DrawText { get; set; }
-    public string Text { get; set; }
 }
 
-public partial class LayoutControlLabelItem {
-    public string Text { get; set; }
+public partial class LayoutControlItemBase : LightVisualElement {
 }
 
-public partial class LayoutControlSeparatorItem {
+public partial class LayoutControlLabelItem : LayoutControlItemBase {
 }
 
-public partial class LayoutControlSplitterItem {
+public partial class LayoutControlSeparatorItem : LayoutControlItemBase {
 }
 
-public partial class LayoutControlTabbedGroup {
-    public RadItemOwnerCollection ItemGroups { get; set; }
+public partial class LayoutControlSplitterItem : LayoutControlItemBase {
+}
+
+public partial class LayoutControlTabbedGroup : LayoutControlItemBase {
+    public LayoutControlTabbedGroup() { ItemGroups = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection ItemGroups { get; private set; }
 }
 
 public partial class RadDataLayout : RadControl {

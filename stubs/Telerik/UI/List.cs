@@ -33,10 +33,13 @@ public partial class RadCalculatorDropDown : RadControl {
 
 public partial class RadDropDownButton : RadControl {
     public RadDropDownButton() { DropDownButtonElement = AddPart(new RadDropDownButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public object Behavior { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
     public RadDropDownButtonElement DropDownButtonElement { get; set; }
     public int DropDownDirection { get; set; }
+    public Image Image { get; set; }
     public ContentAlignment ImageAlignment { get; set; }
+    public ImageList ImageList { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public bool ShowArrow { get; set; }
     public ImageList SmallImageList { get; set; }
@@ -45,9 +48,10 @@ public partial class RadDropDownButton : RadControl {
 }
 
 public partial class RadDropDownButtonActionButton : LightVisualElement {
-    public RadDropDownButtonActionButton() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); }
+    public RadDropDownButtonActionButton() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); ImagePrimitive = AddPart(new LightVisualElement()); }
     public LightVisualElement BorderElement { get; set; }
     public LightVisualElement ButtonFillElement { get; set; }
+    public LightVisualElement ImagePrimitive { get; set; }
 }
 
 public partial class RadDropDownButtonArrowButton : LightVisualElement {
@@ -67,31 +71,34 @@ public partial class RadDropDownButtonElement : RadItem {
 }
 
 public partial class RadDropDownList : RadControl {
-    public RadDropDownList() { DropDownListElement = AddPart(new RadDropDownListElement()); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadDropDownList() { DropDownListElement = AddPart(new RadDropDownListElement()); }
     public RadDropDownListElement DropDownListElement { get; set; }
-    public int DropDownSizingMode { get; set; }
-    public int DropDownStyle { get; set; }
+    public SizingMode DropDownSizingMode { get; set; }
+    public RadDropDownStyle DropDownStyle { get; set; }
     public RadListDataItemCollection Items { get; set; }
     public int SelectedIndex { get; set; }
-    public event EventHandler SelectedIndexChanged;
-    public LightVisualElement SelectedItem { get; set; }
+    public event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
+    public RadListDataItem SelectedItem { get; set; }
     public object SelectedValue { get; set; }
     public SortStyle SortStyle { get; set; }
 }
 
 public partial class RadDropDownListElement : LightVisualElement {
-    public RadDropDownListElement() { SelectedItem = AddPart(new LightVisualElement()); Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
+    public RadDropDownListElement() { Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
     public RadListDataItemCollection Items { get; set; }
-    public LightVisualElement SelectedItem { get; set; }
+    public RadListDataItem SelectedItem { get; set; }
     public RadDropDownListPopupElement Popup { get; set; }
     public RadDropDownListPopupFormElement PopupForm { get; set; }
     public RadTextBox TextBox { get; set; }
 }
 
 public partial class RadDropDownListPopupElement : LightVisualElement {
+    public void LoadElementTree() { }
 }
 
 public partial class RadDropDownListPopupFormElement : LightVisualElement {
+    public RootRadElement RootElement { get; set; }
+    public string ThemeClassName { get; set; }
 }
 
 public partial class RadDropDownTextBoxElement : LightVisualElement {
@@ -110,7 +117,7 @@ public partial class RadListControl : RadControl {
     public RadListDataItemCollection Items { get; set; }
     public LightVisualElement ListElement { get; set; }
     public int SelectedIndex { get; set; }
-    public event EventHandler SelectedIndexChanged;
+    public event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
     public LightVisualElement SelectedItem { get; set; }
     public SelectionMode SelectionMode { get; set; }
 }

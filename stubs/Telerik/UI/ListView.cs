@@ -64,12 +64,13 @@ public partial class RadCardViewElement : LightVisualElement {
     public ListViewDataItemCollection Items { get; set; }
     public bool MultiSelect { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
+    public void InvalidateMeasure(bool flag0) { }
 }
 
 public partial class RadListView : RadControl {
     public RadListView() { ListViewElement = AddPart(new RadListViewElement()); }
     public RadListViewElement ListViewElement { get; set; }
-    public int ViewType { get; set; }
+    public ListViewType ViewType { get; set; }
 }
 
 public partial class RadListViewElement : LightVisualElement {
@@ -83,6 +84,7 @@ public partial class RadListViewElement : LightVisualElement {
     public bool MultiSelect { get; set; }
     public bool ShowCheckBoxes { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
+    public void InvalidateMeasure(bool flag0) { }
 }
 
 public partial class SimpleListViewGroupVisualItem : LightVisualElement {

@@ -18,7 +18,7 @@ public partial class PropertyGridContextMenuOpeningEventArgs : CancelEventArgs {
     public RadMenu Menu { get; set; }
 }
 
-public delegate void PropertyGridContextMenuOpeningEventHandler(object sender, EventArgs e);
+public delegate void PropertyGridContextMenuOpeningEventHandler(object sender, PropertyGridContextMenuOpeningEventArgs e);
 
 public partial class RadApplicationMenu : RadDropDownButton {
     public RadApplicationMenu() { ButtonItems = new RadItemOwnerCollection(this.RootElement); RightColumnItems = new RadItemOwnerCollection(this.RootElement); }
@@ -41,10 +41,7 @@ public partial class RadApplicationMenuButtonArrowButton : LightVisualElement {
     public LightVisualElement TextPrimitive { get; set; }
 }
 
-public partial class RadApplicationMenuButtonElement : LightVisualElement {
-    public RadApplicationMenuButtonElement() { ActionButton = AddPart(new RadApplicationMenuButtonActionButton()); ArrowButton = AddPart(new RadApplicationMenuButtonArrowButton()); }
-    public RadApplicationMenuButtonActionButton ActionButton { get; set; }
-    public RadApplicationMenuButtonArrowButton ArrowButton { get; set; }
+public partial class RadApplicationMenuButtonElement : RadDropDownButtonElement {
 }
 
 public partial class RadApplicationMenuDropDown : RadDropDownMenu {
@@ -87,6 +84,8 @@ public partial class RadApplicationMenuDropDownTopRightContentElement : LightVis
 public partial class RadContextMenu : Component {
     public RadItemOwnerCollection Items { get; set; }
     protected virtual void OnDropDownOpening(CancelEventArgs args) { }
+    public void Show(Point arg0) { }
+    public string ThemeName { get; set; }
 }
 
 public partial class RadContextMenuManager : Component {
@@ -159,20 +158,26 @@ public partial class RadMenuHostItem : RadMenuItemBase {
 public partial class RadMenuItem : RadMenuItemBase {
     public RadMenuItem(string text0) : this() { this.Text = text0; }
     public RadMenuItem(string text0, string text1) : this() { this.Text = text0; }
-    public RadMenuItem() { Shortcuts = new RadItemOwnerCollection(this); }
+    public RadMenuItem() { Layout = AddPart(new RadMenuLayout()); Shortcuts = new RadItemOwnerCollection(this); }
+    public string AccessibleDescription { get; set; }
+    public Padding BorderThickness { get; set; }
     protected virtual bool CanHandleShortcut(ShortcutEventArgs e) => default;
     public bool CheckOnClick { get; set; }
     public string DescriptionText { get; set; }
     public string DropDownHeaderText { get; set; }
     public event EventHandler DropDownOpening;
+    public Image Image { get; set; }
     public bool IsChecked { get; set; }
     public bool IsMainMenuItem { get; set; }
     public string KeyTip { get; set; }
+    public RadMenuLayout Layout { get; set; }
     protected virtual void OnClick(EventArgs e) { }
+    public object Owner { get; set; }
     public RadItemOwnerCollection Shortcuts { get; private set; }
     public TextImageRelation TextImageRelation { get; set; }
     protected virtual Type ThemeEffectiveType => default;
     public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
+    public string ToolTipText { get; set; }
 }
 
 public partial class RadMenuItemBase : RadButtonItem {
@@ -183,6 +188,12 @@ public partial class RadMenuItemBase : RadButtonItem {
 }
 
 public partial class RadMenuItemBaseDropDownElement : LightVisualElement {
+    public RootRadElement RootElement { get; set; }
+}
+
+public partial class RadMenuLayout : LightVisualElement {
+    public RadMenuLayout() { Checkmark = AddPart(new RadCheckmark()); }
+    public RadCheckmark Checkmark { get; set; }
 }
 
 public partial class RadMenuSeparatorItem : RadMenuItemBase {

@@ -15,60 +15,62 @@ namespace Telerik.WinControls.UI
 public enum PageViewMode { Backstage, ExplorerBar, NavigationView, OfficeNavigationBar, Outlook, Stack, Strip }
 
 public partial class RadPageView : RadControl {
-    public RadPageView() { SelectedPage = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadViewElement()); }
+    public RadPageView() { ViewElement = AddPart(new RadPageViewElement()); }
     public event EventHandler PageRemoving;
     public ControlItemCollection<RadPageViewPage> Pages { get; set; }
-    public LightVisualElement SelectedPage { get; set; }
-    public RadViewElement ViewElement { get; set; }
-    public int ViewMode { get; set; }
+    public RadPageViewPage SelectedPage { get; set; }
+    public RadPageViewElement ViewElement { get; set; }
+    public PageViewMode ViewMode { get; set; }
 }
 
 public partial class RadPageViewCancelEventArgs : CancelEventArgs {
 }
 
-public partial class RadPageViewExplorerBarElement : LightVisualElement {
-    public int ItemSelectionMode { get; set; }
-    public int StackPosition { get; set; }
+public partial class RadPageViewElement : LightVisualElement {
+    public object Footer { get; set; }
+    public int ItemDragMode { get; set; }
+    public bool ShowItemCloseButton { get; set; }
+}
+
+public partial class RadPageViewExplorerBarElement : RadPageViewStackElement {
 }
 
 public partial class RadPageViewItem {
     public bool IsSystemItem { get; set; }
 }
 
-public partial class RadPageViewItemPage {
-    public string Text { get; set; }
+public partial class RadPageViewItemPage : RadPageViewPage {
 }
 
-public partial class RadPageViewNavigationViewElement : LightVisualElement {
-    public int DisplayMode { get; set; }
+public partial class RadPageViewNavigationViewElement : RadPageViewStripElement {
+    public NavigationViewDisplayModes DisplayMode { get; set; }
 }
 
-public partial class RadPageViewOutlookElement : LightVisualElement {
+public partial class RadPageViewOutlookElement : RadPageViewStackElement {
     public void DragGripDown() { }
 }
 
 public partial class RadPageViewPage : Panel {
     public RadPageViewPage() { Item = new RadItem(); }
+    public Image Image { get; set; }
     public RadItem Item { get; set; }
 }
 
-public partial class RadPageViewStackElement : LightVisualElement {
-    public int ItemSelectionMode { get; set; }
-    public int StackPosition { get; set; }
+public partial class RadPageViewStackElement : RadPageViewElement {
+    public StackViewItemSelectionMode ItemSelectionMode { get; set; }
+    public StackViewPosition StackPosition { get; set; }
 }
 
 public partial class RadPageViewStripButtonElement : LightVisualElement {
 }
 
-public partial class RadPageViewStripElement : LightVisualElement {
-    public RadPageViewStripElement() { ContentArea = AddPart(new LightVisualElement()); PreviewItem = AddPart(new LightVisualElement()); StripButtons = new RadItemOwnerCollection(this); }
+public partial class RadPageViewStripElement : RadPageViewElement {
+    public RadPageViewStripElement() { ContentArea = AddPart(new LightVisualElement()); PreviewItem = AddPart(new RadItem()); StripButtons = new RadItemOwnerCollection(this); }
     public LightVisualElement ContentArea { get; set; }
-    public int ItemDragMode { get; set; }
     public object NewItemVisibility { get; set; }
-    public LightVisualElement PreviewItem { get; set; }
-    public bool ShowItemCloseButton { get; set; }
+    public RadItem PreviewItem { get; set; }
     public bool ShowItemPinButton { get; set; }
-    public int StripAlignment { get; set; }
+    public StripViewAlignment StripAlignment { get; set; }
     public RadItemOwnerCollection StripButtons { get; private set; }
 }
 

@@ -25,7 +25,7 @@ public partial class PropertyGridExpanderElement : LightVisualElement {
     public LightVisualElement ExpanderItem { get; set; }
 }
 
-public partial class PropertyGridGroupElement : LightVisualElement {
+public partial class PropertyGridGroupElement : PropertyGridItemElementBase {
     public PropertyGridGroupElement() { ExpanderElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
     public LightVisualElement ExpanderElement { get; set; }
     public LightVisualElement TextElement { get; set; }
@@ -48,7 +48,7 @@ public partial class PropertyGridItemEditorInitializedEventArgs : System.EventAr
     public object Editor { get; set; }
 }
 
-public delegate void PropertyGridItemEditorInitializedEventHandler(object sender, EventArgs e);
+public delegate void PropertyGridItemEditorInitializedEventHandler(object sender, PropertyGridItemEditorInitializedEventArgs e);
 
 public partial class PropertyGridItemElement : PropertyGridItemElementBase {
     public PropertyGridItemElement() { ExpanderElement = AddPart(new PropertyGridItemExpanderElement()); HeaderElement = AddPart(new LightVisualElement()); IndentElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); ValueElement = AddPart(new LightVisualElement()); }
@@ -73,16 +73,16 @@ public partial class PropertyGridItemFormattingEventArgs : System.EventArgs {
     public LightVisualElement VisualElement { get; set; }
 }
 
-public delegate void PropertyGridItemFormattingEventHandler(object sender, EventArgs e);
+public delegate void PropertyGridItemFormattingEventHandler(object sender, PropertyGridItemFormattingEventArgs e);
 
 public partial class PropertyGridItemValueChangedEventArgs : System.EventArgs {
     public PropertyGridItem Item { get; set; }
 }
 
-public delegate void PropertyGridItemValueChangedEventHandler(object sender, EventArgs e);
+public delegate void PropertyGridItemValueChangedEventHandler(object sender, PropertyGridItemValueChangedEventArgs e);
 
 public partial class PropertyGridPropertyTableElement : LightVisualElement {
-    public PropertyGridPropertyTableElement() { SelectedGridItem = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadViewElement()); }
+    public PropertyGridPropertyTableElement() { SelectedGridItem = AddPart(new LightVisualElement()); ViewElement = AddPart(new LightVisualElement()); }
     public RadContextMenu ContextMenu { get; set; }
     public object ContextMenuOpening { get; set; }
     public object EditorInitialized { get; set; }
@@ -93,7 +93,7 @@ public partial class PropertyGridPropertyTableElement : LightVisualElement {
     public LightVisualElement SelectedGridItem { get; set; }
     public object SelectedObject { get; set; }
     public void Update(object value0) { }
-    public RadViewElement ViewElement { get; set; }
+    public LightVisualElement ViewElement { get; set; }
 }
 
 public partial class PropertyGridSplitElement : LightVisualElement {
@@ -117,6 +117,7 @@ public partial class PropertyGridTextElement : LightVisualElement {
 }
 
 public partial class PropertyGridTextPropertyValueButton : LightVisualElement {
+    public string ToolTipText { get; set; }
 }
 
 public partial class PropertyGridToolbarElement : LightVisualElement {
@@ -130,11 +131,11 @@ public partial class RadPropertyGrid : RadControl {
     public RadPropertyGrid() { PropertyGridElement = AddPart(new PropertyGridElement()); }
     public event EventHandler ContextMenuOpening;
     public object EditorInitialized { get; set; }
-    public int HelpBarHeight { get; set; }
+    public float HelpBarHeight { get; set; }
     public event EventHandler ItemFormatting;
     public PropertyGridElement PropertyGridElement { get; set; }
     public object PropertySort { get; set; }
-    public event EventHandler PropertyValueChanged;
+    public event PropertyGridItemValueChangedEventHandler PropertyValueChanged;
     public object SelectedObject { get; set; }
     public object SortOrder { get; set; }
     public bool ToolbarVisible { get; set; }

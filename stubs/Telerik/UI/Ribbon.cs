@@ -12,8 +12,8 @@ using Telerik.Charting;
 
 namespace Telerik.WinControls.UI
 {
-public partial class BackstageButtonItem {
-    public BackstageButtonItem(string text0) : this() {  }
+public partial class BackstageButtonItem : LightVisualElement {
+    public BackstageButtonItem(string text0) : this() { this.Text = text0; }
     public BackstageButtonItem() {  }
 }
 
@@ -23,8 +23,8 @@ public partial class BackstageItemsPanelElement : LightVisualElement {
     public RadItemOwnerCollection Items { get; private set; }
 }
 
-public partial class BackstageTabItem {
-    public BackstageTabItem(string text0) : this() {  }
+public partial class BackstageTabItem : LightVisualElement {
+    public BackstageTabItem(string text0) : this() { this.Text = text0; }
     public BackstageTabItem() {  }
 }
 
@@ -68,6 +68,7 @@ public partial class RadGalleryItem : RadItem {
     public RadGalleryItem() {  }
     public string DescriptionText { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
+    public Image Image { get; set; }
 }
 
 public partial class RadGalleryPopupElement : LightVisualElement {
@@ -77,7 +78,7 @@ public partial class RadGalleryPopupElement : LightVisualElement {
     public LightVisualElement SizingGrip { get; set; }
 }
 
-public partial class RadPageViewBackstageElement : LightVisualElement {
+public partial class RadPageViewBackstageElement : RadPageViewStripElement {
 }
 
 public partial class RadRibbonBar : RadControl {
@@ -94,8 +95,7 @@ public partial class RadRibbonBar : RadControl {
     public RadItemOwnerCollection StartMenuRightColumnItems { get; private set; }
 }
 
-public partial class RadRibbonBarApplicationButtonElement : LightVisualElement {
-    public void SetDefaultValueOverride() { }
+public partial class RadRibbonBarApplicationButtonElement : RadApplicationMenuButtonElement {
 }
 
 public partial class RadRibbonBarBackstageView : RadControl {
@@ -104,10 +104,11 @@ public partial class RadRibbonBarBackstageView : RadControl {
     public RadItemOwnerCollection Items { get; private set; }
 }
 
-public partial class RadRibbonBarButtonGroup : RadControl {
-    public RadRibbonBarButtonGroup() { Items = new RadItemOwnerCollection(this.RootElement); }
+public partial class RadRibbonBarButtonGroup : LightVisualElement {
+    public RadRibbonBarButtonGroup() { Items = new RadItemOwnerCollection(this); }
     public int CollapseStep { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
+    public Orientation Orientation { get; set; }
 }
 
 public partial class RadRibbonBarElement : LightVisualElement {
@@ -127,10 +128,8 @@ public partial class RadRibbonBarElement : LightVisualElement {
 
 public partial class RadRibbonBarExitButton : LightVisualElement {
     public RadRibbonBarExitButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public int Alignment { get; set; }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
     public int ZIndex { get; set; }
 }
 
@@ -140,11 +139,11 @@ public partial class RadRibbonBarGroup : RadItem {
     public BorderPrimitive GroupBorder { get; set; }
     public FillPrimitive GroupFill { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
+    public Orientation Orientation { get; set; }
     public bool ShowDialogButton { get; set; }
 }
 
-public partial class RadRibbonBarGroupDropDownButtonElement : LightVisualElement {
-    public RadDropDownMenu DropDownMenu { get; set; }
+public partial class RadRibbonBarGroupDropDownButtonElement : RadDropDownButtonElement {
 }
 
 public partial class RadRibbonBarMDIbuttonElement : LightVisualElement {
@@ -156,10 +155,8 @@ public partial class RadRibbonBarMDIbuttonElement : LightVisualElement {
 
 public partial class RadRibbonBarOptionsButton : LightVisualElement {
     public RadRibbonBarOptionsButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public int Alignment { get; set; }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
     public int ZIndex { get; set; }
 }
 
@@ -191,12 +188,11 @@ public partial class RadRibbonForm : RadForm {
     public RadFormElement FormElement { get; set; }
 }
 
-public partial class RibbonBarGroupSeparator {
+public partial class RibbonBarGroupSeparator : LightVisualElement {
 }
 
 public partial class RibbonTab : RadItem {
     public RibbonTab() { ContentPanel = AddPart(new RibbonTabContentPanel()); Items = new RadItemOwnerCollection(this); }
-    public int Alignment { get; set; }
     public bool CanFocus { get; set; }
     public RibbonTabContentPanel ContentPanel { get; set; }
     public RadItemOwnerCollection Items { get; private set; }

@@ -23,15 +23,15 @@ public partial class DayViewHeader {
 }
 
 public partial class RadScheduler : RadControl {
-    public RadScheduler() { SchedulerElement = AddPart(new RadSchedulerElement()); ViewElement = AddPart(new RadViewElement()); }
+    public RadScheduler() { SchedulerElement = AddPart(new RadSchedulerElement()); ViewElement = AddPart(new SchedulerViewElement()); }
     public int ActiveViewType { get; set; }
     public RadSchedulerElement SchedulerElement { get; set; }
-    public RadViewElement ViewElement { get; set; }
+    public SchedulerViewElement ViewElement { get; set; }
 }
 
 public partial class RadSchedulerElement : LightVisualElement {
-    public RadSchedulerElement() { ViewElement = AddPart(new RadViewElement()); }
-    public RadViewElement ViewElement { get; set; }
+    public RadSchedulerElement() { ViewElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement ViewElement { get; set; }
 }
 
 public partial class RadSchedulerNavigator : RadControl {
@@ -64,7 +64,7 @@ public partial class RadSchedulerNavigatorElement : LightVisualElement {
 public partial class SchedulerCellElement : LightVisualElement {
 }
 
-public partial class SchedulerDayViewElement : LightVisualElement {
+public partial class SchedulerDayViewElement : SchedulerViewElement {
     public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new LightVisualElement()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new LightVisualElement()); }
     public LightVisualElement AllDayHeaderElement { get; set; }
     public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
@@ -74,13 +74,17 @@ public partial class SchedulerDayViewElement : LightVisualElement {
 public partial class SchedulerHeaderCellElement : LightVisualElement {
 }
 
-public partial class SchedulerMonthViewElement : LightVisualElement {
+public partial class SchedulerMonthViewElement : SchedulerViewElement {
     public SchedulerMonthViewElement() { MonthViewAreaElement = AddPart(new SchedulerMonthViewMonthViewAreaElement()); }
     public string Header { get; set; }
     public SchedulerMonthViewMonthViewAreaElement MonthViewAreaElement { get; set; }
     public string VerticalHeader { get; set; }
 }
 
-public partial class SchedulerTimelineViewElement : LightVisualElement {
+public partial class SchedulerTimelineViewElement : SchedulerViewElement {
+}
+
+public partial class SchedulerViewElement : LightVisualElement {
+    public object ForwardNavigator { get; set; }
 }
 }

@@ -18,6 +18,7 @@ public partial class RadSplitButton : RadControl {
     public DisplayStyle DisplayStyle { get; set; }
     public RadDropDownButtonElement DropDownButtonElement { get; set; }
     public int DropDownDirection { get; set; }
+    public Image Image { get; set; }
     public ContentAlignment ImageAlignment { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public ContentAlignment TextAlignment { get; set; }
@@ -29,7 +30,7 @@ public partial class RadSplitButtonElement : RadDropDownButtonElement {
     public Size ArrowButtonMinSize { get; set; }
     public LightVisualElement ButtonSeparator { get; set; }
     public LightVisualElement DefaultItem { get; set; }
-    public int DropDownDirection { get; set; }
+    public RadDirection DropDownDirection { get; set; }
     public LightVisualElement ExpandArrowButton { get; set; }
     public TextImageRelation TextImageRelation { get; set; }
 }
@@ -38,6 +39,7 @@ public partial class RadSplitContainer : SplitPanel {
     public RadSplitContainer(Orientation arg0) : this() {  }
     public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); Splitters = new RadItemOwnerCollection(this.RootElement); }
     public bool IsCleanUpTarget { get; set; }
+    public Orientation Orientation { get; set; }
     public LightVisualElement SplitContainerElement { get; set; }
     public ControlItemCollection<SplitPanel> SplitPanels { get; set; }
     public int SplitterWidth { get; set; }
@@ -66,5 +68,6 @@ public partial class SplitterElement : LightVisualElement {
     public SplitterElement() { BackgroundFill = AddPart(new FillPrimitive()); Border = AddPart(new BorderPrimitive()); }
     public FillPrimitive BackgroundFill { get; set; }
     public BorderPrimitive Border { get; set; }
+    public RadElement Layout { get; set; }
 }
 }

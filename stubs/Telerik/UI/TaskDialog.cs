@@ -15,6 +15,7 @@ namespace Telerik.WinControls.UI
 public partial class RadTaskDialogButton : RadControl {
     public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() {  }
     public RadTaskDialogButton() {  }
+    public static RadTaskDialogButton Cancel { get; set; }
     public static RadTaskDialogButton OK { get; set; }
 }
 
@@ -24,8 +25,8 @@ public partial class RadTaskDialogCommandLinkButton : RadControl {
 }
 
 public partial class RadTaskDialogControl : RadControl {
-    public RadTaskDialogControl() { Page = AddPart(new LightVisualElement()); TaskDialogControlElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement Page { get; set; }
+    public RadTaskDialogControl() { TaskDialogControlElement = AddPart(new LightVisualElement()); }
+    public RadTaskDialogPage Page { get; set; }
     public LightVisualElement TaskDialogControlElement { get; set; }
 }
 
@@ -68,7 +69,7 @@ public partial class RadTaskDialogPageHeaderLayout : LightVisualElement {
     public LightVisualElement HeaderTextElement { get; set; }
 }
 
-public partial class RadTaskDialogProgressBar : RadControl {
+public partial class RadTaskDialogProgressBar : LightVisualElement {
     public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); }
     public object State { get; set; }
     public RadWaitingBarElement WaitingBarElement { get; set; }

@@ -40,7 +40,6 @@ public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualE
 public partial class RadTrackBarElement : LightVisualElement {
     public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new LightVisualElement()); RightButton = AddPart(new LightVisualElement()); }
     public LightVisualElement DrawBackgroundImage { get; set; }
-    public bool DrawFill { get; set; }
     public Color ImageTransparentColor { get; set; }
     public RadTrackBarBodyElement BodyElement { get; set; }
     public LightVisualElement LeftButton { get; set; }

@@ -22,6 +22,7 @@ public partial class RadTreeNode {
     public object Level { get; set; }
     public RadTreeNodeCollection Nodes { get; set; }
     public object Tag { get; set; }
+    public object RootNode { get; set; }
     public object Selected { get; set; }
 }
 
@@ -41,14 +42,14 @@ public partial class RadTreeNodeFirstNodeLastNodeElement : LightVisualElement {
 }
 
 public partial class RadTreeView : RadControl {
-    public RadTreeView() { SelectedNode = AddPart(new RadTreeViewSelectedNodeElement()); SpacingBetweenNodes = new RadItemOwnerCollection(this.RootElement); TreeViewElement = AddPart(new RadTreeViewElement()); }
+    public RadTreeView() { SpacingBetweenNodes = new RadItemOwnerCollection(this.RootElement); TreeViewElement = AddPart(new RadTreeViewElement()); }
     public void CollapseAll(object value0) { }
     public bool ExpandAll { get; set; }
     public int ItemHeight { get; set; }
     public bool MultiSelect { get; set; }
     public event EventHandler NodeMouseUp;
     public RadTreeNodeCollection Nodes { get; set; }
-    public RadTreeViewSelectedNodeElement SelectedNode { get; set; }
+    public RadTreeNode SelectedNode { get; set; }
     public event EventHandler SelectedNodeChanged;
     public event EventHandler SelectedNodeChanging;
     public bool ShowLines { get; set; }
@@ -65,6 +66,7 @@ public partial class RadTreeViewElement : LightVisualElement {
     public object AutoScrollOnClick { get; set; }
     public void GetElement(object value0) { }
     public RadTreeViewScrollerElement Scroller { get; set; }
+    public void UpdateLayout() { }
 }
 
 public partial class RadTreeViewEventArgs : System.EventArgs {
@@ -72,7 +74,7 @@ public partial class RadTreeViewEventArgs : System.EventArgs {
     public RadTreeViewEventArgsNodeElement Node { get; set; }
 }
 
-public partial class RadTreeViewEventArgsNodeElement : LightVisualElement {
+public partial class RadTreeViewEventArgsNodeElement : TreeNodeElement {
 }
 
 public partial class RadTreeViewMouseEventArgs : System.EventArgs {

@@ -15,7 +15,7 @@ namespace Telerik.WinControls.UI
 public partial class RadVirtualGrid : RadControl {
     public RadVirtualGrid() { FilterDescriptors = new RadItemOwnerCollection(this.RootElement); SortDescriptors = new RadItemOwnerCollection(this.RootElement); VirtualGridElement = AddPart(new RadVirtualGridElement()); }
     public int AddNewRowPosition { get; set; }
-    public event EventHandler CellValueNeeded;
+    public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
     public int ColumnCount { get; set; }
     public Color EnableAlternatingRowColor { get; set; }
     public bool EnablePaging { get; set; }
@@ -24,7 +24,7 @@ public partial class RadVirtualGrid : RadControl {
     public object PageSize { get; set; }
     public event EventHandler QueryHasChildRows;
     public int RowCount { get; set; }
-    public SelectionMode SelectionMode { get; set; }
+    public VirtualGridSelectionMode SelectionMode { get; set; }
     public RadItemOwnerCollection SortDescriptors { get; private set; }
     public RadVirtualGridElement VirtualGridElement { get; set; }
 }
@@ -35,9 +35,15 @@ public partial class RadVirtualGridElement : LightVisualElement {
 }
 
 public partial class RadVirtualGridTableElement : LightVisualElement {
-    public RadVirtualGridTableElement() { PagingPanelElement = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadViewElement()); }
+    public RadVirtualGridTableElement() { PagingPanelElement = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadVirtualGridTableViewElement()); }
     public LightVisualElement PagingPanelElement { get; set; }
-    public RadViewElement ViewElement { get; set; }
+    public RadVirtualGridTableViewElement ViewElement { get; set; }
+}
+
+public partial class RadVirtualGridTableViewElement : LightVisualElement {
+    public RadVirtualGridTableViewElement() { ScrollableRows = new RadItemOwnerCollection(this); TopPinnedRows = new RadItemOwnerCollection(this); }
+    public RadItemOwnerCollection ScrollableRows { get; private set; }
+    public RadItemOwnerCollection TopPinnedRows { get; private set; }
 }
 
 public partial class VirtualGridCellElement : LightVisualElement {
@@ -50,7 +56,7 @@ public partial class VirtualGridCellValueNeededEventArgs : System.EventArgs {
     public object Value { get; set; }
 }
 
-public delegate void VirtualGridCellValueNeededEventHandler(object sender, EventArgs e);
+public delegate void VirtualGridCellValueNeededEventHandler(object sender, VirtualGridCellValueNeededEventArgs e);
 
 public partial class VirtualGridFilterCellElement : LightVisualElement {
     public VirtualGridFilterCellElement() { FilterButton = AddPart(new LightVisualElement()); }

@@ -33,7 +33,7 @@ public partial class RadWaitingBar : RadControl {
     public void StartWaiting() { }
     public RadWaitingBarElement WaitingBarElement { get; set; }
     public object WaitingIndicators { get; set; }
-    public int WaitingStyle { get; set; }
+    public WaitingBarStyles WaitingStyle { get; set; }
 }
 
 public partial class RadWaitingBarElement : LightVisualElement {

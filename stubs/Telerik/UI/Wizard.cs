@@ -13,11 +13,11 @@ using Telerik.Charting;
 namespace Telerik.WinControls.UI
 {
 public partial class RadWizard : RadControl {
-    public RadWizard() { SelectedPage = AddPart(new LightVisualElement()); WizardElement = AddPart(new RadWizardElement()); }
+    public RadWizard() { WizardElement = AddPart(new RadWizardElement()); }
     public bool EnableAeroStyle { get; set; }
-    public int Mode { get; set; }
+    public WizardMode Mode { get; set; }
     public RadCollection<WizardPage> Pages { get; set; }
-    public LightVisualElement SelectedPage { get; set; }
+    public WizardWelcomePage SelectedPage { get; set; }
     public RadWizardElement WizardElement { get; set; }
 }
 
@@ -41,11 +41,11 @@ public partial class RadWizardViewPageHeaderElement : LightVisualElement {
     public LightVisualElement TitleElement { get; set; }
 }
 
-public partial class Wizard97View {
+public partial class Wizard97View : RadWizardViewElement {
 }
 
-public partial class WizardAeroView {
-    public WizardAeroView() { TopElement = new WizardAeroViewTopElement(); }
+public partial class WizardAeroView : RadWizardViewElement {
+    public WizardAeroView() { TopElement = AddPart(new WizardAeroViewTopElement()); }
     public WizardAeroViewTopElement TopElement { get; set; }
 }
 
@@ -54,20 +54,15 @@ public partial class WizardAeroViewTopElement : LightVisualElement {
     public LightVisualElement BackButton { get; set; }
 }
 
-public partial class WizardCompletionPage {
-    public WizardCompletionPage() { ContentArea = new LightVisualElement(); }
-    public LightVisualElement ContentArea { get; set; }
+public partial class WizardCompletionPage : WizardPage {
 }
 
 public enum WizardMode { Aero, Wizard97 }
 
 public partial class WizardPage {
-    public WizardPage() { ContentArea = new LightVisualElement(); }
-    public LightVisualElement ContentArea { get; set; }
+    public Panel ContentArea { get; set; }
 }
 
-public partial class WizardWelcomePage {
-    public WizardWelcomePage() { ContentArea = new LightVisualElement(); }
-    public LightVisualElement ContentArea { get; set; }
+public partial class WizardWelcomePage : WizardPage {
 }
 }
