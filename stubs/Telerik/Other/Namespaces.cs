@@ -17,3 +17,8 @@ namespace Telerik.WinForms.Documents.FormatProviders { internal static class Oth
 namespace Telerik.WinForms.Documents.FormatProviders.Rtf { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinForms.Documents.Common.FormatProviders { internal static class OtherNamespaceMarker { } }
 namespace TelerikCommon { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.UI.StyleBuilder { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.UI.TabbedForm { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.UI.GridView { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.RichTextBox.TextGraphics { internal static class OtherNamespaceMarker { } }
+namespace Telerik.WinControls.RichTextBox.Model { internal static class OtherNamespaceMarker { } }
