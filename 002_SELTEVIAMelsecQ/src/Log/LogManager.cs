@@ -8,7 +8,7 @@ namespace SELTEVIA.MelsecQ.Log
     /// </summary>
     static class LogManager
     {
-        private static readonly Type hsmsLogManager = Type.GetType("SELTEVIA.Hsms.Logs.LogManager, SELTEVIA.Hsms", true);
+        private static readonly Type hsmsLogManager = typeof(SELTEVIA.Hsms.HsmsDriver).Assembly.GetType("SELTEVIA.Hsms.Logs.LogManager", true);
 
         public static ILog GetNewLogger(string name, string directoryName, string fileName, bool isHourly, double maxDays, string logTimeFormat)
         {
