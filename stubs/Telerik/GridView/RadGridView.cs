@@ -1,0 +1,342 @@
+// Stand-in for the control library's grid control, RadGridView (Telerik.WinControls.UI): a RadControl
+// that binds rows, formats them (format strings, conditional formatting, formatting events), sorts and
+// groups them, and shows the result in a hosted WinForms DataGridView.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Telerik.WinControls.Data;
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadGridView : RadControl
+    {
+        private readonly DataGridView view = new DataGridView
+        {
+            Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, AutoGenerateColumns = false,
+            VirtualMode = false, RowHeadersWidth = 40,
+        };
+        private object dataSource;
+        private bool building;
+        private GridViewRowInfo currentRow;
+        private GridViewDataColumn currentColumn;
+
+        public RadGridView()
+        {
+            MasterTemplate = new GridViewTemplate(this);
+            Columns.Changed += (s, e) => RefreshView();
+            MasterTemplate.SortDescriptors.Changed += (s, e) => RefreshView();
+            MasterTemplate.GroupDescriptors.Changed += (s, e) => RefreshView();
+            Controls.Add(view);
+            view.CellBeginEdit += (s, e) => e.Cancel = !RaiseCellBeginEdit(RowAt(e.RowIndex), ColumnAt(e.ColumnIndex));
+            view.CellEndEdit += (s, e) => EndEdit(RowAt(e.RowIndex), ColumnAt(e.ColumnIndex), view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+            view.CurrentCellChanged += (s, e) => { if (!building && view.CurrentCell != null) { currentRow = RowAt(view.CurrentCell.RowIndex); currentColumn = ColumnAt(view.CurrentCell.ColumnIndex); } };
+            view.MouseDown += (s, e) => OnMouseDown(e);
+            view.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
+        }
+
+        public GridViewTemplate MasterTemplate { get; }
+        public GridTableElement TableElement { get; } = new GridTableElement();
+        public GridViewColumnCollection Columns => MasterTemplate.Columns;
+        public GridViewRowCollection Rows => MasterTemplate.Rows;
+        public List<GridViewRowInfo> ChildRows => MasterTemplate.ChildRows;
+        public GroupDescriptorCollection GroupDescriptors => MasterTemplate.GroupDescriptors;
+        public SortDescriptorCollection SortDescriptors => MasterTemplate.SortDescriptors;
+        public IGridViewDefinition ViewDefinition { get; set; } = new TableViewDefinition();
+
+        public bool AllowAddNewRow { get; set; } = true;
+        public SystemRowPosition AddNewRowPosition { get; set; }
+        public RadGridViewNewRowEnterKeyMode NewRowEnterKeyMode { get; set; }
+        public GridViewSelectionMode SelectionMode
+        {
+            get => view.SelectionMode == DataGridViewSelectionMode.FullRowSelect ? GridViewSelectionMode.FullRowSelect : GridViewSelectionMode.CellSelect;
+            set => view.SelectionMode = value == GridViewSelectionMode.FullRowSelect ? DataGridViewSelectionMode.FullRowSelect : DataGridViewSelectionMode.CellSelect;
+        }
+        public bool AutoSizeRows { get; set; }
+        public bool AllowAutoSizeColumns { get; set; }
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
+        public bool EnableFiltering { get; set; }
+        public bool ShowFilteringRow { get; set; }
+        public bool ShowHeaderCellButtons { get; set; }
+        public bool ShowNoDataText { get; set; }
+        public bool ShowRowErrors { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool ShowGroupPanelScrollbars { get; set; }
+
+        public event GridViewBindingCompleteEventHandler DataBindingComplete;
+        public event ContextMenuOpeningEventHandler ContextMenuOpening;
+        public event GroupSummaryEvaluationEventHandler GroupSummaryEvaluate;
+        public event EventHandler ValueChanged;
+        public event GridViewCellValueEventHandler CopyingCellClipboardContent;
+        public event GridViewCellValueEventHandler PastingCellClipboardContent;
+        public event GridViewCollectionChangingEventHandler RowsChanging { add => Rows.CollectionChanging += value; remove => Rows.CollectionChanging -= value; }
+        public event GridViewCellEventHandler CellEditorInitialized;
+        public event CellFormattingEventHandler CellFormatting;
+        public event CellFormattingEventHandler ViewCellFormatting;
+        public event GridViewCellCancelEventHandler CellBeginEdit;
+        public event GridViewCellEventHandler CellEndEdit;
+
+        /// <summary>A list, DataTable or DataView; setting it rebuilds the rows and the view, then raises DataBindingComplete.</summary>
+        public object DataSource
+        {
+            get => dataSource;
+            set
+            {
+                dataSource = value;
+                currentRow = null;
+                MasterTemplate.Bind(value);
+                RefreshView();
+                if (value != null) DataBindingComplete?.Invoke(this, new GridViewBindingCompleteEventArgs(ListChangedType.Reset));
+            }
+        }
+
+        public GridViewRowInfo CurrentRow
+        {
+            get => currentRow;
+            set { currentRow = value; SelectInView(); }
+        }
+
+        public GridViewDataColumn CurrentColumn
+        {
+            get => currentColumn ?? Columns.FirstOrDefault(c => c.IsVisible);
+            set { currentColumn = value; SelectInView(); }
+        }
+
+        /// <summary>The formatted cell of the current row and column.</summary>
+        public GridDataCellElement CurrentCell =>
+            CurrentRow == null || CurrentColumn == null ? null : TableElement.VisualRows.FirstOrDefault(r => r.RowInfo == CurrentRow)
+                ?.VisualCells.OfType<GridDataCellElement>().FirstOrDefault(c => c.ColumnInfo == CurrentColumn);
+
+        public IEnumerable<GridViewRowInfo> SelectedRows => Rows.Where(r => r.IsSelected);
+
+        /// <summary>The hosted table the view is drawn in.</summary>
+        public DataGridView GridControl => view;
+
+        protected virtual void OnLoad(Size desiredSize) { }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            OnLoad(Size);
+        }
+
+        public void BestFitColumns() => BestFitColumns(BestFitColumnMode.AllCells);
+
+        /// <summary>Sets each visible column's width to its widest header and/or cell text, as the mode asks.</summary>
+        public void BestFitColumns(BestFitColumnMode mode)
+        {
+            bool headers = (mode & BestFitColumnMode.HeaderCells) != 0, cells = (mode & (BestFitColumnMode.DataCells | BestFitColumnMode.DisplayedDataCells)) != 0;
+            foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
+            {
+                int width = headers ? TextRenderer.MeasureText(column.HeaderText ?? "", Font).Width : 0;
+                if (cells)
+                    foreach (GridRowElement row in TableElement.VisualRows)
+                        foreach (GridCellElement cell in row.VisualCells.Where(c => c.ColumnInfo == column))
+                            width = Math.Max(width, TextRenderer.MeasureText(cell.Text ?? "", Font).Width);
+                if (headers || cells) column.Width = Math.Max(column.MinWidth, width + 12);
+            }
+            RefreshView();
+        }
+
+        /// <summary>Rebuilds the formatted view (groups, cell texts, colours, formatting events) and the hosted table.</summary>
+        public void RefreshView()
+        {
+            if (building) return;
+            building = true;
+            try
+            {
+                MasterTemplate.BuildChildRows(EvaluateGroupHeader);
+                Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats = EvaluateConditions();
+                TableElement.VisualRows.Clear();
+                foreach (GridViewRowInfo row in Flatten(ChildRows))
+                    TableElement.VisualRows.Add(row is GridViewGroupRowInfo group ? GroupElement(group) : RowElement(row, formats));
+                FillView();
+            }
+            finally { building = false; }
+        }
+
+        private static IEnumerable<GridViewRowInfo> Flatten(IEnumerable<GridViewRowInfo> rows) =>
+            rows.SelectMany(r => r is GridViewGroupRowInfo ? new[] { r }.Concat(Flatten(r.ChildRows)) : new[] { r });
+
+        private void EvaluateGroupHeader(GridViewGroupRowInfo group)
+        {
+            string names = string.Join(", ", GroupDescriptors[group.Group.Level].GroupNames.Select(n => Columns[n.PropertyName]?.HeaderText ?? n.PropertyName));
+            GroupSummaryEvaluationEventArgs e = new GroupSummaryEvaluationEventArgs(group.HeaderText, group.Group, "{0}",
+                new GridViewSummaryItem { Name = names }, group, group);
+            GroupSummaryEvaluate?.Invoke(this, e);
+            group.HeaderText = group.Group.Header = e.FormatString.Contains("{0}") ? string.Format(e.FormatString, e.Value) : e.FormatString;
+        }
+
+        private GridRowElement GroupElement(GridViewGroupRowInfo group)
+        {
+            GridRowElement element = new GridRowElement(group);
+            element.VisualCells.Add(new GridGroupContentCellElement(group) { Text = group.HeaderText });
+            return element;
+        }
+
+        private GridRowElement RowElement(GridViewRowInfo row, Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats)
+        {
+            GridRowElement element = new GridRowElement(row);
+            GridRowHeaderCellElement header = new GridRowHeaderCellElement(row);
+            element.VisualCells.Add(header);
+            ViewCellFormatting?.Invoke(this, new CellFormattingEventArgs(header));
+            formats.TryGetValue(row, out List<BaseFormattingObject> applied);
+            foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
+            {
+                GridDataCellElement cell = new GridDataCellElement(column, row) { TextAlignment = column.TextAlignment };
+                cell.Text = column.FormatValue(row.Cells[column.Name].Value);
+                foreach (BaseFormattingObject f in applied ?? new List<BaseFormattingObject>())
+                {
+                    bool own = column.ConditionalFormattingObjectList.Contains(f);
+                    if (f.RowForeColor != Color.Empty) cell.ForeColor = f.RowForeColor;
+                    if (f.RowBackColor != Color.Empty) cell.BackColor = f.RowBackColor;
+                    if (own && f.CellForeColor != Color.Empty) cell.ForeColor = f.CellForeColor;
+                    if (own && f.CellBackColor != Color.Empty) cell.BackColor = f.CellBackColor;
+                }
+                CellFormattingEventArgs args = new CellFormattingEventArgs(cell);
+                CellFormatting?.Invoke(this, args);
+                ViewCellFormatting?.Invoke(this, args);
+                element.VisualCells.Add(cell);
+            }
+            return element;
+        }
+
+        /// <summary>Evaluates every enabled expression formatting object over the rows (DataColumn expression syntax).</summary>
+        private Dictionary<GridViewRowInfo, List<BaseFormattingObject>> EvaluateConditions()
+        {
+            Dictionary<GridViewRowInfo, List<BaseFormattingObject>> result = new Dictionary<GridViewRowInfo, List<BaseFormattingObject>>();
+            List<ExpressionFormattingObject> conditions = Columns.SelectMany(c => c.ConditionalFormattingObjectList).OfType<ExpressionFormattingObject>()
+                .Where(f => f.Enabled && !string.IsNullOrEmpty(f.Expression)).ToList();
+            if (conditions.Count == 0 || Rows.Count == 0) return result;
+            DataTable table = new DataTable();
+            foreach (GridViewDataColumn column in Columns)
+            {
+                Type type = Rows.Select(r => r.Cells[column.Name].Value).FirstOrDefault(v => v != null && v != DBNull.Value)?.GetType() ?? typeof(string);
+                table.Columns.Add(column.Name, type);
+            }
+            foreach (GridViewRowInfo row in Rows)
+                table.Rows.Add(Columns.Select(c => c.Cells(row) ?? DBNull.Value).ToArray());
+            for (int i = 0; i < conditions.Count; i++)
+            {
+                try { table.Columns.Add("__condition" + i, typeof(bool), conditions[i].Expression); }
+                catch (Exception) { continue; }
+                for (int r = 0; r < Rows.Count; r++)
+                    if (table.Rows[r]["__condition" + i] is bool hit && hit)
+                    {
+                        if (!result.TryGetValue(Rows[r], out List<BaseFormattingObject> list)) result[Rows[r]] = list = new List<BaseFormattingObject>();
+                        list.Add(conditions[i]);
+                    }
+            }
+            return result;
+        }
+
+        private void FillView()
+        {
+            view.Columns.Clear();
+            List<GridViewDataColumn> visible = Columns.Where(c => c.IsVisible).ToList();
+            foreach (GridViewDataColumn column in visible)
+                view.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly });
+            view.RowHeadersWidth = Math.Max(TableElement.RowHeaderColumnWidth, 4);
+            if (visible.Count == 0) return;
+            foreach (GridRowElement element in TableElement.VisualRows)
+            {
+                DataGridViewRow row = view.Rows[view.Rows.Add()];
+                row.Tag = element.RowInfo;
+                row.Height = Math.Max(TableElement.RowHeight, 4);
+                if (element.RowInfo is GridViewGroupRowInfo)
+                {
+                    row.Cells[0].Value = element.VisualCells[0].Text;
+                    row.ReadOnly = true;
+                    row.DefaultCellStyle.BackColor = SystemColors.ControlLight;
+                    continue;
+                }
+                foreach (GridCellElement cell in element.VisualCells)
+                {
+                    if (cell is GridRowHeaderCellElement) { row.HeaderCell.Value = cell.Text; continue; }
+                    DataGridViewCell target = row.Cells[visible.IndexOf(cell.ColumnInfo)];
+                    target.Value = cell.Text;
+                    if (cell.ForeColor != Color.Empty) target.Style.ForeColor = cell.ForeColor;
+                    if (cell.BackColor != Color.Empty) target.Style.BackColor = cell.BackColor;
+                }
+            }
+            SelectInView();
+        }
+
+        private void SelectInView()
+        {
+            if (building && view.Rows.Count == 0) return;
+            foreach (GridViewRowInfo row in Rows) row.IsSelected = row == currentRow;
+            DataGridViewRow target = view.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == currentRow);
+            int column = currentColumn == null ? 0 : Math.Max(0, view.Columns.IndexOf(view.Columns[currentColumn.Name]));
+            if (target != null && view.Columns.Count > 0)
+            {
+                bool was = building;
+                building = true;
+                try { view.CurrentCell = target.Cells[column]; } catch (Exception) { }
+                finally { building = was; }
+            }
+        }
+
+        private GridViewRowInfo RowAt(int index) => index >= 0 && index < view.Rows.Count ? view.Rows[index].Tag as GridViewRowInfo : null;
+        private GridViewDataColumn ColumnAt(int index) => index >= 0 && index < view.Columns.Count ? Columns[view.Columns[index].Name] : null;
+
+        /// <summary>Starts editing the current cell unless the column is read-only or a CellBeginEdit handler cancels.</summary>
+        public bool BeginEdit() => CurrentRow is GridViewDataRowInfo && CurrentColumn != null && !CurrentColumn.ReadOnly && RaiseCellBeginEdit(CurrentRow, CurrentColumn);
+
+        private bool RaiseCellBeginEdit(GridViewRowInfo row, GridViewDataColumn column)
+        {
+            if (row == null || column == null || row is GridViewGroupRowInfo) return false;
+            GridViewCellCancelEventArgs args = new GridViewCellCancelEventArgs(row, column);
+            CellBeginEdit?.Invoke(this, args);
+            if (!args.Cancel) CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(row, column));
+            return !args.Cancel;
+        }
+
+        /// <summary>Writes an edited value back to the bound item, raises ValueChanged and CellEndEdit, and refreshes the view.</summary>
+        public void EndEdit(GridViewRowInfo row, GridViewDataColumn column, object value)
+        {
+            if (row == null || column == null) return;
+            row.Cells[column.Name].Value = value;
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+            CellEndEdit?.Invoke(this, new GridViewCellEventArgs(row, column));
+            if (!building) BeginInvokeRefresh();
+        }
+
+        private void BeginInvokeRefresh()
+        {
+            if (IsHandleCreated) BeginInvoke(new MethodInvoker(RefreshView)); else RefreshView();
+        }
+
+        /// <summary>Right-click: asks ContextMenuOpening for the menu and shows it at the location; returns the shown strip.</summary>
+        public ContextMenuStrip ShowContextMenu(Point location)
+        {
+            ContextMenuOpeningEventArgs args = new ContextMenuOpeningEventArgs(null);
+            ContextMenuOpening?.Invoke(this, args);
+            if (args.Cancel || args.ContextMenu == null) return null;
+            return args.ContextMenu.Show(this, location);
+        }
+
+        /// <summary>A small window of check boxes that show or hide the columns.</summary>
+        public void ShowColumnChooser()
+        {
+            Form chooser = new Form { Text = "Column Chooser", Width = 220, Height = 300, StartPosition = FormStartPosition.CenterParent };
+            CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+            foreach (GridViewDataColumn column in Columns) list.Items.Add(column.Name, column.IsVisible);
+            list.ItemCheck += (s, e) => Columns[(string)list.Items[e.Index]].IsVisible = e.NewValue == CheckState.Checked;
+            chooser.Controls.Add(list);
+            chooser.Show(this);
+        }
+    }
+
+    internal static class GridColumnExtensions
+    {
+        internal static object Cells(this GridViewDataColumn column, GridViewRowInfo row)
+        {
+            object value = row.Cells[column.Name].Value;
+            return value is Enum ? value.ToString() : value;
+        }
+    }
+}
