@@ -1,7 +1,6 @@
 // Stand-in for namespaces of the control library that the designer's files import but whose
 // types it does not name: each holds one internal marker so that the imports resolve.
 
-namespace Telerik.WinControls.Design { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Themes.UI { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.UI.VisualElementTree { internal static class OtherNamespaceMarker { } }
 namespace Telerik.WinControls.Localization { internal static class OtherNamespaceMarker { } }
