@@ -42,7 +42,9 @@ namespace BRILELIN.Framework
             
             ChannelServices.RegisterChannel(channel, false);                   
 
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemotableObject), objectUrl, WellKnownObjectMode.Singleton);
+            // The URI stays registered after StopServer, so a restart in this process registers it only once.
+            if (!Array.Exists(RemotingConfiguration.GetRegisteredWellKnownServiceTypes(), t => t.ObjectUri == objectUrl))
+                RemotingConfiguration.RegisterWellKnownServiceType(typeof(RemotableObject), objectUrl, WellKnownObjectMode.Singleton);
 
             RemoteCache.Attach(this);
 

@@ -389,7 +389,7 @@ namespace BRILELIN.Framework
                         for (int i = 0; i < workList.Count(); i++)
                         {
                             RunWorkflowArgs arg = workList.Dequeue();
-                            wfMgr.RunWorkflow(arg.Workflow, arg.Invoker, arg.Message, arg.Data, 0);
+                            arg.Result = wfMgr.RunWorkflow(arg.Workflow, arg.Invoker, arg.Message, arg.Data, 0);
 
                             LogEvent(arg.GetLogString());
                         }

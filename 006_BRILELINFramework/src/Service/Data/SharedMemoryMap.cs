@@ -27,9 +27,10 @@ namespace BRILELIN.Framework.Service.Data
             MMF_SIZE = capacity;
 
             MemoryMappedFileSecurity mmfSecurity = new MemoryMappedFileSecurity();
-            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>("everyone", MemoryMappedFileRights.FullControl, AccessControlType.Allow));
-            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>("IIS_IUSRS", MemoryMappedFileRights.FullControl, AccessControlType.Allow));
-            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>("IUSR", MemoryMappedFileRights.FullControl, AccessControlType.Allow));
+            // Everyone, IIS_IUSRS and IUSR by their fixed SIDs: account names are not translated everywhere.
+            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier(WellKnownSidType.WorldSid, null), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
+            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier("S-1-5-32-568"), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
+            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier("S-1-5-17"), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
 
             mmf = MemoryMappedFile.CreateOrOpen(MMF_NAME, MMF_SIZE, MemoryMappedFileAccess.ReadWriteExecute, MemoryMappedFileOptions.DelayAllocatePages, mmfSecurity, HandleInheritability.Inheritable);
 

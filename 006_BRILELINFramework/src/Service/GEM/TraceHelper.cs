@@ -72,7 +72,8 @@ namespace BRILELIN.Framework.Service.GEM
         }
 
         /// <summary>
-        /// Stops only the traces whose Use is false, so traces in use are not sent a stop here.
+        /// Stops every configured trace, so the ones in use start afresh (and their S2F24 moves
+        /// the GEM init on).
         /// </summary>
         private void SendS2F23_StopAll()
         {
@@ -80,8 +81,7 @@ namespace BRILELIN.Framework.Service.GEM
             {
                 foreach (string trid in gemService.GEMSetting.TRIDList.Keys)
                 {
-                    if (gemService.GEMSetting.TRIDList[trid].Use.Equals(false))
-                        sendHelper.MessageSend("S2F23", trid, false, gemService.GEMSetting);
+                    sendHelper.MessageSend("S2F23", trid, false, gemService.GEMSetting);
                 }
             }
         }
