@@ -342,8 +342,9 @@ namespace VisualStyleBuilder.Design
         {
             // Without a trailing separator the Uri treats the last folder as a file, and the
             // relative path would then include that folder's name.
-            Uri baseUri = new Uri(this.EnsureTrailingDirectorySeparator(basePath));
-            Uri fileUri = new Uri(path);
+            // Uri takes only absolute paths, so a relative --input is made full first.
+            Uri baseUri = new Uri(this.EnsureTrailingDirectorySeparator(Path.GetFullPath(basePath)));
+            Uri fileUri = new Uri(Path.GetFullPath(path));
 
             // MakeRelativeUri escapes characters such as spaces and uses '/', so the result is
             // unescaped and converted back to the local separator.
