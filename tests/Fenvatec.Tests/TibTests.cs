@@ -88,6 +88,29 @@ namespace Fenvatec.Tests
             finally { requester.Stop(); silent.Stop(); }
         }
 
+        [Theory]
+        [InlineData(TransportType.Certiry)]
+        [InlineData(TransportType.Distributed)]
+        public void CertifiedAndDistributedModes_DeliverThroughDispatchers(TransportType mode)
+        {
+            string daemon = "tcp:127.0.0.1:" + Helpers.FreePort();
+            TibRendezvous receiver = Bus(daemon, "FEN.CM.>");
+            receiver.ServerInfos[0].TransportType = mode;
+            string heard = null;
+            receiver.OnReceived += (s, m) => heard = m.XmlData.MessageName;
+            receiver.Start();
+            TibRendezvous sender = Bus(daemon);
+            sender.ServerInfos[0].TransportType = mode;
+            sender.Start();
+            try
+            {
+                sender.SendMessage(new XmlMessage(Request("LotEvent", "T-7")) { SendSubject = "FEN.CM.LOT.EVENT" });
+                Assert.True(Helpers.Wait(() => heard != null));
+                Assert.Equal("LotEvent", heard);
+            }
+            finally { sender.Stop(); receiver.Stop(); }
+        }
+
         [Fact]
         public void MessageParser_FillsFunctionsAndMacros()
         {
