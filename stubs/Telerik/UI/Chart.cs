@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -173,25 +174,6 @@ public partial class RadSparklineViewAreaElement : LightVisualElement {
     public RadItemOwnerCollection Axes { get; private set; }
 }
 
-public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
-    public RadTaskDialogPageContentAreaElement() { ProgressBarPanel = AddPart(new LightVisualElement()); }
-    public LightVisualElement ProgressBarPanel { get; set; }
-}
-
-public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisualElement {
-    public RadTaskDialogPageHeaderLayoutContentAreaElement() { DescriptionTextElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement DescriptionTextElement { get; set; }
-    public LightVisualElement TextElement { get; set; }
-}
-
-public partial class RadWizardViewCommandAreaElement : LightVisualElement {
-    public RadWizardViewCommandAreaElement() { CancelButton = AddPart(new LightVisualElement()); FinishButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); NextButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement CancelButton { get; set; }
-    public LightVisualElement FinishButton { get; set; }
-    public LightVisualElement HelpButton { get; set; }
-    public LightVisualElement NextButton { get; set; }
-}
-
 public partial class RadarAreaSeries : LightVisualElement {
     public RadCollection<DataPoint> DataPoints { get; set; }
     public string LegendTitle { get; set; }
@@ -253,26 +235,6 @@ public partial class ScatterSeries : CartesianSeries {
     public RadCollection<DataPoint> DataPoints { get; set; }
 }
 
-public partial class SchedulerDayViewDataAreaElement : LightVisualElement {
-    public SchedulerDayViewDataAreaElement() { Ruler = AddPart(new SchedulerDayViewDataAreaRulerElement()); Table = AddPart(new SchedulerDayViewDataAreaTableElement()); }
-    public SchedulerDayViewDataAreaRulerElement Ruler { get; set; }
-    public object ScrollView { get; set; }
-    public SchedulerDayViewDataAreaTableElement Table { get; set; }
-}
-
-public partial class SchedulerDayViewDataAreaRulerElement : LightVisualElement {
-    public SchedulerDayViewDataAreaRulerElement() { Border = AddPart(new BorderPrimitive()); }
-    public BorderPrimitive Border { get; set; }
-}
-
-public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
-}
-
-public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement {
-    public SchedulerMonthViewMonthViewAreaElement() { CellElements = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection CellElements { get; private set; }
-}
-
 public partial class SteplineSeries : CartesianSeries {
 }
 
@@ -281,10 +243,5 @@ public partial class WaterfallSeries : LightVisualElement {
     public object HorizontalAxis { get; set; }
     public string LegendTitle { get; set; }
     public object VerticalAxis { get; set; }
-}
-
-public partial class Wizard97CommandArea : RadWizardViewCommandAreaElement {
-    public Wizard97CommandArea() { BackButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement BackButton { get; set; }
 }
 }

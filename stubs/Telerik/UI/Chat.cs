@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -22,13 +23,13 @@ public partial class RadChat : RadControl {
 }
 
 public partial class RadChatElement : LightVisualElement {
-    public RadChatElement() { MessagesViewElement = AddPart(new RadChatMessagesViewElement()); PromptInputElement = AddPart(new PromptInputElement()); ReplyPreviewElement = AddPart(new LightVisualElement()); SuggestedActionsElement = AddPart(new LightVisualElement()); ToolbarElement = AddPart(new RadChatToolbarElement()); }
-    public RadChatMessagesViewElement MessagesViewElement { get; set; }
-    public PromptInputElement PromptInputElement { get; set; }
+    public RadChatElement() { PromptInputElement = AddPart(new RadPromptInputElement()); ReplyPreviewElement = AddPart(new LightVisualElement()); SuggestedActionsElement = AddPart(new LightVisualElement()); }
+    public ChatMessagesViewElement MessagesViewElement { get; set; }
+    public RadPromptInputElement PromptInputElement { get; set; }
     public LightVisualElement ReplyPreviewElement { get; set; }
     public bool ShowToolbarButtonElement { get; set; }
     public LightVisualElement SuggestedActionsElement { get; set; }
-    public RadChatToolbarElement ToolbarElement { get; set; }
+    public ChatToolbarElement ToolbarElement { get; set; }
     public void StartReply(ConversationalUI.AIChatTextMessage arg0) { }
 }
 

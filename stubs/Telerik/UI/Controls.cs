@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -90,7 +91,7 @@ public partial class LegendItemElement : LightVisualElement {
 public partial class PieDataPoint : Telerik.Charting.DataPoint {
     public PieDataPoint(double value0, string text1) : this() {  }
     public PieDataPoint() {  }
-    public RadLabel Label { get; set; }
+    public string Label { get; set; }
 }
 
 public partial class PromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
@@ -139,8 +140,8 @@ public partial class RadBindingNavigatorElement : LightVisualElement {
 }
 
 public partial class RadBrowseEditor : RadControl {
-    public RadBrowseEditor() { BrowseElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement BrowseElement { get; set; }
+    public RadBrowseEditor() { BrowseElement = AddPart(new RadBrowseEditorElement()); }
+    public RadBrowseEditorElement BrowseElement { get; set; }
 }
 
 public partial class RadBrowseEditorElement : LightVisualElement {
@@ -287,7 +288,7 @@ public partial class RadDataEntry : RadControl {
 }
 
 public partial class RadDataEntryElement : LightVisualElement {
-    public object ItemValidated { get; set; }
+    public event ItemValidatedEventHandler ItemValidated;
 }
 
 public partial class RadDateTimePicker : RadControl {
@@ -381,9 +382,9 @@ public partial class RadImageEditor : RadControl {
 }
 
 public partial class RadImageEditorElement : LightVisualElement {
-    public RadImageEditorElement() { CanvasElement = AddPart(new LightVisualElement()); CommandsElement = AddPart(new LightVisualElement()); ZoomElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement CanvasElement { get; set; }
-    public LightVisualElement CommandsElement { get; set; }
+    public RadImageEditorElement() { CanvasElement = AddPart(new ImageEditorCanvasElement()); CommandsElement = AddPart(new ImageEditorCommandsElement()); ZoomElement = AddPart(new LightVisualElement()); }
+    public ImageEditorCanvasElement CanvasElement { get; set; }
+    public ImageEditorCommandsElement CommandsElement { get; set; }
     public LightVisualElement ZoomElement { get; set; }
 }
 
@@ -438,6 +439,10 @@ public partial class RadOfficeNavigationBarElement : RadPageViewOutlookElement {
     public bool UseCompactFont { get; set; }
 }
 
+public partial class RadOwnerElement : LightVisualElement {
+    public bool IsMouseOver { get; set; }
+}
+
 public partial class RadPanel : RadControl {
     public RadPanel() { PanelElement = AddPart(new RadPanelElement()); }
     public void GetChildAt(int value0) { }
@@ -478,15 +483,8 @@ public partial class RadPipsPager : RadControl {
     public LightVisualElement PipsPagerElement { get; set; }
 }
 
-public partial class RadPopupControlBase : Form {
-    public virtual bool CanClosePopup(RadPopupCloseReason reason) => default;
+public partial class RadPopupControlBase : RadForm {
     protected virtual void CreateChildItems(RadElement parent) { }
-    protected virtual Point GetCorrectedLocation(Rectangle alignmentRectangle) => default;
-    public virtual bool OnKeyDown(Keys keyData) => default;
-    public virtual bool OnMouseWheel(System.Windows.Forms.Control target, int delta) => default;
-    protected virtual void OnPopupClosing(RadPopupClosingEventArgs args) { }
-    protected virtual void OnPopupOpened() { }
-    protected virtual void OnPopupOpening(CancelEventArgs args) { }
 }
 
 public partial class RadProgressBar : RadControl {
@@ -503,6 +501,15 @@ public partial class RadProgressBarElement : LightVisualElement {
     public LightVisualElement TextElement { get; set; }
 }
 
+public partial class RadPromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
+    public void Add() { }
+}
+
+public partial class RadPromptInputAttachedFilesElement : LightVisualElement {
+    public RadPromptInputAttachedFilesElement() { AttachedFiles = AddPart(new RadPromptInputAttachedFilesAttachedFilesElement()); }
+    public RadPromptInputAttachedFilesAttachedFilesElement AttachedFiles { get; set; }
+}
+
 public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
     public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new LightVisualElement()); MoreButton = AddPart(new LightVisualElement()); PromptSuggestionsButton = AddPart(new LightVisualElement()); SendButton = AddPart(new LightVisualElement()); }
     public LightVisualElement ClearButton { get; set; }
@@ -513,10 +520,18 @@ public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
 }
 
 public partial class RadPromptInputElement : LightVisualElement {
-    public RadPromptInputElement() { AttachedFilesElement = AddPart(new LightVisualElement()); ButtonsPanelElement = AddPart(new RadPromptInputButtonsPanelElement()); InputTextBox = AddPart(new LightVisualElement()); }
-    public LightVisualElement AttachedFilesElement { get; set; }
+    public RadPromptInputElement() { AttachedFilesElement = AddPart(new RadPromptInputAttachedFilesElement()); ButtonsPanelElement = AddPart(new RadPromptInputButtonsPanelElement()); InputTextBox = AddPart(new LightVisualElement()); SuggestedPrompts = AddPart(new RadPromptInputSuggestedPromptsElement()); }
+    public RadPromptInputAttachedFilesElement AttachedFilesElement { get; set; }
     public RadPromptInputButtonsPanelElement ButtonsPanelElement { get; set; }
     public LightVisualElement InputTextBox { get; set; }
+    public bool IsProcessing { get; set; }
+    public bool ShowClearButton { get; set; }
+    public bool ShowPromptSuggestionsButton { get; set; }
+    public RadPromptInputSuggestedPromptsElement SuggestedPrompts { get; set; }
+}
+
+public partial class RadPromptInputSuggestedPromptsElement : LightVisualElement {
+    public void Add() { }
 }
 
 public partial class RadQuickAccessToolBar : RadControl {
@@ -607,8 +622,8 @@ public partial class RadScrollBarBoundingRectangleElement : LightVisualElement {
 
 public partial class RadScrollBarElement : LightVisualElement {
     public RadScrollBarElement() { BoundingRectangle = AddPart(new RadScrollBarBoundingRectangleElement()); }
-    public static RadScrollBarElement HorizontalScrollBarHeight { get; set; }
-    public static RadScrollBarElement VerticalScrollBarWidth { get; set; }
+    public static int HorizontalScrollBarHeight { get; set; }
+    public static int VerticalScrollBarWidth { get; set; }
     public RadScrollBarBoundingRectangleElement BoundingRectangle { get; set; }
 }
 
@@ -837,8 +852,9 @@ public partial class RadTitleBar : RadControl {
 }
 
 public partial class RadTitleBarElement : LightVisualElement {
-    public RadTitleBarElement() { HelpButton = AddPart(new LightVisualElement()); SystemButtons = new RadItemOwnerCollection(this); }
-    public LightVisualElement HelpButton { get; set; }
+    public RadTitleBarElement() { CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); SystemButtons = new RadItemOwnerCollection(this); }
+    public RadButtonElement CloseButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
     public RadItemOwnerCollection SystemButtons { get; private set; }
 }
 
@@ -868,10 +884,10 @@ public partial class RadToggleSwitch : RadControl {
 }
 
 public partial class RadToggleSwitchElement : LightVisualElement {
-    public RadToggleSwitchElement() { OffElement = AddPart(new LightVisualElement()); OnElement = AddPart(new LightVisualElement()); }
+    public RadToggleSwitchElement() { OffElement = AddPart(new LightVisualElement()); OnElement = AddPart(new LightVisualElement()); Thumb = AddPart(new ToggleSwitchThumbElement()); }
     public LightVisualElement OffElement { get; set; }
     public LightVisualElement OnElement { get; set; }
-    public object Thumb { get; set; }
+    public ToggleSwitchThumbElement Thumb { get; set; }
 }
 
 public partial class RadToolStrip : RadControl {

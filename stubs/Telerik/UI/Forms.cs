@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -17,20 +18,11 @@ public partial class RadColorDialogForm : RadControl {
     public void ShowDialog() { }
 }
 
-public partial class RadFormBehavior : RadControl {
-    protected virtual bool IsMdiChildMaximized => default;
-}
-
 public partial class RadFormElement : LightVisualElement {
-    public RadFormElement() { Border = AddPart(new BorderPrimitive()); ImageBorder = AddPart(new BorderPrimitive()); MdiControlStrip = AddPart(new LightVisualElement()); }
-    public BorderPrimitive Border { get; set; }
-    public BorderPrimitive ImageBorder { get; set; }
-    public LightVisualElement MdiControlStrip { get; set; }
-    public RadTitleBar TitleBar { get; set; }
 }
 
-public partial class RadFormMdiControlStripItem {
-    public RadFormMdiControlStripItem() { CloseButton = new LightVisualElement(); Fill = new FillPrimitive(); MaximizeButton = new LightVisualElement(); MinimizeButton = new LightVisualElement(); SystemButtonsLayout = new LightVisualElement(); }
+public partial class RadFormMdiControlStripItem : LightVisualElement {
+    public RadFormMdiControlStripItem() { CloseButton = AddPart(new LightVisualElement()); Fill = AddPart(new FillPrimitive()); MaximizeButton = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
     public LightVisualElement CloseButton { get; set; }
     public FillPrimitive Fill { get; set; }
     public LightVisualElement MaximizeButton { get; set; }
@@ -49,9 +41,7 @@ public partial class RadSpreadsheetFormulaBarElement : LightVisualElement {
 }
 
 public partial class RadTabbedForm : RadForm {
-    public RadTabbedForm() { FormElement = new RadFormElement(); }
     public bool AllowAero { get; set; }
-    public RadFormElement FormElement { get; set; }
 }
 
 public partial class RadTabbedFormControl : RadControl {
@@ -94,9 +84,7 @@ public partial class RadTimePickerPopupFormElement : LightVisualElement {
 }
 
 public partial class RadToolbarForm : RadForm {
-    public RadToolbarForm() { FormElement = new RadFormElement(); }
     public bool AllowAero { get; set; }
-    public RadFormElement FormElement { get; set; }
     public string ShowText { get; set; }
 }
 

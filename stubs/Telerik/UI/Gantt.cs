@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -41,9 +42,9 @@ public partial class RadGanttView : RadControl {
 }
 
 public partial class RadGanttViewElement : LightVisualElement {
-    public RadGanttViewElement() { Columns = new RadItemOwnerCollection(this); GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
+    public RadGanttViewElement() { GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
     public object ChildMember { get; set; }
-    public RadItemOwnerCollection Columns { get; private set; }
+    public RadCollection<GanttViewTextViewColumn> Columns { get; set; }
     public object DataSource { get; set; }
     public object EndMember { get; set; }
     public RadGanttViewGraphicalViewElement GraphicalViewElement { get; set; }

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -58,7 +59,7 @@ public partial class RadDataLayout : RadControl {
 }
 
 public partial class RadDataLayoutElement : LightVisualElement {
-    public object ItemValidated { get; set; }
+    public event DataLayoutItemValidatedEventHandler ItemValidated;
 }
 
 public partial class RadLayoutControl : RadControl {

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -51,7 +52,7 @@ public partial class RadCardView : RadControl {
     public RadCardView() { CardViewElement = AddPart(new RadCardViewElement()); ListViewElement = AddPart(new RadListViewElement()); }
     public RadCardViewElement CardViewElement { get; set; }
     public RadListViewElement ListViewElement { get; set; }
-    public int ViewType { get; set; }
+    public ListViewType ViewType { get; set; }
 }
 
 public partial class RadCardViewElement : LightVisualElement {

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -36,6 +37,7 @@ public partial class MapLegendElement : LightVisualElement {
     public LightVisualElement ItemStackElement { get; set; }
     public LightVisualElement SubtitleElement { get; set; }
     public LightVisualElement TitleElement { get; set; }
+    public object LegendInfoProvider { get; set; }
 }
 
 public partial class MapLegendItemElement : LightVisualElement {
@@ -72,10 +74,10 @@ public partial class RadMap : RadControl {
 }
 
 public partial class RadMapElement : LightVisualElement {
-    public RadMapElement() { LegendElement = AddPart(new RadMapLegendElement()); MiniMapElement = AddPart(new RadMapMiniMapElement()); NavigationBarElement = AddPart(new LightVisualElement()); Providers = AddPart(new RadMapProvidersElement()); ScaleIndicatorElement = AddPart(new LightVisualElement()); SearchBarElement = AddPart(new RadMapSearchBarElement()); }
-    public RadMapLegendElement LegendElement { get; set; }
+    public RadMapElement() { LegendElement = AddPart(new MapLegendElement()); MiniMapElement = AddPart(new RadMapMiniMapElement()); NavigationBarElement = AddPart(new MapNavigationBarElement()); Providers = AddPart(new RadMapProvidersElement()); ScaleIndicatorElement = AddPart(new LightVisualElement()); SearchBarElement = AddPart(new RadMapSearchBarElement()); }
+    public MapLegendElement LegendElement { get; set; }
     public RadMapMiniMapElement MiniMapElement { get; set; }
-    public LightVisualElement NavigationBarElement { get; set; }
+    public MapNavigationBarElement NavigationBarElement { get; set; }
     public RadMapProvidersElement Providers { get; set; }
     public LightVisualElement ScaleIndicatorElement { get; set; }
     public RadMapSearchBarElement SearchBarElement { get; set; }
@@ -98,9 +100,9 @@ public partial class RadMapProvidersElement : LightVisualElement {
 }
 
 public partial class RadMapSearchBarElement : LightVisualElement {
-    public RadMapSearchBarElement() { SearchIconElement = AddPart(new LightVisualElement()); SearchTextBoxElement = AddPart(new LightVisualElement()); }
+    public RadMapSearchBarElement() { SearchIconElement = AddPart(new LightVisualElement()); SearchTextBoxElement = AddPart(new RadTextBoxElement()); }
     public LightVisualElement SearchIconElement { get; set; }
-    public LightVisualElement SearchTextBoxElement { get; set; }
+    public RadTextBoxElement SearchTextBoxElement { get; set; }
 }
 
 public partial class RadTreeMap : RadControl {

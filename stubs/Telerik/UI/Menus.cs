@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -130,14 +131,14 @@ public partial class RadMenuContentItem : RadMenuItemBase {
 }
 
 public partial class RadMenuElement : LightVisualElement {
-    public RadMenuElement() { CloseButton = AddPart(new LightVisualElement()); ItemsLayout = AddPart(new LightVisualElement()); MaximizeButton = AddPart(new LightVisualElement()); MenuBorder = AddPart(new BorderPrimitive()); MenuFill = AddPart(new FillPrimitive()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtons = new RadItemOwnerCollection(this); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); LeftColumnBorder = AddPart(new BorderPrimitive()); LeftColumnElement = AddPart(new LightVisualElement()); LeftColumnFill = AddPart(new FillPrimitive()); }
+    public RadMenuElement() { CloseButton = AddPart(new LightVisualElement()); ItemsLayout = AddPart(new LightVisualElement()); MaximizeButton = AddPart(new LightVisualElement()); MenuBorder = AddPart(new BorderPrimitive()); MenuFill = AddPart(new FillPrimitive()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtons = AddPart(new LightVisualElement()); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); LeftColumnBorder = AddPart(new BorderPrimitive()); LeftColumnElement = AddPart(new LightVisualElement()); LeftColumnFill = AddPart(new FillPrimitive()); }
     public LightVisualElement CloseButton { get; set; }
     public LightVisualElement ItemsLayout { get; set; }
     public LightVisualElement MaximizeButton { get; set; }
     public BorderPrimitive MenuBorder { get; set; }
     public FillPrimitive MenuFill { get; set; }
     public LightVisualElement MinimizeButton { get; set; }
-    public RadItemOwnerCollection SystemButtons { get; private set; }
+    public LightVisualElement SystemButtons { get; set; }
     public BorderPrimitive Border { get; set; }
     public FillPrimitive Fill { get; set; }
     public BorderPrimitive LeftColumnBorder { get; set; }

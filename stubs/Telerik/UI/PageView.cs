@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -27,12 +28,16 @@ public partial class RadPageViewCancelEventArgs : CancelEventArgs {
 }
 
 public partial class RadPageViewElement : LightVisualElement {
-    public object Footer { get; set; }
+    public RadPageViewElement() { Footer = AddPart(new RadPageViewFooterElement()); }
+    public RadPageViewFooterElement Footer { get; set; }
     public int ItemDragMode { get; set; }
     public bool ShowItemCloseButton { get; set; }
 }
 
 public partial class RadPageViewExplorerBarElement : RadPageViewStackElement {
+}
+
+public partial class RadPageViewFooterElement : LightVisualElement {
 }
 
 public partial class RadPageViewItem {
@@ -65,16 +70,24 @@ public partial class RadPageViewStripButtonElement : LightVisualElement {
 }
 
 public partial class RadPageViewStripElement : RadPageViewElement {
-    public RadPageViewStripElement() { ContentArea = AddPart(new LightVisualElement()); PreviewItem = AddPart(new RadItem()); StripButtons = new RadItemOwnerCollection(this); }
+    public RadPageViewStripElement() { ContentArea = AddPart(new LightVisualElement()); PreviewItem = AddPart(new RadItem()); StripButtons = new RadItemOwnerCollection(this); ItemContainer = AddPart(new RadPageViewStripItemContainerElement()); Items = new RadItemOwnerCollection(this); NewItem = AddPart(new LightVisualElement()); }
     public LightVisualElement ContentArea { get; set; }
     public object NewItemVisibility { get; set; }
     public RadItem PreviewItem { get; set; }
     public bool ShowItemPinButton { get; set; }
     public StripViewAlignment StripAlignment { get; set; }
     public RadItemOwnerCollection StripButtons { get; private set; }
+    public RadPageViewStripItemContainerElement ItemContainer { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public LightVisualElement NewItem { get; set; }
 }
 
 public partial class RadPageViewStripGroupItem {
     public bool IsSystemItem { get; set; }
+}
+
+public partial class RadPageViewStripItemContainerElement : LightVisualElement {
+    public RadPageViewStripItemContainerElement() { ButtonsPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement ButtonsPanel { get; set; }
 }
 }

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -84,10 +85,10 @@ public delegate void PropertyGridItemValueChangedEventHandler(object sender, Pro
 public partial class PropertyGridPropertyTableElement : LightVisualElement {
     public PropertyGridPropertyTableElement() { SelectedGridItem = AddPart(new LightVisualElement()); ViewElement = AddPart(new LightVisualElement()); }
     public RadContextMenu ContextMenu { get; set; }
-    public object ContextMenuOpening { get; set; }
-    public object EditorInitialized { get; set; }
+    public event PropertyGridContextMenuOpeningEventHandler ContextMenuOpening;
+    public event PropertyGridItemEditorInitializedEventHandler EditorInitialized;
     public void GetElementAt(int value0, int value1) { }
-    public object ItemFormatting { get; set; }
+    public event PropertyGridItemFormattingEventHandler ItemFormatting;
     public int ItemHeight { get; set; }
     public object PropertySort { get; set; }
     public LightVisualElement SelectedGridItem { get; set; }

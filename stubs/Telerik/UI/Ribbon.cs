@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -183,9 +184,7 @@ public partial class RadRibbonBarTabStripElement : LightVisualElement {
 }
 
 public partial class RadRibbonForm : RadForm {
-    public RadRibbonForm() { FormElement = new RadFormElement(); }
     public bool AllowAero { get; set; }
-    public RadFormElement FormElement { get; set; }
 }
 
 public partial class RibbonBarGroupSeparator : LightVisualElement {

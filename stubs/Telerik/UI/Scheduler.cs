@@ -9,17 +9,16 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
-public partial class DayViewAllDayHeader {
-    public RadElementCollection Children { get; set; }
+public partial class DayViewAllDayHeader : LightVisualElement {
     public void GetLeftCornerCell() { }
     public void GetRightCornerCell() { }
 }
 
-public partial class DayViewHeader {
-    public RadElementCollection Children { get; set; }
+public partial class DayViewHeader : LightVisualElement {
 }
 
 public partial class RadScheduler : RadControl {
@@ -64,11 +63,26 @@ public partial class RadSchedulerNavigatorElement : LightVisualElement {
 public partial class SchedulerCellElement : LightVisualElement {
 }
 
+public partial class SchedulerDayViewDataAreaElement : LightVisualElement {
+    public SchedulerDayViewDataAreaElement() { Ruler = AddPart(new SchedulerDayViewDataAreaRulerElement()); ScrollView = AddPart(new LightVisualElement()); Table = AddPart(new SchedulerDayViewDataAreaTableElement()); }
+    public SchedulerDayViewDataAreaRulerElement Ruler { get; set; }
+    public LightVisualElement ScrollView { get; set; }
+    public SchedulerDayViewDataAreaTableElement Table { get; set; }
+}
+
+public partial class SchedulerDayViewDataAreaRulerElement : LightVisualElement {
+    public SchedulerDayViewDataAreaRulerElement() { Border = AddPart(new BorderPrimitive()); }
+    public BorderPrimitive Border { get; set; }
+}
+
+public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
+}
+
 public partial class SchedulerDayViewElement : SchedulerViewElement {
-    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new LightVisualElement()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement AllDayHeaderElement { get; set; }
+    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new DayViewAllDayHeader()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
+    public DayViewAllDayHeader AllDayHeaderElement { get; set; }
     public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
-    public LightVisualElement HeaderElement { get; set; }
+    public DayViewHeader HeaderElement { get; set; }
 }
 
 public partial class SchedulerHeaderCellElement : LightVisualElement {
@@ -79,6 +93,10 @@ public partial class SchedulerMonthViewElement : SchedulerViewElement {
     public string Header { get; set; }
     public SchedulerMonthViewMonthViewAreaElement MonthViewAreaElement { get; set; }
     public string VerticalHeader { get; set; }
+}
+
+public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement {
+    public List<SchedulerCellElement> CellElements { get; set; }
 }
 
 public partial class SchedulerTimelineViewElement : SchedulerViewElement {

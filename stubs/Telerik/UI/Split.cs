@@ -9,14 +9,15 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
 public partial class RadSplitButton : RadControl {
-    public RadSplitButton() { DefaultItem = AddPart(new LightVisualElement()); DropDownButtonElement = AddPart(new RadDropDownButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
+    public RadSplitButton() { DefaultItem = AddPart(new LightVisualElement()); DropDownButtonElement = AddPart(new RadSplitButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
     public LightVisualElement DefaultItem { get; set; }
     public DisplayStyle DisplayStyle { get; set; }
-    public RadDropDownButtonElement DropDownButtonElement { get; set; }
+    public RadSplitButtonElement DropDownButtonElement { get; set; }
     public int DropDownDirection { get; set; }
     public Image Image { get; set; }
     public ContentAlignment ImageAlignment { get; set; }
@@ -37,13 +38,13 @@ public partial class RadSplitButtonElement : RadDropDownButtonElement {
 
 public partial class RadSplitContainer : SplitPanel {
     public RadSplitContainer(Orientation arg0) : this() {  }
-    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); Splitters = new RadItemOwnerCollection(this.RootElement); }
+    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); }
     public bool IsCleanUpTarget { get; set; }
     public Orientation Orientation { get; set; }
     public LightVisualElement SplitContainerElement { get; set; }
     public ControlItemCollection<SplitPanel> SplitPanels { get; set; }
     public int SplitterWidth { get; set; }
-    public RadItemOwnerCollection Splitters { get; private set; }
+    public RadCollection<SplitterElement> Splitters { get; set; }
 }
 
 public partial class SplitPanel : RadControl {
@@ -58,9 +59,15 @@ public partial class SplitPanelElement : LightVisualElement {
     public FillPrimitive Fill { get; set; }
 }
 
+public partial class SplitPanelSizeInfoAbsoluteSizeElement : LightVisualElement {
+    public int Height { get; set; }
+}
+
 public partial class SplitPanelSizeInfoElement : LightVisualElement {
-    public object AbsoluteSize { get; set; }
+    public SplitPanelSizeInfoElement() { AbsoluteSize = AddPart(new SplitPanelSizeInfoAbsoluteSizeElement()); }
+    public SplitPanelSizeInfoAbsoluteSizeElement AbsoluteSize { get; set; }
     public object AutoSizeScale { get; set; }
+    public int SizeMode { get; set; }
     public object SplitterCorrection { get; set; }
 }
 

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -27,11 +28,5 @@ public partial class TabItem {
     public bool IsSelected { get; set; }
     public object Tag { get; set; }
     public string Text { get; set; }
-}
-
-public partial class TabStripItem {
-    public TabStripItem() { CloseButton = new LightVisualElement(); PinButton = new LightVisualElement(); }
-    public LightVisualElement CloseButton { get; set; }
-    public LightVisualElement PinButton { get; set; }
 }
 }

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -59,6 +60,11 @@ public partial class RadTaskDialogPageBottomLayout : LightVisualElement {
     public LightVisualElement FootnoteSeparator { get; set; }
 }
 
+public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
+    public RadTaskDialogPageContentAreaElement() { ProgressBarPanel = AddPart(new LightVisualElement()); }
+    public LightVisualElement ProgressBarPanel { get; set; }
+}
+
 public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
     public object Expanded { get; set; }
 }
@@ -67,6 +73,12 @@ public partial class RadTaskDialogPageHeaderLayout : LightVisualElement {
     public RadTaskDialogPageHeaderLayout() { ContentArea = AddPart(new RadTaskDialogPageHeaderLayoutContentAreaElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
     public RadTaskDialogPageHeaderLayoutContentAreaElement ContentArea { get; set; }
     public LightVisualElement HeaderTextElement { get; set; }
+}
+
+public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisualElement {
+    public RadTaskDialogPageHeaderLayoutContentAreaElement() { DescriptionTextElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement DescriptionTextElement { get; set; }
+    public LightVisualElement TextElement { get; set; }
 }
 
 public partial class RadTaskDialogProgressBar : LightVisualElement {

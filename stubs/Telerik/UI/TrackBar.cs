@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -32,9 +33,9 @@ public partial class RadTrackBarBodyScaleContainerElement : LightVisualElement {
 }
 
 public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualElement {
-    public RadTrackBarBodyScaleContainerTopScaleElement() { LabelContainerElement = AddPart(new LightVisualElement()); TickContainerElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement LabelContainerElement { get; set; }
-    public LightVisualElement TickContainerElement { get; set; }
+    public RadTrackBarBodyScaleContainerTopScaleElement() { LabelContainerElement = AddPart(new TrackBarLabelContainerElement()); TickContainerElement = AddPart(new TrackBarTickContainerElement()); }
+    public TrackBarLabelContainerElement LabelContainerElement { get; set; }
+    public TrackBarTickContainerElement TickContainerElement { get; set; }
 }
 
 public partial class RadTrackBarElement : LightVisualElement {

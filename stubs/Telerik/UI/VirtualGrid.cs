@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -96,7 +97,7 @@ public partial class VirtualGridNewRowElement : LightVisualElement {
 }
 
 public partial class VirtualGridQueryHasChildRowsEventArgs : System.EventArgs {
-    public RadItemOwnerCollection HasChildRows { get; set; }
+    public bool HasChildRows { get; set; }
     public int RowIndex { get; set; }
 }
 

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
+using Telerik.WinControls.UI.ConversationalUI;
 
 namespace Telerik.WinControls.UI
 {
@@ -26,6 +27,14 @@ public partial class RadWizardElement : LightVisualElement {
     public RadWizardViewElement View { get; set; }
 }
 
+public partial class RadWizardViewCommandAreaElement : LightVisualElement {
+    public RadWizardViewCommandAreaElement() { CancelButton = AddPart(new LightVisualElement()); FinishButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); NextButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement CancelButton { get; set; }
+    public LightVisualElement FinishButton { get; set; }
+    public LightVisualElement HelpButton { get; set; }
+    public LightVisualElement NextButton { get; set; }
+}
+
 public partial class RadWizardViewElement : LightVisualElement {
     public RadWizardViewElement() { CommandArea = AddPart(new RadWizardViewCommandAreaElement()); CompletionImageElement = AddPart(new LightVisualElement()); PageHeaderElement = AddPart(new RadWizardViewPageHeaderElement()); WelcomeImageElement = AddPart(new LightVisualElement()); }
     public RadWizardViewCommandAreaElement CommandArea { get; set; }
@@ -39,6 +48,11 @@ public partial class RadWizardViewPageHeaderElement : LightVisualElement {
     public LightVisualElement HeaderElement { get; set; }
     public LightVisualElement IconElement { get; set; }
     public LightVisualElement TitleElement { get; set; }
+}
+
+public partial class Wizard97CommandArea : RadWizardViewCommandAreaElement {
+    public Wizard97CommandArea() { BackButton = AddPart(new LightVisualElement()); }
+    public LightVisualElement BackButton { get; set; }
 }
 
 public partial class Wizard97View : RadWizardViewElement {
