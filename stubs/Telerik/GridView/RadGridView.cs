@@ -27,6 +27,7 @@ namespace Telerik.WinControls.UI
         public RadGridView()
         {
             MasterTemplate = new GridViewTemplate(this);
+            RootElement.Children.Add(TableElement);
             Columns.Changed += (s, e) => RefreshView();
             MasterTemplate.SortDescriptors.Changed += (s, e) => RefreshView();
             MasterTemplate.GroupDescriptors.Changed += (s, e) => RefreshView();
