@@ -128,6 +128,20 @@ namespace Fenvatec.Tests
         }
 
         [Fact]
+        public void SimulatorReplyFiles_AreFilledFromTheRequest()
+        {
+            string dir = Helpers.TempDir();
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "LotRequest_1.xml"),
+                "<Message><Header><MessageName>LotRequestReply</MessageName><TransactionID/><SendSubjectName/><ReplySubjectName/></Header><Body><LotID/><Qty/></Body></Message>");
+            MessageParser parser = new MessageParser { PathMessageReply = dir };
+            parser.MessageValues.Add(new MessageValue { Name = "Qty", Value = "3" });
+            XmlMessage request = new XmlMessage(new XmlMessage(Request("LotRequest", "T-8", "<LotID>L9</LotID>")) { SendSubject = "FEN.EQ.REQ" }.Message);
+            XmlMessage reply = Assert.Single(parser.CreateSendReplyMessages(request));
+            Assert.True(reply.IsReply);
+            Assert.Equal(("T-8", "FEN.EQ.RPY", "L9", "3"), (reply.XmlData.TransactionID, reply.XmlData.SendSubjectName, reply.XmlData.GetValue("LotID"), reply.XmlData.GetValue("Qty")));
+        }
+
+        [Fact]
         public void XmlData_SurvivesTheBusMessage()
         {
             XmlMessage sent = new XmlMessage(Request("Path", "T-6", @"<Dir>C:\temp\new</Dir><Text>a &amp; b</Text>")) { SendSubject = "X" };
