@@ -85,7 +85,7 @@ namespace VisualStyleBuilder.Design
 			// The grip must be added before the filler element; with LastChildFill the last child
 			// takes the remaining space, so adding the grip last would stretch it.
 			this.sizingGripDockLayout.Children.Add(this.sizingGrip);
-			DockLayoutPanel.SetDock(this.sizingGrip, Dock.Bottom);
+			DockLayoutPanel.SetDock(this.sizingGrip, Telerik.WinControls.Layouts.Dock.Bottom);
 
 			// This empty element takes up the space above the grip.
 			RadElement dummy = new RadElement();
