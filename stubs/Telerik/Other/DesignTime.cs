@@ -123,8 +123,7 @@ namespace Telerik.WinControls
             };
             this.Controls.Add(colors);
             this.Controls.Add(this.styleBox);
-            this.Fill.RadPropertyChanged += (sender, args) => this.LoadFromFill();
-            this.LoadFromFill();
+            this.Initialize();
         }
 
         /// <summary>The fill being edited.</summary>
@@ -133,7 +132,8 @@ namespace Telerik.WinControls
         /// <summary>True while the editor shows the fill's values, so its own change handlers stay quiet.</summary>
         public bool IsLoading { get; private set; }
 
-        private void LoadFromFill()
+        /// <summary>Shows the fill's present values in the editor.</summary>
+        public void Initialize()
         {
             this.IsLoading = true;
             try
