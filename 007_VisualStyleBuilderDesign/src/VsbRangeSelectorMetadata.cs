@@ -1,6 +1,8 @@
 using System.Drawing;
 using Telerik.WinControls.Themes;
 using System;
+using Telerik.Charting;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
 namespace VisualStyleBuilder.Design

@@ -1,9 +1,15 @@
-// Stand-in for the calculator parts of the control library (Telerik.WinControls.UI.Calculator):
+// Stand-in for the calculator parts of the control library (Telerik.WinControls.UI; the designer
+// names them both with and without importing .UI.Calculator):
 // the text area and the content element, a grid of digit, operation, command, memory, delete and
 // equals buttons. The buttons carry their key text; no arithmetic is done here.
 using Telerik.WinControls.Layouts;
 
 namespace Telerik.WinControls.UI.Calculator
+{
+    internal static class OtherNamespaceMarker { }
+}
+
+namespace Telerik.WinControls.UI
 {
     public partial class RadCalculatorTextAreaElement : LightVisualElement { }
 
