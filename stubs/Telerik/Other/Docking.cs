@@ -842,7 +842,7 @@ namespace Telerik.WinControls.UI.Docking
             int index = container.Controls.GetChildIndex(beside);
             if (container.Orientation != orientation)
             {
-                RadSplitContainer nested = new RadSplitContainer(orientation);
+                RadSplitContainer nested = new RadSplitContainer { Orientation = orientation };
                 container.Controls.Add(nested);
                 container.Controls.SetChildIndex(nested, index);
                 container.Controls.Remove(beside);
@@ -860,7 +860,7 @@ namespace Telerik.WinControls.UI.Docking
             SplitPanel[] panels = container.Controls.OfType<SplitPanel>().ToArray();
             if (panels.Length > 1)
             {
-                RadSplitContainer nested = new RadSplitContainer(container.Orientation);
+                RadSplitContainer nested = new RadSplitContainer { Orientation = container.Orientation };
                 foreach (SplitPanel panel in panels)
                 {
                     container.Controls.Remove(panel);
