@@ -194,7 +194,7 @@ namespace Telerik.WinControls.UI.Docking
             {
                 window.Dock = DockStyle.Fill;
                 window.TabStripItem = new TabStripItem(window);
-                this.TabStripElement.Children.Add(window.TabStripItem);
+                this.TabStripElement.Items.Add(window.TabStripItem);
                 window.SetStateCore(this is DocumentTabStrip ? DockState.TabbedDocument : DockState.Docked);
                 this.SelectedIndex = this.Controls.OfType<DockWindow>().Count() - 1;
                 this.FindDock()?.Register(window);
@@ -206,7 +206,7 @@ namespace Telerik.WinControls.UI.Docking
             base.OnControlRemoved(e);
             if (e.Control is DockWindow window && window.TabStripItem != null)
             {
-                this.TabStripElement.Children.Remove(window.TabStripItem);
+                this.TabStripElement.Items.Remove(window.TabStripItem);
                 window.TabStripItem = null;
                 this.SelectedIndex = Math.Min(this.selectedIndex, this.Windows.Count() - 1);
             }
