@@ -55,9 +55,9 @@ namespace BRILELIN.Communication {
                 return;
 
             try {
-                lock (syncRoot) {
-                    List<string> list = new List<string>();
+                List<string> list = new List<string>();
 
+                lock (syncRoot) {
                     foreach (string dueTime in _transactions.Keys) {
                         TimeSpan elapsedDateTime =  (DateTime.Now - _transactions[dueTime]);
 
@@ -66,13 +66,16 @@ namespace BRILELIN.Communication {
                         }
                     }
 
-                    if (list.Count > 0) {
-                        foreach (string guid in list) {
-                            if (ReplyTimeout != null)
-                                ReplyTimeout(guid);
-                            _transactions.Remove(guid);
-                        }
+                    foreach (string guid in list) {
+                        _transactions.Remove(guid);
                     }
+                }
+
+                // Raised outside syncRoot: the handler locks the callback list, which senders hold
+                // while they take syncRoot.
+                foreach (string guid in list) {
+                    if (ReplyTimeout != null)
+                        ReplyTimeout(guid);
                 }
             }
             catch (Exception) {}           
