@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -37,10 +40,9 @@ public partial class RadCalendarFastNavigationControl : RadControl {
 }
 
 public partial class RadCalendarNavigationElement : LightVisualElement {
-    public RadCalendarNavigationElement() { FastBackwardButton = AddPart(new LightVisualElement()); FastForwardButton = AddPart(new LightVisualElement()); NextButton = AddPart(new LightVisualElement()); PreviousButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement FastBackwardButton { get; set; }
-    public LightVisualElement FastForwardButton { get; set; }
-    public LightVisualElement NextButton { get; set; }
-    public LightVisualElement PreviousButton { get; set; }
+    public RadButtonElement FastBackwardButton { get; set; }
+    public RadButtonElement FastForwardButton { get; set; }
+    public RadButtonElement NextButton { get; set; }
+    public RadButtonElement PreviousButton { get; set; }
 }
 }

@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -27,7 +30,7 @@ public partial class RadChatElement : LightVisualElement {
     public ChatMessagesViewElement MessagesViewElement { get; set; }
     public RadPromptInputElement PromptInputElement { get; set; }
     public LightVisualElement ReplyPreviewElement { get; set; }
-    public bool ShowToolbarButtonElement { get; set; }
+    public RadButtonElement ShowToolbarButtonElement { get; set; }
     public LightVisualElement SuggestedActionsElement { get; set; }
     public ChatToolbarElement ToolbarElement { get; set; }
     public void StartReply(ConversationalUI.AIChatTextMessage arg0) { }

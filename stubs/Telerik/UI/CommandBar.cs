@@ -10,18 +10,19 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
 public partial class CommandBarButton : RadCommandBarBaseItem {
-    public string Text { get; set; }
 }
 
 public partial class CommandBarDropDownButton : RadCommandBarBaseItem {
-    public CommandBarDropDownButton() { ArrowPart = new CommandBarDropDownButtonArrowPartElement(); }
+    public CommandBarDropDownButton() { ArrowPart = AddPart(new CommandBarDropDownButtonArrowPartElement()); Items = new RadItemOwnerCollection(this); }
     public CommandBarDropDownButtonArrowPartElement ArrowPart { get; set; }
-    public RadItemOwnerCollection Items { get; set; }
-    public string Text { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
 }
 
 public partial class CommandBarDropDownButtonArrowPartElement : LightVisualElement {
@@ -30,33 +31,30 @@ public partial class CommandBarDropDownButtonArrowPartElement : LightVisualEleme
 }
 
 public partial class CommandBarDropDownList : RadCommandBarBaseItem {
-    public RadListDataItemCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
 }
 
 public partial class CommandBarLabel : RadCommandBarBaseItem {
-    public string Text { get; set; }
 }
 
 public partial class CommandBarMaskedEditBox : RadCommandBarBaseItem {
-    public string Text { get; set; }
 }
 
 public partial class CommandBarRowElement : LightVisualElement {
-    public CommandBarRowElement() { Strips = new RadItemOwnerCollection(this); }
+    public CommandBarRowElement() { Strips = new RadElementOwnerCollection<CommandBarStripElement>(this); }
     public Orientation Orientation { get; set; }
-    public RadItemOwnerCollection Strips { get; private set; }
+    public RadElementOwnerCollection<CommandBarStripElement> Strips { get; private set; }
 }
 
 public partial class CommandBarSeparator : RadCommandBarBaseItem {
 }
 
 public partial class CommandBarSplitButton : RadCommandBarBaseItem {
-    public CommandBarSplitButton() { ActionPartBorder = new BorderPrimitive(); ArrowPart = new CommandBarSplitButtonArrowPartElement(); }
+    public CommandBarSplitButton() { ActionPartBorder = AddPart(new BorderPrimitive()); ArrowPart = AddPart(new CommandBarSplitButtonArrowPartElement()); Items = new RadItemOwnerCollection(this); Separator = AddPart(new SeparatorElement()); }
     public BorderPrimitive ActionPartBorder { get; set; }
     public CommandBarSplitButtonArrowPartElement ArrowPart { get; set; }
-    public RadItemOwnerCollection Items { get; set; }
-    public RadSeparator Separator { get; set; }
-    public string Text { get; set; }
+    public RadItemOwnerCollection Items { get; private set; }
+    public SeparatorElement Separator { get; set; }
 }
 
 public partial class CommandBarSplitButtonArrowPartElement : LightVisualElement {
@@ -76,19 +74,17 @@ public partial class CommandBarStripItemsLayout : LightVisualElement {
 }
 
 public partial class CommandBarTextBox : RadCommandBarBaseItem {
-    public string Text { get; set; }
 }
 
 public partial class CommandBarToggleButton : RadCommandBarBaseItem {
-    public string Text { get; set; }
 }
 
 public partial class RadCommandBar : RadControl {
-    public RadCommandBar() { CommandBarElement = AddPart(new LightVisualElement()); Rows = new RadItemOwnerCollection(this.RootElement); }
+    public RadCommandBar() { CommandBarElement = AddPart(new LightVisualElement()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); }
     public LightVisualElement CommandBarElement { get; set; }
-    public RadItemOwnerCollection Rows { get; private set; }
+    public RadElementOwnerCollection<CommandBarRowElement> Rows { get; private set; }
 }
 
-public partial class RadCommandBarBaseItem {
+public partial class RadCommandBarBaseItem : LightVisualElement {
 }
 }

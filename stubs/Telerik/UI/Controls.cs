@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -42,38 +45,18 @@ public partial class FastNavigationItem : LightVisualElement {
     public FastNavigationItem() {  }
 }
 
-public partial struct HslColor {
-    public static void FromAhsl(double value0, object value1, object value2) { }
-    public static void FromColor(Color arg0) { }
-    public object H { get; set; }
-    public object L { get; set; }
-    public object RgbValue { get; set; }
-    public object S { get; set; }
-}
-
 public partial interface IBoxElement {  }
 
-public partial interface IPictureBoxPanelElement { RadItemOwnerCollection CenterItems { get; } RadItemOwnerCollection FarItems { get; } RadItemOwnerCollection NearItems { get; } }
-
 public partial class ImageEditorCanvasElement : LightVisualElement {
-    public ImageEditorCanvasElement() { AcceptButton = AddPart(new LightVisualElement()); CancelButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement AcceptButton { get; set; }
-    public LightVisualElement CancelButton { get; set; }
+    public RadButtonElement AcceptButton { get; set; }
+    public RadButtonElement CancelButton { get; set; }
 }
 
 public partial class ImageEditorCommandsElement : LightVisualElement {
-    public ImageEditorCommandsElement() { OpenButton = AddPart(new LightVisualElement()); RedoButton = AddPart(new LightVisualElement()); SaveButton = AddPart(new LightVisualElement()); UndoButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement OpenButton { get; set; }
-    public LightVisualElement RedoButton { get; set; }
-    public LightVisualElement SaveButton { get; set; }
-    public LightVisualElement UndoButton { get; set; }
-}
-
-public partial class ItemStateManagerBase {
-    public static void CombineStateNames(string text0, string text1) { }
-    public object DefaultVisibleStates { get; set; }
-    public void GetAvailableStates(string text0) { }
-    public void VerifyState(string text0) { }
+    public RadButtonElement OpenButton { get; set; }
+    public RadButtonElement RedoButton { get; set; }
+    public RadButtonElement SaveButton { get; set; }
+    public RadButtonElement UndoButton { get; set; }
 }
 
 public partial class ItemViewBase {
@@ -88,12 +71,6 @@ public partial class ItemViewBaseRowInfoElement : LightVisualElement {
 public partial class LegendItemElement : LightVisualElement {
 }
 
-public partial class PieDataPoint : Telerik.Charting.DataPoint {
-    public PieDataPoint(double value0, string text1) : this() {  }
-    public PieDataPoint() {  }
-    public string Label { get; set; }
-}
-
 public partial class PromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
     public void Add(ConversationalUI.PromptInputAttachedFile arg0) { }
 }
@@ -104,8 +81,8 @@ public partial class PromptInputAttachedFilesElement : LightVisualElement {
 }
 
 public partial class PromptInputElement : LightVisualElement {
-    public PromptInputElement() { RecentPrompts = new RadItemOwnerCollection(this); AttachedFilesElement = AddPart(new PromptInputAttachedFilesElement()); SuggestedPrompts = AddPart(new PromptInputSuggestedPromptsElement()); }
-    public RadItemOwnerCollection RecentPrompts { get; private set; }
+    public PromptInputElement() { AttachedFilesElement = AddPart(new PromptInputAttachedFilesElement()); SuggestedPrompts = AddPart(new PromptInputSuggestedPromptsElement()); }
+    public RadCollection<string> RecentPrompts { get; } = new RadCollection<string>();
     public PromptInputAttachedFilesElement AttachedFilesElement { get; set; }
     public bool IsProcessing { get; set; }
     public bool ShowClearButton { get; set; }
@@ -147,38 +124,6 @@ public partial class RadBrowseEditor : RadControl {
 public partial class RadBrowseEditorElement : LightVisualElement {
 }
 
-public partial class RadButton : RadButtonBase {
-    public RadButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public object Behavior { get; set; }
-    public RadButtonElement ButtonElement { get; set; }
-    public DialogResult DialogResult { get; set; }
-    public DisplayStyle DisplayStyle { get; set; }
-    public Image Image { get; set; }
-    public ContentAlignment ImageAlignment { get; set; }
-    public ImageList ImageList { get; set; }
-    public ImageList SmallImageList { get; set; }
-    public ContentAlignment TextAlignment { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
-}
-
-public partial class RadButtonBase : RadControl {
-}
-
-public partial class RadButtonElement : RadButtonItem {
-    public RadButtonElement(string text0) : this() { this.Text = text0; }
-    public RadButtonElement() { TextElement = AddPart(new LightVisualElement()); CheckMarkPrimitive = AddPart(new LightVisualElement()); }
-    public ContentAlignment TextAlignment { get; set; }
-    public LightVisualElement TextElement { get; set; }
-    public string ToolTipText { get; set; }
-    public LightVisualElement CheckMarkPrimitive { get; set; }
-    public object CustomFont { get; set; }
-    public bool EnableFocusBorder { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
-}
-
-public partial class RadButtonItem : RadItem {
-}
-
 public partial class RadCalculator : RadControl {
     public RadCalculator() { CalculatorElement = AddPart(new RadCalculatorElement()); }
     public RadCalculatorElement CalculatorElement { get; set; }
@@ -191,8 +136,8 @@ public partial class RadCalculatorCalculationBehaviorElement : LightVisualElemen
 }
 
 public partial class RadCalculatorElement : LightVisualElement {
-    public RadCalculatorElement() { ArrowButton = AddPart(new LightVisualElement()); CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ArrowButton { get; set; }
+    public RadCalculatorElement() { CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
+    public RadButtonElement ArrowButton { get; set; }
     public RadCalculatorCalculationBehaviorElement CalculationBehavior { get; set; }
     public RadCalculatorElement CalculatorElement { get; set; }
     public LightVisualElement EditorContentElement { get; set; }
@@ -200,19 +145,7 @@ public partial class RadCalculatorElement : LightVisualElement {
     public LightVisualElement TextAreaElement { get; set; }
 }
 
-public partial class RadCheckBox : RadToggleButton {
-    public ContentAlignment CheckAlignment { get; set; }
-    public CheckState CheckState { get; set; }
-    public event EventHandler CheckStateChanged;
-    public bool Checked { get; set; }
-    public void GetChildAt(int value0) { }
-    public bool IsChecked { get; set; }
-}
-
 public partial class RadCheckBoxEditor : RadControl {
-}
-
-public partial class RadCheckBoxElement : RadToggleButtonElement {
 }
 
 public partial class RadCheckmark : LightVisualElement {
@@ -237,8 +170,8 @@ public partial class RadCollapsiblePanelElement : LightVisualElement {
 }
 
 public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
-    public RadCollapsiblePanelHeaderElement() { HeaderButtonElement = AddPart(new LightVisualElement()); HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement HeaderButtonElement { get; set; }
+    public RadCollapsiblePanelHeaderElement() { HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
+    public RadButtonElement HeaderButtonElement { get; set; }
     public LightVisualElement HeaderLineElement { get; set; }
     public LightVisualElement HeaderTextElement { get; set; }
 }
@@ -264,7 +197,7 @@ public partial class RadComboBox : RadControl {
     public int AutoCompleteMode { get; set; }
     public int DropDownSizingMode { get; set; }
     public ImageList ImageList { get; set; }
-    public RadListDataItemCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
     public int MaxLength { get; set; }
     public string NullText { get; set; }
     public event EventHandler SelectedIndexChanged;
@@ -283,6 +216,7 @@ public partial class RadContainerElement : LightVisualElement {
 public partial class RadDataEntry : RadControl {
     public RadDataEntry() { DataEntryElement = AddPart(new RadDataEntryElement()); }
     public RadDataEntryElement DataEntryElement { get; set; }
+    public object DataSource { get; set; }
     public bool ShowValidationPanel { get; set; }
     public ValidationPanel ValidationPanel { get; set; }
 }
@@ -327,7 +261,7 @@ public partial class RadDesktopAlertElement : LightVisualElement {
 public partial class RadDomainUpDown : RadControl {
     public RadDomainUpDown() { DomainUpDownElement = AddPart(new LightVisualElement()); }
     public LightVisualElement DomainUpDownElement { get; set; }
-    public RadListDataItemCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
 }
 
 public partial class RadDragDropService : RadControl {
@@ -359,6 +293,7 @@ public partial class RadGroupBox : RadControl {
     public RadGroupBox() { GroupBoxElement = AddPart(new LightVisualElement()); }
     public int FooterImageIndex { get; set; }
     public object FooterImageKey { get; set; }
+    public ElementVisibility FooterVisibility { get; set; }
     public LightVisualElement GroupBoxElement { get; set; }
     public int HeaderImageIndex { get; set; }
     public object HeaderImageKey { get; set; }
@@ -373,6 +308,8 @@ public partial class RadHostItem : RadItem {
     protected virtual void ArrangeCore(RectangleF finalRect) { }
     protected virtual SizeF MeasureCore(SizeF availableSize) => default;
     protected virtual void OnElementTreeChanged(ComponentThemableElementTree previousTree) { }
+    public RadHostItem(Control hostedControl) { this.HostedControl = hostedControl; }
+    public Control HostedControl { get; }
 }
 
 public partial class RadImageEditor : RadControl {
@@ -445,7 +382,6 @@ public partial class RadOwnerElement : LightVisualElement {
 
 public partial class RadPanel : RadControl {
     public RadPanel() { PanelElement = AddPart(new RadPanelElement()); }
-    public void GetChildAt(int value0) { }
     public RadPanelElement PanelElement { get; set; }
     public ContentAlignment TextAlignment { get; set; }
 }
@@ -457,28 +393,30 @@ public partial class RadPanelElement : LightVisualElement {
 }
 
 public partial class RadPictureBox : RadControl {
-    public RadPictureBox() { BottomPanel = AddPart(new LightVisualElement()); LeftPanel = AddPart(new LightVisualElement()); PictureBoxElement = AddPart(new RadPictureBoxElement()); RightPanel = AddPart(new LightVisualElement()); TopPanel = AddPart(new LightVisualElement()); }
-    public LightVisualElement BottomPanel { get; set; }
-    public LightVisualElement LeftPanel { get; set; }
+    public RadPictureBox() { PictureBoxElement = AddPart(new RadPictureBoxElement()); }
+    public PictureBoxPanelElement BottomPanel { get; set; }
+    public PictureBoxPanelElement LeftPanel { get; set; }
     public int PanelDisplayMode { get; set; }
     public RadPictureBoxElement PictureBoxElement { get; set; }
-    public LightVisualElement RightPanel { get; set; }
+    public PictureBoxPanelElement RightPanel { get; set; }
     public bool ShowBackground { get; set; }
     public bool ShowBorder { get; set; }
-    public LightVisualElement TopPanel { get; set; }
+    public PictureBoxPanelElement TopPanel { get; set; }
 }
 
 public partial class RadPictureBoxElement : LightVisualElement {
-    public RadPictureBoxElement() { BottomPanel = AddPart(new LightVisualElement()); CanvasElement = AddPart(new LightVisualElement()); LeftPanel = AddPart(new LightVisualElement()); RightPanel = AddPart(new LightVisualElement()); TopPanel = AddPart(new LightVisualElement()); }
-    public LightVisualElement BottomPanel { get; set; }
+    public RadPictureBoxElement() { CanvasElement = AddPart(new LightVisualElement()); }
+    public PictureBoxPanelElement BottomPanel { get; set; }
     public LightVisualElement CanvasElement { get; set; }
-    public LightVisualElement LeftPanel { get; set; }
-    public LightVisualElement RightPanel { get; set; }
-    public LightVisualElement TopPanel { get; set; }
+    public PictureBoxPanelElement LeftPanel { get; set; }
+    public PictureBoxPanelElement RightPanel { get; set; }
+    public PictureBoxPanelElement TopPanel { get; set; }
 }
 
 public partial class RadPipsPager : RadControl {
     public RadPipsPager() { PipsPagerElement = AddPart(new LightVisualElement()); }
+    public ButtonsVisibility ButtonsVisibility { get; set; }
+    public int NumberOfPages { get; set; }
     public Orientation Orientation { get; set; }
     public LightVisualElement PipsPagerElement { get; set; }
 }
@@ -490,14 +428,16 @@ public partial class RadPopupControlBase : RadForm {
 public partial class RadProgressBar : RadControl {
     public RadProgressBar() { ProgressBarElement = AddPart(new RadProgressBarElement()); }
     public RadProgressBarElement ProgressBarElement { get; set; }
+    public int Value1 { get; set; }
+    public int Value2 { get; set; }
     public object State { get; set; }
     public object Value { get; set; }
 }
 
 public partial class RadProgressBarElement : LightVisualElement {
-    public RadProgressBarElement() { TextElement = AddPart(new LightVisualElement()); }
-    public object IndicatorElement1 { get; set; }
-    public object IndicatorElement2 { get; set; }
+    public RadProgressBarElement() { IndicatorElement1 = AddPart(new LightVisualElement()); IndicatorElement2 = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
+    public LightVisualElement IndicatorElement1 { get; set; }
+    public LightVisualElement IndicatorElement2 { get; set; }
     public LightVisualElement TextElement { get; set; }
 }
 
@@ -511,12 +451,12 @@ public partial class RadPromptInputAttachedFilesElement : LightVisualElement {
 }
 
 public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
-    public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new LightVisualElement()); MoreButton = AddPart(new LightVisualElement()); PromptSuggestionsButton = AddPart(new LightVisualElement()); SendButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement ClearButton { get; set; }
-    public LightVisualElement MoreButton { get; set; }
-    public LightVisualElement PromptSuggestionsButton { get; set; }
-    public LightVisualElement SendButton { get; set; }
-    public RadSpeechToTextButton SpeechToTextButton { get; set; }
+    public RadPromptInputButtonsPanelElement() { SpeechToTextButton = AddPart(new RadSpeechToTextButtonElement()); }
+    public RadButtonElement ClearButton { get; set; }
+    public RadButtonElement MoreButton { get; set; }
+    public RadButtonElement PromptSuggestionsButton { get; set; }
+    public RadButtonElement SendButton { get; set; }
+    public RadSpeechToTextButtonElement SpeechToTextButton { get; set; }
 }
 
 public partial class RadPromptInputElement : LightVisualElement {
@@ -534,20 +474,7 @@ public partial class RadPromptInputSuggestedPromptsElement : LightVisualElement 
     public void Add() { }
 }
 
-public partial class RadQuickAccessToolBar : RadControl {
-    public RadElementCollection Children { get; set; }
-}
-
-public partial class RadRadioButton : RadControl {
-    public void GetChildAt(int value0) { }
-    public bool TextWrap { get; set; }
-    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-}
-
-public partial class RadRadioButtonElement : RadToggleButtonElement {
-    public RadRadioButtonElement() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement BorderElement { get; set; }
-    public LightVisualElement ButtonFillElement { get; set; }
+public partial class RadQuickAccessToolBar : LightVisualElement {
 }
 
 public partial class RadRadiomark : LightVisualElement {
@@ -598,12 +525,9 @@ public partial class RadRatingElement : LightVisualElement {
     public LightVisualElement SubCaptionElement { get; set; }
 }
 
-public partial class RadRepeatButton : RadControl {
-    public RadRepeatButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
-}
-
 public partial class RadRepeatButtonElement : RadButtonElement {
+    public bool StretchHorizontally { get; set; }
+    public bool StretchVertically { get; set; }
 }
 
 public partial class RadScreenTipElement : LightVisualElement {
@@ -628,18 +552,9 @@ public partial class RadScrollBarElement : LightVisualElement {
 }
 
 public partial class RadScrollablePanel : RadControl {
-    public RadScrollablePanel() { PanelContainer = AddPart(new RadScrollablePanelPanelContainerElement()); PanelElement = AddPart(new RadPanelElement()); }
-    public RadScrollablePanelPanelContainerElement PanelContainer { get; set; }
+    public RadScrollablePanel() { PanelElement = AddPart(new RadPanelElement()); }
+    public Panel PanelContainer { get; set; }
     public RadPanelElement PanelElement { get; set; }
-}
-
-public partial class RadScrollablePanelPanelContainerControlsElement : LightVisualElement {
-    public void Add(Label arg0) { }
-}
-
-public partial class RadScrollablePanelPanelContainerElement : LightVisualElement {
-    public RadScrollablePanelPanelContainerElement() { Controls = AddPart(new RadScrollablePanelPanelContainerControlsElement()); }
-    public RadScrollablePanelPanelContainerControlsElement Controls { get; set; }
 }
 
 public partial class RadSeparator : RadControl {
@@ -648,19 +563,6 @@ public partial class RadSeparator : RadControl {
 }
 
 public partial class RadSizablePopupControl : RadControl {
-}
-
-public partial class RadSlideView : RadControl {
-    public RadSlideView() { SlideViewElement = AddPart(new RadSlideViewElement()); }
-    public Orientation Orientation { get; set; }
-    public RadSlideViewElement SlideViewElement { get; set; }
-    public event EventHandler TemplateUpdated;
-}
-
-public partial class RadSlideViewElement : LightVisualElement {
-    public RadSlideViewElement() { TemplateElement = AddPart(new LightVisualElement()); }
-    public int SelectedIndex { get; set; }
-    public LightVisualElement TemplateElement { get; set; }
 }
 
 public partial class RadSmartPasteButton : RadControl {
@@ -673,9 +575,9 @@ public partial class RadSmartPasteButtonElement : LightVisualElement {
 }
 
 public partial class RadSparkline : RadControl {
-    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); Series = new RadItemOwnerCollection(this.RootElement); SparklineElement = AddPart(new RadSparklineElement()); }
+    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); SparklineElement = AddPart(new RadSparklineElement()); }
     public RadItemOwnerCollection Axes { get; private set; }
-    public RadItemOwnerCollection Series { get; private set; }
+    public SparkSeries Series { get; set; }
     public bool ShowAxis { get; set; }
     public bool ShowFirstPointIndicator { get; set; }
     public bool ShowHighPointIndicator { get; set; }
@@ -698,8 +600,11 @@ public partial class RadSparklineViewElement : LightVisualElement {
 }
 
 public partial class RadSpeechToTextButton : RadControl {
-    public RadSpeechToTextButton() { SpeechButtonElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement SpeechButtonElement { get; set; }
+    public RadButtonElement SpeechButtonElement { get; set; }
+    public Func<Telerik.SpeechRecognizer.IRadSpeechRecognizer> SpeechRecognizerCreator { get; set; }
+}
+
+public partial class RadSpeechToTextButtonElement : LightVisualElement {
 }
 
 public partial class RadSpinEditor : RadControl {
@@ -726,12 +631,12 @@ public partial class RadSpreadsheet : RadControl {
 }
 
 public partial class RadSpreadsheetElement : LightVisualElement {
-    public RadSpreadsheetElement() { AIPanelElement = AddPart(new LightVisualElement()); FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); StatusBar = AddPart(new LightVisualElement()); }
+    public RadSpreadsheetElement() { AIPanelElement = AddPart(new LightVisualElement()); FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); SheetSelector = AddPart(new LightVisualElement()); StatusBar = AddPart(new LightVisualElement()); }
     public LightVisualElement AIPanelElement { get; set; }
     public void EnsureAIPanelContent() { }
     public RadSpreadsheetFormulaBarElement FormulaBar { get; set; }
     public bool IsAIPanelVisible { get; set; }
-    public object SheetSelector { get; set; }
+    public LightVisualElement SheetSelector { get; set; }
     public LightVisualElement StatusBar { get; set; }
 }
 
@@ -749,13 +654,12 @@ public partial class RadStepProgressBar : RadControl {
     public StepLayoutMode LayoutMode { get; set; }
     public Orientation Orientation { get; set; }
     public RadStepProgressBarElement StepProgressBarElement { get; set; }
-    public RadCollection<StepProgressItem> Steps { get; set; }
+    public StepProgressItemCollection Steps { get; } = new StepProgressItemCollection();
 }
 
 public partial class RadStepProgressBarElement : LightVisualElement {
-    public RadStepProgressBarElement() { NextButton = AddPart(new LightVisualElement()); PreviousButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement NextButton { get; set; }
-    public LightVisualElement PreviousButton { get; set; }
+    public RadButtonElement NextButton { get; set; }
+    public RadButtonElement PreviousButton { get; set; }
 }
 
 public partial class RadSyntaxEditor : RadControl {
@@ -778,19 +682,21 @@ public partial class RadTextBox : RadControl {
     public RadTextBox() { TextBoxElement = AddPart(new RadTextBoxElement()); }
     public string NullText { get; set; }
     public bool ReadOnly { get; set; }
+    public bool ShowClearButton { get; set; }
     public RadTextBoxElement TextBoxElement { get; set; }
     public void GetThemeEffectiveType() { }
 }
 
 public partial class RadTextBoxControl : RadControl {
     public RadTextBoxControl() { TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public bool ShowClearButton { get; set; }
     public RadTextBoxElement TextBoxElement { get; set; }
 }
 
 public partial class RadTextBoxElement : RadItem {
-    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new LightVisualElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
+    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
     public FillPrimitive Fill { get; set; }
-    public LightVisualElement ClearButton { get; set; }
+    public RadButtonElement ClearButton { get; set; }
     public bool IsReadOnly { get; set; }
     public LightVisualElement NullTextViewElement { get; set; }
     public RadTextBoxItem TextBoxItem { get; set; }
@@ -805,9 +711,8 @@ public partial class RadTextBoxViewElement : LightVisualElement {
 }
 
 public partial class RadThemeDesignerDataAttribute : System.Attribute {
-}
-
-public partial class RadThemeDesignerDataAttributeAttribute : System.Attribute {
+    public RadThemeDesignerDataAttribute(Type designerDataType) { this.DesignerDataType = designerDataType; }
+    public Type DesignerDataType { get; }
 }
 
 public partial class RadTimePicker : RadControl {
@@ -821,16 +726,15 @@ public partial class RadTimePickerContent : RadControl {
 }
 
 public partial class RadTimePickerElement : LightVisualElement {
-    public RadTimePickerElement() { FooterPanel = AddPart(new RadTimePickerFooterPanel()); PopupContentElement = AddPart(new RadTimePickerPopupContentElement()); PopupForm = AddPart(new RadTimePickerPopupFormElement()); SpinButtonsStackLayout = AddPart(new LightVisualElement()); }
+    public RadTimePickerElement() { FooterPanel = AddPart(new RadTimePickerFooterPanel()); PopupContentElement = AddPart(new RadTimePickerPopupContentElement()); SpinButtonsStackLayout = AddPart(new LightVisualElement()); }
     public object ClockBeforeTables { get; set; }
     public RadTimePickerFooterPanel FooterPanel { get; set; }
     public RadTimePickerPopupContentElement PopupContentElement { get; set; }
-    public RadTimePickerPopupFormElement PopupForm { get; set; }
+    public DropDownPopupForm PopupForm { get; set; }
     public LightVisualElement SpinButtonsStackLayout { get; set; }
 }
 
 public partial class RadTimePickerFooterPanel : LightVisualElement {
-    public RadTimePickerFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
 }
 
@@ -841,41 +745,24 @@ public partial class RadTimePickerPopupContentElement : LightVisualElement {
 }
 
 public partial class RadTimePickerPopupContentFooterPanel : LightVisualElement {
-    public RadTimePickerPopupContentFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
 }
 
 public partial class RadTitleBar : RadControl {
-    public RadTitleBar() { TitleBarElement = AddPart(new RadTitleBarElement()); SystemButtons = new RadItemOwnerCollection(this.RootElement); }
+    public RadTitleBar() { TitleBarElement = AddPart(new RadTitleBarElement()); SystemButtons = AddPart(new LightVisualElement()); }
+    public bool AllowResize { get; set; }
+    public bool CanManageOwnerForm { get; set; }
     public RadTitleBarElement TitleBarElement { get; set; }
-    public RadItemOwnerCollection SystemButtons { get; private set; }
+    public LightVisualElement SystemButtons { get; set; }
 }
 
 public partial class RadTitleBarElement : LightVisualElement {
-    public RadTitleBarElement() { CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); SystemButtons = new RadItemOwnerCollection(this); }
+    public RadTitleBarElement() { SystemButtons = AddPart(new LightVisualElement()); }
     public RadButtonElement CloseButton { get; set; }
     public RadButtonElement HelpButton { get; set; }
-    public RadItemOwnerCollection SystemButtons { get; private set; }
-}
-
-public partial class RadToggleButton : RadButtonBase {
-    public RadToggleButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public object Behavior { get; set; }
-    public RadButtonElement ButtonElement { get; set; }
-    public DisplayStyle DisplayStyle { get; set; }
-    public Image Image { get; set; }
-    public ContentAlignment ImageAlignment { get; set; }
-    public ImageList ImageList { get; set; }
-    public ImageList SmallImageList { get; set; }
-    public ContentAlignment TextAlignment { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
-    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-    public event StateChangedEventHandler ToggleStateChanged;
-}
-
-public partial class RadToggleButtonElement : RadButtonElement {
-    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-    public event EventHandler ToggleStateChanged;
+    public LightVisualElement SystemButtons { get; set; }
+    public RadButtonElement MinimizeButton { get; set; }
+    public RadButtonElement MaximizeButton { get; set; }
 }
 
 public partial class RadToggleSwitch : RadControl {
@@ -954,44 +841,32 @@ public partial class SizeGripElement : LightVisualElement {
     public SizingMode SizingMode { get; set; }
 }
 
-public partial class SlideView {
-}
-
-public partial class StepProgressItem {
-    public StepProgressItem() { FirstContentElement = new LightVisualElement(); StepIndicator = new LightVisualElement(); }
+public partial class StepProgressItem : LightVisualElement {
+    public StepProgressItem() { FirstContentElement = AddPart(new LightVisualElement()); StepIndicator = AddPart(new LightVisualElement()); }
     public string FirstDescription { get; set; }
     public string FirstHeader { get; set; }
     public string SecondDescription { get; set; }
     public string SecondHeader { get; set; }
     public object Connection { get; set; }
-    public bool Enabled { get; set; }
     public LightVisualElement FirstContentElement { get; set; }
-    public object Progress { get; set; }
+    public int Progress { get; set; }
     public LightVisualElement StepIndicator { get; set; }
+    public bool IsError { get; set; }
 }
 
 public partial class ToggleSwitchThumbElement : LightVisualElement {
 }
 
 public partial class TokenizedTextBlockElement : LightVisualElement {
-    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); RemoveButton = AddPart(new LightVisualElement()); }
+    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); }
     public bool AllowRemove { get; set; }
     public LightVisualElement ContentElement { get; set; }
-    public LightVisualElement RemoveButton { get; set; }
+    public RadButtonElement RemoveButton { get; set; }
 }
 
 public partial class ValidationPanel : RadControl {
-    public ValidationPanel() { PanelContainer = AddPart(new ValidationPanelPanelContainerElement()); PanelElement = AddPart(new RadPanelElement()); }
-    public ValidationPanelPanelContainerElement PanelContainer { get; set; }
+    public ValidationPanel() { PanelElement = AddPart(new RadPanelElement()); }
+    public Panel PanelContainer { get; set; }
     public RadPanelElement PanelElement { get; set; }
-}
-
-public partial class ValidationPanelPanelContainerControlsElement : LightVisualElement {
-    public void Add(Label arg0) { }
-}
-
-public partial class ValidationPanelPanelContainerElement : LightVisualElement {
-    public ValidationPanelPanelContainerElement() { Controls = AddPart(new ValidationPanelPanelContainerControlsElement()); }
-    public ValidationPanelPanelContainerControlsElement Controls { get; set; }
 }
 }

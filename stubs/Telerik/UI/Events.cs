@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -27,12 +30,6 @@ public partial class RadPopupClosingEventArgs : CancelEventArgs {
 
 public partial class SmartPasteButtonRequestEventArgs : System.EventArgs {
 }
-
-public partial class StateChangedEventArgs : System.EventArgs {
-    public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }
-}
-
-public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs e);
 
 public partial class StateServiceStartingEventArgs : System.EventArgs {
     public bool Cancel { get; set; }

@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -22,20 +25,20 @@ public partial class RadFormElement : LightVisualElement {
 }
 
 public partial class RadFormMdiControlStripItem : LightVisualElement {
-    public RadFormMdiControlStripItem() { CloseButton = AddPart(new LightVisualElement()); Fill = AddPart(new FillPrimitive()); MaximizeButton = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
-    public LightVisualElement CloseButton { get; set; }
+    public RadFormMdiControlStripItem() { Fill = AddPart(new FillPrimitive()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
+    public RadButtonElement CloseButton { get; set; }
     public FillPrimitive Fill { get; set; }
-    public LightVisualElement MaximizeButton { get; set; }
-    public LightVisualElement MinimizeButton { get; set; }
+    public RadButtonElement MaximizeButton { get; set; }
+    public RadButtonElement MinimizeButton { get; set; }
     public LightVisualElement SystemButtonsLayout { get; set; }
 }
 
 public partial class RadSpreadsheetFormulaBarElement : LightVisualElement {
-    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); CancelFormulaButton = AddPart(new LightVisualElement()); InsertFormulaButton = AddPart(new LightVisualElement()); InsertFunctionButton = AddPart(new LightVisualElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
     public LightVisualElement ButtonsElement { get; set; }
-    public LightVisualElement CancelFormulaButton { get; set; }
-    public LightVisualElement InsertFormulaButton { get; set; }
-    public LightVisualElement InsertFunctionButton { get; set; }
+    public RadButtonElement CancelFormulaButton { get; set; }
+    public RadButtonElement InsertFormulaButton { get; set; }
+    public RadButtonElement InsertFunctionButton { get; set; }
     public LightVisualElement NameBoxElement { get; set; }
     public RadTextBoxElement TextBoxElement { get; set; }
 }
@@ -50,7 +53,7 @@ public partial class RadTabbedFormControl : RadControl {
     public RadTabbedFormLeftItemsContainerElement LeftItemsContainer { get; set; }
     public RadTabbedFormRightItemsContainerElement RightItemsContainer { get; set; }
     public RadTabbedFormControlElement TabbedFormControlElement { get; set; }
-    public RadCollection<RadTabbedFormControlTab> Tabs { get; set; }
+    public RadCollection<RadTabbedFormControlTab> Tabs { get; } = new RadCollection<RadTabbedFormControlTab>();
 }
 
 public partial class RadTabbedFormControlElement : LightVisualElement {
@@ -65,8 +68,7 @@ public partial class RadTabbedFormControlTab : RadControl {
 }
 
 public partial class RadTabbedFormControlTabbedFormCaptionElement : LightVisualElement {
-    public RadTabbedFormControlTabbedFormCaptionElement() { HelpButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement HelpButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
 }
 
 public partial class RadTabbedFormLeftItemsContainerElement : LightVisualElement {
@@ -79,10 +81,6 @@ public partial class RadTabbedFormRightItemsContainerElement : LightVisualElemen
     public RadItemOwnerCollection Items { get; private set; }
 }
 
-public partial class RadTimePickerPopupFormElement : LightVisualElement {
-    public void LoadElementTree() { }
-}
-
 public partial class RadToolbarForm : RadForm {
     public bool AllowAero { get; set; }
     public string ShowText { get; set; }
@@ -93,13 +91,14 @@ public partial class RadToolbarFormControl : RadControl {
     public RadItemOwnerCollection CenterItems { get; private set; }
     public RadItemOwnerCollection FarItems { get; private set; }
     public RadItemOwnerCollection NearItems { get; private set; }
+    public bool ShowText { get; set; }
     public RadToolbarFormControlElement ToolbarFormControlElement { get; set; }
 }
 
 public partial class RadToolbarFormControlElement : LightVisualElement {
-    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); }
+    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); }
     public LightVisualElement CaptionTextElement { get; set; }
-    public LightVisualElement HelpButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
 }
 
 public partial class RadToolbarFormTextBoxElement : LightVisualElement {

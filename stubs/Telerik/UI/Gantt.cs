@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -44,7 +47,7 @@ public partial class RadGanttView : RadControl {
 public partial class RadGanttViewElement : LightVisualElement {
     public RadGanttViewElement() { GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
     public object ChildMember { get; set; }
-    public RadCollection<GanttViewTextViewColumn> Columns { get; set; }
+    public RadCollection<GanttViewTextViewColumn> Columns { get; } = new RadCollection<GanttViewTextViewColumn>();
     public object DataSource { get; set; }
     public object EndMember { get; set; }
     public RadGanttViewGraphicalViewElement GraphicalViewElement { get; set; }

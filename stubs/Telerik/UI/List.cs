@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -19,11 +22,14 @@ public partial class DescriptionTextListDataItem : RadListDataItem {
 }
 
 public partial class DescriptionTextListVisualItem : LightVisualElement {
-    public DescriptionTextListVisualItem() { DescriptionContent = AddPart(new LightVisualElement()); ImageContent = AddPart(new LightVisualElement()); MainContent = AddPart(new LightVisualElement()); }
+    public DescriptionTextListVisualItem() { DescriptionContent = AddPart(new LightVisualElement()); ImageContent = AddPart(new LightVisualElement()); MainContent = AddPart(new LightVisualElement()); Separator = AddPart(new SeparatorElement()); }
     public LightVisualElement DescriptionContent { get; set; }
     public LightVisualElement ImageContent { get; set; }
     public LightVisualElement MainContent { get; set; }
-    public RadSeparator Separator { get; set; }
+    public SeparatorElement Separator { get; set; }
+}
+
+public partial class DropDownPopupForm : RadPopupControlBase {
 }
 
 public partial class RadCalculatorDropDown : RadControl {
@@ -48,13 +54,6 @@ public partial class RadDropDownButton : RadControl {
     public TextImageRelation TextImageRelation { get; set; }
 }
 
-public partial class RadDropDownButtonActionButton : LightVisualElement {
-    public RadDropDownButtonActionButton() { BorderElement = AddPart(new LightVisualElement()); ButtonFillElement = AddPart(new LightVisualElement()); ImagePrimitive = AddPart(new LightVisualElement()); }
-    public LightVisualElement BorderElement { get; set; }
-    public LightVisualElement ButtonFillElement { get; set; }
-    public LightVisualElement ImagePrimitive { get; set; }
-}
-
 public partial class RadDropDownButtonArrowButton : LightVisualElement {
     public RadDropDownButtonArrowButton() { Arrow = AddPart(new LightVisualElement()); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); TextPrimitive = AddPart(new LightVisualElement()); }
     public LightVisualElement Arrow { get; set; }
@@ -64,9 +63,8 @@ public partial class RadDropDownButtonArrowButton : LightVisualElement {
 }
 
 public partial class RadDropDownButtonElement : RadItem {
-    public RadDropDownButtonElement() { ActionButton = AddPart(new RadDropDownButtonActionButton()); ArrowButton = AddPart(new RadDropDownButtonArrowButton()); }
-    public RadDropDownButtonActionButton ActionButton { get; set; }
-    public RadDropDownButtonArrowButton ArrowButton { get; set; }
+    public RadButtonElement ActionButton { get; set; }
+    public RadArrowButtonElement ArrowButton { get; set; }
     public int ArrowPosition { get; set; }
     public RadDropDownMenu DropDownMenu { get; set; }
 }
@@ -76,7 +74,7 @@ public partial class RadDropDownList : RadControl {
     public RadDropDownListElement DropDownListElement { get; set; }
     public SizingMode DropDownSizingMode { get; set; }
     public RadDropDownStyle DropDownStyle { get; set; }
-    public RadListDataItemCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
     public int SelectedIndex { get; set; }
     public event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
     public RadListDataItem SelectedItem { get; set; }
@@ -85,21 +83,16 @@ public partial class RadDropDownList : RadControl {
 }
 
 public partial class RadDropDownListElement : LightVisualElement {
-    public RadDropDownListElement() { Popup = AddPart(new RadDropDownListPopupElement()); PopupForm = AddPart(new RadDropDownListPopupFormElement()); }
-    public RadListDataItemCollection Items { get; set; }
+    public RadDropDownListElement() { Popup = AddPart(new RadDropDownListPopupElement()); }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
     public RadListDataItem SelectedItem { get; set; }
     public RadDropDownListPopupElement Popup { get; set; }
-    public RadDropDownListPopupFormElement PopupForm { get; set; }
+    public DropDownPopupForm PopupForm { get; set; }
     public RadTextBox TextBox { get; set; }
 }
 
 public partial class RadDropDownListPopupElement : LightVisualElement {
     public void LoadElementTree() { }
-}
-
-public partial class RadDropDownListPopupFormElement : LightVisualElement {
-    public RootRadElement RootElement { get; set; }
-    public string ThemeClassName { get; set; }
 }
 
 public partial class RadDropDownTextBoxElement : LightVisualElement {
@@ -111,15 +104,15 @@ public partial class RadListBoxItem {
 }
 
 public partial class RadListControl : RadControl {
-    public RadListControl() { ListElement = AddPart(new LightVisualElement()); SelectedItem = AddPart(new LightVisualElement()); }
+    public RadListControl() { ListElement = AddPart(new LightVisualElement()); }
     public void BeginUpdate() { }
     public void EndUpdate() { }
     public int ItemHeight { get; set; }
-    public RadListDataItemCollection Items { get; set; }
+    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
     public LightVisualElement ListElement { get; set; }
     public int SelectedIndex { get; set; }
     public event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
-    public LightVisualElement SelectedItem { get; set; }
+    public RadListDataItem SelectedItem { get; set; }
     public SelectionMode SelectionMode { get; set; }
 }
 
@@ -142,10 +135,5 @@ public partial class ThumbnailListHeaderElement : LightVisualElement {
 }
 
 public partial class WeakReferenceList<T> {
-    public WeakReferenceList(bool flag0) : this() {  }
-    public WeakReferenceList() {  }
-    public void Add() { }
-    public int Count { get; set; }
-    public void Remove() { }
 }
 }

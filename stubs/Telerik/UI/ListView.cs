@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -57,12 +60,12 @@ public partial class RadCardView : RadControl {
 
 public partial class RadCardViewElement : LightVisualElement {
     public RadCardViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
-    public RadCollection<ListViewDetailColumn> Columns { get; set; }
+    public RadCollection<ListViewDetailColumn> Columns { get; } = new RadCollection<ListViewDetailColumn>();
     public bool EnableColumnSort { get; set; }
     public bool EnableCustomGrouping { get; set; }
     public bool EnableSorting { get; set; }
-    public RadCollection<ListViewDataItemGroup> Groups { get; set; }
-    public ListViewDataItemCollection Items { get; set; }
+    public RadCollection<ListViewDataItemGroup> Groups { get; } = new RadCollection<ListViewDataItemGroup>();
+    public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
     public bool MultiSelect { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
     public void InvalidateMeasure(bool flag0) { }
@@ -76,12 +79,12 @@ public partial class RadListView : RadControl {
 
 public partial class RadListViewElement : LightVisualElement {
     public RadListViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
-    public RadCollection<ListViewDetailColumn> Columns { get; set; }
+    public RadCollection<ListViewDetailColumn> Columns { get; } = new RadCollection<ListViewDetailColumn>();
     public bool EnableColumnSort { get; set; }
     public bool EnableCustomGrouping { get; set; }
     public bool EnableSorting { get; set; }
-    public RadCollection<ListViewDataItemGroup> Groups { get; set; }
-    public ListViewDataItemCollection Items { get; set; }
+    public RadCollection<ListViewDataItemGroup> Groups { get; } = new RadCollection<ListViewDataItemGroup>();
+    public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
     public bool MultiSelect { get; set; }
     public bool ShowCheckBoxes { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }

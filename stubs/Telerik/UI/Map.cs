@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -91,8 +94,7 @@ public partial class RadMapLegendElement : LightVisualElement {
 }
 
 public partial class RadMapMiniMapElement : LightVisualElement {
-    public RadMapMiniMapElement() { ToggleMiniMapButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement ToggleMiniMapButton { get; set; }
+    public RadButtonElement ToggleMiniMapButton { get; set; }
 }
 
 public partial class RadMapProvidersElement : LightVisualElement {
@@ -106,9 +108,9 @@ public partial class RadMapSearchBarElement : LightVisualElement {
 }
 
 public partial class RadTreeMap : RadControl {
-    public RadTreeMap() { Groups = new RadItemOwnerCollection(this.RootElement); Items = new RadItemOwnerCollection(this.RootElement); TreeMapElement = AddPart(new LightVisualElement()); }
-    public RadItemOwnerCollection Groups { get; private set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadTreeMap() { TreeMapElement = AddPart(new LightVisualElement()); }
+    public RadCollection<TreeMapDataItemGroup> Groups { get; } = new RadCollection<TreeMapDataItemGroup>();
+    public RadCollection<TreeMapDataItem> Items { get; } = new RadCollection<TreeMapDataItem>();
     public string Title { get; set; }
     public LightVisualElement TreeMapElement { get; set; }
 }

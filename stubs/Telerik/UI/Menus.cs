@@ -10,14 +10,13 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
 public enum ApplicationMenuStyle { Backstage, Classic }
-
-public partial class PropertyGridContextMenuOpeningEventArgs : CancelEventArgs {
-    public RadMenu Menu { get; set; }
-}
 
 public delegate void PropertyGridContextMenuOpeningEventHandler(object sender, PropertyGridContextMenuOpeningEventArgs e);
 
@@ -131,13 +130,13 @@ public partial class RadMenuContentItem : RadMenuItemBase {
 }
 
 public partial class RadMenuElement : LightVisualElement {
-    public RadMenuElement() { CloseButton = AddPart(new LightVisualElement()); ItemsLayout = AddPart(new LightVisualElement()); MaximizeButton = AddPart(new LightVisualElement()); MenuBorder = AddPart(new BorderPrimitive()); MenuFill = AddPart(new FillPrimitive()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtons = AddPart(new LightVisualElement()); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); LeftColumnBorder = AddPart(new BorderPrimitive()); LeftColumnElement = AddPart(new LightVisualElement()); LeftColumnFill = AddPart(new FillPrimitive()); }
-    public LightVisualElement CloseButton { get; set; }
+    public RadMenuElement() { ItemsLayout = AddPart(new LightVisualElement()); MenuBorder = AddPart(new BorderPrimitive()); MenuFill = AddPart(new FillPrimitive()); SystemButtons = AddPart(new LightVisualElement()); Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); LeftColumnBorder = AddPart(new BorderPrimitive()); LeftColumnElement = AddPart(new LightVisualElement()); LeftColumnFill = AddPart(new FillPrimitive()); }
+    public RadButtonElement CloseButton { get; set; }
     public LightVisualElement ItemsLayout { get; set; }
-    public LightVisualElement MaximizeButton { get; set; }
+    public RadButtonElement MaximizeButton { get; set; }
     public BorderPrimitive MenuBorder { get; set; }
     public FillPrimitive MenuFill { get; set; }
-    public LightVisualElement MinimizeButton { get; set; }
+    public RadButtonElement MinimizeButton { get; set; }
     public LightVisualElement SystemButtons { get; set; }
     public BorderPrimitive Border { get; set; }
     public FillPrimitive Fill { get; set; }
@@ -154,12 +153,14 @@ public partial class RadMenuHeaderItem : RadMenuItemBase {
 public partial class RadMenuHostItem : RadMenuItemBase {
     public RadMenuHostItem(string text0) : this() { this.Text = text0; }
     public RadMenuHostItem() {  }
+    public Control HostedControl { get; }
+    public RadMenuHostItem(Control hostedControl) { this.HostedControl = hostedControl; }
 }
 
 public partial class RadMenuItem : RadMenuItemBase {
     public RadMenuItem(string text0) : this() { this.Text = text0; }
     public RadMenuItem(string text0, string text1) : this() { this.Text = text0; }
-    public RadMenuItem() { Layout = AddPart(new RadMenuLayout()); Shortcuts = new RadItemOwnerCollection(this); }
+    public RadMenuItem() { Layout = AddPart(new RadMenuLayout()); }
     public string AccessibleDescription { get; set; }
     public Padding BorderThickness { get; set; }
     protected virtual bool CanHandleShortcut(ShortcutEventArgs e) => default;
@@ -174,7 +175,7 @@ public partial class RadMenuItem : RadMenuItemBase {
     public RadMenuLayout Layout { get; set; }
     protected virtual void OnClick(EventArgs e) { }
     public object Owner { get; set; }
-    public RadItemOwnerCollection Shortcuts { get; private set; }
+    public RadCollection<RadShortcut> Shortcuts { get; } = new RadCollection<RadShortcut>();
     public TextImageRelation TextImageRelation { get; set; }
     protected virtual Type ThemeEffectiveType => default;
     public Telerik.WinControls.Enumerations.ToggleState ToggleState { get; set; }

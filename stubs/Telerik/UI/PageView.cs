@@ -10,15 +10,18 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
 public enum PageViewMode { Backstage, ExplorerBar, NavigationView, OfficeNavigationBar, Outlook, Stack, Strip }
 
 public partial class RadPageView : RadControl {
-    public RadPageView() { ViewElement = AddPart(new RadPageViewElement()); }
+    public RadPageView() { Pages = new ControlItemCollection<RadPageViewPage>(this); ViewElement = AddPart(new RadPageViewElement()); }
     public event EventHandler PageRemoving;
-    public ControlItemCollection<RadPageViewPage> Pages { get; set; }
+    public ControlItemCollection<RadPageViewPage> Pages { get; private set; }
     public RadPageViewPage SelectedPage { get; set; }
     public RadPageViewElement ViewElement { get; set; }
     public PageViewMode ViewMode { get; set; }
@@ -40,8 +43,9 @@ public partial class RadPageViewExplorerBarElement : RadPageViewStackElement {
 public partial class RadPageViewFooterElement : LightVisualElement {
 }
 
-public partial class RadPageViewItem {
+public partial class RadPageViewItem : LightVisualElement {
     public bool IsSystemItem { get; set; }
+    public bool IsPinned { get; set; }
 }
 
 public partial class RadPageViewItemPage : RadPageViewPage {
@@ -56,9 +60,9 @@ public partial class RadPageViewOutlookElement : RadPageViewStackElement {
 }
 
 public partial class RadPageViewPage : Panel {
-    public RadPageViewPage() { Item = new RadItem(); }
+    public RadPageViewPage() { Item = new RadPageViewItem(); }
     public Image Image { get; set; }
-    public RadItem Item { get; set; }
+    public RadPageViewItem Item { get; set; }
 }
 
 public partial class RadPageViewStackElement : RadPageViewElement {
@@ -82,8 +86,7 @@ public partial class RadPageViewStripElement : RadPageViewElement {
     public LightVisualElement NewItem { get; set; }
 }
 
-public partial class RadPageViewStripGroupItem {
-    public bool IsSystemItem { get; set; }
+public partial class RadPageViewStripGroupItem : RadPageViewItem {
 }
 
 public partial class RadPageViewStripItemContainerElement : LightVisualElement {

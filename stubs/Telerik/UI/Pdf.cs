@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -21,18 +24,18 @@ public partial class RadPdfViewer : RadControl {
     public void ShowThumbnails() { }
 }
 
-public partial class RadPdfViewerContainer : RadControl {
+public partial class RadPdfViewerContainer : LightVisualElement {
 }
 
 public partial class RadPdfViewerElement : LightVisualElement {
 }
 
 public partial class RadPdfViewerNavigator : RadControl {
-    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); PrintButton = AddPart(new LightVisualElement()); Rows = new RadItemOwnerCollection(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); }
+    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); }
     public LightVisualElement CurrentPageTextBox { get; set; }
     public RadPdfViewerNavigatorDefaultStrip DefaultStrip { get; set; }
-    public LightVisualElement PrintButton { get; set; }
-    public RadItemOwnerCollection Rows { get; private set; }
+    public RadButtonElement PrintButton { get; set; }
+    public RadElementOwnerCollection<CommandBarRowElement> Rows { get; private set; }
     public LightVisualElement TotalPagesLabel { get; set; }
     public object ZoomDropDown { get; set; }
 }

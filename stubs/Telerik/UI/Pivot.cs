@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -17,8 +20,7 @@ public partial class PivotCellElement : LightVisualElement {
 }
 
 public partial class PivotFilterDescriptorElement : LightVisualElement {
-    public PivotFilterDescriptorElement() { FilterButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement FilterButton { get; set; }
+    public RadButtonElement FilterButton { get; set; }
 }
 
 public partial class PivotGroupDescriptorElement : LightVisualElement {

@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -19,8 +22,8 @@ public partial class BackstageButtonItem : LightVisualElement {
 }
 
 public partial class BackstageItemsPanelElement : LightVisualElement {
-    public BackstageItemsPanelElement() { BackButtonElement = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this); }
-    public LightVisualElement BackButtonElement { get; set; }
+    public BackstageItemsPanelElement() { Items = new RadItemOwnerCollection(this); }
+    public RadButtonElement BackButtonElement { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
@@ -38,8 +41,8 @@ public partial class RadGalleryDropDown : RadDropDownMenu {
 }
 
 public partial class RadGalleryElement : LightVisualElement {
-    public RadGalleryElement() { DownButton = AddPart(new LightVisualElement()); GalleryPopupElement = AddPart(new RadGalleryPopupElement()); Groups = new RadItemOwnerCollection(this); InRibbonBorder = AddPart(new BorderPrimitive()); InRibbonFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); PopupButton = AddPart(new LightVisualElement()); Tools = new RadItemOwnerCollection(this); UpButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement DownButton { get; set; }
+    public RadGalleryElement() { GalleryPopupElement = AddPart(new RadGalleryPopupElement()); Groups = new RadItemOwnerCollection(this); InRibbonBorder = AddPart(new BorderPrimitive()); InRibbonFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); Tools = new RadItemOwnerCollection(this); }
+    public RadButtonElement DownButton { get; set; }
     public RadGalleryDropDown GalleryDropDown { get; set; }
     public RadGalleryPopupElement GalleryPopupElement { get; set; }
     public RadItemOwnerCollection Groups { get; private set; }
@@ -48,9 +51,9 @@ public partial class RadGalleryElement : LightVisualElement {
     public object ItemSelection { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public RadItemOwnerCollection MaxColumns { get; private set; }
-    public LightVisualElement PopupButton { get; set; }
+    public RadButtonElement PopupButton { get; set; }
     public RadItemOwnerCollection Tools { get; private set; }
-    public LightVisualElement UpButton { get; set; }
+    public RadButtonElement UpButton { get; set; }
 }
 
 public partial class RadGalleryGroupFilter : RadControl {
@@ -113,11 +116,11 @@ public partial class RadRibbonBarButtonGroup : LightVisualElement {
 }
 
 public partial class RadRibbonBarElement : LightVisualElement {
-    public RadRibbonBarElement() { ApplicationButtonElement = AddPart(new RadRibbonBarApplicationButtonElement()); CommandTabs = new RadItemOwnerCollection(this); ExpandButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); MDIbutton = AddPart(new RadRibbonBarMDIbuttonElement()); RibbonCaption = AddPart(new RadRibbonBarRibbonCaptionElement()); ButtonsContainer = AddPart(new LightVisualElement()); CaptionBorder = AddPart(new BorderPrimitive()); CaptionFill = AddPart(new FillPrimitive()); TabStripElement = AddPart(new RadRibbonBarTabStripElement()); }
+    public RadRibbonBarElement() { ApplicationButtonElement = AddPart(new RadRibbonBarApplicationButtonElement()); CommandTabs = new RadItemOwnerCollection(this); MDIbutton = AddPart(new RadRibbonBarMDIbuttonElement()); QuickAccessToolBar = AddPart(new RadQuickAccessToolBar()); RibbonCaption = AddPart(new RadRibbonBarRibbonCaptionElement()); ButtonsContainer = AddPart(new LightVisualElement()); CaptionBorder = AddPart(new BorderPrimitive()); CaptionFill = AddPart(new FillPrimitive()); TabStripElement = AddPart(new RadRibbonBarTabStripElement()); }
     public RadRibbonBarApplicationButtonElement ApplicationButtonElement { get; set; }
     public RadItemOwnerCollection CommandTabs { get; private set; }
-    public LightVisualElement ExpandButton { get; set; }
-    public LightVisualElement HelpButton { get; set; }
+    public RadButtonElement ExpandButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
     public RadRibbonBarMDIbuttonElement MDIbutton { get; set; }
     public RadQuickAccessToolBar QuickAccessToolBar { get; set; }
     public RadRibbonBarRibbonCaptionElement RibbonCaption { get; set; }
@@ -128,7 +131,6 @@ public partial class RadRibbonBarElement : LightVisualElement {
 }
 
 public partial class RadRibbonBarExitButton : LightVisualElement {
-    public RadRibbonBarExitButton() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
@@ -148,14 +150,12 @@ public partial class RadRibbonBarGroupDropDownButtonElement : RadDropDownButtonE
 }
 
 public partial class RadRibbonBarMDIbuttonElement : LightVisualElement {
-    public RadRibbonBarMDIbuttonElement() { CloseButton = AddPart(new LightVisualElement()); MaximizeButton = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement CloseButton { get; set; }
-    public LightVisualElement MaximizeButton { get; set; }
-    public LightVisualElement MinimizeButton { get; set; }
+    public RadButtonElement CloseButton { get; set; }
+    public RadButtonElement MaximizeButton { get; set; }
+    public RadButtonElement MinimizeButton { get; set; }
 }
 
 public partial class RadRibbonBarOptionsButton : LightVisualElement {
-    public RadRibbonBarOptionsButton() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
@@ -167,13 +167,13 @@ public partial class RadRibbonBarRibbonCaptionCaptionLayout : LightVisualElement
 }
 
 public partial class RadRibbonBarRibbonCaptionElement : LightVisualElement {
-    public RadRibbonBarRibbonCaptionElement() { CaptionLayout = AddPart(new RadRibbonBarRibbonCaptionCaptionLayout()); CloseButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); MaximizeButton = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new LightVisualElement()); SystemButtons = new RadItemOwnerCollection(this); }
+    public RadRibbonBarRibbonCaptionElement() { CaptionLayout = AddPart(new RadRibbonBarRibbonCaptionCaptionLayout()); SystemButtons = AddPart(new LightVisualElement()); }
     public RadRibbonBarRibbonCaptionCaptionLayout CaptionLayout { get; set; }
-    public LightVisualElement CloseButton { get; set; }
-    public LightVisualElement HelpButton { get; set; }
-    public LightVisualElement MaximizeButton { get; set; }
-    public LightVisualElement MinimizeButton { get; set; }
-    public RadItemOwnerCollection SystemButtons { get; private set; }
+    public RadButtonElement CloseButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
+    public RadButtonElement MaximizeButton { get; set; }
+    public RadButtonElement MinimizeButton { get; set; }
+    public LightVisualElement SystemButtons { get; set; }
 }
 
 public partial class RadRibbonBarTabStripElement : LightVisualElement {

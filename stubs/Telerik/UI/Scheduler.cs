@@ -10,14 +10,12 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class DayViewAllDayHeader : LightVisualElement {
-    public void GetLeftCornerCell() { }
-    public void GetRightCornerCell() { }
-}
-
 public partial class DayViewHeader : LightVisualElement {
 }
 
@@ -39,18 +37,18 @@ public partial class RadSchedulerNavigator : RadControl {
 }
 
 public partial class RadSchedulerNavigatorElement : LightVisualElement {
-    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); DateSelectorButton = AddPart(new LightVisualElement()); DayViewButton = AddPart(new LightVisualElement()); NavigateBackwardsButton = AddPart(new LightVisualElement()); NavigateForwardsButton = AddPart(new LightVisualElement()); NavigateTodayButton = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
+    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); ShowWeekendCheckBoxPanel = AddPart(new LightVisualElement()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
     public LightVisualElement DateLabel { get; set; }
-    public LightVisualElement DateSelectorButton { get; set; }
-    public LightVisualElement DayViewButton { get; set; }
-    public LightVisualElement NavigateBackwardsButton { get; set; }
-    public LightVisualElement NavigateForwardsButton { get; set; }
-    public LightVisualElement NavigateTodayButton { get; set; }
+    public RadButtonElement DateSelectorButton { get; set; }
+    public RadButtonElement DayViewButton { get; set; }
+    public RadButtonElement NavigateBackwardsButton { get; set; }
+    public RadButtonElement NavigateForwardsButton { get; set; }
+    public RadButtonElement NavigateTodayButton { get; set; }
     public LightVisualElement NavigationPanel { get; set; }
     public BorderPrimitive NavigationPanelBorder { get; set; }
     public FillPrimitive NavigationPanelFill { get; set; }
-    public bool ShowWeekendCheckBox { get; set; }
-    public bool ShowWeekendCheckBoxPanel { get; set; }
+    public RadCheckBoxElement ShowWeekendCheckBox { get; set; }
+    public LightVisualElement ShowWeekendCheckBoxPanel { get; set; }
     public LightVisualElement TimeZoneLabel { get; set; }
     public object TimeZonesDropDown { get; set; }
     public LightVisualElement TimeZonesElementLayout { get; set; }
@@ -79,7 +77,7 @@ public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
 }
 
 public partial class SchedulerDayViewElement : SchedulerViewElement {
-    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new DayViewAllDayHeader()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
+    public SchedulerDayViewElement() { DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
     public DayViewAllDayHeader AllDayHeaderElement { get; set; }
     public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
     public DayViewHeader HeaderElement { get; set; }
@@ -96,13 +94,15 @@ public partial class SchedulerMonthViewElement : SchedulerViewElement {
 }
 
 public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement {
-    public List<SchedulerCellElement> CellElements { get; set; }
+    public List<SchedulerCellElement> CellElements { get; } = new List<SchedulerCellElement>();
 }
 
 public partial class SchedulerTimelineViewElement : SchedulerViewElement {
 }
 
 public partial class SchedulerViewElement : LightVisualElement {
-    public object ForwardNavigator { get; set; }
+    public SchedulerViewElement() { ForwardNavigator = AddPart(new LightVisualElement()); BackwardNavigator = AddPart(new LightVisualElement()); }
+    public LightVisualElement ForwardNavigator { get; set; }
+    public LightVisualElement BackwardNavigator { get; set; }
 }
 }

@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -27,29 +30,29 @@ public partial class RadSplitButton : RadControl {
 }
 
 public partial class RadSplitButtonElement : RadDropDownButtonElement {
-    public RadSplitButtonElement() { ButtonSeparator = AddPart(new LightVisualElement()); DefaultItem = AddPart(new LightVisualElement()); ExpandArrowButton = AddPart(new LightVisualElement()); }
+    public RadSplitButtonElement() { ButtonSeparator = AddPart(new LightVisualElement()); DefaultItem = AddPart(new LightVisualElement()); }
     public Size ArrowButtonMinSize { get; set; }
     public LightVisualElement ButtonSeparator { get; set; }
     public LightVisualElement DefaultItem { get; set; }
     public RadDirection DropDownDirection { get; set; }
-    public LightVisualElement ExpandArrowButton { get; set; }
+    public bool ExpandArrowButton { get; set; }
     public TextImageRelation TextImageRelation { get; set; }
 }
 
 public partial class RadSplitContainer : SplitPanel {
     public RadSplitContainer(Orientation arg0) : this() {  }
-    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); }
+    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); SplitPanels = new ControlItemCollection<SplitPanel>(this); }
     public bool IsCleanUpTarget { get; set; }
     public Orientation Orientation { get; set; }
     public LightVisualElement SplitContainerElement { get; set; }
-    public ControlItemCollection<SplitPanel> SplitPanels { get; set; }
+    public ControlItemCollection<SplitPanel> SplitPanels { get; private set; }
     public int SplitterWidth { get; set; }
-    public RadCollection<SplitterElement> Splitters { get; set; }
+    public RadCollection<SplitterElement> Splitters { get; } = new RadCollection<SplitterElement>();
 }
 
 public partial class SplitPanel : RadControl {
-    public SplitPanel() { SizeInfo = AddPart(new SplitPanelSizeInfoElement()); SplitPanelElement = AddPart(new SplitPanelElement()); }
-    public SplitPanelSizeInfoElement SizeInfo { get; set; }
+    public SplitPanel() { SplitPanelElement = AddPart(new SplitPanelElement()); }
+    public SplitPanelSizeInfo SizeInfo { get; set; }
     public SplitPanelElement SplitPanelElement { get; set; }
 }
 
@@ -57,18 +60,6 @@ public partial class SplitPanelElement : LightVisualElement {
     public SplitPanelElement() { Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); }
     public BorderPrimitive Border { get; set; }
     public FillPrimitive Fill { get; set; }
-}
-
-public partial class SplitPanelSizeInfoAbsoluteSizeElement : LightVisualElement {
-    public int Height { get; set; }
-}
-
-public partial class SplitPanelSizeInfoElement : LightVisualElement {
-    public SplitPanelSizeInfoElement() { AbsoluteSize = AddPart(new SplitPanelSizeInfoAbsoluteSizeElement()); }
-    public SplitPanelSizeInfoAbsoluteSizeElement AbsoluteSize { get; set; }
-    public object AutoSizeScale { get; set; }
-    public int SizeMode { get; set; }
-    public object SplitterCorrection { get; set; }
 }
 
 public partial class SplitterElement : LightVisualElement {

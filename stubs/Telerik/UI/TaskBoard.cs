@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -19,11 +22,11 @@ public partial class RadTaskBoard : RadControl {
 }
 
 public partial class RadTaskBoardColumnElement : LightVisualElement {
-    public RadTaskBoardColumnElement() { AddTaskCardButton = AddPart(new LightVisualElement()); HeaderElement = AddPart(new RadTaskBoardColumnHeaderElement()); TaskCardCollection = new RadItemOwnerCollection(this); TaskCardsLayout = AddPart(new LightVisualElement()); }
-    public LightVisualElement AddTaskCardButton { get; set; }
+    public RadTaskBoardColumnElement() { HeaderElement = AddPart(new RadTaskBoardColumnHeaderElement()); ScrollBar = AddPart(new RadScrollBarElement()); TaskCardCollection = new RadItemOwnerCollection(this); TaskCardsLayout = AddPart(new LightVisualElement()); }
+    public RadButtonElement AddTaskCardButton { get; set; }
     public RadTaskBoardColumnHeaderElement HeaderElement { get; set; }
     public bool IsCollapsed { get; set; }
-    public RadScrollBar ScrollBar { get; set; }
+    public RadScrollBarElement ScrollBar { get; set; }
     public object Subtitle { get; set; }
     public RadItemOwnerCollection TaskCardCollection { get; private set; }
     public LightVisualElement TaskCardsLayout { get; set; }
@@ -31,8 +34,8 @@ public partial class RadTaskBoardColumnElement : LightVisualElement {
 }
 
 public partial class RadTaskBoardColumnHeaderElement : LightVisualElement {
-    public RadTaskBoardColumnHeaderElement() { CollapseButton = AddPart(new LightVisualElement()); SubTitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement CollapseButton { get; set; }
+    public RadTaskBoardColumnHeaderElement() { SubTitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public RadButtonElement CollapseButton { get; set; }
     public bool IsHighlighted { get; set; }
     public LightVisualElement SubTitleElement { get; set; }
     public LightVisualElement TitleElement { get; set; }
@@ -48,17 +51,17 @@ public partial class RadTaskCardAccentSettingsElement : LightVisualElement {
 }
 
 public partial class RadTaskCardElement : LightVisualElement {
-    public RadTaskCardElement() { AccentSettings = AddPart(new RadTaskCardAccentSettingsElement()); DescriptionElement = AddPart(new LightVisualElement()); SubTasks = new RadItemOwnerCollection(this); SubTasksElement = AddPart(new LightVisualElement()); TagElements = new RadItemOwnerCollection(this); TitleElement = AddPart(new LightVisualElement()); UserElements = new RadItemOwnerCollection(this); Users = new RadItemOwnerCollection(this); }
+    public RadTaskCardElement() { AccentSettings = AddPart(new RadTaskCardAccentSettingsElement()); DescriptionElement = AddPart(new LightVisualElement()); SubTasksElement = AddPart(new LightVisualElement()); TagElements = new RadItemOwnerCollection(this); TitleElement = AddPart(new LightVisualElement()); UserElements = new RadItemOwnerCollection(this); }
     public RadTaskCardAccentSettingsElement AccentSettings { get; set; }
     public LightVisualElement DescriptionElement { get; set; }
     public string DescriptionText { get; set; }
-    public RadItemOwnerCollection SubTasks { get; private set; }
+    public RadCollection<SubTask> SubTasks { get; } = new RadCollection<SubTask>();
     public LightVisualElement SubTasksElement { get; set; }
     public RadItemOwnerCollection TagElements { get; private set; }
     public LightVisualElement TitleElement { get; set; }
     public string TitleText { get; set; }
     public RadItemOwnerCollection UserElements { get; private set; }
-    public RadItemOwnerCollection Users { get; private set; }
+    public RadCollection<UserInfo> Users { get; } = new RadCollection<UserInfo>();
 }
 
 public partial class RadTaskCardTagElement : LightVisualElement {

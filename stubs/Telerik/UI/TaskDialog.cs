@@ -10,53 +10,52 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class RadTaskDialogButton : RadControl {
+public partial class RadTaskDialogButton : RadButtonElement {
     public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() {  }
     public RadTaskDialogButton() {  }
     public static RadTaskDialogButton Cancel { get; set; }
     public static RadTaskDialogButton OK { get; set; }
 }
 
-public partial class RadTaskDialogCommandLinkButton : RadControl {
+public partial class RadTaskDialogCommandLinkButton : RadButtonElement {
     public RadTaskDialogCommandLinkButton(string text0, string text1, bool flag2, bool flag3) : this() {  }
     public RadTaskDialogCommandLinkButton() {  }
 }
 
 public partial class RadTaskDialogControl : RadControl {
-    public RadTaskDialogControl() { TaskDialogControlElement = AddPart(new LightVisualElement()); }
+    public RadTaskDialogControl() { Page = AddPart(new RadTaskDialogPage()); TaskDialogControlElement = AddPart(new LightVisualElement()); }
     public RadTaskDialogPage Page { get; set; }
     public LightVisualElement TaskDialogControlElement { get; set; }
 }
 
-public partial class RadTaskDialogExpanderPosition : RadControl {
-}
-
-public partial class RadTaskDialogPage {
-    public RadTaskDialogPage() { BottomLayout = new RadTaskDialogPageBottomLayout(); CommandArea = new LightVisualElement(); ContentArea = new RadTaskDialogPageContentAreaElement(); Expander = new RadTaskDialogPageExpanderElement(); HeaderLayout = new RadTaskDialogPageHeaderLayout(); Verification = new LightVisualElement(); }
+public partial class RadTaskDialogPage : LightVisualElement {
+    public RadTaskDialogPage() { BottomLayout = AddPart(new RadTaskDialogPageBottomLayout()); CommandArea = AddPart(new LightVisualElement()); ContentArea = AddPart(new RadTaskDialogPageContentAreaElement()); Expander = AddPart(new RadTaskDialogPageExpanderElement()); HeaderLayout = AddPart(new RadTaskDialogPageHeaderLayout()); Icon = AddPart(new LightVisualElement()); ProgressBar = AddPart(new RadTaskDialogProgressBar()); Verification = AddPart(new LightVisualElement()); }
     public RadTaskDialogPageBottomLayout BottomLayout { get; set; }
     public LightVisualElement CommandArea { get; set; }
-    public RadCollection<RadTaskDialogButton> CommandAreaButtons { get; set; }
+    public RadCollection<RadTaskDialogButton> CommandAreaButtons { get; } = new RadCollection<RadTaskDialogButton>();
     public RadTaskDialogPageContentAreaElement ContentArea { get; set; }
-    public RadCollection<RadTaskDialogCommandLinkButton> ContentAreaButtons { get; set; }
+    public RadCollection<RadTaskDialogCommandLinkButton> ContentAreaButtons { get; } = new RadCollection<RadTaskDialogCommandLinkButton>();
     public RadTaskDialogPageExpanderElement Expander { get; set; }
     public string Footnote { get; set; }
     public RadTaskDialogPageHeaderLayout HeaderLayout { get; set; }
     public string Heading { get; set; }
-    public Image Icon { get; set; }
-    public RadProgressBar ProgressBar { get; set; }
-    public RadCollection<RadTaskDialogRadioButton> RadioButtons { get; set; }
-    public string Text { get; set; }
+    public LightVisualElement Icon { get; set; }
+    public RadTaskDialogProgressBar ProgressBar { get; set; }
+    public RadCollection<RadTaskDialogRadioButton> RadioButtons { get; } = new RadCollection<RadTaskDialogRadioButton>();
     public LightVisualElement Verification { get; set; }
 }
 
 public partial class RadTaskDialogPageBottomLayout : LightVisualElement {
-    public RadTaskDialogPageBottomLayout() { DescriptionSeparator = AddPart(new LightVisualElement()); FootnoteSeparator = AddPart(new LightVisualElement()); }
-    public string Description { get; set; }
+    public RadTaskDialogPageBottomLayout() { Description = AddPart(new LightVisualElement()); DescriptionSeparator = AddPart(new LightVisualElement()); Footnote = AddPart(new LightVisualElement()); FootnoteSeparator = AddPart(new LightVisualElement()); }
+    public LightVisualElement Description { get; set; }
     public LightVisualElement DescriptionSeparator { get; set; }
-    public string Footnote { get; set; }
+    public LightVisualElement Footnote { get; set; }
     public LightVisualElement FootnoteSeparator { get; set; }
 }
 
@@ -67,6 +66,7 @@ public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
 
 public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
     public object Expanded { get; set; }
+    public RadTaskDialogExpanderPosition Position { get; set; }
 }
 
 public partial class RadTaskDialogPageHeaderLayout : LightVisualElement {
@@ -82,14 +82,16 @@ public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisu
 }
 
 public partial class RadTaskDialogProgressBar : LightVisualElement {
-    public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); }
+    public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); ProgressBarElement = AddPart(new RadProgressBarElement()); }
     public object State { get; set; }
     public RadWaitingBarElement WaitingBarElement { get; set; }
+    public RadProgressBarElement ProgressBarElement { get; set; }
+    public int Value { get; set; }
 }
 
-public partial class RadTaskDialogRadioButton : RadControl {
+public partial class RadTaskDialogRadioButton : RadRadioButtonElement {
     public RadTaskDialogRadioButton(string text0) : this() {  }
     public RadTaskDialogRadioButton() {  }
-    public event EventHandler ToggleStateChanged;
+    public bool IsChecked { get; set; }
 }
 }

@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -39,12 +42,12 @@ public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualE
 }
 
 public partial class RadTrackBarElement : LightVisualElement {
-    public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new LightVisualElement()); RightButton = AddPart(new LightVisualElement()); }
+    public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); }
     public LightVisualElement DrawBackgroundImage { get; set; }
     public Color ImageTransparentColor { get; set; }
     public RadTrackBarBodyElement BodyElement { get; set; }
-    public LightVisualElement LeftButton { get; set; }
-    public LightVisualElement RightButton { get; set; }
+    public RadButtonElement LeftButton { get; set; }
+    public RadButtonElement RightButton { get; set; }
 }
 
 public partial class TrackBarIndicatorElement : LightVisualElement {

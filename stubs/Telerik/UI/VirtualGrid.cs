@@ -10,6 +10,9 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
@@ -42,9 +45,8 @@ public partial class RadVirtualGridTableElement : LightVisualElement {
 }
 
 public partial class RadVirtualGridTableViewElement : LightVisualElement {
-    public RadVirtualGridTableViewElement() { ScrollableRows = new RadItemOwnerCollection(this); TopPinnedRows = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection ScrollableRows { get; private set; }
-    public RadItemOwnerCollection TopPinnedRows { get; private set; }
+    public VirtualGridScrollableRowsElement ScrollableRows { get; set; }
+    public VirtualGridPinnedRowsElement TopPinnedRows { get; set; }
 }
 
 public partial class VirtualGridCellElement : LightVisualElement {
@@ -60,8 +62,7 @@ public partial class VirtualGridCellValueNeededEventArgs : System.EventArgs {
 public delegate void VirtualGridCellValueNeededEventHandler(object sender, VirtualGridCellValueNeededEventArgs e);
 
 public partial class VirtualGridFilterCellElement : LightVisualElement {
-    public VirtualGridFilterCellElement() { FilterButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement FilterButton { get; set; }
+    public RadButtonElement FilterButton { get; set; }
     public string FilterOperatorText { get; set; }
 }
 

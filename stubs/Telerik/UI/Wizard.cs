@@ -10,14 +10,17 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.Enumerations;
 using Telerik.Charting;
 using Telerik.WinControls.UI.ConversationalUI;
+using Telerik.WinControls.UI.Sparkline;
+using Telerik.WinControls.UI.TaskBoard;
+using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
 public partial class RadWizard : RadControl {
-    public RadWizard() { WizardElement = AddPart(new RadWizardElement()); }
+    public RadWizard() { SelectedPage = AddPart(new WizardWelcomePage()); WizardElement = AddPart(new RadWizardElement()); }
     public bool EnableAeroStyle { get; set; }
     public WizardMode Mode { get; set; }
-    public RadCollection<WizardPage> Pages { get; set; }
+    public RadCollection<WizardPage> Pages { get; } = new RadCollection<WizardPage>();
     public WizardWelcomePage SelectedPage { get; set; }
     public RadWizardElement WizardElement { get; set; }
 }
@@ -28,11 +31,10 @@ public partial class RadWizardElement : LightVisualElement {
 }
 
 public partial class RadWizardViewCommandAreaElement : LightVisualElement {
-    public RadWizardViewCommandAreaElement() { CancelButton = AddPart(new LightVisualElement()); FinishButton = AddPart(new LightVisualElement()); HelpButton = AddPart(new LightVisualElement()); NextButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement CancelButton { get; set; }
-    public LightVisualElement FinishButton { get; set; }
-    public LightVisualElement HelpButton { get; set; }
-    public LightVisualElement NextButton { get; set; }
+    public RadButtonElement CancelButton { get; set; }
+    public RadButtonElement FinishButton { get; set; }
+    public RadButtonElement HelpButton { get; set; }
+    public RadButtonElement NextButton { get; set; }
 }
 
 public partial class RadWizardViewElement : LightVisualElement {
@@ -51,8 +53,7 @@ public partial class RadWizardViewPageHeaderElement : LightVisualElement {
 }
 
 public partial class Wizard97CommandArea : RadWizardViewCommandAreaElement {
-    public Wizard97CommandArea() { BackButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement BackButton { get; set; }
+    public RadButtonElement BackButton { get; set; }
 }
 
 public partial class Wizard97View : RadWizardViewElement {
@@ -64,8 +65,7 @@ public partial class WizardAeroView : RadWizardViewElement {
 }
 
 public partial class WizardAeroViewTopElement : LightVisualElement {
-    public WizardAeroViewTopElement() { BackButton = AddPart(new LightVisualElement()); }
-    public LightVisualElement BackButton { get; set; }
+    public RadButtonElement BackButton { get; set; }
 }
 
 public partial class WizardCompletionPage : WizardPage {
@@ -73,7 +73,7 @@ public partial class WizardCompletionPage : WizardPage {
 
 public enum WizardMode { Aero, Wizard97 }
 
-public partial class WizardPage {
+public partial class WizardPage : LightVisualElement {
     public Panel ContentArea { get; set; }
 }
 

@@ -47,6 +47,36 @@ namespace Telerik.WinControls.UI
         public string[] Values { get; }
 
         public string Text { get; set; }
+
+        public ListViewDataItemGroup Group { get; set; }
+    }
+
+    public partial class StepProgressItemCollection : RadCollection<StepProgressItem>
+    {
+        public StepProgressItem Last => this.Count > 0 ? this[this.Count - 1] : null;
+    }
+
+    /// <summary>Elements kept in a typed list that also puts them under the owner element.</summary>
+    public partial class RadElementOwnerCollection<T> : RadCollection<T> where T : RadElement
+    {
+        private readonly RadElement owner;
+
+        public RadElementOwnerCollection(RadElement owner)
+        {
+            this.owner = owner;
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            this.owner.Children.Add(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this.owner.Children.Remove(this[index]);
+            base.RemoveItem(index);
+        }
     }
 
     /// <summary>Controls kept in a control's child list as they are added (split panels, pages).</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the library's element-tree plumbing: helpers the Telerik.WinControls.UI stand-in
 // uses to give controls and elements their child elements.
 using System.Windows.Forms;
+using Telerik.WinControls.UI;
 
 namespace Telerik.WinControls
 {
@@ -12,6 +13,26 @@ namespace Telerik.WinControls
             this.Children.Add(element);
             return element;
         }
+
+        /// <summary>The child at an index, as designer code reaches into a tree.</summary>
+        public RadElement GetChildAt(int index)
+        {
+            return this.Children[index];
+        }
+    }
+
+    public partial class RadItem
+    {
+        private ItemStateManagerBase stateManager;
+
+        public string ToolTipText { get; set; }
+
+        /// <summary>The visual states the item can be in; made on first use.</summary>
+        public ItemStateManagerBase StateManager
+        {
+            get { return this.stateManager ?? (this.stateManager = new ItemStateManagerBase()); }
+            set { this.stateManager = value; }
+        }
     }
 
     public partial class RadControl
@@ -21,6 +42,12 @@ namespace Telerik.WinControls
         {
             this.RootElement.Children.Add(element);
             return element;
+        }
+
+        /// <summary>The root element's child at an index, as designer code reaches into a tree.</summary>
+        public RadElement GetChildAt(int index)
+        {
+            return this.RootElement.Children[index];
         }
     }
 }

@@ -1,0 +1,330 @@
+// Stand-in for the button family of Telerik.WinControls.UI: button, toggle, check box, radio and
+// repeat buttons and their elements. Each element holds a fill, a layout with text and image, and
+// a border, in that order (designer code reaches them by index); toggling raises the state events.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.Layouts;
+using Telerik.WinControls.Primitives;
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadButtonItem : LightVisualElement
+    {
+        public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
+    }
+
+    public partial class RadButtonElement : RadButtonItem
+    {
+        public RadButtonElement()
+        {
+            this.ButtonFillElement = this.AddPart(new FillPrimitive());
+            this.LayoutPanel = this.AddPart(new DockLayoutPanel());
+            this.ImageAndTextLayout = this.LayoutPanel.AddPart(new ImageAndTextLayoutPanel());
+            this.TextElement = this.ImageAndTextLayout.AddPart(new TextPrimitive());
+            this.ImagePrimitive = this.ImageAndTextLayout.AddPart(new ImagePrimitive());
+            this.BorderElement = this.AddPart(new BorderPrimitive());
+        }
+
+        public RadButtonElement(string text) : this()
+        {
+            this.Text = text;
+        }
+
+        public FillPrimitive ButtonFillElement { get; }
+
+        /// <summary>Holds the text and image layout, and a check mark where the button has one.</summary>
+        public DockLayoutPanel LayoutPanel { get; }
+
+        public ImageAndTextLayoutPanel ImageAndTextLayout { get; }
+
+        public TextPrimitive TextElement { get; }
+
+        public ImagePrimitive ImagePrimitive { get; }
+
+        public BorderPrimitive BorderElement { get; }
+
+        public string CustomFont { get; set; }
+
+        public bool EnableFocusBorder { get; set; }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+                this.TextElement.Text = value;
+            }
+        }
+    }
+
+    /// <summary>The arrow part of a drop-down button: a button with an arrow.</summary>
+    public partial class RadArrowButtonElement : RadButtonElement
+    {
+        public RadArrowButtonElement()
+        {
+            this.Arrow = this.LayoutPanel.AddPart(new ArrowPrimitive());
+        }
+
+        public ArrowPrimitive Arrow { get; }
+
+        public FillPrimitive Fill => this.ButtonFillElement;
+
+        public BorderPrimitive Border => this.BorderElement;
+
+        public TextPrimitive TextPrimitive => this.TextElement;
+    }
+
+    public partial class RadToggleButtonElement : RadButtonElement
+    {
+        private ToggleState toggleState;
+
+        public event StateChangingEventHandler ToggleStateChanging;
+
+        public event StateChangedEventHandler ToggleStateChanged;
+
+        /// <summary>Setting a new state asks ToggleStateChanging (which may cancel), then raises ToggleStateChanged.</summary>
+        public ToggleState ToggleState
+        {
+            get { return this.toggleState; }
+            set
+            {
+                if (value == this.toggleState)
+                {
+                    return;
+                }
+
+                StateChangingEventArgs changing = new StateChangingEventArgs(this.toggleState, value);
+                this.ToggleStateChanging?.Invoke(this, changing);
+                if (changing.Cancel)
+                {
+                    return;
+                }
+
+                this.toggleState = value;
+                this.ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(value));
+            }
+        }
+
+        public bool IsThreeState { get; set; }
+
+        /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            this.ToggleState = this.toggleState == ToggleState.Off ? ToggleState.On
+                : this.toggleState == ToggleState.On && this.IsThreeState ? ToggleState.Indeterminate : ToggleState.Off;
+            base.OnClick(e);
+        }
+    }
+
+    public partial class RadCheckBoxElement : RadToggleButtonElement
+    {
+        public RadCheckBoxElement()
+        {
+            this.CheckMarkPrimitive = this.LayoutPanel.AddPart(new RadCheckmark());
+        }
+
+        public RadCheckmark CheckMarkPrimitive { get; }
+    }
+
+    public partial class RadRadioButtonElement : RadToggleButtonElement
+    {
+        public RadRadioButtonElement()
+        {
+            this.RadioMark = this.LayoutPanel.AddPart(new RadRadiomark());
+        }
+
+        public RadRadiomark RadioMark { get; }
+
+        /// <summary>A radio button only turns itself on.</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            this.ToggleState = ToggleState.On;
+        }
+    }
+
+    public partial class StateChangedEventArgs : EventArgs
+    {
+        public StateChangedEventArgs(ToggleState toggleState)
+        {
+            this.ToggleState = toggleState;
+        }
+
+        public ToggleState ToggleState { get; }
+    }
+
+    public partial class StateChangingEventArgs : CancelEventArgs
+    {
+        public StateChangingEventArgs(ToggleState oldValue, ToggleState newValue)
+        {
+            this.OldValue = oldValue;
+            this.NewValue = newValue;
+        }
+
+        public ToggleState OldValue { get; }
+
+        public ToggleState NewValue { get; }
+    }
+
+    public delegate void StateChangingEventHandler(object sender, StateChangingEventArgs e);
+
+    public delegate void StateChangedEventHandler(object sender, StateChangedEventArgs e);
+
+    /// <summary>A control showing one button element; its text, image and layout go to the element.</summary>
+    public partial class RadButtonBase : RadControl
+    {
+        public RadButtonBase()
+        {
+            this.ButtonElement = this.AddPart(this.CreateButtonElement());
+            this.ButtonElement.Click += (s, e) => this.OnClick(e);
+        }
+
+        public RadButtonElement ButtonElement { get; }
+
+        public Image Image
+        {
+            get { return this.ButtonElement.Image; }
+            set { this.ButtonElement.Image = value; }
+        }
+
+        public ContentAlignment ImageAlignment
+        {
+            get { return this.ButtonElement.ImageAlignment; }
+            set { this.ButtonElement.ImageAlignment = value; }
+        }
+
+        public ContentAlignment TextAlignment
+        {
+            get { return this.ButtonElement.TextAlignment; }
+            set { this.ButtonElement.TextAlignment = value; }
+        }
+
+        public TextImageRelation TextImageRelation
+        {
+            get { return this.ButtonElement.TextImageRelation; }
+            set { this.ButtonElement.TextImageRelation = value; }
+        }
+
+        public DisplayStyle DisplayStyle
+        {
+            get { return this.ButtonElement.DisplayStyle; }
+            set { this.ButtonElement.DisplayStyle = value; }
+        }
+
+        public ImageList ImageList { get; set; }
+
+        public ImageList SmallImageList { get; set; }
+
+        protected virtual RadButtonElement CreateButtonElement() => new RadButtonElement();
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            this.ButtonElement.Text = this.Text;
+            base.OnTextChanged(e);
+        }
+    }
+
+    public partial class RadButton : RadButtonBase, IButtonControl
+    {
+        public DialogResult DialogResult { get; set; }
+
+        public void NotifyDefault(bool value)
+        {
+        }
+
+        public void PerformClick()
+        {
+            this.OnClick(EventArgs.Empty);
+        }
+    }
+
+    public partial class RadRepeatButton : RadButtonBase
+    {
+        public new RadRepeatButtonElement ButtonElement => (RadRepeatButtonElement)base.ButtonElement;
+
+        protected override RadButtonElement CreateButtonElement() => new RadRepeatButtonElement();
+    }
+
+    /// <summary>A button keeping an on/off (or indeterminate) state; the state lives on its element.</summary>
+    public partial class RadToggleButton : RadButtonBase
+    {
+        public event StateChangedEventHandler ToggleStateChanged
+        {
+            add { this.ButtonElement.ToggleStateChanged += value; }
+            remove { this.ButtonElement.ToggleStateChanged -= value; }
+        }
+
+        public event StateChangingEventHandler ToggleStateChanging
+        {
+            add { this.ButtonElement.ToggleStateChanging += value; }
+            remove { this.ButtonElement.ToggleStateChanging -= value; }
+        }
+
+        public new RadToggleButtonElement ButtonElement => (RadToggleButtonElement)base.ButtonElement;
+
+        public ToggleState ToggleState
+        {
+            get { return this.ButtonElement.ToggleState; }
+            set { this.ButtonElement.ToggleState = value; }
+        }
+
+        public bool IsChecked
+        {
+            get { return this.ToggleState == ToggleState.On; }
+            set { this.ToggleState = value ? ToggleState.On : ToggleState.Off; }
+        }
+
+        protected override RadButtonElement CreateButtonElement() => new RadToggleButtonElement();
+    }
+
+    /// <summary>A check box; CheckState follows the toggle state and raises CheckStateChanged.</summary>
+    public partial class RadCheckBox : RadToggleButton
+    {
+        public RadCheckBox()
+        {
+            this.ButtonElement.ToggleStateChanged += (s, e) => this.CheckStateChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        public event EventHandler CheckStateChanged;
+
+        public new RadCheckBoxElement ButtonElement => (RadCheckBoxElement)base.ButtonElement;
+
+        public bool IsThreeState
+        {
+            get { return this.ButtonElement.IsThreeState; }
+            set { this.ButtonElement.IsThreeState = value; }
+        }
+
+        public bool Checked
+        {
+            get { return this.IsChecked; }
+            set { this.IsChecked = value; }
+        }
+
+        public CheckState CheckState
+        {
+            get { return this.ToggleState == ToggleState.On ? CheckState.Checked : this.ToggleState == ToggleState.Indeterminate ? CheckState.Indeterminate : CheckState.Unchecked; }
+            set { this.ToggleState = value == CheckState.Checked ? ToggleState.On : value == CheckState.Indeterminate ? ToggleState.Indeterminate : ToggleState.Off; }
+        }
+
+        public ContentAlignment CheckAlignment { get; set; }
+
+        protected override RadButtonElement CreateButtonElement() => new RadCheckBoxElement();
+    }
+
+    public partial class RadRadioButton : RadToggleButton
+    {
+        public new RadRadioButtonElement ButtonElement => (RadRadioButtonElement)base.ButtonElement;
+
+        public bool TextWrap
+        {
+            get { return this.ButtonElement.TextElement.TextWrap; }
+            set { this.ButtonElement.TextElement.TextWrap = value; }
+        }
+
+        protected override RadButtonElement CreateButtonElement() => new RadRadioButtonElement();
+    }
+}
