@@ -133,7 +133,7 @@ namespace VisualStyleBuilder.Design
             destinationTheme.MergeRepositories();
             this.MergeStates(sourceTheme);
 
-            VSBApplication.Instance.DispatchMessage(new VsbMessage(CommandID.ThemeReset, null, this));
+            VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ThemeReload, null, this));
             VSBApplication.Instance.StorageManager.SaveAsPackage = true;
             VSBApplication.Instance.StorageManager.ThemeModified = false;
 
@@ -143,7 +143,7 @@ namespace VisualStyleBuilder.Design
             ThemeResolutionService.ResumeThemeChange(true);
             VSBApplication.Instance.StorageManager.LoadMode = ThemeLoadMode.Package;
             VSBApplication.Instance.StorageManager.LastFolder = folder;
-            VSBApplication.Instance.DispatchMessage(new VsbMessage(CommandID.LoadCompleted, null, this));
+            VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.LoadCompleted, null, this));
         }
 
         private void MergeStates(VsbTheme theme)

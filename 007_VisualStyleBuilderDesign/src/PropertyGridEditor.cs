@@ -54,7 +54,7 @@ namespace VisualStyleBuilder.Design
                 // shows as a value of its own.
                 if (valueSource != ValueSource.Style)
                 {
-                    RadElement e1 = desciptor.Owner.Element;
+                    RadObject e1 = desciptor.Owner.Element;
                     desciptor.SetValue(e1, desciptor.GetValue(e1));
                 }
                 else

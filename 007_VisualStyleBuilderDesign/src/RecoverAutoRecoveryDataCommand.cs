@@ -52,7 +52,7 @@ namespace VisualStyleBuilder.Design
                 // The load mode and the load-completed message follow the package load, so any
                 // listeners see a state that is already loaded.
                 VSBApplication.Instance.StorageManager.LoadMode = ThemeLoadMode.Package;
-                VSBApplication.Instance.DispatchMessage(new VsbMessage(CommandID.LoadCompleted, null, this));
+                VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.LoadCompleted, null, this));
 
                 return true;
             }
@@ -98,7 +98,7 @@ namespace VisualStyleBuilder.Design
             destinationTheme.MergeRepositories();
             MergeStates(sourceTheme);
 
-            VSBApplication.Instance.DispatchMessage(new VsbMessage(CommandID.ThemeReset, null, this));
+            VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ThemeReload, null, this));
             VSBApplication.Instance.StorageManager.SaveAsPackage = true;
             // A freshly recovered theme counts as unmodified until the user edits it.
             VSBApplication.Instance.StorageManager.ThemeModified = false;

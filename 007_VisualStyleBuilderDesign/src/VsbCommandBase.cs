@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using VisualStyleBuilder.Core;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
 using System.Windows.Forms;

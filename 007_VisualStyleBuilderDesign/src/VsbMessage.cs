@@ -1,6 +1,6 @@
 namespace VisualStyleBuilder.Design
 {
-    public class VsbMessage
+    public partial class VsbMessage
     {
         private int id;
         private object data;

@@ -148,6 +148,21 @@ namespace VisualStyleBuilder.Design
         /// <summary>
         /// Dispatched when the theme style items are pasted from the clipboard.
         /// </summary>
-        ItemStylesPasted
+        ItemStylesPasted,
+        // Ids named only by other spellings of the message set (MessageIds.cs).
+        BeforeLoadTheme,
+        ItemReset,
+        RepositoryReset,
+        RefreshItemState,
+        StateSelectedChanged,
+        ClearRepositoryItem,
+        ItemRenamed,
+        ItemChanged,
+        StateSelectionChanged,
+        CommandExecuted,
+        ThemeReload,
+        ThemedControlLoaded,
+        PreviewRefresh,
+        ElementStateChanged
     }
 }

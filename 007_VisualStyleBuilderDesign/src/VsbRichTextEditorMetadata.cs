@@ -14,7 +14,7 @@ namespace VisualStyleBuilder.Design
     /// Theme-builder metadata for RadRichTextEditor, with the page and header/footer areas styled
     /// apart from the editor element.
     /// </summary>
-    public class VsbRichTextEditorMetadata : VsbGenericControlMetadata<RadRichTextEditor>
+    internal class VsbRichTextEditorMetadata : VsbGenericControlMetadata<RadRichTextEditor>
     {
 
         public VsbRichTextEditorMetadata() : base("RadRichTextEditor")

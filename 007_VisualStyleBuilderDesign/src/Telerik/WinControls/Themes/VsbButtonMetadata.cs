@@ -1,5 +1,6 @@
 using System;
 using Telerik.WinControls.UI;
+using VisualStyleBuilder.Design;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls;
 

@@ -1,0 +1,44 @@
+using System;
+
+namespace Telerik.WinControls.Themes
+{
+    /// <summary>
+    /// A context action of a metadata node: its caption, the callback run on click and an optional
+    /// initializer that sets the menu item's checked/enabled state before it is shown.
+    /// </summary>
+    public class VsbMetadataAction
+    {
+        public ActionExecutionProperties ExecutionProperties;
+
+        public VsbMetadataAction(string displayName, EventHandler<MetadataActionEventArgs> actionCallback, EventHandler<MetadataActionEventArgs> uiInitializer)
+        {
+            this.DisplayName = displayName;
+            this.ActionCallback = actionCallback;
+            this.UIInitializer = uiInitializer;
+        }
+
+        public string DisplayName { get; set; }
+
+        public EventHandler<MetadataActionEventArgs> ActionCallback { get; set; }
+
+        public EventHandler<MetadataActionEventArgs> UIInitializer { get; set; }
+
+        public object Tag { get; set; }
+    }
+
+    /// <summary>
+    /// Arguments of a metadata action: the menu item's UI state and the metadata acted on.
+    /// </summary>
+    public class MetadataActionEventArgs : EventArgs
+    {
+        public MetadataActionEventArgs(UIProperties uiProperties, VsbElementMetadata elementMetadata)
+        {
+            this.UIProperties = uiProperties;
+            this.ElementMetadata = elementMetadata;
+        }
+
+        public UIProperties UIProperties { get; private set; }
+
+        public VsbElementMetadata ElementMetadata { get; private set; }
+    }
+}
