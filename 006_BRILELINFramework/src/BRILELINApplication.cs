@@ -138,7 +138,14 @@ namespace BRILELIN.Framework
                 return false;
             }
 
-            if (InitializeCompleted != null) InitializeCompleted();
+            try
+            {
+                if (InitializeCompleted != null) InitializeCompleted();
+            }
+            catch (Exception ex)
+            {
+                ErrorLogWrite("InitializeCompleted", ex);
+            }
             return true;
         }
 

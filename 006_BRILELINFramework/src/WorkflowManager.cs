@@ -68,7 +68,9 @@ namespace BRILELIN.Framework
                 if (newDomain != null)
                     throw new Exception("Cannot create domain because domain already created.");
                 
-                newDomain = AppDomain.CreateDomain("CusLibDomain");
+                // With this domain's setup, so the child loads from the same application folder
+                // (Mono otherwise starts it from the default domain's folder).
+                newDomain = AppDomain.CreateDomain("CusLibDomain", null, AppDomain.CurrentDomain.SetupInformation);
                 // Library names are passed without an extension. For example, "Foo" becomes
                 // "Foo.dll".
                 newDomain.SetData("cusLibFiles", cusLibFiles.ToList().ConvertAll(a => string.Format("{0}.dll", a)).ToArray());
@@ -408,6 +410,9 @@ namespace BRILELIN.Framework
             {
                 wfMgr.StopServer();
                 wfMgr.RemoveDomain();
+                // The channel is process-wide: the finalizer's Terminate must not stop a newer
+                // manager's server.
+                wfMgr = null;
             }
 
             stopThread();

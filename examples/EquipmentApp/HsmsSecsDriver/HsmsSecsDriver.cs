@@ -86,7 +86,7 @@ namespace EquipmentApp.Drivers
 
         private void received(string name, SecsMessage msg)
         {
-            log(eLogLevel.Info, string.Format("RCVD {0} {1}", name, msg));
+            log(eLogLevel.Info, name.StartsWith("S") ? "RCVD " + msg : string.Format("RCVD {0} {1}", name, msg));
             DataReceivedEvent?.Invoke(name, msg);
         }
 
