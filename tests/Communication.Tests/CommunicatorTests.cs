@@ -70,8 +70,8 @@ namespace Communication.Tests {
 				string sent = _agent.Received.Single(m => m.StartsWith(Command.BRILELIN_START_REQ));
 				Assert.StartsWith("BRILELIN_START_REQ|EQPID=EQ1|FILENAME=EQ1.exe|DB_DATASOURCE=127.0.0.1,1433|DB_DATABASE=BRILELIN|DB_USERID=sa|DB_PASSWORD=pw|CALLBACK=", sent);
 				Assert.Equal(reply.Item3[CommandParam.CALLBACK], sent.Substring(sent.LastIndexOf('=') + 1));
-				Assert.Equal(1, Take(counts));
-				Assert.Equal(0, Take(counts));
+				// Raised asynchronously (BeginInvoke), so the two may come in either order.
+				Assert.Equal(new[] { 0, 1 }, new[] { Take(counts), Take(counts) }.OrderBy(c => c));
 
 				// A dropped link is reported, and the client links again by itself.
 				_agent.DropLink();
@@ -121,7 +121,7 @@ namespace Communication.Tests {
 		public void UnansweredCommandTimesOutItsCallback() {
 			_agent.Unanswered.Add(Command.BRILELIN_STOP_REQ);
 			Communicator communicator = Connect();
-			SetReplyTimeout(communicator, 200);
+			SetReplyTimeout(communicator, 400);
 			var replies = new BlockingCollection<Tuple<string, Dictionary<string, string>>>();
 			try {
 				Assert.True(communicator.SendBRILELINStopRequest("EQ1", (name, cmd, args) => replies.Add(Tuple.Create(cmd, args))));
