@@ -49,8 +49,9 @@ class Program {
 		link.SendNotifyInfo(Guid.NewGuid().ToString(), "Equipment changed", "admin", "EQ1");
 		agent.Send("NOTIFY_DB_CHANGED|EQPID=EQ1|GUID=from-agent");
 		link.SendLinkTestRequest();
-		agent.SendLinkTest();
-		Thread.Sleep(500);
+		// The agent sends its own LINKTEST_REQ once the link has been idle for this long.
+		agent.LinkTestPeriod = 300;
+		Thread.Sleep(600);
 
 		agent.DropLink();
 		linked.WaitOne(5000);
