@@ -35,7 +35,4 @@ public partial class RadSparklineViewAreaElement : LightVisualElement {
 public partial class RadarPointSeriesPolarAxisElement : LightVisualElement {
     public string Title { get; set; }
 }
-
-public partial class RangeSelectorChartScaleLabelElement : LightVisualElement {
-}
 }

@@ -19,7 +19,7 @@ namespace Telerik.WinControls.UI
 public partial class RadChat : RadControl {
     public RadChat() { ChatElement = AddPart(new RadChatElement()); }
     public void AddMessage(ConversationalUI.AIChatTextMessage arg0) { }
-    public object Author { get; set; }
+    public Author Author { get; set; }
     public RadChatElement ChatElement { get; set; }
     public bool IsMoreButtonVisible { get; set; }
     public bool ShowAvatars { get; set; }

@@ -22,8 +22,8 @@ public partial class BaseInputEditor {
 }
 
 public partial class ChoroplethColorizationStrategy {
-    public object ColorStops { get; set; }
-    public object Colors { get; set; }
+    public List<double> ColorStops { get; } = new List<double>();
+    public List<Color> Colors { get; } = new List<Color>();
 }
 
 public partial class DataGridViewRadTextBoxEditingControl {
@@ -130,9 +130,9 @@ public partial class RadCalculator : RadControl {
 }
 
 public partial class RadCalculatorCalculationBehaviorElement : LightVisualElement {
-    public object DisplayedValue { get; set; }
+    public string DisplayedValue { get; set; }
     public bool IsMemoryUpdated { get; set; }
-    public object MemoryValue { get; set; }
+    public decimal MemoryValue { get; set; }
 }
 
 public partial class RadCalculatorElement : LightVisualElement {
@@ -177,7 +177,7 @@ public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
 }
 
 public partial class RadColorBox : RadControl {
-    public object Value { get; set; }
+    public Color Value { get; set; }
 }
 
 public partial class RadColorDialog : RadControl {
@@ -225,24 +225,6 @@ public partial class RadDataEntryElement : LightVisualElement {
     public event ItemValidatedEventHandler ItemValidated;
 }
 
-public partial class RadDateTimePicker : RadControl {
-    public RadDateTimePicker() { DateTimePickerElement = AddPart(new RadDateTimePickerElement()); }
-    public RadDateTimePickerElement DateTimePickerElement { get; set; }
-    public bool ShowCheckBox { get; set; }
-    public bool ShowUpDown { get; set; }
-}
-
-public partial class RadDateTimePickerElement : LightVisualElement {
-    public RadDateTimePickerElement() { TextBoxElement = AddPart(new RadTextBoxElement()); }
-    public object CurrentBehavior { get; set; }
-    public RadTextBoxElement TextBoxElement { get; set; }
-}
-
-public partial class RadDateTimePickerSpinEdit : RadControl {
-    public RadDateTimePickerSpinEdit() { ContentLayout = AddPart(new LightVisualElement()); }
-    public LightVisualElement ContentLayout { get; set; }
-}
-
 public partial class RadDesktopAlert : RadControl {
 }
 
@@ -273,7 +255,8 @@ public partial class RadFilterView : RadControl {
 }
 
 public partial class RadFilterViewElement : LightVisualElement {
-    public object Categories { get; set; }
+    public RadFilterViewElement() { Categories = new RadElementOwnerCollection<Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement>(this); }
+    public RadElementOwnerCollection<Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement> Categories { get; private set; }
     public void SetupCategory(Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement arg0, System.Collections.Generic.List<object> arg1) { }
 }
 
@@ -292,11 +275,11 @@ public partial class RadGradientDialog : RadControl {
 public partial class RadGroupBox : RadControl {
     public RadGroupBox() { GroupBoxElement = AddPart(new LightVisualElement()); }
     public int FooterImageIndex { get; set; }
-    public object FooterImageKey { get; set; }
+    public string FooterImageKey { get; set; }
     public ElementVisibility FooterVisibility { get; set; }
     public LightVisualElement GroupBoxElement { get; set; }
     public int HeaderImageIndex { get; set; }
-    public object HeaderImageKey { get; set; }
+    public string HeaderImageKey { get; set; }
     public Padding HeaderMargin { get; set; }
     public string HeaderText { get; set; }
 }
@@ -333,7 +316,7 @@ public partial class RadLabel : RadControl {
     public Image Image { get; set; }
     public RadLabelElement LabelElement { get; set; }
     public ContentAlignment TextAlignment { get; set; }
-    public bool TextWrap { get; set; }
+    public bool TextWrap { get => this.LabelElement.TextWrap; set => this.LabelElement.TextWrap = value; }
 }
 
 public partial class RadLabelElement : RadItem {
@@ -394,14 +377,14 @@ public partial class RadPanelElement : LightVisualElement {
 
 public partial class RadPictureBox : RadControl {
     public RadPictureBox() { PictureBoxElement = AddPart(new RadPictureBoxElement()); }
-    public PictureBoxPanelElement BottomPanel { get; set; }
-    public PictureBoxPanelElement LeftPanel { get; set; }
+    public PictureBoxPanelElement BottomPanel { get => this.PictureBoxElement.BottomPanel; set => this.PictureBoxElement.BottomPanel = value; }
+    public PictureBoxPanelElement LeftPanel { get => this.PictureBoxElement.LeftPanel; set => this.PictureBoxElement.LeftPanel = value; }
     public int PanelDisplayMode { get; set; }
     public RadPictureBoxElement PictureBoxElement { get; set; }
-    public PictureBoxPanelElement RightPanel { get; set; }
+    public PictureBoxPanelElement RightPanel { get => this.PictureBoxElement.RightPanel; set => this.PictureBoxElement.RightPanel = value; }
     public bool ShowBackground { get; set; }
     public bool ShowBorder { get; set; }
-    public PictureBoxPanelElement TopPanel { get; set; }
+    public PictureBoxPanelElement TopPanel { get => this.PictureBoxElement.TopPanel; set => this.PictureBoxElement.TopPanel = value; }
 }
 
 public partial class RadPictureBoxElement : LightVisualElement {
@@ -431,7 +414,7 @@ public partial class RadProgressBar : RadControl {
     public int Value1 { get; set; }
     public int Value2 { get; set; }
     public object State { get; set; }
-    public object Value { get; set; }
+    public int Value { get; set; }
 }
 
 public partial class RadProgressBarElement : LightVisualElement {
@@ -478,33 +461,6 @@ public partial class RadQuickAccessToolBar : LightVisualElement {
 }
 
 public partial class RadRadiomark : LightVisualElement {
-}
-
-public partial class RadRangeSelector : RadControl {
-    public RadRangeSelector() { RangeSelectorElement = AddPart(new RadRangeSelectorElement()); }
-    public Control AssociatedControl { get; set; }
-    public RadRangeSelectorElement RangeSelectorElement { get; set; }
-}
-
-public partial class RadRangeSelectorBodyElement : LightVisualElement {
-    public RadRangeSelectorBodyElement() { LeftArrow = AddPart(new LightVisualElement()); RightArrow = AddPart(new LightVisualElement()); ViewContainer = AddPart(new RadRangeSelectorBodyViewContainerElement()); }
-    public LightVisualElement LeftArrow { get; set; }
-    public LightVisualElement RightArrow { get; set; }
-    public RadRangeSelectorBodyViewContainerElement ViewContainer { get; set; }
-}
-
-public partial class RadRangeSelectorBodyViewContainerElement : LightVisualElement {
-    public RadRangeSelectorBodyViewContainerElement() { AssociatedElement = AddPart(new LightVisualElement()); TrackingElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement AssociatedElement { get; set; }
-    public object SelectionRectangle { get; set; }
-    public LightVisualElement TrackingElement { get; set; }
-}
-
-public partial class RadRangeSelectorElement : LightVisualElement {
-    public RadRangeSelectorElement() { BodyElement = AddPart(new RadRangeSelectorBodyElement()); ScrollSelectorElement = AddPart(new LightVisualElement()); }
-    public RadRangeSelectorBodyElement BodyElement { get; set; }
-    public object BottomRightScales { get; set; }
-    public LightVisualElement ScrollSelectorElement { get; set; }
 }
 
 public partial class RadRating : RadControl {
@@ -586,7 +542,7 @@ public partial class RadSparkline : RadControl {
     public bool ShowNegativePointIndicators { get; set; }
     public bool ShowToolTip { get; set; }
     public RadSparklineElement SparklineElement { get; set; }
-    public object View { get; set; }
+    public RadSparklineViewElement View => this.SparklineElement.View;
 }
 
 public partial class RadSparklineElement : LightVisualElement {
@@ -613,10 +569,10 @@ public partial class RadSpinEditor : RadControl {
     public decimal Increment { get; set; }
     public decimal Maximum { get; set; }
     public decimal Minimum { get; set; }
-    public object NullableValue { get; set; }
+    public decimal? NullableValue { get; set; }
     public bool ShowBorder { get; set; }
     public RadSpinElement SpinElement { get; set; }
-    public object Value { get; set; }
+    public decimal Value { get; set; }
     public event EventHandler ValueChanged;
 }
 
@@ -670,7 +626,7 @@ public partial class RadSyntaxEditor : RadControl {
 
 public partial class RadSyntaxEditorElement : LightVisualElement {
     public RadSyntaxEditorElement() { TaggersRegistry = AddPart(new RadSyntaxEditorTaggersRegistryElement()); }
-    public object Document { get; set; }
+    public Telerik.WinForms.SyntaxEditor.Core.Text.TextDocument Document { get; set; }
     public RadSyntaxEditorTaggersRegistryElement TaggersRegistry { get; set; }
 }
 
@@ -707,7 +663,7 @@ public partial class RadTextBoxItem : VisualElement {
 }
 
 public partial class RadTextBoxViewElement : LightVisualElement {
-    public object TextBlockFormatting { get; set; }
+    public event TextBlockFormattingEventHandler TextBlockFormatting;
 }
 
 public partial class RadThemeDesignerDataAttribute : System.Attribute {
@@ -727,7 +683,7 @@ public partial class RadTimePickerContent : RadControl {
 
 public partial class RadTimePickerElement : LightVisualElement {
     public RadTimePickerElement() { FooterPanel = AddPart(new RadTimePickerFooterPanel()); PopupContentElement = AddPart(new RadTimePickerPopupContentElement()); SpinButtonsStackLayout = AddPart(new LightVisualElement()); }
-    public object ClockBeforeTables { get; set; }
+    public bool ClockBeforeTables { get; set; }
     public RadTimePickerFooterPanel FooterPanel { get; set; }
     public RadTimePickerPopupContentElement PopupContentElement { get; set; }
     public DropDownPopupForm PopupForm { get; set; }
@@ -740,7 +696,7 @@ public partial class RadTimePickerFooterPanel : LightVisualElement {
 
 public partial class RadTimePickerPopupContentElement : LightVisualElement {
     public RadTimePickerPopupContentElement() { FooterPanel = AddPart(new RadTimePickerPopupContentFooterPanel()); }
-    public object ClockBeforeTables { get; set; }
+    public bool ClockBeforeTables { get; set; }
     public RadTimePickerPopupContentFooterPanel FooterPanel { get; set; }
 }
 
@@ -812,9 +768,6 @@ public partial class RadWebCamElement : LightVisualElement {
     public bool IsSimulationMode { get; set; }
 }
 
-public partial class RangeSelectorViewElement : LightVisualElement {
-}
-
 public partial class RatingDiamondVisualElement : LightVisualElement {
 }
 
@@ -842,12 +795,12 @@ public partial class SizeGripElement : LightVisualElement {
 }
 
 public partial class StepProgressItem : LightVisualElement {
-    public StepProgressItem() { FirstContentElement = AddPart(new LightVisualElement()); StepIndicator = AddPart(new LightVisualElement()); }
+    public StepProgressItem() { Connection = AddPart(new LightVisualElement()); FirstContentElement = AddPart(new LightVisualElement()); StepIndicator = AddPart(new LightVisualElement()); }
     public string FirstDescription { get; set; }
     public string FirstHeader { get; set; }
     public string SecondDescription { get; set; }
     public string SecondHeader { get; set; }
-    public object Connection { get; set; }
+    public LightVisualElement Connection { get; set; }
     public LightVisualElement FirstContentElement { get; set; }
     public int Progress { get; set; }
     public LightVisualElement StepIndicator { get; set; }

@@ -105,6 +105,7 @@ public partial class RadToolbarFormTextBoxElement : LightVisualElement {
 }
 
 public partial class TextBlockFormattingEventArgs : System.EventArgs {
-    public object TextBlock { get; set; }
+    public TextBlockFormattingEventArgs() { TextBlock = new LightVisualElement(); }
+    public LightVisualElement TextBlock { get; set; }
 }
 }

@@ -46,24 +46,24 @@ public partial class RadGanttView : RadControl {
 
 public partial class RadGanttViewElement : LightVisualElement {
     public RadGanttViewElement() { GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
-    public object ChildMember { get; set; }
+    public string ChildMember { get; set; }
     public RadCollection<GanttViewTextViewColumn> Columns { get; } = new RadCollection<GanttViewTextViewColumn>();
     public object DataSource { get; set; }
-    public object EndMember { get; set; }
+    public string EndMember { get; set; }
     public RadGanttViewGraphicalViewElement GraphicalViewElement { get; set; }
-    public object LinkDataMember { get; set; }
-    public object LinkEndMember { get; set; }
-    public object LinkStartMember { get; set; }
-    public object LinkTypeMember { get; set; }
-    public object ParentMember { get; set; }
-    public object ProgressMember { get; set; }
-    public object StartMember { get; set; }
-    public object TaskDataMember { get; set; }
-    public object TitleMember { get; set; }
+    public string LinkDataMember { get; set; }
+    public string LinkEndMember { get; set; }
+    public string LinkStartMember { get; set; }
+    public string LinkTypeMember { get; set; }
+    public string ParentMember { get; set; }
+    public string ProgressMember { get; set; }
+    public string StartMember { get; set; }
+    public string TaskDataMember { get; set; }
+    public string TitleMember { get; set; }
 }
 
 public partial class RadGanttViewGraphicalViewElement : LightVisualElement {
-    public object TimelineEnd { get; set; }
-    public object TimelineStart { get; set; }
+    public DateTime TimelineEnd { get; set; }
+    public DateTime TimelineStart { get; set; }
 }
 }

@@ -74,10 +74,10 @@ public partial class RadDropDownList : RadControl {
     public RadDropDownListElement DropDownListElement { get; set; }
     public SizingMode DropDownSizingMode { get; set; }
     public RadDropDownStyle DropDownStyle { get; set; }
-    public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
+    public RadListDataItemCollection Items => this.DropDownListElement.Items;
     public int SelectedIndex { get; set; }
     public event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
-    public RadListDataItem SelectedItem { get; set; }
+    public RadListDataItem SelectedItem { get => this.DropDownListElement.SelectedItem; set => this.DropDownListElement.SelectedItem = value; }
     public object SelectedValue { get; set; }
     public SortStyle SortStyle { get; set; }
 }

@@ -17,22 +17,16 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class LocalMapProvider {
-    public LocalMapProvider() { Resources = new LocalMapProviderResourcesElement(); }
     public virtual object Clone() => default;
-    public object DirectoryPath { get; set; }
-    public object FileFormat { get; set; }
+    public string DirectoryPath { get; set; }
+    public string FileFormat { get; set; }
     public virtual List<MapViewInfo> GetSupportedViews() => default;
-    public object Initialized { get; set; }
+    public bool Initialized { get; set; }
     public virtual Image LoadTile(int x, int y, int zoom) => default;
     public int MaxZoomLevel { get; set; }
     public int MinZoomLevel { get; set; }
-    public object NoImageAvailable { get; set; }
-    public LocalMapProviderResourcesElement Resources { get; set; }
+    public Image NoImageAvailable { get; set; }
     public virtual void SetView(MapViewInfo view) { }
-}
-
-public partial class LocalMapProviderResourcesElement : LightVisualElement {
-    public object MapVsbTile { get; set; }
 }
 
 public partial class MapLegendElement : LightVisualElement {
@@ -40,7 +34,7 @@ public partial class MapLegendElement : LightVisualElement {
     public LightVisualElement ItemStackElement { get; set; }
     public LightVisualElement SubtitleElement { get; set; }
     public LightVisualElement TitleElement { get; set; }
-    public object LegendInfoProvider { get; set; }
+    public ILegendInfoProvider LegendInfoProvider { get; set; }
 }
 
 public partial class MapLegendItemElement : LightVisualElement {
@@ -66,7 +60,7 @@ public partial class PropertyMapper {
 
 public partial class RadHeatMap : RadControl {
     public RadHeatMap() { HeatMapElement = AddPart(new LightVisualElement()); }
-    public object Definition { get; set; }
+    public Telerik.WinControls.UI.HeatMap.HeatMapDefinition Definition { get; set; }
     public LightVisualElement HeatMapElement { get; set; }
     public string Title { get; set; }
 }
@@ -88,7 +82,7 @@ public partial class RadMapElement : LightVisualElement {
 
 public partial class RadMapLegendElement : LightVisualElement {
     public RadMapLegendElement() { SubtitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
-    public object LegendInfoProvider { get; set; }
+    public ILegendInfoProvider LegendInfoProvider { get; set; }
     public LightVisualElement SubtitleElement { get; set; }
     public LightVisualElement TitleElement { get; set; }
 }

@@ -199,7 +199,7 @@ public partial class RadMenuLayout : LightVisualElement {
 }
 
 public partial class RadMenuSeparatorItem : RadMenuItemBase {
-    public object TextVisibility { get; set; }
+    public ElementVisibility TextVisibility { get; set; }
 }
 
 public partial class RadRibbonBarGroupDropDownMenu : RadDropDownMenu {

@@ -76,7 +76,7 @@ public partial class RadPageViewStripButtonElement : LightVisualElement {
 public partial class RadPageViewStripElement : RadPageViewElement {
     public RadPageViewStripElement() { ContentArea = AddPart(new LightVisualElement()); PreviewItem = AddPart(new RadItem()); StripButtons = new RadItemOwnerCollection(this); ItemContainer = AddPart(new RadPageViewStripItemContainerElement()); Items = new RadItemOwnerCollection(this); NewItem = AddPart(new LightVisualElement()); }
     public LightVisualElement ContentArea { get; set; }
-    public object NewItemVisibility { get; set; }
+    public StripViewNewItemVisibility NewItemVisibility { get; set; }
     public RadItem PreviewItem { get; set; }
     public bool ShowItemPinButton { get; set; }
     public StripViewAlignment StripAlignment { get; set; }

@@ -30,11 +30,10 @@ public partial class RadPanoramaElement : LightVisualElement {
 }
 
 public partial class RadTileElement : LightVisualElement {
-    public RadTileElement() { Row = AddPart(new LightVisualElement()); }
-    public object ColSpan { get; set; }
-    public object Column { get; set; }
-    public LightVisualElement Row { get; set; }
-    public object RowSpan { get; set; }
+    public int ColSpan { get; set; }
+    public int Column { get; set; }
+    public int Row { get; set; }
+    public int RowSpan { get; set; }
 }
 
 public partial class TileGroupElement : LightVisualElement {

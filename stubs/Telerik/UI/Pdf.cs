@@ -31,13 +31,13 @@ public partial class RadPdfViewerElement : LightVisualElement {
 }
 
 public partial class RadPdfViewerNavigator : RadControl {
-    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); }
+    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); ZoomDropDown = AddPart(new CommandBarDropDownList()); }
     public LightVisualElement CurrentPageTextBox { get; set; }
     public RadPdfViewerNavigatorDefaultStrip DefaultStrip { get; set; }
     public RadButtonElement PrintButton { get; set; }
     public RadElementOwnerCollection<CommandBarRowElement> Rows { get; private set; }
     public LightVisualElement TotalPagesLabel { get; set; }
-    public object ZoomDropDown { get; set; }
+    public CommandBarDropDownList ZoomDropDown { get; set; }
 }
 
 public partial class RadPdfViewerNavigatorDefaultStrip : LightVisualElement {

@@ -60,7 +60,7 @@ public partial class RadPivotGridElement : LightVisualElement {
     public RadPivotGridRowGroupDescriptionsElement RowGroupDescriptions { get; set; }
     public LightVisualElement RowHeaderContainer { get; set; }
     public bool ShowFilterArea { get; set; }
-    public object UpdateCompleted { get; set; }
+    public event EventHandler UpdateCompleted;
 }
 
 public partial class RadPivotGridFilterDescriptionsElement : LightVisualElement {

@@ -48,7 +48,7 @@ public partial class RadGalleryElement : LightVisualElement {
     public RadItemOwnerCollection Groups { get; private set; }
     public BorderPrimitive InRibbonBorder { get; set; }
     public FillPrimitive InRibbonFill { get; set; }
-    public object ItemSelection { get; set; }
+    public bool ItemSelection { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public RadItemOwnerCollection MaxColumns { get; private set; }
     public RadButtonElement PopupButton { get; set; }
@@ -76,9 +76,9 @@ public partial class RadGalleryItem : RadItem {
 }
 
 public partial class RadGalleryPopupElement : LightVisualElement {
-    public RadGalleryPopupElement() { MenuElement = AddPart(new RadMenuElement()); SizingGrip = AddPart(new LightVisualElement()); }
+    public RadGalleryPopupElement() { MenuElement = AddPart(new RadMenuElement()); ScrollViewer = AddPart(new LightVisualElement()); SizingGrip = AddPart(new LightVisualElement()); }
     public RadMenuElement MenuElement { get; set; }
-    public object ScrollViewer { get; set; }
+    public LightVisualElement ScrollViewer { get; set; }
     public LightVisualElement SizingGrip { get; set; }
 }
 
@@ -198,6 +198,6 @@ public partial class RibbonTab : RadItem {
 }
 
 public partial class RibbonTabContentPanel : LightVisualElement {
-    public object CausesValidation { get; set; }
+    public bool CausesValidation { get; set; }
 }
 }

@@ -37,7 +37,7 @@ public partial class RadSchedulerNavigator : RadControl {
 }
 
 public partial class RadSchedulerNavigatorElement : LightVisualElement {
-    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); ShowWeekendCheckBoxPanel = AddPart(new LightVisualElement()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
+    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); ShowWeekendCheckBoxPanel = AddPart(new LightVisualElement()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesDropDown = AddPart(new RadDropDownListElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
     public LightVisualElement DateLabel { get; set; }
     public RadButtonElement DateSelectorButton { get; set; }
     public RadButtonElement DayViewButton { get; set; }
@@ -50,7 +50,7 @@ public partial class RadSchedulerNavigatorElement : LightVisualElement {
     public RadCheckBoxElement ShowWeekendCheckBox { get; set; }
     public LightVisualElement ShowWeekendCheckBoxPanel { get; set; }
     public LightVisualElement TimeZoneLabel { get; set; }
-    public object TimeZonesDropDown { get; set; }
+    public RadDropDownListElement TimeZonesDropDown { get; set; }
     public LightVisualElement TimeZonesElementLayout { get; set; }
     public LightVisualElement TodayButtonElementLayout { get; set; }
     public LightVisualElement ViewPanel { get; set; }

@@ -26,7 +26,7 @@ public partial class RadSplitButton : RadControl {
     public ContentAlignment ImageAlignment { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public ContentAlignment TextAlignment { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
+    public TextImageRelation TextImageRelation { get => this.DropDownButtonElement.TextImageRelation; set => this.DropDownButtonElement.TextImageRelation = value; }
 }
 
 public partial class RadSplitButtonElement : RadDropDownButtonElement {

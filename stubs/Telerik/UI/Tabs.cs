@@ -19,7 +19,7 @@ namespace Telerik.WinControls.UI
 public partial class RadTabStrip : RadControl {
     public RadTabStrip() { Items = new RadItemOwnerCollection(this.RootElement); TabStripElement = AddPart(new LightVisualElement()); }
     public RadItemOwnerCollection Items { get; private set; }
-    public object SelectedTab { get; set; }
+    public TabItem SelectedTab { get; set; }
     public LightVisualElement TabStripElement { get; set; }
 }
 

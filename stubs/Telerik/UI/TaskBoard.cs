@@ -27,7 +27,7 @@ public partial class RadTaskBoardColumnElement : LightVisualElement {
     public RadTaskBoardColumnHeaderElement HeaderElement { get; set; }
     public bool IsCollapsed { get; set; }
     public RadScrollBarElement ScrollBar { get; set; }
-    public object Subtitle { get; set; }
+    public string Subtitle { get; set; }
     public RadItemOwnerCollection TaskCardCollection { get; private set; }
     public LightVisualElement TaskCardsLayout { get; set; }
     public string Title { get; set; }

@@ -65,7 +65,7 @@ public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
 }
 
 public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
-    public object Expanded { get; set; }
+    public bool Expanded { get; set; }
     public RadTaskDialogExpanderPosition Position { get; set; }
 }
 
@@ -83,7 +83,7 @@ public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisu
 
 public partial class RadTaskDialogProgressBar : LightVisualElement {
     public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); ProgressBarElement = AddPart(new RadProgressBarElement()); }
-    public object State { get; set; }
+    public RadTaskDialogProgressBarState State { get; set; }
     public RadWaitingBarElement WaitingBarElement { get; set; }
     public RadProgressBarElement ProgressBarElement { get; set; }
     public int Value { get; set; }

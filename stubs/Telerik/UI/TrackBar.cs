@@ -30,9 +30,10 @@ public partial class RadTrackBarBodyElement : LightVisualElement {
 }
 
 public partial class RadTrackBarBodyScaleContainerElement : LightVisualElement {
-    public RadTrackBarBodyScaleContainerElement() { TopScaleElement = AddPart(new RadTrackBarBodyScaleContainerTopScaleElement()); TrackBarLineElement = AddPart(new LightVisualElement()); }
+    public RadTrackBarBodyScaleContainerElement() { TopScaleElement = AddPart(new RadTrackBarBodyScaleContainerTopScaleElement()); TrackBarLineElement = AddPart(new LightVisualElement()); BottomScaleElement = AddPart(new RadTrackBarBodyScaleContainerTopScaleElement()); }
     public RadTrackBarBodyScaleContainerTopScaleElement TopScaleElement { get; set; }
     public LightVisualElement TrackBarLineElement { get; set; }
+    public RadTrackBarBodyScaleContainerTopScaleElement BottomScaleElement { get; set; }
 }
 
 public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualElement {

@@ -25,7 +25,7 @@ public partial class RadVirtualGrid : RadControl {
     public bool EnablePaging { get; set; }
     public RadItemOwnerCollection FilterDescriptors { get; private set; }
     public bool MultiSelect { get; set; }
-    public object PageSize { get; set; }
+    public int PageSize { get; set; }
     public event EventHandler QueryHasChildRows;
     public int RowCount { get; set; }
     public VirtualGridSelectionMode SelectionMode { get; set; }

@@ -32,11 +32,11 @@ public partial class LineRingWaitingBarIndicatorElement : LightVisualElement {
 }
 
 public partial class RadWaitingBar : RadControl {
-    public RadWaitingBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); }
+    public RadWaitingBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); WaitingIndicators = new RadElementOwnerCollection<WaitingBarIndicatorElement>(this.RootElement); }
     public string ShowText { get; set; }
     public void StartWaiting() { }
     public RadWaitingBarElement WaitingBarElement { get; set; }
-    public object WaitingIndicators { get; set; }
+    public RadElementOwnerCollection<WaitingBarIndicatorElement> WaitingIndicators { get; private set; }
     public WaitingBarStyles WaitingStyle { get; set; }
 }
 

@@ -289,4 +289,105 @@ namespace Telerik.WinControls.UI
             this.AddPart(new VirtualGridRowElement());
         }
     }
+
+    /// <summary>A date-time picker: its element shows an up-down editor or a drop-down calendar.</summary>
+    public partial class RadDateTimePicker : RadControl
+    {
+        public RadDateTimePicker()
+        {
+            this.DateTimePickerElement = this.AddPart(new RadDateTimePickerElement());
+        }
+
+        public RadDateTimePickerElement DateTimePickerElement { get; }
+
+        public bool ShowUpDown
+        {
+            get { return this.DateTimePickerElement.ShowUpDown; }
+            set { this.DateTimePickerElement.ShowUpDown = value; }
+        }
+
+        public bool ShowCheckBox
+        {
+            get { return this.DateTimePickerElement.ShowCheckBox; }
+            set { this.DateTimePickerElement.ShowCheckBox = value; }
+        }
+    }
+
+    /// <summary>The picker's element; its current behavior is the spin editor with ShowUpDown, else the calendar.</summary>
+    public partial class RadDateTimePickerElement : LightVisualElement
+    {
+        private readonly RadDateTimePickerSpinEdit spinEditBehavior;
+        private readonly RadDateTimePickerCalendar calendarBehavior;
+
+        public RadDateTimePickerElement()
+        {
+            this.TextBoxElement = this.AddPart(new RadTextBoxElement());
+            this.spinEditBehavior = new RadDateTimePickerSpinEdit(this);
+            this.calendarBehavior = new RadDateTimePickerCalendar(this);
+        }
+
+        public RadTextBoxElement TextBoxElement { get; }
+
+        public bool ShowUpDown { get; set; }
+
+        public bool ShowCheckBox { get; set; }
+
+        public RadDateTimePickerBehavior CurrentBehavior => this.ShowUpDown ? (RadDateTimePickerBehavior)this.spinEditBehavior : this.calendarBehavior;
+    }
+
+    /// <summary>How the picker edits its value.</summary>
+    public abstract partial class RadDateTimePickerBehavior
+    {
+        protected RadDateTimePickerBehavior(RadDateTimePickerElement owner)
+        {
+            this.Owner = owner;
+        }
+
+        public RadDateTimePickerElement Owner { get; }
+    }
+
+    /// <summary>Up-down editing: its layout holds the editor's parts.</summary>
+    public partial class RadDateTimePickerSpinEdit : RadDateTimePickerBehavior
+    {
+        public RadDateTimePickerSpinEdit(RadDateTimePickerElement owner) : base(owner)
+        {
+            this.ContentLayout = new LightVisualElement();
+            this.ContentLayout.Children.Add(new RadTextBoxElement());
+            this.ContentLayout.Children.Add(new RadRepeatButtonElement());
+            this.ContentLayout.Children.Add(new RadRepeatButtonElement());
+        }
+
+        public LightVisualElement ContentLayout { get; }
+    }
+
+    public partial class RadDateTimePickerCalendar : RadDateTimePickerBehavior
+    {
+        public RadDateTimePickerCalendar(RadDateTimePickerElement owner) : base(owner)
+        {
+        }
+    }
+
+    public enum RadTaskDialogProgressBarState
+    {
+        Normal,
+        Waiting,
+    }
+
+    public enum StripViewNewItemVisibility
+    {
+        Hidden,
+        Front,
+        End,
+    }
+
+    /// <summary>Gives a map legend its title and items.</summary>
+    public partial interface ILegendInfoProvider
+    {
+    }
+
+    public partial class ChoroplethColorizationStrategy : ILegendInfoProvider
+    {
+    }
+
+    public delegate void TextBlockFormattingEventHandler(object sender, TextBlockFormattingEventArgs e);
 }

@@ -74,6 +74,16 @@ namespace Telerik.WinControls.UI
             this.Expanded = false;
         }
 
+        /// <summary>Expands the node and every node below it.</summary>
+        public void ExpandAll()
+        {
+            this.Expanded = true;
+            foreach (RadTreeNode node in this.Nodes)
+            {
+                node.ExpandAll();
+            }
+        }
+
         public override string ToString() => this.Text;
     }
 
