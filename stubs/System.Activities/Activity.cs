@@ -58,9 +58,7 @@ namespace System.Activities {
 			if (argument != null) {
 				runtimeArgument = new RuntimeArgument(name, argument.ArgumentType, argument.Direction);
 			} else if (declaredType.IsGenericType) {
-				Type generic = declaredType.GetGenericTypeDefinition();
-				runtimeArgument = new RuntimeArgument(name, declaredType.GetGenericArguments()[0],
-					generic == typeof(InArgument<>) ? ArgumentDirection.In : generic == typeof(OutArgument<>) ? ArgumentDirection.Out : ArgumentDirection.InOut);
+				runtimeArgument = new RuntimeArgument(name, declaredType.GetGenericArguments()[0], Argument.DirectionOf(declaredType));
 			} else {
 				return;
 			}
@@ -122,9 +120,15 @@ namespace System.Activities {
 		public new Func<Activity> Implementation { get; set; }
 
 		internal override void Run(IDictionary<string, object> scope, IDictionary<string, object> inputs, IDictionary<string, object> outputs) {
+			if (inputs != null) {
+				foreach (string key in inputs.Keys)
+					if (!Properties.Contains(key) || Argument.DirectionOf(Properties[key].Type) == ArgumentDirection.Out)
+						throw new ArgumentException(string.Format("'{0}' is not an input argument of {1}.", key, Name), "inputs");
+			}
+
 			var own = new Dictionary<string, object>();
 			foreach (var property in Properties) {
-				ArgumentDirection direction = DirectionOf(property.Type);
+				ArgumentDirection direction = Argument.DirectionOf(property.Type);
 				Type valueType = typeof(Argument).IsAssignableFrom(property.Type) ? property.Type.GetGenericArguments()[0] : property.Type;
 				object value;
 				if (inputs == null || direction == ArgumentDirection.Out || !inputs.TryGetValue(property.Name, out value)) {
@@ -134,30 +138,15 @@ namespace System.Activities {
 				own[property.Name] = Argument.ConvertTo(value, valueType);
 			}
 
-			if (inputs != null) {
-				foreach (string key in inputs.Keys)
-					if (!Properties.Contains(key) || DirectionOf(Properties[key].Type) == ArgumentDirection.Out)
-						throw new ArgumentException(string.Format("'{0}' is not an input argument of {1}.", key, Name), "inputs");
-			}
-
 			Activity body = Implementation != null ? Implementation() : null;
 			if (body != null)
 				body.Run(own, null, null);
 
 			if (outputs != null) {
 				foreach (var property in Properties)
-					if (DirectionOf(property.Type) != ArgumentDirection.In)
+					if (Argument.DirectionOf(property.Type) != ArgumentDirection.In)
 						outputs[property.Name] = own[property.Name];
 			}
-		}
-
-		/// <summary>InArgument(T) and plain properties are inputs; OutArgument(T) outputs.</summary>
-		private static ArgumentDirection DirectionOf(Type type) {
-			if (typeof(OutArgument).IsAssignableFrom(type))
-				return ArgumentDirection.Out;
-			if (typeof(InOutArgument).IsAssignableFrom(type))
-				return ArgumentDirection.InOut;
-			return ArgumentDirection.In;
 		}
 
 		private class PropertyCollection : KeyedCollection<string, DynamicActivityProperty> {

@@ -76,7 +76,7 @@ namespace System.Activities.XamlIntegration {
 				if (typeof(Argument).IsAssignableFrom(type) && !type.IsGenericType) {
 					string typeArguments = element.GetAttribute("TypeArguments", XamlNs);
 					Type argumentType = typeArguments.Length > 0 ? ResolveType(typeArguments, element) : typeof(object);
-					return MakeArgument(DirectionOf(type), argumentType, element.InnerText.Trim());
+					return MakeArgument(Argument.DirectionOf(type), argumentType, element.InnerText.Trim());
 				}
 
 				object instance = Activator.CreateInstance(type);
@@ -140,20 +140,12 @@ namespace System.Activities.XamlIntegration {
 				Type type = property.PropertyType;
 				object value;
 				if (typeof(Argument).IsAssignableFrom(type))
-					value = MakeArgument(DirectionOf(type), type.IsGenericType ? type.GetGenericArguments()[0] : typeof(object), text);
+					value = MakeArgument(Argument.DirectionOf(type), type.IsGenericType ? type.GetGenericArguments()[0] : typeof(object), text);
 				else if (type == typeof(Type))
 					value = ResolveType(text, context);
 				else
 					value = Argument.ConvertTo(text, type);
 				property.SetValue(instance, value, null);
-			}
-
-			private static ArgumentDirection DirectionOf(Type argumentType) {
-				if (typeof(OutArgument).IsAssignableFrom(argumentType))
-					return ArgumentDirection.Out;
-				if (typeof(InOutArgument).IsAssignableFrom(argumentType))
-					return ArgumentDirection.InOut;
-				return ArgumentDirection.In;
 			}
 
 			/// <summary>"[Name]" refers to a workflow argument; "[\"text\"]", "[12]" and bare text are literals.</summary>

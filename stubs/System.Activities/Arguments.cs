@@ -86,6 +86,15 @@ namespace System.Activities {
 			scope[Reference] = value;
 		}
 
+		/// <summary>Direction of an argument type; InArgument(T) and plain types are inputs.</summary>
+		internal static ArgumentDirection DirectionOf(Type argumentType) {
+			if (typeof(OutArgument).IsAssignableFrom(argumentType))
+				return ArgumentDirection.Out;
+			if (typeof(InOutArgument).IsAssignableFrom(argumentType))
+				return ArgumentDirection.InOut;
+			return ArgumentDirection.In;
+		}
+
 		internal static object ConvertTo(object value, Type type) {
 			if (value == null)
 				return type.IsValueType ? Activator.CreateInstance(type) : null;
