@@ -693,6 +693,8 @@ namespace Telerik.WinControls
 
 namespace Telerik.WinControls.Styles
 {
+    using System.Collections.Generic;
+
     /// <summary>Picks elements in a visual state: "MouseOver", "Disabled", "MouseDown"/"Pressed",
     /// optionally after the element's type name ("RadButtonElement.MouseOver") and combined with dots.</summary>
     public partial class VisualStateSelector : SelectorBase
@@ -711,16 +713,19 @@ namespace Telerik.WinControls.Styles
                 return true;
             }
 
+            // A state set on the element (as the designer does to preview one) replaces the
+            // states its properties give.
+            List<string> elementStates = string.IsNullOrEmpty(element.VisualState) ? null : new List<string>(element.VisualState.Split('.'));
             string[] parts = this.VisualState.Split('.');
             for (int i = 0; i < parts.Length; i++)
             {
                 string part = parts[i];
-                if (i == 0 && part == element.GetThemeEffectiveType().Name)
+                if (i == 0 && (part == element.ThemeRole || part == element.GetThemeEffectiveType().Name))
                 {
                     continue;
                 }
 
-                if (!IsInState(element, part))
+                if (elementStates != null ? !elementStates.Contains(part) : !IsInState(element, part))
                 {
                     return false;
                 }
