@@ -183,6 +183,24 @@ namespace VisualStyleBuilder.Design
             this.clonedItem.Key = this.tbItemKey.Text;
         }
 
+        /// <summary>
+        /// An input editor's inner text box takes its container's fill colour, so the editor shows
+        /// one background.
+        /// </summary>
+        private void editedItemPropertyGrid_EditorInitialized(object sender, PropertyGridItemEditorInitializedEventArgs e)
+        {
+            BaseInputEditor inputEditor = e.Editor as BaseInputEditor;
+            RadTextBoxElement textBoxElement = inputEditor != null ? inputEditor.EditorElement as RadTextBoxElement : null;
+            if (textBoxElement != null)
+            {
+                RadTextBoxItem textBoxItem = textBoxElement.FindDescendant<RadTextBoxItem>();
+                if (textBoxItem != null)
+                {
+                    textBoxItem.BackColor = textBoxElement.Fill.BackColor;
+                }
+            }
+        }
+
         private void OnActiveEditor_ValueChanged(object sender, VisualElementEditorBase.EditorValueChangedEventArgs args)
         {
             this.editedItemPropertyGrid.PropertyGridElement.PropertyTableElement.Update(PropertyGridTableElement.UpdateActions.Reset);

@@ -236,6 +236,11 @@ namespace VisualStyleBuilder.Design
             }
         }
 
+        /// <summary>
+        /// The property grid editor of the element grid that is editing now, if any.
+        /// </summary>
+        public PropertyGridEditor ActiveEditor { get; set; }
+
         public VsbApplicationMessageHandler MessageHandler
         {
             get

@@ -1280,6 +1280,106 @@ namespace VisualStyleBuilder.Design
             seriesChildInfo.AddChildMetadata(seriesChildInfo1);
         }
         /// <summary>
+        /// The scatter, bezier, bubble, financial, range and waterfall views lay out their elements
+        /// as the line view does: two axes in a cartesian area and a first series with points.
+        /// </summary>
+        protected virtual void RegisterScatterChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterBezierChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterBubbleChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterHlcChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterOhlcChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterCandlestickChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterRangeChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterRangeBarChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterWaterfallChildInfos()
+        {
+            this.RegisterLineChildInfos();
+        }
+
+        protected virtual void RegisterPolarChildInfos()
+        {
+            this.RegisterPolarAreaChildInfos();
+        }
+
+        protected virtual void RegisterRadarChildInfos()
+        {
+            this.RegisterPolarAreaChildInfos();
+        }
+
+        /// <summary>
+        /// The polar and radar views: the polar area with its grid, each axis the area made (with
+        /// its title and first child) and the first series with its first point.
+        /// </summary>
+        private void RegisterPolarAreaChildInfos()
+        {
+            RadChartView chart = this.TypedPreviewControl;
+
+            VsbItemMetadata mainInfo = new VsbItemMetadata(chart.ChartElement);
+            this.AddChildMetadata(mainInfo);
+
+            VsbItemMetadata viewInfo = new VsbItemMetadata(chart.View);
+            mainInfo.AddChildMetadata(viewInfo);
+
+            VsbItemMetadata areaInfo = new VsbItemMetadata(chart.View.Area);
+            viewInfo.AddChildMetadata(areaInfo);
+
+            VsbItemMetadata areaPlotInfo = new VsbItemMetadata(chart.View.Area.Grid);
+            areaInfo.AddChildMetadata(areaPlotInfo);
+
+            foreach (Axis axis in chart.View.Axes)
+            {
+                VsbItemMetadata axisInfo = new VsbItemMetadata(axis);
+                areaInfo.AddChildMetadata(axisInfo);
+                axisInfo.AddChildMetadata(new VsbItemMetadata(axis.TitleElement));
+                if (axis.Children.Count > 0)
+                {
+                    axisInfo.AddChildMetadata(new VsbItemMetadata(axis.Children[0]));
+                }
+            }
+
+            VsbItemMetadata seriesInfo = new VsbItemMetadata(chart.View.Series[0]);
+            viewInfo.AddChildMetadata(seriesInfo);
+
+            VsbItemMetadata seriesChildInfo = new VsbItemMetadata(chart.View.Series[0].Children[0]);
+            seriesInfo.AddChildMetadata(seriesChildInfo);
+
+            VsbItemMetadata seriesChildInfo1 = new VsbItemMetadata(chart.View.Series[0].Children[0].Children[0]);
+            seriesChildInfo.AddChildMetadata(seriesChildInfo1);
+        }
+
+        /// <summary>
         /// Represents an item from the collection
         /// </summary>
         /// <remarks>

@@ -42,7 +42,29 @@ namespace VisualStyleBuilder.Design
             get { return string.Empty; }
         }
 
-        public EditableObject EditableObject { get; protected set; }
+        private EditableObject editableObject;
+
+        public EditableObject EditableObject
+        {
+            get { return this.editableObject; }
+            protected set
+            {
+                this.editableObject = value;
+                this.OnEditedObjectChanged();
+            }
+        }
+
+        /// <summary>
+        /// The preview element the editor shows the item on.
+        /// </summary>
+        public RadObject EditedElement
+        {
+            get { return this.editableObject != null ? this.editableObject.Element : null; }
+        }
+
+        protected virtual void OnEditedObjectChanged()
+        {
+        }
 
         protected RepositoryItemViewModelBase ItemModel
         {

@@ -281,6 +281,7 @@ namespace Telerik.WinControls.Themes
 
         public void AddVisibleState(string state)
         {
+            state = this.GetFullStateName(state);
             if (!this.addedStates.Contains(state))
             {
                 this.addedStates.Add(state);
@@ -289,17 +290,31 @@ namespace Telerik.WinControls.Themes
 
         public void RemoveVisibleState(string state)
         {
-            this.addedStates.Remove(state);
+            this.addedStates.Remove(this.GetFullStateName(state));
         }
 
         public bool StateExists(string state)
         {
-            return this.GetVisibleStates().Contains(state);
+            return this.GetVisibleStates().Contains(this.GetFullStateName(state));
         }
 
         public bool StateExistsInAddedStates(string state)
         {
-            return this.addedStates.Contains(state);
+            return this.addedStates.Contains(this.GetFullStateName(state));
+        }
+
+        /// <summary>
+        /// States are named in full ("RadButtonElement.MouseOver") or below the item's role
+        /// ("MouseOver"); both give the full name.
+        /// </summary>
+        private string GetFullStateName(string state)
+        {
+            if (string.IsNullOrEmpty(this.ItemThemeRole) || state == this.ItemThemeRole || state.StartsWith(this.ItemThemeRole + "."))
+            {
+                return state;
+            }
+
+            return this.ItemThemeRole + "." + state;
         }
     }
 }
