@@ -17,7 +17,7 @@ namespace VisualStyleBuilder.Design
         /// Walks every property setting of every style group, both the group's own settings and
         /// those in the repositories it references, and changes them in place.
         /// </summary>
-        public static void BlendColor(Color sourceColor, Color destinationColor, int threshold, float mixRatio, double sensitivity, VsbControlMetadata themeStorage, Color? mixedBackgroundColor = null)
+        public static void BlendColor(Color sourceColor, Color destinationColor, int colorAmplifyThreshold, float colorAmplifyCoefficient, double blendRemainder, VsbControlMetadata themeStorage, Color? mixedBackgroundColor = null)
         {
             foreach (StyleGroup group in themeStorage.Registrations)
             {
@@ -25,14 +25,14 @@ namespace VisualStyleBuilder.Design
                 {
                     foreach (PropertySetting ps in psg.PropertySettings)
                     {
-                        BlendColorCore(ps, destinationColor, mixRatio, sourceColor, threshold, sensitivity, mixedBackgroundColor);
+                        BlendColorCore(ps, destinationColor, colorAmplifyCoefficient, sourceColor, colorAmplifyThreshold, blendRemainder, mixedBackgroundColor);
                     }
 
                     foreach (StyleRepository repository in psg.Repositories)
                     {
                         foreach (PropertySetting ps in repository.Settings)
                         {
-                            BlendColorCore(ps, destinationColor, mixRatio, sourceColor, threshold, sensitivity, mixedBackgroundColor);
+                            BlendColorCore(ps, destinationColor, colorAmplifyCoefficient, sourceColor, colorAmplifyThreshold, blendRemainder, mixedBackgroundColor);
                         }
                     }
                 }

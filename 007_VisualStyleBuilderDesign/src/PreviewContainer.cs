@@ -90,10 +90,10 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// Null metadata empties the pane. The same metadata is rebuilt only when forceChange is
-        /// set.
+        /// Null metadata empties the pane. The same metadata is rebuilt only when
+        /// updateSelectionOnPreview is set.
         /// </summary>
-        public void UpdatePreview(VsbItemMetadata metadata, bool forceChange)
+        public void UpdatePreview(VsbItemMetadata metadata, bool updateSelectionOnPreview)
         {
             if (metadata == null)
             {
@@ -106,7 +106,7 @@ namespace VisualStyleBuilder.Design
             }
             
             VsbControlMetadata newMetadata = metadata.ControlMetadata;
-            if (newMetadata != this.currentMetadata || forceChange)
+            if (newMetadata != this.currentMetadata || updateSelectionOnPreview)
             {
                 this.ChangePreview(newMetadata);
             }

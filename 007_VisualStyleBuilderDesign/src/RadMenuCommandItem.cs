@@ -1,6 +1,7 @@
 using System;
 using Telerik.WinControls.UI;
 using Telerik.WinControls;
+using VisualStyleBuilder.Core;
 
 namespace VisualStyleBuilder.Design
 {

@@ -32,6 +32,48 @@ namespace VisualStyleBuilder.Design
             }
         }        
 
+        /// <summary>
+        /// The repository items that the themes' style groups define inline: one per group whose
+        /// settings make up an item type (per image setting for images), items with the same
+        /// settings taken once. Each gets a unique key (type and number) and is named after its
+        /// group's selector when it has one.
+        /// </summary>
+        public List<StyleRepository> GenerateRepositoryItems(IEnumerable<XmlTheme> themes)
+        {
+            List<StyleRepository> result = new List<StyleRepository>();
+            HashSet<int> hashes = new HashSet<int>();
+            foreach (XmlTheme theme in themes)
+            {
+                foreach (XmlStyleBuilderRegistration registration in theme.BuilderRegistrations)
+                {
+                    XmlStyleSheet sheet = registration.BuilderData as XmlStyleSheet;
+                    if (sheet == null)
+                    {
+                        continue;
+                    }
+
+                    foreach (PropertySettingGroup group in sheet.GetStyleSheet().PropertySettingGroups)
+                    {
+                        foreach (StyleRepository item in this.ExtractRepositoryItems(group))
+                        {
+                            int hash = this.GetRepositoryItemHash(item);
+                            if (hash != -1 && !hashes.Add(hash))
+                            {
+                                continue;
+                            }
+
+                            item.Key = item.ItemType + (result.Count + 1);
+                            string name = this.BuildRepositoryItemDisplayName(group);
+                            item.Name = string.IsNullOrEmpty(name) ? item.Key : name;
+                            result.Add(item);
+                        }
+                    }
+                }
+            }
+
+            return result;
+        }
+
         private string BuildRepositoryItemDisplayName(PropertySettingGroup group)
         {
             string result = string.Empty;

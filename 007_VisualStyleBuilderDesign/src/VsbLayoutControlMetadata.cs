@@ -1,4 +1,5 @@
 using System.Drawing;
+using Telerik.WinControls.Themes;
 using Telerik.WinControls.Themes.Design;
 using Telerik.WinControls.UI;
 

@@ -163,14 +163,9 @@ namespace VisualStyleBuilder.Design
     }
 
     /// <summary>
-    /// The hue track bar of the rainbow palette: a track bar over the hue spectrum image.
+    /// The hue track bar of the rainbow palette: a track bar drawn over the hue spectrum image.
     /// </summary>
     public class RadTrackBarHue : RadTrackBar
     {
-        public RadTrackBarHue()
-        {
-            this.Minimum = 0;
-            this.Maximum = 360;
-        }
     }
 }

@@ -74,3 +74,11 @@ namespace VisualStyleBuilder.Design
         BottomRight
     }
 }
+
+namespace VisualStyleBuilder.Design.StructuredMetadata
+{
+    // Imported by VsbPageViewMetadata.cs; nothing of the designer lives in it.
+    internal static class NamespaceMarker
+    {
+    }
+}

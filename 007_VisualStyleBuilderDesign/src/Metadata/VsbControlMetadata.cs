@@ -323,7 +323,7 @@ namespace Telerik.WinControls.Themes
             CollectItems(this, items);
             foreach (PropertySettingGroup settingGroup in group.PropertySettingGroups)
             {
-                for (ElementSelector selector = settingGroup.Selector; selector != null; selector = selector.ChildSelector as ElementSelector)
+                for (ElementSelector selector = settingGroup.Selector as ElementSelector; selector != null; selector = selector.ChildSelector as ElementSelector)
                 {
                     if (selector.Type != ElementSelectorTypes.VisualStateSelector || string.IsNullOrEmpty(selector.Value))
                     {

@@ -28,6 +28,12 @@ namespace Telerik.WinControls.Themes
             this.ItemThemeRole = element.GetThemeEffectiveType().Name;
         }
 
+        public VsbItemMetadata(RadElement element, string displayText)
+            : this(element)
+        {
+            this.DisplayText = displayText;
+        }
+
         public VsbItemMetadata(string displayText)
             : base(displayText)
         {

@@ -11,13 +11,23 @@ namespace Telerik.WinControls.Themes
         public ActionExecutionProperties ExecutionProperties;
 
         public VsbMetadataAction(string displayName, EventHandler<MetadataActionEventArgs> actionCallback, EventHandler<MetadataActionEventArgs> uiInitializer)
+            : this(displayName, null, actionCallback, uiInitializer)
+        {
+        }
+
+        /// <param name="actionDescription">Groups actions, e.g. those of one view of a control that
+        /// are removed together when the view changes.</param>
+        public VsbMetadataAction(string displayName, string actionDescription, EventHandler<MetadataActionEventArgs> actionCallback, EventHandler<MetadataActionEventArgs> uiInitializer)
         {
             this.DisplayName = displayName;
+            this.ActionDescription = actionDescription;
             this.ActionCallback = actionCallback;
             this.UIInitializer = uiInitializer;
         }
 
         public string DisplayName { get; set; }
+
+        public string ActionDescription { get; set; }
 
         public EventHandler<MetadataActionEventArgs> ActionCallback { get; set; }
 

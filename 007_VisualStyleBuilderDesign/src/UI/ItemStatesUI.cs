@@ -29,7 +29,7 @@ namespace VisualStyleBuilder.Design
             this.grid.AutoGenerateColumns = false;
             this.grid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
             this.grid.GridBehavior = new ItemStatesUIGridBehavior();
-            this.grid.Columns.Add(new GridViewTextBoxColumn("DisplayName") { FieldName = "DisplayName", HeaderText = "State" });
+            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "DisplayName", FieldName = "DisplayName", HeaderText = "State" });
             this.grid.Columns.Add(new GridViewCommandColumn("AssociateCommand") { HeaderText = string.Empty, DefaultText = "...", UseDefaultText = true, Width = 30 });
             this.grid.CreateCell += (sender, e) => GridUIHelper.HandleCreateCellEvent(e);
             this.grid.CurrentRowChanged += this.OnGridCurrentRowChanged;
@@ -124,7 +124,9 @@ namespace VisualStyleBuilder.Design
         private void OnGridDragDrop(object sender, DragEventArgs e)
         {
             RepositoryItemViewModelBase item = this.GetDraggedItem(e);
-            GridViewRowInfo row = this.grid.GetRowAtPoint(this.grid.PointToClient(new System.Drawing.Point(e.X, e.Y)));
+            RadElement element = this.grid.ElementTree.GetElementAtPoint(this.grid.PointToClient(new System.Drawing.Point(e.X, e.Y)));
+            GridRowElement rowElement = element as GridRowElement ?? (element != null ? element.FindAncestor<GridRowElement>() : null);
+            GridViewRowInfo row = rowElement != null ? rowElement.RowInfo : null;
             ItemStateViewModel state = row != null ? row.DataBoundItem as ItemStateViewModel : null;
             if (item == null || state == null || VSBApplication.Instance.ViewSelection.SelectedElementMetadata == null)
             {

@@ -42,10 +42,10 @@ namespace VisualStyleBuilder.Design
             this.grid.AutoGenerateColumns = false;
             this.grid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
             this.grid.GridBehavior = new RepositoryUIGridBehavior();
-            this.grid.Columns.Add(new GridViewImageColumn("Preview") { FieldName = "Preview", HeaderText = "Preview" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn("ItemDisplayName") { FieldName = "ItemDisplayName", HeaderText = "Name" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn("Key") { FieldName = "Key", HeaderText = "Key" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn("ItemType") { FieldName = "ItemType", HeaderText = "Type" });
+            this.grid.Columns.Add(new GridViewImageColumn { Name = "Preview", FieldName = "Preview", HeaderText = "Preview" });
+            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "ItemDisplayName", FieldName = "ItemDisplayName", HeaderText = "Name" });
+            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "Key", FieldName = "Key", HeaderText = "Key" });
+            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "ItemType", FieldName = "ItemType", HeaderText = "Type" });
             this.grid.CurrentRowChanged += this.OnGridCurrentRowChanged;
             this.grid.CellFormatting += this.OnGridCellFormatting;
 

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.Styles;
 using Telerik.WinControls.UI;
 
 namespace VisualStyleBuilder.Design
