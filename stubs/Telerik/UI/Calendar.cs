@@ -40,6 +40,7 @@ public partial class RadCalendarFastNavigationControl : RadControl {
 }
 
 public partial class RadCalendarNavigationElement : LightVisualElement {
+    public RadCalendarNavigationElement() { FastBackwardButton = AddPart(new RadButtonElement()); FastForwardButton = AddPart(new RadButtonElement()); NextButton = AddPart(new RadButtonElement()); PreviousButton = AddPart(new RadButtonElement()); }
     public RadButtonElement FastBackwardButton { get; set; }
     public RadButtonElement FastForwardButton { get; set; }
     public RadButtonElement NextButton { get; set; }

@@ -26,7 +26,7 @@ public partial class RadChat : RadControl {
 }
 
 public partial class RadChatElement : LightVisualElement {
-    public RadChatElement() { PromptInputElement = AddPart(new RadPromptInputElement()); ReplyPreviewElement = AddPart(new LightVisualElement()); SuggestedActionsElement = AddPart(new LightVisualElement()); }
+    public RadChatElement() { MessagesViewElement = AddPart(new ChatMessagesViewElement()); PromptInputElement = AddPart(new RadPromptInputElement()); ReplyPreviewElement = AddPart(new LightVisualElement()); ShowToolbarButtonElement = AddPart(new RadButtonElement()); SuggestedActionsElement = AddPart(new LightVisualElement()); ToolbarElement = AddPart(new ChatToolbarElement()); }
     public ChatMessagesViewElement MessagesViewElement { get; set; }
     public RadPromptInputElement PromptInputElement { get; set; }
     public LightVisualElement ReplyPreviewElement { get; set; }

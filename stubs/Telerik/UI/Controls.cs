@@ -16,12 +16,12 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class BaseInputEditor {
+public partial class BaseInputEditor : IInputEditor {
     public BaseInputEditor() { EditorElement = new LightVisualElement(); }
     public LightVisualElement EditorElement { get; set; }
 }
 
-public partial class ChoroplethColorizationStrategy {
+public partial class ChoroplethColorizationStrategy : ILegendInfoProvider {
     public List<double> ColorStops { get; } = new List<double>();
     public List<Color> Colors { get; } = new List<Color>();
 }
@@ -48,11 +48,13 @@ public partial class FastNavigationItem : LightVisualElement {
 public partial interface IBoxElement {  }
 
 public partial class ImageEditorCanvasElement : LightVisualElement {
+    public ImageEditorCanvasElement() { AcceptButton = AddPart(new RadButtonElement()); CancelButton = AddPart(new RadButtonElement()); }
     public RadButtonElement AcceptButton { get; set; }
     public RadButtonElement CancelButton { get; set; }
 }
 
 public partial class ImageEditorCommandsElement : LightVisualElement {
+    public ImageEditorCommandsElement() { OpenButton = AddPart(new RadButtonElement()); RedoButton = AddPart(new RadButtonElement()); SaveButton = AddPart(new RadButtonElement()); UndoButton = AddPart(new RadButtonElement()); }
     public RadButtonElement OpenButton { get; set; }
     public RadButtonElement RedoButton { get; set; }
     public RadButtonElement SaveButton { get; set; }
@@ -136,10 +138,9 @@ public partial class RadCalculatorCalculationBehaviorElement : LightVisualElemen
 }
 
 public partial class RadCalculatorElement : LightVisualElement {
-    public RadCalculatorElement() { CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
+    public RadCalculatorElement() { ArrowButton = AddPart(new RadButtonElement()); CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
     public RadButtonElement ArrowButton { get; set; }
     public RadCalculatorCalculationBehaviorElement CalculationBehavior { get; set; }
-    public RadCalculatorElement CalculatorElement { get; set; }
     public LightVisualElement EditorContentElement { get; set; }
     public LightVisualElement MemoryElement { get; set; }
     public LightVisualElement TextAreaElement { get; set; }
@@ -170,7 +171,7 @@ public partial class RadCollapsiblePanelElement : LightVisualElement {
 }
 
 public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
-    public RadCollapsiblePanelHeaderElement() { HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
+    public RadCollapsiblePanelHeaderElement() { HeaderButtonElement = AddPart(new RadButtonElement()); HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
     public RadButtonElement HeaderButtonElement { get; set; }
     public LightVisualElement HeaderLineElement { get; set; }
     public LightVisualElement HeaderTextElement { get; set; }
@@ -288,9 +289,6 @@ public partial class RadHScrollBar : RadControl {
 }
 
 public partial class RadHostItem : RadItem {
-    protected virtual void ArrangeCore(RectangleF finalRect) { }
-    protected virtual SizeF MeasureCore(SizeF availableSize) => default;
-    protected virtual void OnElementTreeChanged(ComponentThemableElementTree previousTree) { }
     public RadHostItem(Control hostedControl) { this.HostedControl = hostedControl; }
     public Control HostedControl { get; }
 }
@@ -360,7 +358,6 @@ public partial class RadOfficeNavigationBarElement : RadPageViewOutlookElement {
 }
 
 public partial class RadOwnerElement : LightVisualElement {
-    public bool IsMouseOver { get; set; }
 }
 
 public partial class RadPanel : RadControl {
@@ -376,19 +373,19 @@ public partial class RadPanelElement : LightVisualElement {
 }
 
 public partial class RadPictureBox : RadControl {
-    public RadPictureBox() { PictureBoxElement = AddPart(new RadPictureBoxElement()); }
-    public PictureBoxPanelElement BottomPanel { get => this.PictureBoxElement.BottomPanel; set => this.PictureBoxElement.BottomPanel = value; }
-    public PictureBoxPanelElement LeftPanel { get => this.PictureBoxElement.LeftPanel; set => this.PictureBoxElement.LeftPanel = value; }
+    public RadPictureBox() { BottomPanel = AddPart(new PictureBoxPanelElement()); LeftPanel = AddPart(new PictureBoxPanelElement()); PictureBoxElement = AddPart(new RadPictureBoxElement()); RightPanel = AddPart(new PictureBoxPanelElement()); TopPanel = AddPart(new PictureBoxPanelElement()); }
+    public PictureBoxPanelElement BottomPanel { get; set; }
+    public PictureBoxPanelElement LeftPanel { get; set; }
     public int PanelDisplayMode { get; set; }
     public RadPictureBoxElement PictureBoxElement { get; set; }
-    public PictureBoxPanelElement RightPanel { get => this.PictureBoxElement.RightPanel; set => this.PictureBoxElement.RightPanel = value; }
+    public PictureBoxPanelElement RightPanel { get; set; }
     public bool ShowBackground { get; set; }
     public bool ShowBorder { get; set; }
-    public PictureBoxPanelElement TopPanel { get => this.PictureBoxElement.TopPanel; set => this.PictureBoxElement.TopPanel = value; }
+    public PictureBoxPanelElement TopPanel { get; set; }
 }
 
 public partial class RadPictureBoxElement : LightVisualElement {
-    public RadPictureBoxElement() { CanvasElement = AddPart(new LightVisualElement()); }
+    public RadPictureBoxElement() { BottomPanel = AddPart(new PictureBoxPanelElement()); CanvasElement = AddPart(new LightVisualElement()); LeftPanel = AddPart(new PictureBoxPanelElement()); RightPanel = AddPart(new PictureBoxPanelElement()); TopPanel = AddPart(new PictureBoxPanelElement()); }
     public PictureBoxPanelElement BottomPanel { get; set; }
     public LightVisualElement CanvasElement { get; set; }
     public PictureBoxPanelElement LeftPanel { get; set; }
@@ -434,7 +431,7 @@ public partial class RadPromptInputAttachedFilesElement : LightVisualElement {
 }
 
 public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
-    public RadPromptInputButtonsPanelElement() { SpeechToTextButton = AddPart(new RadSpeechToTextButtonElement()); }
+    public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new RadButtonElement()); MoreButton = AddPart(new RadButtonElement()); PromptSuggestionsButton = AddPart(new RadButtonElement()); SendButton = AddPart(new RadButtonElement()); SpeechToTextButton = AddPart(new RadSpeechToTextButtonElement()); }
     public RadButtonElement ClearButton { get; set; }
     public RadButtonElement MoreButton { get; set; }
     public RadButtonElement PromptSuggestionsButton { get; set; }
@@ -482,8 +479,6 @@ public partial class RadRatingElement : LightVisualElement {
 }
 
 public partial class RadRepeatButtonElement : RadButtonElement {
-    public bool StretchHorizontally { get; set; }
-    public bool StretchVertically { get; set; }
 }
 
 public partial class RadScreenTipElement : LightVisualElement {
@@ -556,6 +551,7 @@ public partial class RadSparklineViewElement : LightVisualElement {
 }
 
 public partial class RadSpeechToTextButton : RadControl {
+    public RadSpeechToTextButton() { SpeechButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement SpeechButtonElement { get; set; }
     public Func<Telerik.SpeechRecognizer.IRadSpeechRecognizer> SpeechRecognizerCreator { get; set; }
 }
@@ -614,6 +610,7 @@ public partial class RadStepProgressBar : RadControl {
 }
 
 public partial class RadStepProgressBarElement : LightVisualElement {
+    public RadStepProgressBarElement() { NextButton = AddPart(new RadButtonElement()); PreviousButton = AddPart(new RadButtonElement()); }
     public RadButtonElement NextButton { get; set; }
     public RadButtonElement PreviousButton { get; set; }
 }
@@ -650,7 +647,7 @@ public partial class RadTextBoxControl : RadControl {
 }
 
 public partial class RadTextBoxElement : RadItem {
-    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
+    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new RadButtonElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
     public FillPrimitive Fill { get; set; }
     public RadButtonElement ClearButton { get; set; }
     public bool IsReadOnly { get; set; }
@@ -691,6 +688,7 @@ public partial class RadTimePickerElement : LightVisualElement {
 }
 
 public partial class RadTimePickerFooterPanel : LightVisualElement {
+    public RadTimePickerFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
 }
 
@@ -701,6 +699,7 @@ public partial class RadTimePickerPopupContentElement : LightVisualElement {
 }
 
 public partial class RadTimePickerPopupContentFooterPanel : LightVisualElement {
+    public RadTimePickerPopupContentFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
 }
 
@@ -713,7 +712,7 @@ public partial class RadTitleBar : RadControl {
 }
 
 public partial class RadTitleBarElement : LightVisualElement {
-    public RadTitleBarElement() { SystemButtons = AddPart(new LightVisualElement()); }
+    public RadTitleBarElement() { CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); SystemButtons = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); }
     public RadButtonElement CloseButton { get; set; }
     public RadButtonElement HelpButton { get; set; }
     public LightVisualElement SystemButtons { get; set; }
@@ -811,7 +810,7 @@ public partial class ToggleSwitchThumbElement : LightVisualElement {
 }
 
 public partial class TokenizedTextBlockElement : LightVisualElement {
-    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); }
+    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); RemoveButton = AddPart(new RadButtonElement()); }
     public bool AllowRemove { get; set; }
     public LightVisualElement ContentElement { get; set; }
     public RadButtonElement RemoveButton { get; set; }

@@ -25,7 +25,7 @@ public partial class RadFormElement : LightVisualElement {
 }
 
 public partial class RadFormMdiControlStripItem : LightVisualElement {
-    public RadFormMdiControlStripItem() { Fill = AddPart(new FillPrimitive()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
+    public RadFormMdiControlStripItem() { CloseButton = AddPart(new RadButtonElement()); Fill = AddPart(new FillPrimitive()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
     public RadButtonElement CloseButton { get; set; }
     public FillPrimitive Fill { get; set; }
     public RadButtonElement MaximizeButton { get; set; }
@@ -34,7 +34,7 @@ public partial class RadFormMdiControlStripItem : LightVisualElement {
 }
 
 public partial class RadSpreadsheetFormulaBarElement : LightVisualElement {
-    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
+    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); CancelFormulaButton = AddPart(new RadButtonElement()); InsertFormulaButton = AddPart(new RadButtonElement()); InsertFunctionButton = AddPart(new RadButtonElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
     public LightVisualElement ButtonsElement { get; set; }
     public RadButtonElement CancelFormulaButton { get; set; }
     public RadButtonElement InsertFormulaButton { get; set; }
@@ -68,6 +68,7 @@ public partial class RadTabbedFormControlTab : RadControl {
 }
 
 public partial class RadTabbedFormControlTabbedFormCaptionElement : LightVisualElement {
+    public RadTabbedFormControlTabbedFormCaptionElement() { HelpButton = AddPart(new RadButtonElement()); }
     public RadButtonElement HelpButton { get; set; }
 }
 
@@ -96,7 +97,7 @@ public partial class RadToolbarFormControl : RadControl {
 }
 
 public partial class RadToolbarFormControlElement : LightVisualElement {
-    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); }
+    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); HelpButton = AddPart(new RadButtonElement()); }
     public LightVisualElement CaptionTextElement { get; set; }
     public RadButtonElement HelpButton { get; set; }
 }

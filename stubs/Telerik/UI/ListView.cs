@@ -68,7 +68,6 @@ public partial class RadCardViewElement : LightVisualElement {
     public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
     public bool MultiSelect { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
-    public void InvalidateMeasure(bool flag0) { }
 }
 
 public partial class RadListView : RadControl {
@@ -88,7 +87,6 @@ public partial class RadListViewElement : LightVisualElement {
     public bool MultiSelect { get; set; }
     public bool ShowCheckBoxes { get; set; }
     public RadItemOwnerCollection ShowGroups { get; private set; }
-    public void InvalidateMeasure(bool flag0) { }
 }
 
 public partial class SimpleListViewGroupVisualItem : LightVisualElement {

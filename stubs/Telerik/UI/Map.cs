@@ -88,6 +88,7 @@ public partial class RadMapLegendElement : LightVisualElement {
 }
 
 public partial class RadMapMiniMapElement : LightVisualElement {
+    public RadMapMiniMapElement() { ToggleMiniMapButton = AddPart(new RadButtonElement()); }
     public RadButtonElement ToggleMiniMapButton { get; set; }
 }
 

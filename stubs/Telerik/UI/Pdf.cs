@@ -31,7 +31,7 @@ public partial class RadPdfViewerElement : LightVisualElement {
 }
 
 public partial class RadPdfViewerNavigator : RadControl {
-    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); ZoomDropDown = AddPart(new CommandBarDropDownList()); }
+    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); PrintButton = AddPart(new RadButtonElement()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); ZoomDropDown = AddPart(new CommandBarDropDownList()); }
     public LightVisualElement CurrentPageTextBox { get; set; }
     public RadPdfViewerNavigatorDefaultStrip DefaultStrip { get; set; }
     public RadButtonElement PrintButton { get; set; }

@@ -20,6 +20,7 @@ public partial class PivotCellElement : LightVisualElement {
 }
 
 public partial class PivotFilterDescriptorElement : LightVisualElement {
+    public PivotFilterDescriptorElement() { FilterButton = AddPart(new RadButtonElement()); }
     public RadButtonElement FilterButton { get; set; }
 }
 

@@ -22,7 +22,7 @@ public partial class BackstageButtonItem : LightVisualElement {
 }
 
 public partial class BackstageItemsPanelElement : LightVisualElement {
-    public BackstageItemsPanelElement() { Items = new RadItemOwnerCollection(this); }
+    public BackstageItemsPanelElement() { BackButtonElement = AddPart(new RadButtonElement()); Items = new RadItemOwnerCollection(this); }
     public RadButtonElement BackButtonElement { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
 }
@@ -41,7 +41,7 @@ public partial class RadGalleryDropDown : RadDropDownMenu {
 }
 
 public partial class RadGalleryElement : LightVisualElement {
-    public RadGalleryElement() { GalleryPopupElement = AddPart(new RadGalleryPopupElement()); Groups = new RadItemOwnerCollection(this); InRibbonBorder = AddPart(new BorderPrimitive()); InRibbonFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); Tools = new RadItemOwnerCollection(this); }
+    public RadGalleryElement() { DownButton = AddPart(new RadButtonElement()); GalleryPopupElement = AddPart(new RadGalleryPopupElement()); Groups = new RadItemOwnerCollection(this); InRibbonBorder = AddPart(new BorderPrimitive()); InRibbonFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); PopupButton = AddPart(new RadButtonElement()); Tools = new RadItemOwnerCollection(this); UpButton = AddPart(new RadButtonElement()); }
     public RadButtonElement DownButton { get; set; }
     public RadGalleryDropDown GalleryDropDown { get; set; }
     public RadGalleryPopupElement GalleryPopupElement { get; set; }
@@ -116,7 +116,7 @@ public partial class RadRibbonBarButtonGroup : LightVisualElement {
 }
 
 public partial class RadRibbonBarElement : LightVisualElement {
-    public RadRibbonBarElement() { ApplicationButtonElement = AddPart(new RadRibbonBarApplicationButtonElement()); CommandTabs = new RadItemOwnerCollection(this); MDIbutton = AddPart(new RadRibbonBarMDIbuttonElement()); QuickAccessToolBar = AddPart(new RadQuickAccessToolBar()); RibbonCaption = AddPart(new RadRibbonBarRibbonCaptionElement()); ButtonsContainer = AddPart(new LightVisualElement()); CaptionBorder = AddPart(new BorderPrimitive()); CaptionFill = AddPart(new FillPrimitive()); TabStripElement = AddPart(new RadRibbonBarTabStripElement()); }
+    public RadRibbonBarElement() { ApplicationButtonElement = AddPart(new RadRibbonBarApplicationButtonElement()); CommandTabs = new RadItemOwnerCollection(this); ExpandButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); MDIbutton = AddPart(new RadRibbonBarMDIbuttonElement()); QuickAccessToolBar = AddPart(new RadQuickAccessToolBar()); RibbonCaption = AddPart(new RadRibbonBarRibbonCaptionElement()); ButtonsContainer = AddPart(new LightVisualElement()); CaptionBorder = AddPart(new BorderPrimitive()); CaptionFill = AddPart(new FillPrimitive()); TabStripElement = AddPart(new RadRibbonBarTabStripElement()); }
     public RadRibbonBarApplicationButtonElement ApplicationButtonElement { get; set; }
     public RadItemOwnerCollection CommandTabs { get; private set; }
     public RadButtonElement ExpandButton { get; set; }
@@ -131,6 +131,7 @@ public partial class RadRibbonBarElement : LightVisualElement {
 }
 
 public partial class RadRibbonBarExitButton : LightVisualElement {
+    public RadRibbonBarExitButton() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
@@ -146,16 +147,15 @@ public partial class RadRibbonBarGroup : RadItem {
     public bool ShowDialogButton { get; set; }
 }
 
-public partial class RadRibbonBarGroupDropDownButtonElement : RadDropDownButtonElement {
-}
-
 public partial class RadRibbonBarMDIbuttonElement : LightVisualElement {
+    public RadRibbonBarMDIbuttonElement() { CloseButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); }
     public RadButtonElement CloseButton { get; set; }
     public RadButtonElement MaximizeButton { get; set; }
     public RadButtonElement MinimizeButton { get; set; }
 }
 
 public partial class RadRibbonBarOptionsButton : LightVisualElement {
+    public RadRibbonBarOptionsButton() { ButtonElement = AddPart(new RadButtonElement()); }
     public RadButtonElement ButtonElement { get; set; }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
@@ -167,7 +167,7 @@ public partial class RadRibbonBarRibbonCaptionCaptionLayout : LightVisualElement
 }
 
 public partial class RadRibbonBarRibbonCaptionElement : LightVisualElement {
-    public RadRibbonBarRibbonCaptionElement() { CaptionLayout = AddPart(new RadRibbonBarRibbonCaptionCaptionLayout()); SystemButtons = AddPart(new LightVisualElement()); }
+    public RadRibbonBarRibbonCaptionElement() { CaptionLayout = AddPart(new RadRibbonBarRibbonCaptionCaptionLayout()); CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); SystemButtons = AddPart(new LightVisualElement()); }
     public RadRibbonBarRibbonCaptionCaptionLayout CaptionLayout { get; set; }
     public RadButtonElement CloseButton { get; set; }
     public RadButtonElement HelpButton { get; set; }

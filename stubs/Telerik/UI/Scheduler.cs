@@ -37,7 +37,7 @@ public partial class RadSchedulerNavigator : RadControl {
 }
 
 public partial class RadSchedulerNavigatorElement : LightVisualElement {
-    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); ShowWeekendCheckBoxPanel = AddPart(new LightVisualElement()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesDropDown = AddPart(new RadDropDownListElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
+    public RadSchedulerNavigatorElement() { DateLabel = AddPart(new LightVisualElement()); DateSelectorButton = AddPart(new RadButtonElement()); DayViewButton = AddPart(new RadButtonElement()); NavigateBackwardsButton = AddPart(new RadButtonElement()); NavigateForwardsButton = AddPart(new RadButtonElement()); NavigateTodayButton = AddPart(new RadButtonElement()); NavigationPanel = AddPart(new LightVisualElement()); NavigationPanelBorder = AddPart(new BorderPrimitive()); NavigationPanelFill = AddPart(new FillPrimitive()); ShowWeekendCheckBox = AddPart(new RadCheckBoxElement()); ShowWeekendCheckBoxPanel = AddPart(new LightVisualElement()); TimeZoneLabel = AddPart(new LightVisualElement()); TimeZonesDropDown = AddPart(new RadDropDownListElement()); TimeZonesElementLayout = AddPart(new LightVisualElement()); TodayButtonElementLayout = AddPart(new LightVisualElement()); ViewPanel = AddPart(new LightVisualElement()); ViewPanelBorder = AddPart(new BorderPrimitive()); ViewPanelFill = AddPart(new FillPrimitive()); }
     public LightVisualElement DateLabel { get; set; }
     public RadButtonElement DateSelectorButton { get; set; }
     public RadButtonElement DayViewButton { get; set; }
@@ -77,7 +77,7 @@ public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
 }
 
 public partial class SchedulerDayViewElement : SchedulerViewElement {
-    public SchedulerDayViewElement() { DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
+    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new DayViewAllDayHeader()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
     public DayViewAllDayHeader AllDayHeaderElement { get; set; }
     public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
     public DayViewHeader HeaderElement { get; set; }

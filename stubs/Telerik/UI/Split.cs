@@ -16,29 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class RadSplitButton : RadControl {
-    public RadSplitButton() { DefaultItem = AddPart(new LightVisualElement()); DropDownButtonElement = AddPart(new RadSplitButtonElement()); Items = new RadItemOwnerCollection(this.RootElement); }
-    public LightVisualElement DefaultItem { get; set; }
-    public DisplayStyle DisplayStyle { get; set; }
-    public RadSplitButtonElement DropDownButtonElement { get; set; }
-    public int DropDownDirection { get; set; }
-    public Image Image { get; set; }
-    public ContentAlignment ImageAlignment { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
-    public ContentAlignment TextAlignment { get; set; }
-    public TextImageRelation TextImageRelation { get => this.DropDownButtonElement.TextImageRelation; set => this.DropDownButtonElement.TextImageRelation = value; }
-}
-
-public partial class RadSplitButtonElement : RadDropDownButtonElement {
-    public RadSplitButtonElement() { ButtonSeparator = AddPart(new LightVisualElement()); DefaultItem = AddPart(new LightVisualElement()); }
-    public Size ArrowButtonMinSize { get; set; }
-    public LightVisualElement ButtonSeparator { get; set; }
-    public LightVisualElement DefaultItem { get; set; }
-    public RadDirection DropDownDirection { get; set; }
-    public bool ExpandArrowButton { get; set; }
-    public TextImageRelation TextImageRelation { get; set; }
-}
-
 public partial class RadSplitContainer : SplitPanel {
     public RadSplitContainer(Orientation arg0) : this() {  }
     public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); SplitPanels = new ControlItemCollection<SplitPanel>(this); }
@@ -63,9 +40,9 @@ public partial class SplitPanelElement : LightVisualElement {
 }
 
 public partial class SplitterElement : LightVisualElement {
-    public SplitterElement() { BackgroundFill = AddPart(new FillPrimitive()); Border = AddPart(new BorderPrimitive()); }
+    public SplitterElement() { BackgroundFill = AddPart(new FillPrimitive()); Border = AddPart(new BorderPrimitive()); Layout = AddPart(new LightVisualElement()); }
     public FillPrimitive BackgroundFill { get; set; }
     public BorderPrimitive Border { get; set; }
-    public RadElement Layout { get; set; }
+    public LightVisualElement Layout { get; set; }
 }
 }

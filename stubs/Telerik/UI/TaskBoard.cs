@@ -22,7 +22,7 @@ public partial class RadTaskBoard : RadControl {
 }
 
 public partial class RadTaskBoardColumnElement : LightVisualElement {
-    public RadTaskBoardColumnElement() { HeaderElement = AddPart(new RadTaskBoardColumnHeaderElement()); ScrollBar = AddPart(new RadScrollBarElement()); TaskCardCollection = new RadItemOwnerCollection(this); TaskCardsLayout = AddPart(new LightVisualElement()); }
+    public RadTaskBoardColumnElement() { AddTaskCardButton = AddPart(new RadButtonElement()); HeaderElement = AddPart(new RadTaskBoardColumnHeaderElement()); ScrollBar = AddPart(new RadScrollBarElement()); TaskCardCollection = new RadItemOwnerCollection(this); TaskCardsLayout = AddPart(new LightVisualElement()); }
     public RadButtonElement AddTaskCardButton { get; set; }
     public RadTaskBoardColumnHeaderElement HeaderElement { get; set; }
     public bool IsCollapsed { get; set; }
@@ -34,7 +34,7 @@ public partial class RadTaskBoardColumnElement : LightVisualElement {
 }
 
 public partial class RadTaskBoardColumnHeaderElement : LightVisualElement {
-    public RadTaskBoardColumnHeaderElement() { SubTitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public RadTaskBoardColumnHeaderElement() { CollapseButton = AddPart(new RadButtonElement()); SubTitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
     public RadButtonElement CollapseButton { get; set; }
     public bool IsHighlighted { get; set; }
     public LightVisualElement SubTitleElement { get; set; }

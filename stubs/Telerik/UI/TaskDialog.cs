@@ -17,14 +17,14 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTaskDialogButton : RadButtonElement {
-    public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() {  }
+    public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() { this.Text = text0; }
     public RadTaskDialogButton() {  }
     public static RadTaskDialogButton Cancel { get; set; }
     public static RadTaskDialogButton OK { get; set; }
 }
 
 public partial class RadTaskDialogCommandLinkButton : RadButtonElement {
-    public RadTaskDialogCommandLinkButton(string text0, string text1, bool flag2, bool flag3) : this() {  }
+    public RadTaskDialogCommandLinkButton(string text0, string text1, bool flag2, bool flag3) : this() { this.Text = text0; }
     public RadTaskDialogCommandLinkButton() {  }
 }
 
@@ -90,7 +90,7 @@ public partial class RadTaskDialogProgressBar : LightVisualElement {
 }
 
 public partial class RadTaskDialogRadioButton : RadRadioButtonElement {
-    public RadTaskDialogRadioButton(string text0) : this() {  }
+    public RadTaskDialogRadioButton(string text0) : this() { this.Text = text0; }
     public RadTaskDialogRadioButton() {  }
     public bool IsChecked { get; set; }
 }

@@ -43,7 +43,7 @@ public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualE
 }
 
 public partial class RadTrackBarElement : LightVisualElement {
-    public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); }
+    public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new RadButtonElement()); RightButton = AddPart(new RadButtonElement()); }
     public LightVisualElement DrawBackgroundImage { get; set; }
     public Color ImageTransparentColor { get; set; }
     public RadTrackBarBodyElement BodyElement { get; set; }

@@ -45,6 +45,7 @@ public partial class RadVirtualGridTableElement : LightVisualElement {
 }
 
 public partial class RadVirtualGridTableViewElement : LightVisualElement {
+    public RadVirtualGridTableViewElement() { ScrollableRows = AddPart(new VirtualGridScrollableRowsElement()); TopPinnedRows = AddPart(new VirtualGridPinnedRowsElement()); }
     public VirtualGridScrollableRowsElement ScrollableRows { get; set; }
     public VirtualGridPinnedRowsElement TopPinnedRows { get; set; }
 }
@@ -62,6 +63,7 @@ public partial class VirtualGridCellValueNeededEventArgs : System.EventArgs {
 public delegate void VirtualGridCellValueNeededEventHandler(object sender, VirtualGridCellValueNeededEventArgs e);
 
 public partial class VirtualGridFilterCellElement : LightVisualElement {
+    public VirtualGridFilterCellElement() { FilterButton = AddPart(new RadButtonElement()); }
     public RadButtonElement FilterButton { get; set; }
     public string FilterOperatorText { get; set; }
 }

@@ -31,6 +31,7 @@ public partial class RadWizardElement : LightVisualElement {
 }
 
 public partial class RadWizardViewCommandAreaElement : LightVisualElement {
+    public RadWizardViewCommandAreaElement() { CancelButton = AddPart(new RadButtonElement()); FinishButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); NextButton = AddPart(new RadButtonElement()); }
     public RadButtonElement CancelButton { get; set; }
     public RadButtonElement FinishButton { get; set; }
     public RadButtonElement HelpButton { get; set; }
@@ -53,6 +54,7 @@ public partial class RadWizardViewPageHeaderElement : LightVisualElement {
 }
 
 public partial class Wizard97CommandArea : RadWizardViewCommandAreaElement {
+    public Wizard97CommandArea() { BackButton = AddPart(new RadButtonElement()); }
     public RadButtonElement BackButton { get; set; }
 }
 
@@ -65,6 +67,7 @@ public partial class WizardAeroView : RadWizardViewElement {
 }
 
 public partial class WizardAeroViewTopElement : LightVisualElement {
+    public WizardAeroViewTopElement() { BackButton = AddPart(new RadButtonElement()); }
     public RadButtonElement BackButton { get; set; }
 }
 

@@ -7,6 +7,7 @@ namespace Telerik.WinControls.UI
 {
     public partial class RadListDataItemCollection : RadCollection<RadListDataItem>
     {
+        /// <summary>Adds an item showing the text.</summary>
         public RadListDataItem Add(string text)
         {
             RadListDataItem item = new RadListDataItem(text);

@@ -1,0 +1,341 @@
+// Stand-in for the menus of Telerik.WinControls.UI: menu items whose sub-items live in a drop-down
+// (a popup form with its own element tree), menu bars, context menus and the application menu's
+// drop-down with its right column and button areas.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.Primitives;
+
+namespace Telerik.WinControls.UI
+{
+    /// <summary>A popup listing items; they are children of its popup element.</summary>
+    public partial class RadDropDownMenu : RadPopupControlBase
+    {
+        public RadDropDownMenu() : this(null)
+        {
+        }
+
+        public RadDropDownMenu(RadElement owner) : base(owner)
+        {
+            this.PopupElement = this.CreatePopupElement();
+            this.Items = new RadItemOwnerCollection(this.ItemsHost);
+        }
+
+        public RadElement PopupElement { get; }
+
+        public RadItemOwnerCollection Items { get; set; }
+
+        /// <summary>The element the items are placed under.</summary>
+        protected virtual RadElement ItemsHost => ((RadDropDownMenuElement)this.PopupElement).LayoutPanel;
+
+        protected virtual RadElement CreatePopupElement() => new RadDropDownMenuElement();
+
+        protected override void CreateChildItems(RadElement parent)
+        {
+            base.CreateChildItems(parent);
+            parent.Children.Add(this.PopupElement);
+        }
+    }
+
+    public partial class RadDropDownMenuElement : LightVisualElement
+    {
+        public RadDropDownMenuElement()
+        {
+            this.Fill = this.AddPart(new FillPrimitive());
+            this.LeftColumnFill = this.AddPart(new FillPrimitive());
+            this.LeftColumnBorder = this.AddPart(new BorderPrimitive());
+            this.LeftColumnElement = this.AddPart(new LightVisualElement());
+            this.HeaderColumnFill = this.AddPart(new FillPrimitive());
+            this.HeaderColumnBorder = this.AddPart(new BorderPrimitive());
+            this.HeaderColumnImage = this.AddPart(new ImagePrimitive());
+            this.LayoutPanel = this.AddPart(new LightVisualElement());
+            this.Border = this.AddPart(new BorderPrimitive());
+        }
+
+        public FillPrimitive Fill { get; }
+
+        public BorderPrimitive Border { get; }
+
+        public FillPrimitive LeftColumnFill { get; }
+
+        public BorderPrimitive LeftColumnBorder { get; }
+
+        public LightVisualElement LeftColumnElement { get; }
+
+        public FillPrimitive HeaderColumnFill { get; }
+
+        public BorderPrimitive HeaderColumnBorder { get; }
+
+        public ImagePrimitive HeaderColumnImage { get; }
+
+        public string HeaderColumnText { get; set; }
+
+        public LightVisualElement LayoutPanel { get; }
+    }
+
+    /// <summary>The application menu's drop-down: menu items, a right column and a row of buttons.</summary>
+    public partial class RadApplicationMenuDropDown : RadDropDownMenu
+    {
+        public RadApplicationMenuDropDown(RadElement owner) : base(owner)
+        {
+            RadApplicationMenuDropDownElement element = (RadApplicationMenuDropDownElement)this.PopupElement;
+            this.RightColumnItems = new RadItemOwnerCollection(element.TopRightContentElement);
+            this.ButtonItems = new RadItemOwnerCollection(element.BottomContentElement);
+        }
+
+        public RadItemOwnerCollection RightColumnItems { get; }
+
+        public RadItemOwnerCollection ButtonItems { get; }
+
+        protected override RadElement ItemsHost => ((RadApplicationMenuDropDownElement)this.PopupElement).MenuElement.LayoutPanel;
+
+        protected override RadElement CreatePopupElement() => new RadApplicationMenuDropDownElement();
+    }
+
+    public partial class RadApplicationMenuDropDownElement : LightVisualElement
+    {
+        public RadApplicationMenuDropDownElement()
+        {
+            this.TopContentElement = this.AddPart(new LightVisualElement());
+            this.ContentElement = this.AddPart(new LightVisualElement());
+            this.MenuElement = this.ContentElement.AddPart(new RadDropDownMenuElement());
+            this.TopRightContentElement = this.ContentElement.AddPart(new LightVisualElement());
+            this.BottomContentElement = this.AddPart(new LightVisualElement());
+        }
+
+        public LightVisualElement TopContentElement { get; }
+
+        public LightVisualElement ContentElement { get; }
+
+        public RadDropDownMenuElement MenuElement { get; }
+
+        public LightVisualElement TopRightContentElement { get; }
+
+        public LightVisualElement BottomContentElement { get; }
+    }
+
+    /// <summary>An item with sub-items; they live in its drop-down, made when first needed.</summary>
+    public partial class RadMenuItemBase : RadButtonItem
+    {
+        private RadDropDownMenu dropDown;
+
+        public event CancelEventHandler DropDownOpening;
+
+        public RadDropDownMenu DropDown => this.dropDown ?? (this.dropDown = new RadDropDownMenu(this));
+
+        public RadItemOwnerCollection Items => this.DropDown.Items;
+
+        public bool HasChildren => this.dropDown != null && this.dropDown.Items.Count > 0;
+
+        /// <summary>Asks DropDownOpening before the drop-down shows; true when nobody cancelled.</summary>
+        protected internal virtual bool OnDropDownOpening()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            this.DropDownOpening?.Invoke(this, e);
+            return !e.Cancel;
+        }
+    }
+
+    public partial class RadMenuItem : RadMenuItemBase
+    {
+        public RadMenuItem()
+        {
+            this.Layout = this.AddPart(new RadMenuLayout());
+        }
+
+        public RadMenuItem(string text) : this()
+        {
+            this.Text = text;
+        }
+
+        public RadMenuItem(string text, object tag) : this(text)
+        {
+            this.Tag = tag;
+        }
+
+        public RadMenuLayout Layout { get; }
+
+        public bool CheckOnClick { get; set; }
+
+        public ToggleState ToggleState { get; set; }
+
+        public bool IsChecked
+        {
+            get { return this.ToggleState == ToggleState.On; }
+            set { this.ToggleState = value ? ToggleState.On : ToggleState.Off; }
+        }
+
+        public string DescriptionText { get; set; }
+
+        public string DropDownHeaderText { get; set; }
+
+        public string KeyTip { get; set; }
+
+        public string AccessibleDescription { get; set; }
+
+        public Padding BorderThickness { get; set; }
+
+        /// <summary>True for an item placed directly on a menu bar.</summary>
+        public bool IsMainMenuItem => this.Parent is RadMenuElement || this.Parent?.Parent is RadMenuElement;
+
+        public object Owner { get; set; }
+
+        public RadCollection<RadShortcut> Shortcuts { get; } = new RadCollection<RadShortcut>();
+
+        protected virtual bool CanHandleShortcut(ShortcutEventArgs e) => this.Enabled;
+    }
+
+    public partial class RadMenuLayout : LightVisualElement
+    {
+        public RadMenuLayout()
+        {
+            this.Checkmark = this.AddPart(new RadCheckmark());
+        }
+
+        public RadCheckmark Checkmark { get; }
+    }
+
+    public partial class RadMenuSeparatorItem : RadMenuItemBase
+    {
+        public ElementVisibility TextVisibility { get; set; } = ElementVisibility.Collapsed;
+    }
+
+    public partial class RadMenuButtonItem : RadMenuItemBase
+    {
+        public RadMenuButtonItem()
+        {
+        }
+
+        public RadMenuButtonItem(string text)
+        {
+            this.Text = text;
+        }
+    }
+
+    public partial class RadMenuHeaderItem : RadMenuItemBase
+    {
+        public RadMenuHeaderItem()
+        {
+        }
+
+        public RadMenuHeaderItem(string text)
+        {
+            this.Text = text;
+        }
+    }
+
+    public partial class RadMenuComboItem : RadMenuItemBase
+    {
+        public RadMenuComboItem()
+        {
+            this.ComboBoxElement = this.AddPart(new RadDropDownListElement());
+        }
+
+        public RadDropDownListElement ComboBoxElement { get; }
+    }
+
+    /// <summary>An item showing any element; setting ContentElement puts it in the item.</summary>
+    public partial class RadMenuContentItem : RadMenuItemBase
+    {
+        private RadElement contentElement;
+
+        public RadElement ContentElement
+        {
+            get { return this.contentElement; }
+            set
+            {
+                if (this.contentElement != null)
+                {
+                    this.Children.Remove(this.contentElement);
+                }
+
+                this.contentElement = value;
+                if (value != null)
+                {
+                    this.Children.Add(value);
+                }
+            }
+        }
+    }
+
+    /// <summary>An item hosting a WinForms control.</summary>
+    public partial class RadMenuHostItem : RadMenuItemBase
+    {
+        public RadMenuHostItem(Control hostedControl)
+        {
+            this.HostedControl = hostedControl;
+        }
+
+        public Control HostedControl { get; }
+    }
+
+    /// <summary>A menu bar; its items are children of the menu element's items layout.</summary>
+    public partial class RadMenu : RadControl
+    {
+        public RadMenu()
+        {
+            this.MenuElement = this.AddPart(new RadMenuElement());
+        }
+
+        public RadMenuElement MenuElement { get; }
+
+        public RadItemOwnerCollection Items => this.MenuElement.Items;
+    }
+
+    public partial class RadMenuElement : LightVisualElement
+    {
+        public RadMenuElement()
+        {
+            this.MenuFill = this.AddPart(new FillPrimitive());
+            this.ItemsLayout = this.AddPart(new LightVisualElement());
+            this.SystemButtons = this.AddPart(new LightVisualElement());
+            this.MinimizeButton = this.SystemButtons.AddPart(new RadButtonElement());
+            this.MaximizeButton = this.SystemButtons.AddPart(new RadButtonElement());
+            this.CloseButton = this.SystemButtons.AddPart(new RadButtonElement());
+            this.MenuBorder = this.AddPart(new BorderPrimitive());
+            this.Items = new RadItemOwnerCollection(this.ItemsLayout);
+        }
+
+        public RadItemOwnerCollection Items { get; }
+
+        public FillPrimitive MenuFill { get; }
+
+        public BorderPrimitive MenuBorder { get; }
+
+        public LightVisualElement ItemsLayout { get; }
+
+        public LightVisualElement SystemButtons { get; }
+
+        public RadButtonElement MinimizeButton { get; }
+
+        public RadButtonElement MaximizeButton { get; }
+
+        public RadButtonElement CloseButton { get; }
+    }
+
+    /// <summary>A context menu; showing it asks OnDropDownOpening first.</summary>
+    public partial class RadContextMenu : Component
+    {
+        public RadItemOwnerCollection Items { get; set; }
+
+        public string ThemeName { get; set; }
+
+        protected virtual void OnDropDownOpening(CancelEventArgs args)
+        {
+        }
+
+        /// <summary>Shows the drop-down at a screen point over the active form.</summary>
+        public void Show(Point screenLocation)
+        {
+            CancelEventArgs args = new CancelEventArgs();
+            this.OnDropDownOpening(args);
+            Form anchor = Form.ActiveForm;
+            if (!args.Cancel && anchor != null)
+            {
+                this.DropDown.Show(anchor, anchor.PointToClient(screenLocation));
+            }
+        }
+    }
+}
