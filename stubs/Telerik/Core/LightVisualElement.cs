@@ -16,6 +16,9 @@ namespace Telerik.WinControls.UI
         public static RadProperty BackColor4Property = RadProperty.Register("BackColor4", typeof(Color), typeof(LightVisualElement), new RadElementPropertyMetadata(Color.Empty, ElementPropertyOptions.AffectsDisplay | ElementPropertyOptions.AffectsTheme));
         public static RadProperty GradientStyleProperty = RadProperty.Register("GradientStyle", typeof(GradientStyles), typeof(LightVisualElement), new RadElementPropertyMetadata(GradientStyles.Solid, ElementPropertyOptions.AffectsDisplay | ElementPropertyOptions.AffectsTheme));
         public static RadProperty BorderColorProperty = RadProperty.Register("BorderColor", typeof(Color), typeof(LightVisualElement), new RadElementPropertyMetadata(Color.Empty, ElementPropertyOptions.AffectsDisplay | ElementPropertyOptions.AffectsTheme));
+        public static RadProperty BorderWidthProperty = RadProperty.Register("BorderWidth", typeof(float), typeof(LightVisualElement), new RadElementPropertyMetadata(1f, ElementPropertyOptions.AffectsLayout | ElementPropertyOptions.AffectsTheme));
+        public static RadProperty BorderGradientStyleProperty = RadProperty.Register("BorderGradientStyle", typeof(GradientStyles), typeof(LightVisualElement), new RadElementPropertyMetadata(GradientStyles.Solid, ElementPropertyOptions.AffectsDisplay | ElementPropertyOptions.AffectsTheme));
+        public static RadProperty BorderBoxStyleProperty = RadProperty.Register("BorderBoxStyle", typeof(BorderBoxStyle), typeof(LightVisualElement), new RadElementPropertyMetadata(BorderBoxStyle.SingleBorder, ElementPropertyOptions.AffectsDisplay | ElementPropertyOptions.AffectsTheme));
         public static RadProperty TextImageRelationProperty = RadProperty.Register("TextImageRelation", typeof(TextImageRelation), typeof(LightVisualElement), new RadElementPropertyMetadata(TextImageRelation.Overlay, ElementPropertyOptions.AffectsLayout | ElementPropertyOptions.AffectsTheme));
         public static RadProperty TextAlignmentProperty = RadProperty.Register("TextAlignment", typeof(ContentAlignment), typeof(LightVisualElement), new RadElementPropertyMetadata(ContentAlignment.MiddleLeft, ElementPropertyOptions.AffectsLayout | ElementPropertyOptions.AffectsTheme));
         public static RadProperty ImageProperty = RadProperty.Register("Image", typeof(Image), typeof(LightVisualElement), new RadElementPropertyMetadata(null, ElementPropertyOptions.AffectsLayout | ElementPropertyOptions.AffectsTheme));
@@ -69,6 +72,24 @@ namespace Telerik.WinControls.UI
             set { this.SetValue(BorderColorProperty, value); }
         }
 
+        public float BorderWidth
+        {
+            get { return (float)this.GetValue(BorderWidthProperty); }
+            set { this.SetValue(BorderWidthProperty, value); }
+        }
+
+        public GradientStyles BorderGradientStyle
+        {
+            get { return (GradientStyles)this.GetValue(BorderGradientStyleProperty); }
+            set { this.SetValue(BorderGradientStyleProperty, value); }
+        }
+
+        public BorderBoxStyle BorderBoxStyle
+        {
+            get { return (BorderBoxStyle)this.GetValue(BorderBoxStyleProperty); }
+            set { this.SetValue(BorderBoxStyleProperty, value); }
+        }
+
         public TextImageRelation TextImageRelation
         {
             get { return (TextImageRelation)this.GetValue(TextImageRelationProperty); }
@@ -81,7 +102,7 @@ namespace Telerik.WinControls.UI
             set { this.SetValue(TextAlignmentProperty, value); }
         }
 
-        public Image Image
+        public virtual Image Image
         {
             get { return (Image)this.GetValue(ImageProperty); }
             set { this.SetValue(ImageProperty, value); }

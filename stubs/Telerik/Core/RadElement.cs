@@ -36,6 +36,8 @@ namespace Telerik.WinControls
         private RadElement parent;
         private string name = string.Empty;
         private string className;
+        private bool measureValid;
+        private bool arrangeValid;
 
         public RadElement()
         {
@@ -207,6 +209,83 @@ namespace Telerik.WinControls
         }
 
         public SizeF DesiredSize { get; private set; }
+
+        public bool IsMouseOver
+        {
+            get { return (bool)this.GetValue(IsMouseOverProperty); }
+            set { this.SetValue(IsMouseOverProperty, value); }
+        }
+
+        public bool IsMouseDown
+        {
+            get { return (bool)this.GetValue(IsMouseDownProperty); }
+            set { this.SetValue(IsMouseDownProperty, value); }
+        }
+
+        /// <summary>Whether the theme designer shows this element in its element tree.</summary>
+        public bool VsbVisible { get; set; } = true;
+
+        public bool ShouldPaint { get; set; } = true;
+
+        /// <summary>The element's location in the coordinates of the control that hosts the tree.</summary>
+        public Point LocationToControl() => this.ControlBoundingRectangle.Location;
+
+        public void InvalidateMeasure()
+        {
+            this.measureValid = false;
+        }
+
+        public void InvalidateArrange()
+        {
+            this.arrangeValid = false;
+        }
+
+        /// <summary>Measures and arranges the tree again from the root, in the host control's client area.</summary>
+        public void UpdateLayout()
+        {
+            RadElement root = this;
+            while (root.Parent != null)
+            {
+                root = root.Parent;
+            }
+
+            Control control = this.ElementTree?.Control;
+            SizeF size = control != null ? (SizeF)control.ClientSize : root.Bounds.Size;
+            root.Measure(size);
+            root.Arrange(new RectangleF(root.Bounds.Location, size));
+            this.measureValid = true;
+            this.arrangeValid = true;
+        }
+
+        public bool IsMeasureValid => this.measureValid;
+
+        public bool IsArrangeValid => this.arrangeValid;
+
+        /// <summary>This element and its descendants, depth first (parents before children) or level by level.</summary>
+        public IEnumerable<RadElement> EnumDescendants(TreeTraversalMode traversalMode)
+        {
+            if (traversalMode == TreeTraversalMode.DepthFirst)
+            {
+                foreach (RadElement element in this.GetDescendants(true))
+                {
+                    yield return element;
+                }
+
+                yield break;
+            }
+
+            Queue<RadElement> queue = new Queue<RadElement>();
+            queue.Enqueue(this);
+            while (queue.Count > 0)
+            {
+                RadElement element = queue.Dequeue();
+                yield return element;
+                foreach (RadElement child in element.children)
+                {
+                    queue.Enqueue(child);
+                }
+            }
+        }
 
         /// <summary>The element's bounds in the coordinates of the control that hosts the tree.</summary>
         public Rectangle ControlBoundingRectangle
@@ -666,6 +745,10 @@ namespace Telerik.WinControls
     /// <summary>The element at the top of a control's tree.</summary>
     public partial class RootRadElement : RadItem
     {
+        /// <summary>Whether the root's Shape also clips the host control's region.</summary>
+        public bool ApplyShapeToControl { get; set; }
+
+        public bool EnableElementShadow { get; set; } = true;
     }
 }
 

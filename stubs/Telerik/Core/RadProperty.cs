@@ -102,6 +102,9 @@ namespace Telerik.WinControls
             this.GlobalIndex = nextIndex++;
         }
 
+        /// <summary>Stands for "no value" where a value is asked for (e.g. a setting that is not there).</summary>
+        public static readonly object UnsetValue = new object();
+
         public string Name { get; }
         public Type PropertyType { get; }
         public Type OwnerType { get; }

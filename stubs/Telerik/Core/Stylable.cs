@@ -15,6 +15,9 @@ namespace Telerik.WinControls
     {
         string ThemeRole { get; }
 
+        /// <summary>The item's visual states (items only; null for other elements).</summary>
+        Telerik.WinControls.UI.ItemStateManagerBase StateManager { get; }
+
         /// <summary>The state theme selectors see (e.g. "MouseOver"); empty: the state follows the element's properties.</summary>
         string VisualState { get; set; }
     }
@@ -52,6 +55,8 @@ namespace Telerik.WinControls
                 }
             }
         }
+
+        Telerik.WinControls.UI.ItemStateManagerBase IStylableElement.StateManager => (this as RadItem)?.StateManager;
 
         IStylableNode IStylableNode.Parent => this.Parent;
 
