@@ -1,0 +1,80 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Telerik.WinControls;
+using VisualStyleBuilder.Design;
+using Xunit;
+
+namespace Designer.Tests
+{
+    /// <summary>The program's two starts: the batch jobs from Main, and the designer window.</summary>
+    public class StartTests
+    {
+        private const string Theme =
+            "<XmlTheme ThemeName=\"A\" ThemeVersion=\"2.0\"><BuilderRegistrations><XmlStyleBuilderRegistration BuilderType=\"Telerik.WinControls.XmlStyleSheet\">" +
+            "<StylesheetRelations><RadStylesheetRelation RegistrationType=\"ElementTypeControlType\" ElementType=\"Telerik.WinControls.RootRadElement\" ControlType=\"Telerik.WinControls.UI.RadButton\" /></StylesheetRelations>" +
+            "<XmlStyleSheet><PropertySettingGroups><XmlPropertySettingGroup><Selectors><XmlTypeSelector ElementType=\"Telerik.WinControls.UI.RadButtonElement\" /></Selectors>" +
+            "<PropertySettings><XmlPropertySetting Property=\"Telerik.WinControls.VisualElement.ForeColor\" Value=\"Red\" /></PropertySettings></XmlPropertySettingGroup></PropertySettingGroups></XmlStyleSheet>" +
+            "</XmlStyleBuilderRegistration></BuilderRegistrations></XmlTheme>";
+
+        private static int RunMain(params string[] args)
+        {
+            Assembly program = Assembly.Load("Telerik.WinControls.Themes.Design");
+            MethodInfo main = program.GetType("Telerik.WinControls.Themes.Design.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            Environment.ExitCode = -1;
+            main.Invoke(null, new object[] { args });
+            return Environment.ExitCode;
+        }
+
+        [Fact]
+        public void BatchModeRunsFromMainAndWritesTheTransformedThemes()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N"));
+            string input = Path.Combine(root, "in");
+            string output = Path.Combine(root, "out");
+            Directory.CreateDirectory(input);
+            File.WriteAllText(Path.Combine(input, "A.xml"), Theme);
+            TextWriter console = Console.Out;
+            StringWriter summary = new StringWriter();
+            Console.SetOut(summary);
+            int exitCode;
+            try
+            {
+                exitCode = RunMain("--batch-themes", "--input", input, "--output", output, "--theme-prefix", "My", "--export-packages");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Equal(0, exitCode);
+            Assert.Contains("Saved themes: 1", summary.ToString());
+            using (XmlTextReader reader = new XmlTextReader(Path.Combine(output, "A.xml")) { XmlResolver = null })
+            {
+                Assert.Equal("MyA", XmlTheme.LoadFromReader(reader).ThemeName);
+            }
+
+            Assert.True(File.Exists(Path.Combine(output, "MyA.tssp")));
+        }
+
+        [Fact]
+        public void DesignerMainWindowOpensWithItsPanelsAndCloses()
+        {
+            VsbMainForm view = VSBApplication.Instance.View;
+            view.Show();
+            Application.DoEvents();
+
+            Assert.NotEmpty(VSBApplication.Instance.ViewModel.ControlMetadataList);
+            Assert.NotNull(view.RepositoryView);
+            Assert.NotNull(view.ItemStatesView);
+            Assert.NotNull(view.DesignView);
+            Assert.NotNull(view.PreviewView);
+
+            view.Close();
+            Application.DoEvents();
+            Assert.True(view.IsDisposed);
+        }
+    }
+}
