@@ -12,6 +12,17 @@ namespace EquipmentApp
 
         public string LogText { get { return textBoxLog.Text; } }
 
+        /// <summary>
+        /// Answers the open message box (Re-initialize asks first) by clicking its button.
+        /// </summary>
+        public static bool ClickMessageBox(string caption, string button)
+        {
+            var box = Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == caption);
+            if (box == null) return false;
+            box.Invoke(new MethodInvoker(() => box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick()));
+            return true;
+        }
+
         /// <summary>Clicks File > item, as a user would.</summary>
         public void ClickFileMenu(string text)
         {

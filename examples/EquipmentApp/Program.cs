@@ -97,7 +97,9 @@ namespace EquipmentApp
 
                 Console.WriteLine("1. Re-initialize");
                 int before = received.Count(m => m.Stream == 1 && m.Function == 13);
-                Check((bool)form.Invoke(new Func<bool>(() => form.App.Reinitialize(false))), "Reinitialize returned true");
+                form.BeginInvoke(new Action(() => form.ClickFileMenu("Re-initialize")));
+                bool clicked = false;
+                Check(WaitFor(() => clicked || (clicked = EquipmentForm.ClickMessageBox("Question", "OK"))), "File > Re-initialize asked, OK clicked");
                 Check(WaitFor(() => received.Count(m => m.Stream == 1 && m.Function == 13) > before), "GEM handshake again after re-initialize");
 
                 Console.WriteLine("--- log pane ---\n" + form.LogText + "----------------");

@@ -51,7 +51,8 @@ namespace Framework.Tests
                         tileColor = tile().BackColor;
                         tiles = form.App.GetDriverNameList();
                         DemoFixture.WaitFor(() => form.LogText.Contains("SECS1: RCVD S1F14"));
-                        reinit = (bool)form.Invoke(new Func<bool>(() => form.App.Reinitialize(false)));
+                        form.BeginInvoke(new Action(() => form.ClickFileMenu("Re-initialize")));
+                        reinit = DemoFixture.WaitFor(() => reinit || (reinit = EquipmentForm.ClickMessageBox("Question", "OK")));
                         DemoFixture.WaitFor(() => form.LogText.Split('\n').Count(l => l.Contains("BRILELIN: Connected: SECS1")) == 2 && tile() != null);
                         log = form.LogText;
                     }
