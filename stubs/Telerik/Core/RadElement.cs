@@ -411,6 +411,22 @@ namespace Telerik.WinControls
             return finalSize;
         }
 
+        /// <summary>A filter of the registered properties a theme may set on this element.</summary>
+        public Telerik.WinControls.UI.PropertyFilter GetStylablePropertiesFilter()
+        {
+            List<RadProperty> stylable = new List<RadProperty>();
+            foreach (RadProperty property in this.GetRegisteredRadProperties())
+            {
+                RadElementPropertyMetadata metadata = property.DefaultMetadata as RadElementPropertyMetadata;
+                if (metadata != null && (metadata.Options & ElementPropertyOptions.AffectsTheme) != 0)
+                {
+                    stylable.Add(property);
+                }
+            }
+
+            return new Telerik.WinControls.UI.PropertyFilter(stylable.ToArray());
+        }
+
         public T FindDescendant<T>() where T : RadElement
         {
             return (T)this.FindDescendant(element => element is T);

@@ -154,6 +154,9 @@ namespace Telerik.WinControls
             return new List<RadProperty>(this.values.Keys);
         }
 
+        /// <summary>Which of the object's properties an editor shows; null: the element's stylable ones.</summary>
+        public Telerik.WinControls.UI.PropertyFilter PropertyFilter { get; set; }
+
         public RadProperty GetRegisteredRadProperty(string propertyName)
         {
             return RadProperty.Find(this.GetType(), propertyName);
