@@ -1,6 +1,7 @@
-// Stand-in support for the control library's theme files (Telerik.WinControls): the XML form of a
-// list inside a theme file. Known item elements become typed items, any other element is kept as
-// it was read and written back, so themes from newer or other tools survive a load and save.
+// Stand-in support for the control library's theme files (Telerik.WinControls): the base of the
+// file classes and the XML form of a list inside a theme file. Known item elements become typed
+// items; any other element or attribute is kept as it was read and written back, so themes from
+// newer or other tools survive a load and save.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -10,6 +11,16 @@ using System.Xml.Serialization;
 
 namespace Telerik.WinControls
 {
+    /// <summary>A class of the theme file form: attributes and elements it does not know are kept here.</summary>
+    public abstract class XmlThemeNode
+    {
+        [XmlAnyAttribute]
+        public XmlAttribute[] UnknownAttributes { get; set; }
+
+        [XmlAnyElement]
+        public XmlElement[] UnknownElements { get; set; }
+    }
+
     public abstract class XmlNodeCollection<T> : Collection<T>, IXmlSerializable where T : class
     {
         private static readonly Dictionary<Type, XmlSerializer> serializers = new Dictionary<Type, XmlSerializer>();

@@ -14,13 +14,8 @@ namespace Telerik.WinControls
     }
 
     [XmlInclude(typeof(XmlTypeSelector)), XmlInclude(typeof(XmlClassSelector)), XmlInclude(typeof(XmlNameSelector)), XmlInclude(typeof(XmlVisualStateSelector))]
-    public abstract partial class XmlElementSelector
+    public abstract partial class XmlElementSelector : XmlThemeNode
     {
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         /// <summary>The runtime selector.</summary>
         public abstract IElementSelector Deserialize();
@@ -170,13 +165,8 @@ namespace Telerik.WinControls
     }
 
     [XmlInclude(typeof(XmlSimpleCondition)), XmlInclude(typeof(XmlComplexCondition))]
-    public abstract partial class XmlCondition
+    public abstract partial class XmlCondition : XmlThemeNode
     {
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         /// <summary>The condition as text, e.g. "IsMouseOver = True and not (Enabled = False)".</summary>
         public abstract string BuildExpressionString();

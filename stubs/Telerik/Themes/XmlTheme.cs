@@ -41,7 +41,7 @@ namespace Telerik.WinControls
 
     /// <summary>A theme file: named registrations, each with a style sheet, and a repository of shared settings.</summary>
     [XmlRoot("XmlTheme")]
-    public partial class XmlTheme
+    public partial class XmlTheme : XmlThemeNode
     {
         private static readonly XmlSerializer serializer = new XmlSerializer(typeof(XmlTheme));
         private XmlStyleBuilderRegistration[] builderRegistrations = new XmlStyleBuilderRegistration[0];
@@ -98,11 +98,6 @@ namespace Telerik.WinControls
             return this.StyleRepository != null && (this.StyleRepository.RepositoryItems.Count > 0 || this.StyleRepository.HasUnknownContent);
         }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         public static XmlTheme LoadFromReader(XmlReader reader)
         {
@@ -121,7 +116,7 @@ namespace Telerik.WinControls
     }
 
     /// <summary>A named builder with the controls/elements it styles and its style data.</summary>
-    public partial class XmlStyleBuilderRegistration
+    public partial class XmlStyleBuilderRegistration : XmlThemeNode
     {
         private string builderTypeName;
         private Type builderType;
@@ -169,11 +164,6 @@ namespace Telerik.WinControls
         [XmlElement("XmlStyleSheet", typeof(XmlStyleSheet))]
         public XmlBuilderData BuilderData { get; set; }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
     }
 
     /// <summary>A type named in a theme file that no loaded assembly defines; it keeps the written name.</summary>
@@ -210,7 +200,7 @@ namespace Telerik.WinControls
     }
 
     /// <summary>Ties a builder to the control and element types (or names) it styles.</summary>
-    public partial class RadStylesheetRelation
+    public partial class RadStylesheetRelation : XmlThemeNode
     {
         [XmlAttribute]
         public string RegistrationType { get; set; }
@@ -227,21 +217,11 @@ namespace Telerik.WinControls
         [XmlAttribute]
         public string ControlName { get; set; }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
     }
 
     [XmlInclude(typeof(XmlStyleSheet))]
-    public abstract partial class XmlBuilderData
+    public abstract partial class XmlBuilderData : XmlThemeNode
     {
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
     }
 
     /// <summary>The groups of property settings a builder applies.</summary>
@@ -273,7 +253,7 @@ namespace Telerik.WinControls
     }
 
     /// <summary>Settings applied to the elements its selectors pick, optionally based on repository items.</summary>
-    public partial class XmlPropertySettingGroup
+    public partial class XmlPropertySettingGroup : XmlThemeNode
     {
         public XmlPropertySettingGroup()
         {
@@ -303,11 +283,6 @@ namespace Telerik.WinControls
 
         public XmlPropertySettingCollection PropertySettings { get; set; }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         public PropertySettingGroup Deserialize()
         {
@@ -338,7 +313,7 @@ namespace Telerik.WinControls
 
     /// <summary>One property (by full name, e.g. "Telerik.WinControls.VisualElement.BackColor") and its value.</summary>
     [XmlInclude(typeof(XmlAnimatedPropertySetting))]
-    public partial class XmlPropertySetting
+    public partial class XmlPropertySetting : XmlThemeNode
     {
         [XmlAttribute]
         public string Property { get; set; }
@@ -355,11 +330,6 @@ namespace Telerik.WinControls
             set { this.Value = value; }
         }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         /// <summary>The last part of the property's full name.</summary>
         public string GetPropertyName()
@@ -482,7 +452,7 @@ namespace Telerik.WinControls
 namespace Telerik.WinControls.Styles
 {
     /// <summary>The theme's shared, keyed groups of settings that style groups can be based on.</summary>
-    public partial class XmlStyleRepository
+    public partial class XmlStyleRepository : XmlThemeNode
     {
         public XmlStyleRepository()
         {
@@ -491,11 +461,6 @@ namespace Telerik.WinControls.Styles
 
         public XmlRepositoryItemCollection RepositoryItems { get; set; }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         internal bool HasUnknownContent => (this.UnknownAttributes != null && this.UnknownAttributes.Length > 0) || (this.UnknownElements != null && this.UnknownElements.Length > 0) || this.RepositoryItems.UnknownElements.Count > 0;
     }
@@ -506,7 +471,7 @@ namespace Telerik.WinControls.Styles
     }
 
     /// <summary>A keyed, named set of settings of one kind (e.g. "Gradient", "Border").</summary>
-    public partial class XmlRepositoryItem
+    public partial class XmlRepositoryItem : XmlThemeNode
     {
         public XmlRepositoryItem()
         {
@@ -535,11 +500,6 @@ namespace Telerik.WinControls.Styles
 
         public XmlPropertySettingCollection Settings { get; set; }
 
-        [XmlAnyAttribute]
-        public XmlAttribute[] UnknownAttributes { get; set; }
-
-        [XmlAnyElement]
-        public XmlElement[] UnknownElements { get; set; }
 
         public int Count => this.Settings.Count;
 
