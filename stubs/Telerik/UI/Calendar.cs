@@ -22,7 +22,7 @@ public partial class RadCalendar : RadControl {
     public bool ShowColumnHeaders { get; set; }
     public bool ShowFooter { get; set; }
     public bool ShowRowHeaders { get; set; }
-    public string ShowViewHeader { get; set; }
+    public bool ShowViewHeader { get; set; }
     public bool ShowViewSelector { get; set; }
 }
 

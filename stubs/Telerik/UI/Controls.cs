@@ -37,9 +37,6 @@ public partial class DrillBackButton : LightVisualElement {
 public partial class DrillBackSingleButton : LightVisualElement {
 }
 
-public partial class EditorElementStateManager {
-}
-
 public partial class FastNavigationItem : LightVisualElement {
     public FastNavigationItem(string text0, string text1) : this() { this.Text = text0; }
     public FastNavigationItem() {  }
@@ -71,29 +68,6 @@ public partial class ItemViewBaseRowInfoElement : LightVisualElement {
 }
 
 public partial class LegendItemElement : LightVisualElement {
-}
-
-public partial class PromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
-    public void Add(ConversationalUI.PromptInputAttachedFile arg0) { }
-}
-
-public partial class PromptInputAttachedFilesElement : LightVisualElement {
-    public PromptInputAttachedFilesElement() { AttachedFiles = AddPart(new PromptInputAttachedFilesAttachedFilesElement()); }
-    public PromptInputAttachedFilesAttachedFilesElement AttachedFiles { get; set; }
-}
-
-public partial class PromptInputElement : LightVisualElement {
-    public PromptInputElement() { AttachedFilesElement = AddPart(new PromptInputAttachedFilesElement()); SuggestedPrompts = AddPart(new PromptInputSuggestedPromptsElement()); }
-    public RadCollection<string> RecentPrompts { get; } = new RadCollection<string>();
-    public PromptInputAttachedFilesElement AttachedFilesElement { get; set; }
-    public bool IsProcessing { get; set; }
-    public bool ShowClearButton { get; set; }
-    public bool ShowPromptSuggestionsButton { get; set; }
-    public PromptInputSuggestedPromptsElement SuggestedPrompts { get; set; }
-}
-
-public partial class PromptInputSuggestedPromptsElement : LightVisualElement {
-    public void Add(string text0) { }
 }
 
 public partial class PropertyFilter {
@@ -402,7 +376,6 @@ public partial class RadPipsPager : RadControl {
 }
 
 public partial class RadPopupControlBase : RadForm {
-    protected virtual void CreateChildItems(RadElement parent) { }
 }
 
 public partial class RadProgressBar : RadControl {
@@ -421,15 +394,6 @@ public partial class RadProgressBarElement : LightVisualElement {
     public LightVisualElement TextElement { get; set; }
 }
 
-public partial class RadPromptInputAttachedFilesAttachedFilesElement : LightVisualElement {
-    public void Add() { }
-}
-
-public partial class RadPromptInputAttachedFilesElement : LightVisualElement {
-    public RadPromptInputAttachedFilesElement() { AttachedFiles = AddPart(new RadPromptInputAttachedFilesAttachedFilesElement()); }
-    public RadPromptInputAttachedFilesAttachedFilesElement AttachedFiles { get; set; }
-}
-
 public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
     public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new RadButtonElement()); MoreButton = AddPart(new RadButtonElement()); PromptSuggestionsButton = AddPart(new RadButtonElement()); SendButton = AddPart(new RadButtonElement()); SpeechToTextButton = AddPart(new RadSpeechToTextButtonElement()); }
     public RadButtonElement ClearButton { get; set; }
@@ -437,21 +401,6 @@ public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
     public RadButtonElement PromptSuggestionsButton { get; set; }
     public RadButtonElement SendButton { get; set; }
     public RadSpeechToTextButtonElement SpeechToTextButton { get; set; }
-}
-
-public partial class RadPromptInputElement : LightVisualElement {
-    public RadPromptInputElement() { AttachedFilesElement = AddPart(new RadPromptInputAttachedFilesElement()); ButtonsPanelElement = AddPart(new RadPromptInputButtonsPanelElement()); InputTextBox = AddPart(new LightVisualElement()); SuggestedPrompts = AddPart(new RadPromptInputSuggestedPromptsElement()); }
-    public RadPromptInputAttachedFilesElement AttachedFilesElement { get; set; }
-    public RadPromptInputButtonsPanelElement ButtonsPanelElement { get; set; }
-    public LightVisualElement InputTextBox { get; set; }
-    public bool IsProcessing { get; set; }
-    public bool ShowClearButton { get; set; }
-    public bool ShowPromptSuggestionsButton { get; set; }
-    public RadPromptInputSuggestedPromptsElement SuggestedPrompts { get; set; }
-}
-
-public partial class RadPromptInputSuggestedPromptsElement : LightVisualElement {
-    public void Add() { }
 }
 
 public partial class RadQuickAccessToolBar : LightVisualElement {
@@ -777,10 +726,6 @@ public partial class RatingVisualElement : LightVisualElement {
 }
 
 public partial class ScrollViewElement<T> : RadItem {
-    public ScrollViewElement() { ViewElement = new LightVisualElement(); }
-    public void GetThemeEffectiveType() { }
-    public object ItemStateManagerFactoryRegistry { get; set; }
-    public LightVisualElement ViewElement { get; set; }
 }
 
 public partial class SeparatorElement : LightVisualElement {

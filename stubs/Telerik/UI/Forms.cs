@@ -84,7 +84,7 @@ public partial class RadTabbedFormRightItemsContainerElement : LightVisualElemen
 
 public partial class RadToolbarForm : RadForm {
     public bool AllowAero { get; set; }
-    public string ShowText { get; set; }
+    public bool ShowText { get; set; }
 }
 
 public partial class RadToolbarFormControl : RadControl {

@@ -22,7 +22,7 @@ public partial class DropDownPopupForm : RadPopupControlBase {
 public partial class RadCalculatorDropDown : RadControl {
     public RadCalculatorDropDown() { CalculatorElement = AddPart(new RadCalculatorDropDownElement()); }
     public RadCalculatorDropDownElement CalculatorElement { get; set; }
-    public object Value { get; set; }
+    public double Value { get; set; }
 }
 
 public partial class RadCalculatorDropDownElement : LightVisualElement {

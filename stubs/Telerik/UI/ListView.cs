@@ -52,22 +52,13 @@ public partial class ListViewItemCheckbox {
 public enum ListViewType { DetailsView, IconsView, ListView }
 
 public partial class RadCardView : RadControl {
-    public RadCardView() { CardViewElement = AddPart(new RadCardViewElement()); ListViewElement = AddPart(new RadListViewElement()); }
+    public RadCardView() { CardViewElement = AddPart(new RadCardViewElement()); }
     public RadCardViewElement CardViewElement { get; set; }
-    public RadListViewElement ListViewElement { get; set; }
+    public RadListViewElement ListViewElement => this.CardViewElement;
     public ListViewType ViewType { get; set; }
 }
 
-public partial class RadCardViewElement : LightVisualElement {
-    public RadCardViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
-    public RadCollection<ListViewDetailColumn> Columns { get; } = new RadCollection<ListViewDetailColumn>();
-    public bool EnableColumnSort { get; set; }
-    public bool EnableCustomGrouping { get; set; }
-    public bool EnableSorting { get; set; }
-    public RadCollection<ListViewDataItemGroup> Groups { get; } = new RadCollection<ListViewDataItemGroup>();
-    public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
-    public bool MultiSelect { get; set; }
-    public RadItemOwnerCollection ShowGroups { get; private set; }
+public partial class RadCardViewElement : RadListViewElement {
 }
 
 public partial class RadListView : RadControl {
@@ -77,7 +68,6 @@ public partial class RadListView : RadControl {
 }
 
 public partial class RadListViewElement : LightVisualElement {
-    public RadListViewElement() { ShowGroups = new RadItemOwnerCollection(this); }
     public RadCollection<ListViewDetailColumn> Columns { get; } = new RadCollection<ListViewDetailColumn>();
     public bool EnableColumnSort { get; set; }
     public bool EnableCustomGrouping { get; set; }
@@ -86,7 +76,7 @@ public partial class RadListViewElement : LightVisualElement {
     public ListViewDataItemCollection Items { get; } = new ListViewDataItemCollection();
     public bool MultiSelect { get; set; }
     public bool ShowCheckBoxes { get; set; }
-    public RadItemOwnerCollection ShowGroups { get; private set; }
+    public bool ShowGroups { get; set; }
 }
 
 public partial class SimpleListViewGroupVisualItem : LightVisualElement {

@@ -17,10 +17,10 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadPanorama : RadControl {
-    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); PanoramaElement = AddPart(new RadPanoramaElement()); ShowGroups = new RadItemOwnerCollection(this.RootElement); }
+    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); PanoramaElement = AddPart(new RadPanoramaElement()); }
     public RadItemOwnerCollection Groups { get; private set; }
     public RadPanoramaElement PanoramaElement { get; set; }
-    public RadItemOwnerCollection ShowGroups { get; private set; }
+    public bool ShowGroups { get; set; }
 }
 
 public partial class RadPanoramaElement : LightVisualElement {

@@ -17,9 +17,9 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTrackBar : RadControl {
-    public RadTrackBar() { ShowButtons = new RadItemOwnerCollection(this.RootElement); TrackBarElement = AddPart(new RadTrackBarElement()); }
+    public RadTrackBar() { TrackBarElement = AddPart(new RadTrackBarElement()); }
     public int LabelStyle { get; set; }
-    public RadItemOwnerCollection ShowButtons { get; private set; }
+    public bool ShowButtons { get; set; }
     public RadTrackBarElement TrackBarElement { get; set; }
 }
 

@@ -33,7 +33,7 @@ public partial class LineRingWaitingBarIndicatorElement : LightVisualElement {
 
 public partial class RadWaitingBar : RadControl {
     public RadWaitingBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); WaitingIndicators = new RadElementOwnerCollection<WaitingBarIndicatorElement>(this.RootElement); }
-    public string ShowText { get; set; }
+    public bool ShowText { get; set; }
     public void StartWaiting() { }
     public RadWaitingBarElement WaitingBarElement { get; set; }
     public RadElementOwnerCollection<WaitingBarIndicatorElement> WaitingIndicators { get; private set; }

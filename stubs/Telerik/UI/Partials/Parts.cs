@@ -30,7 +30,7 @@ namespace Telerik.WinControls
         /// <summary>The visual states the item can be in; made on first use.</summary>
         public ItemStateManagerBase StateManager
         {
-            get { return this.stateManager ?? (this.stateManager = new ItemStateManagerBase()); }
+            get { return this.stateManager ?? (this.stateManager = ItemStateManagerFactoryRegistry.CreateStateManager(this.GetType()) ?? new ItemStateManagerBase()); }
             set { this.stateManager = value; }
         }
     }

@@ -120,4 +120,42 @@ namespace Telerik.WinControls.UI
             return result.ToArray();
         }
     }
+
+    /// <summary>Makes the state manager of one kind of item.</summary>
+    public abstract partial class ItemStateManagerFactoryBase
+    {
+        public abstract ItemStateManagerBase CreateStateManager();
+    }
+
+    /// <summary>The states of an editor element: the common ones and focus.</summary>
+    public partial class EditorElementStateManager : ItemStateManagerFactoryBase
+    {
+        public override ItemStateManagerBase CreateStateManager() => new ItemStateManagerBase("MouseOver", "Pressed", "Disabled", "Focused");
+    }
+
+    /// <summary>State manager factories by element type; an item asks it for its state manager.</summary>
+    public static partial class ItemStateManagerFactoryRegistry
+    {
+        private static readonly Dictionary<Type, ItemStateManagerFactoryBase> Factories = new Dictionary<Type, ItemStateManagerFactoryBase>();
+
+        public static void AddStateManagerFactory(ItemStateManagerFactoryBase factory, Type elementType)
+        {
+            Factories[elementType] = factory;
+        }
+
+        /// <summary>A new state manager from the factory of the type or its nearest base; null when none is registered.</summary>
+        public static ItemStateManagerBase CreateStateManager(Type elementType)
+        {
+            for (Type t = elementType; t != null; t = t.BaseType)
+            {
+                ItemStateManagerFactoryBase factory;
+                if (Factories.TryGetValue(t, out factory))
+                {
+                    return factory.CreateStateManager();
+                }
+            }
+
+            return null;
+        }
+    }
 }
