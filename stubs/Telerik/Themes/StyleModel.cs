@@ -13,6 +13,9 @@ namespace Telerik.WinControls
         RadProperty Property { get; set; }
     }
 
+    /// <summary>Gives the property a setting is applied to on the target (null: the setting does not apply there).</summary>
+    public delegate RadProperty PropertyMapper(RadProperty property, RadObject target);
+
     /// <summary>A value for one registered property.</summary>
     public partial class PropertySetting : IPropertySetting
     {
@@ -92,6 +95,9 @@ namespace Telerik.WinControls
 
         public AnimatedPropertySetting AnimatedSetting { get; set; }
 
+        /// <summary>Maps the property to the one set on each target (e.g. a border item's settings onto an element's own border).</summary>
+        public PropertyMapper PropertyMapper { get; set; }
+
         /// <summary>The registered property with this name on the type or its bases (name alone or full name).</summary>
         public static RadProperty FindProperty(Type type, string name, bool fallback)
         {
@@ -112,13 +118,14 @@ namespace Telerik.WinControls
         /// <summary>Gives the element this setting's value (the animation's end value if animated) as its style value.</summary>
         public virtual void ApplyValue(RadObject element)
         {
-            if (this.property == null || !element.IsPropertyApplicable(this.property))
+            RadProperty target = this.property != null && this.PropertyMapper != null ? this.PropertyMapper(this.property, element) : this.property;
+            if (target == null || !element.IsPropertyApplicable(target))
             {
                 return;
             }
 
             object value = this.AnimatedSetting != null ? this.AnimatedSetting.EndValue ?? this.Value : this.Value;
-            element.SetStyleValue(this.property, value);
+            element.SetStyleValue(target, value);
         }
 
         public virtual void UnapplyValue(RadObject element)

@@ -33,6 +33,21 @@ namespace Telerik.WinControls
 
         public List<StyleRepository> Repositories { get; }
 
+        /// <summary>
+        /// Maps a border primitive's property onto an element that draws its own border
+        /// (ForeColor to BorderColor, Width to BorderWidth, ...); other properties stay as they are.
+        /// </summary>
+        public static RadProperty BorderPropertyMapper(RadProperty property, RadObject target)
+        {
+            if (property == null || target == null || property.OwnerType.Name != "BorderPrimitive" || property.OwnerType.IsInstanceOfType(target))
+            {
+                return property;
+            }
+
+            string name = property.Name == "ForeColor" ? "BorderColor" : property.Name.StartsWith("Border", StringComparison.Ordinal) ? property.Name : "Border" + property.Name;
+            return RadProperty.Find(target.GetType(), name);
+        }
+
         public StyleRepository FindRepository(string key)
         {
             return this.Repositories.Find(item => item.Key == key);
