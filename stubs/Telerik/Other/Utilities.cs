@@ -1,6 +1,6 @@
-// Stand-in for small helpers of the control library: the base of property filters
-// (Telerik.WinControls), DPI scaling (Telerik.WinControls) and rectangle layout arithmetic
-// (Telerik.WinControls.Layouts).
+// Stand-in for small helpers of the control library: the base of filters (Telerik.WinControls),
+// the matching of property filters (Telerik.WinControls.UI), DPI scaling (Telerik.WinControls)
+// and rectangle layout arithmetic (Telerik.WinControls.Layouts).
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -19,6 +19,27 @@ namespace Telerik.WinControls
         public static int ScaleInt(int value, SizeF scaleFactor)
         {
             return (int)Math.Round(value * scaleFactor.Width);
+        }
+    }
+}
+
+namespace Telerik.WinControls.UI
+{
+    /// <summary>Passes the properties (descriptors or registered properties) named in its list; with no list, all.</summary>
+    public partial class PropertyFilter : Filter
+    {
+        public RadProperty[] Properties { get; set; }
+
+        public override bool Match(object item)
+        {
+            if (this.Properties == null)
+            {
+                return true;
+            }
+            string name = item is System.ComponentModel.PropertyDescriptor descriptor ? descriptor.Name
+                : item is RadProperty property ? property.Name
+                : null;
+            return System.Array.Exists(this.Properties, p => p.Name == name);
         }
     }
 }
