@@ -368,8 +368,22 @@ namespace Telerik.WinControls.UI.Docking
 
         public DockWindowInsertOrder DocumentInsertOrder { get; set; }
 
-        /// <summary>The active document: the dock's active window when it is a document, else the last one activated.</summary>
-        public DockWindow ActiveDocument { get; internal set; }
+        private DockWindow activeDocument;
+
+        /// <summary>The last document activated; before any, the selected tab of the first document strip.</summary>
+        public DockWindow ActiveDocument
+        {
+            get
+            {
+                if (this.activeDocument != null && this.activeDocument.DockState == DockState.TabbedDocument)
+                {
+                    return this.activeDocument;
+                }
+                DocumentTabStrip strip = this.dock.FindFirstStrip<DocumentTabStrip>(this.dock);
+                return strip?.ActiveWindow;
+            }
+            internal set { this.activeDocument = value; }
+        }
 
         /// <summary>The windows shown as documents, in their strips' order.</summary>
         public DockWindow[] DocumentArray => this.dock.DockWindows.Where(w => w.DockState == DockState.TabbedDocument).ToArray();
@@ -910,7 +924,7 @@ namespace Telerik.WinControls.UI.Docking
             return this.TabStripsLayout.Children.OfType<AutoHideTabStripElement>().First(s => s.Position == side);
         }
 
-        private T FindFirstStrip<T>(Control parent) where T : DockTabStrip
+        internal T FindFirstStrip<T>(Control parent) where T : DockTabStrip
         {
             foreach (Control child in parent.Controls)
             {
