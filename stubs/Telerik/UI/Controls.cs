@@ -17,8 +17,7 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class BaseInputEditor : IInputEditor {
-    public BaseInputEditor() { EditorElement = new LightVisualElement(); }
-    public LightVisualElement EditorElement { get; set; }
+    public RadElement EditorElement { get; set; }
 }
 
 public partial class ChoroplethColorizationStrategy : ILegendInfoProvider {
@@ -68,14 +67,6 @@ public partial class ItemViewBaseRowInfoElement : LightVisualElement {
 }
 
 public partial class LegendItemElement : LightVisualElement {
-}
-
-public partial class PropertyFilter {
-    public PropertyFilter(RadProperty[] arg0) : this() {  }
-    public PropertyFilter() {  }
-    public static PropertyFilter AppearanceFilter { get; set; }
-    public static PropertyFilter BehaviorFilter { get; set; }
-    public static PropertyFilter LayoutFilter { get; set; }
 }
 
 public partial class RadAutoCompleteBox : RadControl {
@@ -270,7 +261,7 @@ public partial class RadHostItem : RadItem {
 public partial class RadImageEditor : RadControl {
     public RadImageEditor() { ImageEditorElement = AddPart(new RadImageEditorElement()); }
     public RadImageEditorElement ImageEditorElement { get; set; }
-    public void OpenImage() { }
+    public void OpenImage(Image image) { this.ImageEditorElement.CanvasElement.Image = image; }
 }
 
 public partial class RadImageEditorElement : LightVisualElement {
@@ -562,22 +553,6 @@ public partial class RadStepProgressBarElement : LightVisualElement {
     public RadStepProgressBarElement() { NextButton = AddPart(new RadButtonElement()); PreviousButton = AddPart(new RadButtonElement()); }
     public RadButtonElement NextButton { get; set; }
     public RadButtonElement PreviousButton { get; set; }
-}
-
-public partial class RadSyntaxEditor : RadControl {
-    public RadSyntaxEditor() { SyntaxEditorElement = AddPart(new RadSyntaxEditorElement()); TaggersRegistry = AddPart(new RadSyntaxEditorTaggersRegistryElement()); }
-    public RadSyntaxEditorElement SyntaxEditorElement { get; set; }
-    public RadSyntaxEditorTaggersRegistryElement TaggersRegistry { get; set; }
-}
-
-public partial class RadSyntaxEditorElement : LightVisualElement {
-    public RadSyntaxEditorElement() { TaggersRegistry = AddPart(new RadSyntaxEditorTaggersRegistryElement()); }
-    public Telerik.WinForms.SyntaxEditor.Core.Text.TextDocument Document { get; set; }
-    public RadSyntaxEditorTaggersRegistryElement TaggersRegistry { get; set; }
-}
-
-public partial class RadSyntaxEditorTaggersRegistryElement : LightVisualElement {
-    public void RegisterTagger() { }
 }
 
 public partial class RadTextBox : RadControl {

@@ -26,9 +26,11 @@ public partial class RadCalculatorDropDown : RadControl {
 }
 
 public partial class RadCalculatorDropDownElement : LightVisualElement {
-    public RadCalculatorDropDownElement() { ArrowButton = AddPart(new RadButtonElement()); CalculatorElement = AddPart(new RadCalculatorElement()); }
+    public RadCalculatorDropDownElement() { ArrowButton = AddPart(new RadButtonElement()); CalculatorElement = AddPart(new RadCalculatorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); }
     public RadButtonElement ArrowButton { get; set; }
     public RadCalculatorElement CalculatorElement { get; set; }
+    public LightVisualElement EditorContentElement { get; set; }
+    public LightVisualElement MemoryElement { get; set; }
 }
 
 public partial class RadDropDownListPopupElement : LightVisualElement {

@@ -53,11 +53,6 @@ public partial class MapViewInfo {
     public string Name { get; set; }
 }
 
-public partial class PropertyMapper {
-    public PropertyMapper(string text0) : this() {  }
-    public PropertyMapper() {  }
-}
-
 public partial class RadHeatMap : RadControl {
     public RadHeatMap() { HeatMapElement = AddPart(new LightVisualElement()); }
     public Telerik.WinControls.UI.HeatMap.HeatMapDefinition Definition { get; set; }

@@ -17,7 +17,7 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadVirtualGrid : RadControl {
-    public RadVirtualGrid() { FilterDescriptors = new RadItemOwnerCollection(this.RootElement); SortDescriptors = new RadItemOwnerCollection(this.RootElement); VirtualGridElement = AddPart(new RadVirtualGridElement()); }
+    public RadVirtualGrid() { FilterDescriptors = new RadItemOwnerCollection(this.RootElement); VirtualGridElement = AddPart(new RadVirtualGridElement()); }
     public int AddNewRowPosition { get; set; }
     public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
     public int ColumnCount { get; set; }
@@ -29,7 +29,7 @@ public partial class RadVirtualGrid : RadControl {
     public event EventHandler QueryHasChildRows;
     public int RowCount { get; set; }
     public VirtualGridSelectionMode SelectionMode { get; set; }
-    public RadItemOwnerCollection SortDescriptors { get; private set; }
+    public Telerik.WinControls.Data.SortDescriptorCollection SortDescriptors { get; set; }
     public RadVirtualGridElement VirtualGridElement { get; set; }
 }
 

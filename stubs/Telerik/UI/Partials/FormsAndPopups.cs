@@ -58,6 +58,13 @@ namespace Telerik.WinControls.UI
             this.EnsureElementTree();
         }
 
+        /// <summary>Loads the tree at the given size.</summary>
+        public void LoadElementTree(Size desiredSize)
+        {
+            this.Size = desiredSize;
+            this.EnsureElementTree();
+        }
+
         protected virtual void CreateChildItems(RadElement parent)
         {
         }

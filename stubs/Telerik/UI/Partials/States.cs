@@ -79,6 +79,12 @@ namespace Telerik.WinControls.UI
             return parts.All(p => this.states.Contains(p));
         }
 
+        /// <summary>True when every part of the state is a known state.</summary>
+        public bool VerifyState(string state)
+        {
+            return this.VerifyState(null, state);
+        }
+
         public string GetStateFullName(string themeRole, string state)
         {
             return CombineStateNames(themeRole, state);
