@@ -583,6 +583,8 @@ namespace Telerik.WinControls.UI.Docking
 
         public RadDock()
         {
+            // Panels of a dock sit side by side unless docking on top or bottom says otherwise.
+            this.Orientation = Orientation.Vertical;
             this.DocumentManager = new DocumentManager(this);
             this.AutoHidePopup = new AutoHidePopup();
             this.services[typeof(DragDropService)] = new DragDropService();
@@ -821,9 +823,9 @@ namespace Telerik.WinControls.UI.Docking
             return !args.Cancel;
         }
 
-        private void AddToStrip(DockTabStrip strip, DockWindow window)
+        private void AddToStrip(DockTabStrip strip, DockWindow window, bool inLayoutOrder = false)
         {
-            bool inFront = strip is DocumentTabStrip && this.DocumentManager.DocumentInsertOrder == DockWindowInsertOrder.InFront;
+            bool inFront = !inLayoutOrder && strip is DocumentTabStrip && this.DocumentManager.DocumentInsertOrder == DockWindowInsertOrder.InFront;
             strip.Controls.Add(window);
             if (inFront)
             {
@@ -1119,7 +1121,7 @@ namespace Telerik.WinControls.UI.Docking
                         DockWindow window = this.FindWindow(windowNode, throwOnUnknownWindow);
                         if (window != null)
                         {
-                            this.AddToStrip(strip, window);
+                            this.AddToStrip(strip, window, true);
                         }
                     }
                     int selected;
