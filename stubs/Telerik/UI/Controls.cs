@@ -318,10 +318,6 @@ public partial class RadOffice2007ScreenTipElement : RadScreenTipElement {
     public LightVisualElement MainTextLabel { get; set; }
 }
 
-public partial class RadOfficeNavigationBarElement : RadPageViewOutlookElement {
-    public bool UseCompactFont { get; set; }
-}
-
 public partial class RadOwnerElement : LightVisualElement {
 }
 

@@ -82,9 +82,6 @@ public partial class RadGalleryPopupElement : LightVisualElement {
     public LightVisualElement SizingGrip { get; set; }
 }
 
-public partial class RadPageViewBackstageElement : RadPageViewStripElement {
-}
-
 public partial class RadRibbonBar : RadControl {
     public RadRibbonBar() { CommandTabs = new RadItemOwnerCollection(this.RootElement); ExitButton = AddPart(new RadRibbonBarExitButton()); OptionsButton = AddPart(new RadRibbonBarOptionsButton()); QuickAccessToolBarItems = new RadItemOwnerCollection(this.RootElement); RibbonBarElement = AddPart(new RadRibbonBarElement()); StartMenuItems = new RadItemOwnerCollection(this.RootElement); StartMenuRightColumnItems = new RadItemOwnerCollection(this.RootElement); }
     public ApplicationMenuStyle ApplicationMenuStyle { get; set; }
