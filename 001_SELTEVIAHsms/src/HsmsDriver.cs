@@ -1770,6 +1770,14 @@ namespace SELTEVIA.Hsms
                         driverLogEvent("Socket disconnected but HSMS State is not Not-Conected State");
                     }
 
+                    SetConnectionState(HsmsConnectionState.CONNECTED_NOT_SELECTED);
+                    // T7 limits how long the accepted connection may stay without a Select
+                    // request. State and T7 are set before reading starts, so a fast Select
+                    // request finds them and stops T7.
+                    timeoutMgr.Start(TimerType.T7);
+                    sysByteMgr.Reset();
+                    transactionMgr.Reset();
+
                     driverLogEvent("Accept connection request");
                     try
                     {
@@ -1780,12 +1788,6 @@ namespace SELTEVIA.Hsms
                         driverLogEvent("Accept connection request", ex);
                     }
 
-                    SetConnectionState(HsmsConnectionState.CONNECTED_NOT_SELECTED);
-                    // T7 limits how long the accepted connection may stay without a Select
-                    // request.
-                    timeoutMgr.Start(TimerType.T7);
-                    sysByteMgr.Reset();
-                    transactionMgr.Reset();
                     OnConnect(new ConnectEventArgs(asyncClient.Socket));
                 }
                 else
