@@ -125,7 +125,7 @@ namespace Telerik.WinControls.UI.Docking
     }
 
     /// <summary>The tab of a dock window in a strip, with its close and pin buttons.</summary>
-    public partial class TabStripItem : LightVisualElement
+    public partial class TabStripItem : RadPageViewItem
     {
         public TabStripItem(DockWindow window)
         {
@@ -136,7 +136,6 @@ namespace Telerik.WinControls.UI.Docking
         public DockWindow Window { get; }
         public RadButtonElement CloseButton { get; private set; }
         public RadButtonElement PinButton { get; private set; }
-        public bool IsPinned { get; set; }
 
         protected override void CreateChildElements()
         {
