@@ -16,21 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class DayViewHeader : LightVisualElement {
-}
-
-public partial class RadScheduler : RadControl {
-    public RadScheduler() { SchedulerElement = AddPart(new RadSchedulerElement()); ViewElement = AddPart(new SchedulerViewElement()); }
-    public int ActiveViewType { get; set; }
-    public RadSchedulerElement SchedulerElement { get; set; }
-    public SchedulerViewElement ViewElement { get; set; }
-}
-
-public partial class RadSchedulerElement : LightVisualElement {
-    public RadSchedulerElement() { ViewElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ViewElement { get; set; }
-}
-
 public partial class RadSchedulerNavigator : RadControl {
     public RadSchedulerNavigator() { SchedulerNavigatorElement = AddPart(new RadSchedulerNavigatorElement()); }
     public RadSchedulerNavigatorElement SchedulerNavigatorElement { get; set; }
@@ -56,53 +41,5 @@ public partial class RadSchedulerNavigatorElement : LightVisualElement {
     public LightVisualElement ViewPanel { get; set; }
     public BorderPrimitive ViewPanelBorder { get; set; }
     public FillPrimitive ViewPanelFill { get; set; }
-}
-
-public partial class SchedulerCellElement : LightVisualElement {
-}
-
-public partial class SchedulerDayViewDataAreaElement : LightVisualElement {
-    public SchedulerDayViewDataAreaElement() { Ruler = AddPart(new SchedulerDayViewDataAreaRulerElement()); ScrollView = AddPart(new LightVisualElement()); Table = AddPart(new SchedulerDayViewDataAreaTableElement()); }
-    public SchedulerDayViewDataAreaRulerElement Ruler { get; set; }
-    public LightVisualElement ScrollView { get; set; }
-    public SchedulerDayViewDataAreaTableElement Table { get; set; }
-}
-
-public partial class SchedulerDayViewDataAreaRulerElement : LightVisualElement {
-    public SchedulerDayViewDataAreaRulerElement() { Border = AddPart(new BorderPrimitive()); }
-    public BorderPrimitive Border { get; set; }
-}
-
-public partial class SchedulerDayViewDataAreaTableElement : LightVisualElement {
-}
-
-public partial class SchedulerDayViewElement : SchedulerViewElement {
-    public SchedulerDayViewElement() { AllDayHeaderElement = AddPart(new DayViewAllDayHeader()); DataAreaElement = AddPart(new SchedulerDayViewDataAreaElement()); HeaderElement = AddPart(new DayViewHeader()); }
-    public DayViewAllDayHeader AllDayHeaderElement { get; set; }
-    public SchedulerDayViewDataAreaElement DataAreaElement { get; set; }
-    public DayViewHeader HeaderElement { get; set; }
-}
-
-public partial class SchedulerHeaderCellElement : LightVisualElement {
-}
-
-public partial class SchedulerMonthViewElement : SchedulerViewElement {
-    public SchedulerMonthViewElement() { MonthViewAreaElement = AddPart(new SchedulerMonthViewMonthViewAreaElement()); }
-    public string Header { get; set; }
-    public SchedulerMonthViewMonthViewAreaElement MonthViewAreaElement { get; set; }
-    public string VerticalHeader { get; set; }
-}
-
-public partial class SchedulerMonthViewMonthViewAreaElement : LightVisualElement {
-    public List<SchedulerCellElement> CellElements { get; } = new List<SchedulerCellElement>();
-}
-
-public partial class SchedulerTimelineViewElement : SchedulerViewElement {
-}
-
-public partial class SchedulerViewElement : LightVisualElement {
-    public SchedulerViewElement() { ForwardNavigator = AddPart(new LightVisualElement()); BackwardNavigator = AddPart(new LightVisualElement()); }
-    public LightVisualElement ForwardNavigator { get; set; }
-    public LightVisualElement BackwardNavigator { get; set; }
 }
 }

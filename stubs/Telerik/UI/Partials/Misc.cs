@@ -185,6 +185,7 @@ namespace Telerik.WinControls.UI
         {
             this.leftCornerCell = this.AddPart(new SchedulerCellElement());
             this.rightCornerCell = this.AddPart(new SchedulerCellElement());
+            this.AddDayCells();
         }
 
         public LightVisualElement GetLeftCornerCell() => this.leftCornerCell;
