@@ -50,7 +50,9 @@ namespace SELTEVIA.Hsms
         {
             using (var currentProc = Process.GetCurrentProcess())
             {
-                currentProc.PriorityClass = ProcessPriorityClass.High;
+                // A user without the right to raise it (non-root under Mono) keeps the normal priority.
+                try { currentProc.PriorityClass = ProcessPriorityClass.High; }
+                catch (System.ComponentModel.Win32Exception) { }
             }
             synchronizationContext = SynchronizationContext.Current;
             Configuration = new Configuration();
