@@ -551,38 +551,6 @@ public partial class RadStepProgressBarElement : LightVisualElement {
     public RadButtonElement PreviousButton { get; set; }
 }
 
-public partial class RadTextBox : RadControl {
-    public RadTextBox() { TextBoxElement = AddPart(new RadTextBoxElement()); }
-    public string NullText { get; set; }
-    public bool ReadOnly { get; set; }
-    public bool ShowClearButton { get; set; }
-    public RadTextBoxElement TextBoxElement { get; set; }
-    public void GetThemeEffectiveType() { }
-}
-
-public partial class RadTextBoxControl : RadControl {
-    public RadTextBoxControl() { TextBoxElement = AddPart(new RadTextBoxElement()); }
-    public bool ShowClearButton { get; set; }
-    public RadTextBoxElement TextBoxElement { get; set; }
-}
-
-public partial class RadTextBoxElement : RadItem {
-    public RadTextBoxElement() { Fill = AddPart(new FillPrimitive()); ClearButton = AddPart(new RadButtonElement()); NullTextViewElement = AddPart(new LightVisualElement()); TextBoxItem = AddPart(new RadTextBoxItem()); ViewElement = AddPart(new RadTextBoxViewElement()); }
-    public FillPrimitive Fill { get; set; }
-    public RadButtonElement ClearButton { get; set; }
-    public bool IsReadOnly { get; set; }
-    public LightVisualElement NullTextViewElement { get; set; }
-    public RadTextBoxItem TextBoxItem { get; set; }
-    public RadTextBoxViewElement ViewElement { get; set; }
-}
-
-public partial class RadTextBoxItem : VisualElement {
-}
-
-public partial class RadTextBoxViewElement : LightVisualElement {
-    public event TextBlockFormattingEventHandler TextBlockFormatting;
-}
-
 public partial class RadThemeDesignerDataAttribute : System.Attribute {
     public RadThemeDesignerDataAttribute(Type designerDataType) { this.DesignerDataType = designerDataType; }
     public Type DesignerDataType { get; }

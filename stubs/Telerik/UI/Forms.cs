@@ -104,9 +104,4 @@ public partial class RadToolbarFormControlElement : LightVisualElement {
 
 public partial class RadToolbarFormTextBoxElement : LightVisualElement {
 }
-
-public partial class TextBlockFormattingEventArgs : System.EventArgs {
-    public TextBlockFormattingEventArgs() { TextBlock = new LightVisualElement(); }
-    public LightVisualElement TextBlock { get; set; }
-}
 }
