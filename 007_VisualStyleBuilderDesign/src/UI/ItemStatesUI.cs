@@ -26,10 +26,8 @@ namespace VisualStyleBuilder.Design
             this.grid.ReadOnly = true;
             this.grid.AllowAddNewRow = false;
             this.grid.ShowGroupPanel = false;
-            this.grid.AutoGenerateColumns = false;
             this.grid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
             this.grid.GridBehavior = new ItemStatesUIGridBehavior();
-            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "DisplayName", FieldName = "DisplayName", HeaderText = "State" });
             this.grid.Columns.Add(new GridViewCommandColumn("AssociateCommand") { HeaderText = string.Empty, DefaultText = "...", UseDefaultText = true, Width = 30 });
             this.grid.CreateCell += (sender, e) => GridUIHelper.HandleCreateCellEvent(e);
             this.grid.CurrentRowChanged += this.OnGridCurrentRowChanged;

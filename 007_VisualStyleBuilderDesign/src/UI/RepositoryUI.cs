@@ -39,13 +39,8 @@ namespace VisualStyleBuilder.Design
             this.grid.AllowAddNewRow = false;
             this.grid.ShowGroupPanel = false;
             this.grid.MultiSelect = true;
-            this.grid.AutoGenerateColumns = false;
             this.grid.AutoSizeColumnsMode = GridViewAutoSizeColumnsMode.Fill;
             this.grid.GridBehavior = new RepositoryUIGridBehavior();
-            this.grid.Columns.Add(new GridViewImageColumn { Name = "Preview", FieldName = "Preview", HeaderText = "Preview" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "ItemDisplayName", FieldName = "ItemDisplayName", HeaderText = "Name" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "Key", FieldName = "Key", HeaderText = "Key" });
-            this.grid.Columns.Add(new GridViewTextBoxColumn { Name = "ItemType", FieldName = "ItemType", HeaderText = "Type" });
             this.grid.CurrentRowChanged += this.OnGridCurrentRowChanged;
             this.grid.CellFormatting += this.OnGridCellFormatting;
 

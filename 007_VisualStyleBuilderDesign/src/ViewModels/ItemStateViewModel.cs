@@ -19,6 +19,7 @@ namespace VisualStyleBuilder.Design
             this.displayName = displayName;
         }
 
+        [Browsable(false)]
         public string StateName
         {
             get { return this.stateName; }

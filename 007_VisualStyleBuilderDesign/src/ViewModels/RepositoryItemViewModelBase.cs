@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
@@ -7,7 +8,7 @@ namespace VisualStyleBuilder.Design
 {
     /// <summary>
     /// A row of the repository list: one repository item (a named set of property settings of one
-    /// item type) with its preview image.
+    /// item type) with its preview image. The browsable properties are the list's columns.
     /// </summary>
     public class RepositoryItemViewModelBase : ViewModelBase
     {
@@ -26,11 +27,13 @@ namespace VisualStyleBuilder.Design
             this.repositoryItem = repositoryItem;
         }
 
+        [Browsable(false)]
         public ThemeViewModel ViewModel
         {
             get { return this.viewModel; }
         }
 
+        [Browsable(false)]
         public StyleRepository RepositoryItem
         {
             get { return this.repositoryItem; }
@@ -64,6 +67,7 @@ namespace VisualStyleBuilder.Design
         /// <summary>
         /// The item's settings; setting adds the given ones to the item and renews the preview.
         /// </summary>
+        [Browsable(false)]
         public List<PropertySetting> ItemSettings
         {
             get { return this.repositoryItem.Settings; }
@@ -130,6 +134,7 @@ namespace VisualStyleBuilder.Design
             this.ApplyRepositoryItemSettings(this.text, true);
         }
 
+        [Browsable(false)]
         public TextPrimitive AssociatedVisualElement
         {
             get
