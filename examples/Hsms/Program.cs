@@ -232,9 +232,10 @@ static class Program
                 Console.WriteLine("  {0} SystemBytes {1}", m, m.SystemBytes);
             }
             Check(logged.Any(m => m.Stream == 6 && m.Function == 11) && logged.Any(m => m.Stream == 1 && m.Function == 2), string.Format("{0} messages parsed", logged.Count));
-            var groups = LogParseUtil.MakeMessage(0, logged);
-            var withBody = groups.SelectMany(g => g).FirstOrDefault(m => m.Items.Count > 0);
-            Check(withBody != null, "message rebuilt from the log body:\n" + (withBody == null ? "" : withBody.SML));
+            var rebuilt = LogParseUtil.MakeMessage(0, logged).SelectMany(g => g).Where(m => m.Items.Count > 0).ToList();
+            foreach (var m in rebuilt) Console.WriteLine("  rebuilt {0}\n  {1}", m, m.SML.Replace("\n", "\n  "));
+            Check(rebuilt.Any(m => m.Stream == 1 && m.Function == 2) && rebuilt.Any(m => m.Stream == 6 && m.Function == 11),
+                "S1F2 and S6F11 rebuilt from the log bodies");
         }
 
         Console.WriteLine(failures == 0 ? "All jobs done." : failures + " check(s) failed.");

@@ -195,8 +195,11 @@ namespace Hsms.Tests
             using (var pair = new Pair())
             {
                 dir = pair.Dir;
+                pair.Host.Received += (s, e) => { if (e.ReceivedMessage.Function == 11) pair.Host.Send(pair.Host.MakeSecsMessage("EventAck", e)); };
                 pair.Host.Send(pair.Host.MakeSecsMessage("AreYouThere"));
                 Assert.NotNull(pair.HostEvents.WaitReceived(1, 2));
+                pair.Equipment.Send(pair.Equipment.MakeSecsMessage("EventReport"));
+                Assert.NotNull(pair.EquipmentEvents.WaitReceived(6, 12));
                 Thread.Sleep(200);
             }
             Thread.Sleep(200);
@@ -206,12 +209,15 @@ namespace Hsms.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(dir, "host"), "Hsms.log_*"));
 
             var logged = LogParseUtil.ReadSecsLogFile(log);
-            Assert.Equal(new[] { "S1F1 W", "S1F2" }, logged.Select(m => m.ToString()).ToArray());
+            Assert.Equal(new[] { "S1F1 W", "S1F2", "S6F11 W", "S6F12" }, logged.Select(m => m.ToString()).ToArray());
             Assert.Equal(logged[0].SystemBytes, logged[1].SystemBytes);
+            Assert.Equal(logged[2].SystemBytes, logged[3].SystemBytes);
 
-            var rebuilt = LogParseUtil.MakeMessage(0, logged).SelectMany(g => g).Single(m => m.Items.Count > 0);
+            var rebuilt = LogParseUtil.MakeMessage(0, logged).SelectMany(g => g).Where(m => m.Items.Count > 0).ToList();
+            Assert.Equal(new[] { "S1F2", "S6F11", "S6F12" }, rebuilt.Select(m => m.Name).ToArray());
             Assert.Equal("<L [2], >\n\t<A [6], MDLN, 'SIM   '>\n\t<A [6], SOFTREV, 'v{1}  '>",
-                rebuilt.SML.Replace("\r\n", "\n"));
+                rebuilt[0].SML.Replace("\r\n", "\n"));
+            Assert.Equal("<L [2], >\n\t<U4 [1], DATAID, '0'>\n\t<U4 [1], CEID, '0'>", rebuilt[1].SML.Replace("\r\n", "\n"));
         }
     }
 }

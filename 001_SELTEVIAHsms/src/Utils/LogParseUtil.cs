@@ -774,13 +774,13 @@ namespace SELTEVIA.Hsms.Utils
             for (int i = 0; i < logSecsMessages.Count; i++)
             {
                 LogSimpleSecsMessage item = logSecsMessages[i];
-                // msg is the same object as item, so the name cleared below also clears msg.Name.
+                // The conversion makes a new SecsMessage without the name, so the name (SxFy from
+                // the log header) is copied for the one-per-name filter below.
                 SecsMessage msg = item;
+                msg.Name = item.Name;
                 string grp = "log...";
                 msg.Group = grp;
 
-                // Clearing the name makes msg.Name always empty at the duplicate check. So only
-                // the first message with a body is grouped.
                 item.Name = "";
                 if (item.LogString.Equals(""))
                 {
