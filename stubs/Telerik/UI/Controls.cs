@@ -519,9 +519,9 @@ public partial class RadSpreadsheet : RadControl {
 }
 
 public partial class RadSpreadsheetElement : LightVisualElement {
-    public RadSpreadsheetElement() { AIPanelElement = AddPart(new LightVisualElement()); FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); SheetSelector = AddPart(new LightVisualElement()); StatusBar = AddPart(new LightVisualElement()); }
-    public LightVisualElement AIPanelElement { get; set; }
-    public void EnsureAIPanelContent() { }
+    public RadSpreadsheetElement() { FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); SheetSelector = AddPart(new LightVisualElement()); StatusBar = AddPart(new LightVisualElement()); }
+    public SpreadsheetAIPanelElement AIPanelElement { get; private set; }
+    public void EnsureAIPanelContent() { if (this.AIPanelElement == null) { this.AIPanelElement = this.AddPart(new SpreadsheetAIPanelElement()); } }
     public RadSpreadsheetFormulaBarElement FormulaBar { get; set; }
     public bool IsAIPanelVisible { get; set; }
     public LightVisualElement SheetSelector { get; set; }
@@ -664,9 +664,6 @@ public partial class RatingHeartVisualElement : LightVisualElement {
 public partial class RatingVisualElement : LightVisualElement {
 }
 
-public partial class ScrollViewElement<T> : RadItem {
-}
-
 public partial class SeparatorElement : LightVisualElement {
     public SeparatorElement() { Line1 = AddPart(new LightVisualElement()); Line2 = AddPart(new LightVisualElement()); }
     public LightVisualElement Line1 { get; set; }
@@ -675,6 +672,13 @@ public partial class SeparatorElement : LightVisualElement {
 
 public partial class SizeGripElement : LightVisualElement {
     public SizingMode SizingMode { get; set; }
+}
+
+public partial class SpreadsheetAIPanelElement : LightVisualElement {
+    public SpreadsheetAIPanelElement() { ChatElement = AddPart(new RadChatElement()); SizeGripElement = AddPart(new SizeGripElement()); TitleBarElement = AddPart(new RadTitleBarElement()); }
+    public RadChatElement ChatElement { get; set; }
+    public SizeGripElement SizeGripElement { get; set; }
+    public RadTitleBarElement TitleBarElement { get; set; }
 }
 
 public partial class StepProgressItem : LightVisualElement {

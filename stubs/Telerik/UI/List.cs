@@ -47,7 +47,4 @@ public partial class ThumbnailListElement : LightVisualElement {
 
 public partial class ThumbnailListHeaderElement : LightVisualElement {
 }
-
-public partial class WeakReferenceList<T> {
-}
 }

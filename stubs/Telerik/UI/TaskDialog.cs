@@ -35,14 +35,14 @@ public partial class RadTaskDialogControl : RadControl {
 }
 
 public partial class RadTaskDialogPage : LightVisualElement {
-    public RadTaskDialogPage() { BottomLayout = AddPart(new RadTaskDialogPageBottomLayout()); CommandArea = AddPart(new LightVisualElement()); ContentArea = AddPart(new RadTaskDialogPageContentAreaElement()); Expander = AddPart(new RadTaskDialogPageExpanderElement()); HeaderLayout = AddPart(new RadTaskDialogPageHeaderLayout()); Icon = AddPart(new LightVisualElement()); ProgressBar = AddPart(new RadTaskDialogProgressBar()); Verification = AddPart(new LightVisualElement()); }
+    public RadTaskDialogPage() { BottomLayout = AddPart(new RadTaskDialogPageBottomLayout()); CommandArea = AddPart(new LightVisualElement()); ContentArea = AddPart(new RadTaskDialogPageContentAreaElement()); Expander = AddPart(new RadTaskDialogPageExpanderElement()); Footnote = AddPart(new LightVisualElement()); HeaderLayout = AddPart(new RadTaskDialogPageHeaderLayout()); Icon = AddPart(new LightVisualElement()); ProgressBar = AddPart(new RadTaskDialogProgressBar()); Verification = AddPart(new LightVisualElement()); }
     public RadTaskDialogPageBottomLayout BottomLayout { get; set; }
     public LightVisualElement CommandArea { get; set; }
     public RadCollection<RadTaskDialogButton> CommandAreaButtons { get; } = new RadCollection<RadTaskDialogButton>();
     public RadTaskDialogPageContentAreaElement ContentArea { get; set; }
     public RadCollection<RadTaskDialogCommandLinkButton> ContentAreaButtons { get; } = new RadCollection<RadTaskDialogCommandLinkButton>();
     public RadTaskDialogPageExpanderElement Expander { get; set; }
-    public string Footnote { get; set; }
+    public LightVisualElement Footnote { get; set; }
     public RadTaskDialogPageHeaderLayout HeaderLayout { get; set; }
     public string Heading { get; set; }
     public LightVisualElement Icon { get; set; }

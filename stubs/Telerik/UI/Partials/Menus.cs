@@ -98,22 +98,47 @@ namespace Telerik.WinControls.UI
     {
         public RadApplicationMenuDropDownElement()
         {
-            this.TopContentElement = this.AddPart(new LightVisualElement());
-            this.ContentElement = this.AddPart(new LightVisualElement());
+            this.TopContentElement = this.AddPart(new RadApplicationMenuContentElement());
+            this.ContentElement = this.AddPart(new RadApplicationMenuContentElement());
             this.MenuElement = this.ContentElement.AddPart(new RadDropDownMenuElement());
-            this.TopRightContentElement = this.ContentElement.AddPart(new LightVisualElement());
-            this.BottomContentElement = this.AddPart(new LightVisualElement());
+            this.TopRightContentElement = this.ContentElement.AddPart(new RadApplicationMenuRightColumnElement());
+            this.BottomContentElement = this.AddPart(new RadApplicationMenuContentElement());
         }
 
-        public LightVisualElement TopContentElement { get; }
+        public RadApplicationMenuContentElement TopContentElement { get; }
 
-        public LightVisualElement ContentElement { get; }
+        public RadApplicationMenuContentElement ContentElement { get; }
 
         public RadDropDownMenuElement MenuElement { get; }
 
-        public LightVisualElement TopRightContentElement { get; }
+        public RadApplicationMenuRightColumnElement TopRightContentElement { get; }
 
-        public LightVisualElement BottomContentElement { get; }
+        public RadApplicationMenuContentElement BottomContentElement { get; }
+    }
+
+    /// <summary>An area of the application menu's drop-down, with its fill and border.</summary>
+    public partial class RadApplicationMenuContentElement : LightVisualElement
+    {
+        public RadApplicationMenuContentElement()
+        {
+            this.Fill = this.AddPart(new FillPrimitive());
+            this.Border = this.AddPart(new BorderPrimitive());
+        }
+
+        public FillPrimitive Fill { get; }
+
+        public BorderPrimitive Border { get; }
+    }
+
+    /// <summary>The right column of the application menu, beside a left column.</summary>
+    public partial class RadApplicationMenuRightColumnElement : RadApplicationMenuContentElement
+    {
+        public RadApplicationMenuRightColumnElement()
+        {
+            this.LeftColumnElement = this.AddPart(new LightVisualElement());
+        }
+
+        public LightVisualElement LeftColumnElement { get; }
     }
 
     /// <summary>An item with sub-items; they live in its drop-down, made when first needed.</summary>

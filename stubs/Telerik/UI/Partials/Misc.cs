@@ -391,4 +391,15 @@ namespace Telerik.WinControls.UI
     }
 
     public delegate void TextBlockFormattingEventHandler(object sender, TextBlockFormattingEventArgs e);
+
+    /// <summary>An element showing a view element of type T, which it makes.</summary>
+    public partial class ScrollViewElement<T> : RadItem where T : RadElement, new()
+    {
+        public ScrollViewElement()
+        {
+            this.ViewElement = this.AddPart(new T());
+        }
+
+        public T ViewElement { get; }
+    }
 }

@@ -251,13 +251,33 @@ namespace Telerik.WinControls.UI
         public RadPageViewStripItemContainerElement()
         {
             this.ItemsHost = this.AddPart(new LightVisualElement());
-            this.ButtonsPanel = this.AddPart(new LightVisualElement());
+            this.ButtonsPanel = this.AddPart(new StripViewButtonsPanel());
         }
 
         /// <summary>Holds the page items.</summary>
         public LightVisualElement ItemsHost { get; }
 
-        public LightVisualElement ButtonsPanel { get; }
+        public StripViewButtonsPanel ButtonsPanel { get; }
+    }
+
+    /// <summary>The strip's buttons: scroll left and right, the item list and close.</summary>
+    public partial class StripViewButtonsPanel : LightVisualElement
+    {
+        public StripViewButtonsPanel()
+        {
+            this.ScrollLeftButton = this.AddPart(new RadButtonElement());
+            this.ScrollRightButton = this.AddPart(new RadButtonElement());
+            this.ItemListButton = this.AddPart(new RadButtonElement());
+            this.CloseButton = this.AddPart(new RadButtonElement());
+        }
+
+        public RadButtonElement ScrollLeftButton { get; }
+
+        public RadButtonElement ScrollRightButton { get; }
+
+        public RadButtonElement ItemListButton { get; }
+
+        public RadButtonElement CloseButton { get; }
     }
 
     public partial class RadPageViewStripElement : RadPageViewElement

@@ -214,7 +214,7 @@ namespace Telerik.WinControls.UI
             return index >= 0 && index < this.ViewElement.Children.Count ? this.ViewElement.Children[index] : null;
         }
 
-        internal void OnItemValueChanged(PropertyGridItemBase item)
+        internal void OnItemValueChanged(PropertyGridItem item)
         {
             this.PropertyValueChanged?.Invoke(this, new PropertyGridItemValueChangedEventArgs(item));
         }
@@ -397,12 +397,12 @@ namespace Telerik.WinControls.UI
 
     public partial class PropertyGridItemValueChangedEventArgs : EventArgs
     {
-        public PropertyGridItemValueChangedEventArgs(PropertyGridItemBase item)
+        public PropertyGridItemValueChangedEventArgs(PropertyGridItem item)
         {
             this.Item = item;
         }
 
-        public PropertyGridItemBase Item { get; }
+        public PropertyGridItem Item { get; }
     }
 
     public partial class PropertyGridItemEditorInitializedEventArgs : EventArgs
