@@ -25,7 +25,7 @@ namespace Telerik.WinControls.Themes
                 this.StateManager = item.StateManager;
             }
 
-            this.ItemThemeRole = element.GetThemeEffectiveType().Name;
+            this.ItemThemeRole = element.ThemeRole;
         }
 
         public VsbItemMetadata(RadElement element, string displayText)
