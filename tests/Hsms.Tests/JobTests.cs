@@ -22,6 +22,9 @@ namespace Hsms.Tests
             var mdln = definition.MessageCollection["OnLineData"].Items[0]["MDLN"];
             Assert.Equal(6, mdln.Count);
             Assert.Equal("SIM   ", (string)mdln.Value);
+            var text = definition.MessageCollection["Terminal"].Items[0];
+            Assert.Equal(40, text.Count);
+            Assert.Equal("hello", (string)text.Value);
             Assert.Equal("EventReport", definition.MessageCollection[6, 11].Single().Name);
 
             var command = new SecsMessage { Name = "Command", Stream = 2, Function = 41, WaitBit = true };
@@ -32,7 +35,7 @@ namespace Hsms.Tests
             string saved = Path.Combine(dir, "saved.xml");
             SecsMessageDefinition.Save(definition, saved);
             var reloaded = SecsMessageDefinition.Load(saved).MessageCollection;
-            Assert.Equal(6, reloaded.Count);
+            Assert.Equal(7, reloaded.Count);
             Assert.Equal(command.SML, reloaded["Command"].SML);
             Assert.Equal(definition.MessageCollection["OnLineData"].SML, reloaded["OnLineData"].SML);
 

@@ -30,6 +30,9 @@ namespace Hsms.Tests
     </Item>
   </Message>
   <Message Name=""Establish"" Stream=""1"" Function=""13"" WaitBit=""true"" />
+  <Message Name=""Terminal"" Stream=""10"" Function=""3"">
+    <Item Name=""TEXT"" Format=""A"" Count=""40"" FixedCount=""false"">hello</Item>
+  </Message>
   <Message Name=""EventReport"" Stream=""6"" Function=""11"" WaitBit=""true"">
     <Item Format=""L"" Count=""2"">
       <Item Name=""DATAID"" Format=""U4"" Count=""1"">0</Item>

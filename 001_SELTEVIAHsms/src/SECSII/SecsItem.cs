@@ -383,10 +383,11 @@ namespace SELTEVIA.Hsms.SECSII
             {
                 if (FormatCode.Equals(ItemFormatCode.A))
                 {
-                    // A declared Count is kept (the text is padded to it); only a longer text raises it.
+                    // A declared Count is kept (a fixed-length text is padded to it); only a longer
+                    // text raises it.
                     var data = ASCIIChecker.GetEncoding(characterEncoding).GetBytes(value.ToString());
                     if (Count < data.Length) Count = data.Length;
-                    Value = value;
+                    this.value = FixedCount ? value.PadRight(Count, ' ') : value;
                     return;
                 }
                 this.value = (ItemValue)value;
