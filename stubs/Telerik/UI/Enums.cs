@@ -24,8 +24,6 @@ public enum RadDirection { Down }
 
 public enum RadEasingType { Default, InOutSine, Linear, OutSine }
 
-public enum RadPopupCloseReason { None }
-
 public enum SizingMode { UpDownAndRightBottom }
 
 public enum StackViewItemSelectionMode { None }

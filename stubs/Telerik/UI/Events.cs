@@ -25,9 +25,6 @@ public partial class ItemValidatedEventArgs : System.EventArgs {
 
 public delegate void ItemValidatedEventHandler(object sender, ItemValidatedEventArgs e);
 
-public partial class RadPopupClosingEventArgs : CancelEventArgs {
-}
-
 public partial class SmartPasteButtonRequestEventArgs : System.EventArgs {
 }
 

@@ -16,13 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class RadTrackBar : RadControl {
-    public RadTrackBar() { TrackBarElement = AddPart(new RadTrackBarElement()); }
-    public int LabelStyle { get; set; }
-    public bool ShowButtons { get; set; }
-    public RadTrackBarElement TrackBarElement { get; set; }
-}
-
 public partial class RadTrackBarBodyElement : LightVisualElement {
     public RadTrackBarBodyElement() { IndicatorContainerElement = AddPart(new LightVisualElement()); ScaleContainerElement = AddPart(new RadTrackBarBodyScaleContainerElement()); }
     public LightVisualElement IndicatorContainerElement { get; set; }
@@ -43,8 +36,8 @@ public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualE
 }
 
 public partial class RadTrackBarElement : LightVisualElement {
-    public RadTrackBarElement() { DrawBackgroundImage = AddPart(new LightVisualElement()); BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new RadButtonElement()); RightButton = AddPart(new RadButtonElement()); }
-    public LightVisualElement DrawBackgroundImage { get; set; }
+    public RadTrackBarElement() { BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new RadButtonElement()); RightButton = AddPart(new RadButtonElement()); }
+    public bool DrawBackgroundImage { get; set; }
     public Color ImageTransparentColor { get; set; }
     public RadTrackBarBodyElement BodyElement { get; set; }
     public RadButtonElement LeftButton { get; set; }

@@ -1,6 +1,7 @@
 // Stand-in for the form side of Telerik.WinControls.UI: forms and popups host an element tree like
 // RadControl does (root element, form element with title bar and borders), so the designer's
 // metadata walks reach the same elements a control's tree gives.
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -158,5 +159,74 @@ namespace Telerik.WinControls.UI
         protected virtual void OnPopupClosing(RadPopupClosingEventArgs args)
         {
         }
+
+        public event RadPopupClosedEventHandler PopupClosed;
+
+        /// <summary>Raises the opening hook, then shows the popup at the corrected location.</summary>
+        public void ShowPopup(Rectangle alignmentRectangle)
+        {
+            CancelEventArgs opening = new CancelEventArgs();
+            this.OnPopupOpening(opening);
+            if (opening.Cancel)
+            {
+                return;
+            }
+
+            this.Location = this.GetCorrectedLocation(alignmentRectangle);
+            this.Show();
+            this.OnPopupOpened();
+        }
+
+        /// <summary>Asks the closing hooks; when none refuses, hides the popup and raises PopupClosed.</summary>
+        public void ClosePopup(RadPopupCloseReason reason)
+        {
+            RadPopupClosingEventArgs closing = new RadPopupClosingEventArgs(reason);
+            this.OnPopupClosing(closing);
+            if (closing.Cancel || !this.CanClosePopup(reason))
+            {
+                return;
+            }
+
+            this.Hide();
+            this.PopupClosed?.Invoke(this, new RadPopupClosedEventArgs(reason));
+        }
+
+        /// <summary>Deactivating the popup closes it.</summary>
+        protected override void OnDeactivate(EventArgs e)
+        {
+            base.OnDeactivate(e);
+            if (this.Visible)
+            {
+                this.ClosePopup(RadPopupCloseReason.AppFocusChange);
+            }
+        }
     }
+
+    public enum RadPopupCloseReason
+    {
+        CloseCalled,
+        AppFocusChange,
+    }
+
+    public partial class RadPopupClosingEventArgs : CancelEventArgs
+    {
+        public RadPopupClosingEventArgs(RadPopupCloseReason closeReason)
+        {
+            this.CloseReason = closeReason;
+        }
+
+        public RadPopupCloseReason CloseReason { get; }
+    }
+
+    public partial class RadPopupClosedEventArgs : EventArgs
+    {
+        public RadPopupClosedEventArgs(RadPopupCloseReason closeReason)
+        {
+            this.CloseReason = closeReason;
+        }
+
+        public RadPopupCloseReason CloseReason { get; }
+    }
+
+    public delegate void RadPopupClosedEventHandler(object sender, RadPopupClosedEventArgs e);
 }
