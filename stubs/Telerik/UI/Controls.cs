@@ -238,18 +238,6 @@ public partial class RadGradientDialog : RadControl {
     public void ShowDialog() { }
 }
 
-public partial class RadGroupBox : RadControl {
-    public RadGroupBox() { GroupBoxElement = AddPart(new LightVisualElement()); }
-    public int FooterImageIndex { get; set; }
-    public string FooterImageKey { get; set; }
-    public ElementVisibility FooterVisibility { get; set; }
-    public LightVisualElement GroupBoxElement { get; set; }
-    public int HeaderImageIndex { get; set; }
-    public string HeaderImageKey { get; set; }
-    public Padding HeaderMargin { get; set; }
-    public string HeaderText { get; set; }
-}
-
 public partial class RadHScrollBar : RadControl {
 }
 
@@ -272,18 +260,6 @@ public partial class RadImageEditorElement : LightVisualElement {
 }
 
 public partial class RadItemCollectionEditorAttribute : System.Attribute {
-}
-
-public partial class RadLabel : RadControl {
-    public RadLabel() { LabelElement = AddPart(new RadLabelElement()); }
-    public Image Image { get; set; }
-    public RadLabelElement LabelElement { get; set; }
-    public ContentAlignment TextAlignment { get; set; }
-    public bool TextWrap { get => this.LabelElement.TextWrap; set => this.LabelElement.TextWrap = value; }
-}
-
-public partial class RadLabelElement : RadItem {
-    public bool TextWrap { get; set; }
 }
 
 public partial class RadLabelRootElement : LightVisualElement {
@@ -319,18 +295,6 @@ public partial class RadOffice2007ScreenTipElement : RadScreenTipElement {
 }
 
 public partial class RadOwnerElement : LightVisualElement {
-}
-
-public partial class RadPanel : RadControl {
-    public RadPanel() { PanelElement = AddPart(new RadPanelElement()); }
-    public RadPanelElement PanelElement { get; set; }
-    public ContentAlignment TextAlignment { get; set; }
-}
-
-public partial class RadPanelElement : LightVisualElement {
-    public RadPanelElement() { PanelBorder = AddPart(new BorderPrimitive()); }
-    public BorderPrimitive PanelBorder { get; set; }
-    public string PanelText { get; set; }
 }
 
 public partial class RadPictureBox : RadControl {
@@ -493,24 +457,6 @@ public partial class RadSpeechToTextButton : RadControl {
 }
 
 public partial class RadSpeechToTextButtonElement : LightVisualElement {
-}
-
-public partial class RadSpinEditor : RadControl {
-    public RadSpinEditor() { SpinElement = AddPart(new RadSpinElement()); }
-    public int DecimalPlaces { get; set; }
-    public decimal Increment { get; set; }
-    public decimal Maximum { get; set; }
-    public decimal Minimum { get; set; }
-    public decimal? NullableValue { get; set; }
-    public bool ShowBorder { get; set; }
-    public RadSpinElement SpinElement { get; set; }
-    public decimal Value { get; set; }
-    public event EventHandler ValueChanged;
-}
-
-public partial class RadSpinElement : LightVisualElement {
-    public RadSpinElement() { TextBoxItem = AddPart(new RadTextBoxItem()); }
-    public RadTextBoxItem TextBoxItem { get; set; }
 }
 
 public partial class RadSpreadsheet : RadControl {
