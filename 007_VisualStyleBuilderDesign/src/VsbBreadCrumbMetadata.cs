@@ -9,7 +9,6 @@ using Telerik.WinControls.Primitives;
 using Telerik.WinControls.RichTextEditor.UI;
 using Telerik.WinControls.Styles;
 using Telerik.WinControls.Themes;
-using Telerik.WinControls.Themes.Design;
 using Telerik.WinControls.UI;
 
 namespace VisualStyleBuilder.Design
