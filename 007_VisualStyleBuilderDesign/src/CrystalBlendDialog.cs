@@ -226,13 +226,13 @@ namespace VisualStyleBuilder.Design
         /// leaving a 2px left margin. The border uses 29x15 because DrawRectangle paints one pixel
         /// past its width and height.
         /// </summary>
-        internal static Bitmap CreateBitmapFromColor(Color color1, Color? color2 = null)
+        internal static Bitmap CreateBitmapFromColor(Color? color1, Color? color2 = null)
         {
             Bitmap bmp = new Bitmap(32, 16);
 
             using (Graphics editorGraphics = Graphics.FromImage(bmp))
             {
-                using (Brush brush = CreateBrush(color1, color2))
+                using (Brush brush = CreateBrush(color1.GetValueOrDefault(), color2))
                 {
                     Rectangle colorRectangle = new Rectangle(2, 0, bmp.Width - 2, bmp.Height);
                     editorGraphics.FillRectangle(brush, colorRectangle);
