@@ -175,18 +175,6 @@ public partial class RadComboBoxItem {
     public string Text { get; set; }
 }
 
-public partial class RadContainerElement : LightVisualElement {
-    public void RebuildLayoutTree() { }
-}
-
-public partial class RadDataEntry : RadControl {
-    public RadDataEntry() { DataEntryElement = AddPart(new RadDataEntryElement()); }
-    public RadDataEntryElement DataEntryElement { get; set; }
-    public object DataSource { get; set; }
-    public bool ShowValidationPanel { get; set; }
-    public ValidationPanel ValidationPanel { get; set; }
-}
-
 public partial class RadDataEntryElement : LightVisualElement {
     public event ItemValidatedEventHandler ItemValidated;
 }
@@ -400,12 +388,6 @@ public partial class RadScrollBarElement : LightVisualElement {
     public static int HorizontalScrollBarHeight { get; set; }
     public static int VerticalScrollBarWidth { get; set; }
     public RadScrollBarBoundingRectangleElement BoundingRectangle { get; set; }
-}
-
-public partial class RadScrollablePanel : RadControl {
-    public RadScrollablePanel() { PanelElement = AddPart(new RadPanelElement()); }
-    public Panel PanelContainer { get; set; }
-    public RadPanelElement PanelElement { get; set; }
 }
 
 public partial class RadSeparator : RadControl {
@@ -648,11 +630,5 @@ public partial class TokenizedTextBlockElement : LightVisualElement {
     public bool AllowRemove { get; set; }
     public LightVisualElement ContentElement { get; set; }
     public RadButtonElement RemoveButton { get; set; }
-}
-
-public partial class ValidationPanel : RadControl {
-    public ValidationPanel() { PanelElement = AddPart(new RadPanelElement()); }
-    public Panel PanelContainer { get; set; }
-    public RadPanelElement PanelElement { get; set; }
 }
 }

@@ -25,53 +25,8 @@ public delegate void DataLayoutItemValidatedEventHandler(object sender, DataLayo
 public partial class DoubleBufferedTableLayoutPanel : TableLayoutPanel {
 }
 
-public partial class LayoutControlGroupItem : LayoutControlItemBase {
-    public LayoutControlGroupItem() { Items = new RadItemOwnerCollection(this); ContainerElement = AddPart(new RadContainerElement()); }
-    public RadItemOwnerCollection Items { get; private set; }
-    public RadContainerElement ContainerElement { get; set; }
-}
-
-public partial class LayoutControlItem : LayoutControlItemBase {
-    public Control AssociatedControl { get; set; }
-}
-
-public partial class LayoutControlItemBase : LightVisualElement {
-}
-
-public partial class LayoutControlLabelItem : LayoutControlItemBase {
-}
-
-public partial class LayoutControlSeparatorItem : LayoutControlItemBase {
-}
-
-public partial class LayoutControlSplitterItem : LayoutControlItemBase {
-}
-
-public partial class LayoutControlTabbedGroup : LayoutControlItemBase {
-    public LayoutControlTabbedGroup() { ItemGroups = new RadItemOwnerCollection(this); }
-    public RadItemOwnerCollection ItemGroups { get; private set; }
-}
-
-public partial class RadDataLayout : RadControl {
-    public RadDataLayout() { DataLayoutElement = AddPart(new RadDataLayoutElement()); }
-    public RadDataLayoutElement DataLayoutElement { get; set; }
-    public object DataSource { get; set; }
-    public RadLayoutControl LayoutControl { get; set; }
-    public bool ShowValidationPanel { get; set; }
-    public ValidationPanel ValidationPanel { get; set; }
-}
-
 public partial class RadDataLayoutElement : LightVisualElement {
     public event DataLayoutItemValidatedEventHandler ItemValidated;
-}
-
-public partial class RadLayoutControl : RadControl {
-    public RadLayoutControl() { ContainerElement = AddPart(new RadContainerElement()); Items = new RadItemOwnerCollection(this.RootElement); }
-    public void AddItem(LayoutControlLabelItem arg0) { }
-    public RadContainerElement ContainerElement { get; set; }
-    public void HideDragOverlay() { }
-    public void ShowDragOverlay() { }
-    public RadItemOwnerCollection Items { get; private set; }
 }
 
 public enum StepLayoutMode { Minimal, Normal, TopItemsGap }
