@@ -17,8 +17,9 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadCalendar : RadControl {
-    public RadCalendar() { CalendarElement = AddPart(new RadCalendarElement()); }
-    public RadCalendarElement CalendarElement { get; set; }
+    public RadCalendar() { this.CalendarElement = new RadCalendarElement(); }
+    private RadCalendarElement calendarElement;
+    public RadCalendarElement CalendarElement { get => this.calendarElement; set => this.SetPart(ref this.calendarElement, value); }
     public bool ShowColumnHeaders { get; set; }
     public bool ShowFooter { get; set; }
     public bool ShowRowHeaders { get; set; }
@@ -27,23 +28,31 @@ public partial class RadCalendar : RadControl {
 }
 
 public partial class RadCalendarElement : LightVisualElement {
-    public RadCalendarElement() { CalendarNavigationElement = AddPart(new RadCalendarNavigationElement()); CalendarStatusElement = AddPart(new LightVisualElement()); CalendarVisualElement = AddPart(new LightVisualElement()); }
-    public RadCalendarNavigationElement CalendarNavigationElement { get; set; }
-    public LightVisualElement CalendarStatusElement { get; set; }
-    public LightVisualElement CalendarVisualElement { get; set; }
+    public RadCalendarElement() { this.CalendarNavigationElement = new RadCalendarNavigationElement(); this.CalendarStatusElement = new LightVisualElement(); this.CalendarVisualElement = new LightVisualElement(); }
+    private RadCalendarNavigationElement calendarNavigationElement;
+    public RadCalendarNavigationElement CalendarNavigationElement { get => this.calendarNavigationElement; set => this.SetPart(ref this.calendarNavigationElement, value); }
+    private LightVisualElement calendarStatusElement;
+    public LightVisualElement CalendarStatusElement { get => this.calendarStatusElement; set => this.SetPart(ref this.calendarStatusElement, value); }
+    private LightVisualElement calendarVisualElement;
+    public LightVisualElement CalendarVisualElement { get => this.calendarVisualElement; set => this.SetPart(ref this.calendarVisualElement, value); }
 }
 
 public partial class RadCalendarFastNavigationControl : RadControl {
-    public RadCalendarFastNavigationControl() { Items = new RadItemOwnerCollection(this.RootElement); fastNavigationElement = AddPart(new LightVisualElement()); }
+    public RadCalendarFastNavigationControl() { Items = new RadItemOwnerCollection(this.RootElement); this.fastNavigationElement = new LightVisualElement(); }
     public RadItemOwnerCollection Items { get; private set; }
-    public LightVisualElement fastNavigationElement { get; set; }
+    private LightVisualElement fastNavigationElementPart;
+    public LightVisualElement fastNavigationElement { get => this.fastNavigationElementPart; set => this.SetPart(ref this.fastNavigationElementPart, value); }
 }
 
 public partial class RadCalendarNavigationElement : LightVisualElement {
-    public RadCalendarNavigationElement() { FastBackwardButton = AddPart(new RadButtonElement()); FastForwardButton = AddPart(new RadButtonElement()); NextButton = AddPart(new RadButtonElement()); PreviousButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement FastBackwardButton { get; set; }
-    public RadButtonElement FastForwardButton { get; set; }
-    public RadButtonElement NextButton { get; set; }
-    public RadButtonElement PreviousButton { get; set; }
+    public RadCalendarNavigationElement() { this.FastBackwardButton = new RadButtonElement(); this.FastForwardButton = new RadButtonElement(); this.NextButton = new RadButtonElement(); this.PreviousButton = new RadButtonElement(); }
+    private RadButtonElement fastBackwardButton;
+    public RadButtonElement FastBackwardButton { get => this.fastBackwardButton; set => this.SetPart(ref this.fastBackwardButton, value); }
+    private RadButtonElement fastForwardButton;
+    public RadButtonElement FastForwardButton { get => this.fastForwardButton; set => this.SetPart(ref this.fastForwardButton, value); }
+    private RadButtonElement nextButton;
+    public RadButtonElement NextButton { get => this.nextButton; set => this.SetPart(ref this.nextButton, value); }
+    private RadButtonElement previousButton;
+    public RadButtonElement PreviousButton { get => this.previousButton; set => this.SetPart(ref this.previousButton, value); }
 }
 }

@@ -22,9 +22,11 @@ public partial class RadChartDrillNavigatorElement : LightVisualElement {
 }
 
 public partial class RadChartLegendElement : LightVisualElement {
-    public RadChartLegendElement() { StackElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement StackElement { get; set; }
-    public LightVisualElement TitleElement { get; set; }
+    public RadChartLegendElement() { this.StackElement = new LightVisualElement(); this.TitleElement = new LightVisualElement(); }
+    private LightVisualElement stackElement;
+    public LightVisualElement StackElement { get => this.stackElement; set => this.SetPart(ref this.stackElement, value); }
+    private LightVisualElement titleElement;
+    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
 }
 
 public partial class RadSparklineViewAreaElement : LightVisualElement {

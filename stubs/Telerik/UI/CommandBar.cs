@@ -20,14 +20,16 @@ public partial class CommandBarButton : RadCommandBarBaseItem {
 }
 
 public partial class CommandBarDropDownButton : RadCommandBarBaseItem {
-    public CommandBarDropDownButton() { ArrowPart = AddPart(new CommandBarDropDownButtonArrowPartElement()); Items = new RadItemOwnerCollection(this); }
-    public CommandBarDropDownButtonArrowPartElement ArrowPart { get; set; }
+    public CommandBarDropDownButton() { this.ArrowPart = new CommandBarDropDownButtonArrowPartElement(); Items = new RadItemOwnerCollection(this); }
+    private CommandBarDropDownButtonArrowPartElement arrowPart;
+    public CommandBarDropDownButtonArrowPartElement ArrowPart { get => this.arrowPart; set => this.SetPart(ref this.arrowPart, value); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
 public partial class CommandBarDropDownButtonArrowPartElement : LightVisualElement {
-    public CommandBarDropDownButtonArrowPartElement() { Arrow = AddPart(new LightVisualElement()); }
-    public LightVisualElement Arrow { get; set; }
+    public CommandBarDropDownButtonArrowPartElement() { this.Arrow = new LightVisualElement(); }
+    private LightVisualElement arrow;
+    public LightVisualElement Arrow { get => this.arrow; set => this.SetPart(ref this.arrow, value); }
 }
 
 public partial class CommandBarDropDownList : RadCommandBarBaseItem {
@@ -50,22 +52,27 @@ public partial class CommandBarSeparator : RadCommandBarBaseItem {
 }
 
 public partial class CommandBarSplitButton : RadCommandBarBaseItem {
-    public CommandBarSplitButton() { ActionPartBorder = AddPart(new BorderPrimitive()); ArrowPart = AddPart(new CommandBarSplitButtonArrowPartElement()); Items = new RadItemOwnerCollection(this); Separator = AddPart(new SeparatorElement()); }
-    public BorderPrimitive ActionPartBorder { get; set; }
-    public CommandBarSplitButtonArrowPartElement ArrowPart { get; set; }
+    public CommandBarSplitButton() { this.ActionPartBorder = new BorderPrimitive(); this.ArrowPart = new CommandBarSplitButtonArrowPartElement(); Items = new RadItemOwnerCollection(this); this.Separator = new SeparatorElement(); }
+    private BorderPrimitive actionPartBorder;
+    public BorderPrimitive ActionPartBorder { get => this.actionPartBorder; set => this.SetPart(ref this.actionPartBorder, value); }
+    private CommandBarSplitButtonArrowPartElement arrowPart;
+    public CommandBarSplitButtonArrowPartElement ArrowPart { get => this.arrowPart; set => this.SetPart(ref this.arrowPart, value); }
     public RadItemOwnerCollection Items { get; private set; }
-    public SeparatorElement Separator { get; set; }
+    private SeparatorElement separator;
+    public SeparatorElement Separator { get => this.separator; set => this.SetPart(ref this.separator, value); }
 }
 
 public partial class CommandBarSplitButtonArrowPartElement : LightVisualElement {
-    public CommandBarSplitButtonArrowPartElement() { Arrow = AddPart(new LightVisualElement()); }
-    public LightVisualElement Arrow { get; set; }
+    public CommandBarSplitButtonArrowPartElement() { this.Arrow = new LightVisualElement(); }
+    private LightVisualElement arrow;
+    public LightVisualElement Arrow { get => this.arrow; set => this.SetPart(ref this.arrow, value); }
 }
 
 public partial class CommandBarStripElement : LightVisualElement {
-    public CommandBarStripElement() { Items = new RadItemOwnerCollection(this); ItemsLayout = AddPart(new CommandBarStripItemsLayout()); }
+    public CommandBarStripElement() { Items = new RadItemOwnerCollection(this); this.ItemsLayout = new CommandBarStripItemsLayout(); }
     public RadItemOwnerCollection Items { get; private set; }
-    public CommandBarStripItemsLayout ItemsLayout { get; set; }
+    private CommandBarStripItemsLayout itemsLayout;
+    public CommandBarStripItemsLayout ItemsLayout { get => this.itemsLayout; set => this.SetPart(ref this.itemsLayout, value); }
     public Orientation Orientation { get; set; }
 }
 
@@ -80,8 +87,9 @@ public partial class CommandBarToggleButton : RadCommandBarBaseItem {
 }
 
 public partial class RadCommandBar : RadControl {
-    public RadCommandBar() { CommandBarElement = AddPart(new LightVisualElement()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); }
-    public LightVisualElement CommandBarElement { get; set; }
+    public RadCommandBar() { this.CommandBarElement = new LightVisualElement(); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); }
+    private LightVisualElement commandBarElement;
+    public LightVisualElement CommandBarElement { get => this.commandBarElement; set => this.SetPart(ref this.commandBarElement, value); }
     public RadElementOwnerCollection<CommandBarRowElement> Rows { get; private set; }
 }
 

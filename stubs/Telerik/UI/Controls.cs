@@ -44,17 +44,23 @@ public partial class FastNavigationItem : LightVisualElement {
 public partial interface IBoxElement {  }
 
 public partial class ImageEditorCanvasElement : LightVisualElement {
-    public ImageEditorCanvasElement() { AcceptButton = AddPart(new RadButtonElement()); CancelButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement AcceptButton { get; set; }
-    public RadButtonElement CancelButton { get; set; }
+    public ImageEditorCanvasElement() { this.AcceptButton = new RadButtonElement(); this.CancelButton = new RadButtonElement(); }
+    private RadButtonElement acceptButton;
+    public RadButtonElement AcceptButton { get => this.acceptButton; set => this.SetPart(ref this.acceptButton, value); }
+    private RadButtonElement cancelButton;
+    public RadButtonElement CancelButton { get => this.cancelButton; set => this.SetPart(ref this.cancelButton, value); }
 }
 
 public partial class ImageEditorCommandsElement : LightVisualElement {
-    public ImageEditorCommandsElement() { OpenButton = AddPart(new RadButtonElement()); RedoButton = AddPart(new RadButtonElement()); SaveButton = AddPart(new RadButtonElement()); UndoButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement OpenButton { get; set; }
-    public RadButtonElement RedoButton { get; set; }
-    public RadButtonElement SaveButton { get; set; }
-    public RadButtonElement UndoButton { get; set; }
+    public ImageEditorCommandsElement() { this.OpenButton = new RadButtonElement(); this.RedoButton = new RadButtonElement(); this.SaveButton = new RadButtonElement(); this.UndoButton = new RadButtonElement(); }
+    private RadButtonElement openButton;
+    public RadButtonElement OpenButton { get => this.openButton; set => this.SetPart(ref this.openButton, value); }
+    private RadButtonElement redoButton;
+    public RadButtonElement RedoButton { get => this.redoButton; set => this.SetPart(ref this.redoButton, value); }
+    private RadButtonElement saveButton;
+    public RadButtonElement SaveButton { get => this.saveButton; set => this.SetPart(ref this.saveButton, value); }
+    private RadButtonElement undoButton;
+    public RadButtonElement UndoButton { get => this.undoButton; set => this.SetPart(ref this.undoButton, value); }
 }
 
 public partial class ItemViewBase {
@@ -70,13 +76,15 @@ public partial class LegendItemElement : LightVisualElement {
 }
 
 public partial class RadAutoCompleteBox : RadControl {
-    public RadAutoCompleteBox() { TextBoxElement = AddPart(new RadTextBoxElement()); }
-    public RadTextBoxElement TextBoxElement { get; set; }
+    public RadAutoCompleteBox() { this.TextBoxElement = new RadTextBoxElement(); }
+    private RadTextBoxElement textBoxElement;
+    public RadTextBoxElement TextBoxElement { get => this.textBoxElement; set => this.SetPart(ref this.textBoxElement, value); }
 }
 
 public partial class RadBindingNavigator : RadControl {
-    public RadBindingNavigator() { BindingNavigatorElement = AddPart(new RadBindingNavigatorElement()); }
-    public RadBindingNavigatorElement BindingNavigatorElement { get; set; }
+    public RadBindingNavigator() { this.BindingNavigatorElement = new RadBindingNavigatorElement(); }
+    private RadBindingNavigatorElement bindingNavigatorElement;
+    public RadBindingNavigatorElement BindingNavigatorElement { get => this.bindingNavigatorElement; set => this.SetPart(ref this.bindingNavigatorElement, value); }
 }
 
 public partial class RadBindingNavigatorElement : LightVisualElement {
@@ -84,16 +92,18 @@ public partial class RadBindingNavigatorElement : LightVisualElement {
 }
 
 public partial class RadBrowseEditor : RadControl {
-    public RadBrowseEditor() { BrowseElement = AddPart(new RadBrowseEditorElement()); }
-    public RadBrowseEditorElement BrowseElement { get; set; }
+    public RadBrowseEditor() { this.BrowseElement = new RadBrowseEditorElement(); }
+    private RadBrowseEditorElement browseElement;
+    public RadBrowseEditorElement BrowseElement { get => this.browseElement; set => this.SetPart(ref this.browseElement, value); }
 }
 
 public partial class RadBrowseEditorElement : LightVisualElement {
 }
 
 public partial class RadCalculator : RadControl {
-    public RadCalculator() { CalculatorElement = AddPart(new RadCalculatorElement()); }
-    public RadCalculatorElement CalculatorElement { get; set; }
+    public RadCalculator() { this.CalculatorElement = new RadCalculatorElement(); }
+    private RadCalculatorElement calculatorElement;
+    public RadCalculatorElement CalculatorElement { get => this.calculatorElement; set => this.SetPart(ref this.calculatorElement, value); }
 }
 
 public partial class RadCalculatorCalculationBehaviorElement : LightVisualElement {
@@ -103,12 +113,17 @@ public partial class RadCalculatorCalculationBehaviorElement : LightVisualElemen
 }
 
 public partial class RadCalculatorElement : LightVisualElement {
-    public RadCalculatorElement() { ArrowButton = AddPart(new RadButtonElement()); CalculationBehavior = AddPart(new RadCalculatorCalculationBehaviorElement()); EditorContentElement = AddPart(new LightVisualElement()); MemoryElement = AddPart(new LightVisualElement()); TextAreaElement = AddPart(new LightVisualElement()); }
-    public RadButtonElement ArrowButton { get; set; }
-    public RadCalculatorCalculationBehaviorElement CalculationBehavior { get; set; }
-    public LightVisualElement EditorContentElement { get; set; }
-    public LightVisualElement MemoryElement { get; set; }
-    public LightVisualElement TextAreaElement { get; set; }
+    public RadCalculatorElement() { this.ArrowButton = new RadButtonElement(); this.CalculationBehavior = new RadCalculatorCalculationBehaviorElement(); this.EditorContentElement = new LightVisualElement(); this.MemoryElement = new LightVisualElement(); this.TextAreaElement = new LightVisualElement(); }
+    private RadButtonElement arrowButton;
+    public RadButtonElement ArrowButton { get => this.arrowButton; set => this.SetPart(ref this.arrowButton, value); }
+    private RadCalculatorCalculationBehaviorElement calculationBehavior;
+    public RadCalculatorCalculationBehaviorElement CalculationBehavior { get => this.calculationBehavior; set => this.SetPart(ref this.calculationBehavior, value); }
+    private LightVisualElement editorContentElement;
+    public LightVisualElement EditorContentElement { get => this.editorContentElement; set => this.SetPart(ref this.editorContentElement, value); }
+    private LightVisualElement memoryElement;
+    public LightVisualElement MemoryElement { get => this.memoryElement; set => this.SetPart(ref this.memoryElement, value); }
+    private LightVisualElement textAreaElement;
+    public LightVisualElement TextAreaElement { get => this.textAreaElement; set => this.SetPart(ref this.textAreaElement, value); }
 }
 
 public partial class RadCheckBoxEditor : RadControl {
@@ -120,26 +135,33 @@ public partial class RadCheckmark : LightVisualElement {
 }
 
 public partial class RadClock : RadControl {
-    public RadClock() { ClockElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ClockElement { get; set; }
+    public RadClock() { this.ClockElement = new LightVisualElement(); }
+    private LightVisualElement clockElement;
+    public LightVisualElement ClockElement { get => this.clockElement; set => this.SetPart(ref this.clockElement, value); }
 }
 
 public partial class RadCollapsiblePanel : RadControl {
-    public RadCollapsiblePanel() { CollapsiblePanelElement = AddPart(new RadCollapsiblePanelElement()); }
-    public RadCollapsiblePanelElement CollapsiblePanelElement { get; set; }
+    public RadCollapsiblePanel() { this.CollapsiblePanelElement = new RadCollapsiblePanelElement(); }
+    private RadCollapsiblePanelElement collapsiblePanelElement;
+    public RadCollapsiblePanelElement CollapsiblePanelElement { get => this.collapsiblePanelElement; set => this.SetPart(ref this.collapsiblePanelElement, value); }
 }
 
 public partial class RadCollapsiblePanelElement : LightVisualElement {
-    public RadCollapsiblePanelElement() { HeaderElement = AddPart(new RadCollapsiblePanelHeaderElement()); LayoutElement = AddPart(new LightVisualElement()); }
-    public RadCollapsiblePanelHeaderElement HeaderElement { get; set; }
-    public LightVisualElement LayoutElement { get; set; }
+    public RadCollapsiblePanelElement() { this.HeaderElement = new RadCollapsiblePanelHeaderElement(); this.LayoutElement = new LightVisualElement(); }
+    private RadCollapsiblePanelHeaderElement headerElement;
+    public RadCollapsiblePanelHeaderElement HeaderElement { get => this.headerElement; set => this.SetPart(ref this.headerElement, value); }
+    private LightVisualElement layoutElement;
+    public LightVisualElement LayoutElement { get => this.layoutElement; set => this.SetPart(ref this.layoutElement, value); }
 }
 
 public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
-    public RadCollapsiblePanelHeaderElement() { HeaderButtonElement = AddPart(new RadButtonElement()); HeaderLineElement = AddPart(new LightVisualElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
-    public RadButtonElement HeaderButtonElement { get; set; }
-    public LightVisualElement HeaderLineElement { get; set; }
-    public LightVisualElement HeaderTextElement { get; set; }
+    public RadCollapsiblePanelHeaderElement() { this.HeaderButtonElement = new RadButtonElement(); this.HeaderLineElement = new LightVisualElement(); this.HeaderTextElement = new LightVisualElement(); }
+    private RadButtonElement headerButtonElement;
+    public RadButtonElement HeaderButtonElement { get => this.headerButtonElement; set => this.SetPart(ref this.headerButtonElement, value); }
+    private LightVisualElement headerLineElement;
+    public LightVisualElement HeaderLineElement { get => this.headerLineElement; set => this.SetPart(ref this.headerLineElement, value); }
+    private LightVisualElement headerTextElement;
+    public LightVisualElement HeaderTextElement { get => this.headerTextElement; set => this.SetPart(ref this.headerTextElement, value); }
 }
 
 public partial class RadColorBox : RadControl {
@@ -159,7 +181,7 @@ public partial class RadColorEditorConverterAttribute : System.Attribute {
 }
 
 public partial class RadComboBox : RadControl {
-    public RadComboBox() { SelectedItem = AddPart(new LightVisualElement()); }
+    public RadComboBox() { this.SelectedItem = new LightVisualElement(); }
     public int AutoCompleteMode { get; set; }
     public int DropDownSizingMode { get; set; }
     public ImageList ImageList { get; set; }
@@ -167,7 +189,8 @@ public partial class RadComboBox : RadControl {
     public int MaxLength { get; set; }
     public string NullText { get; set; }
     public event EventHandler SelectedIndexChanged;
-    public LightVisualElement SelectedItem { get; set; }
+    private LightVisualElement selectedItem;
+    public LightVisualElement SelectedItem { get => this.selectedItem; set => this.SetPart(ref this.selectedItem, value); }
     public ImageList SmallImageList { get; set; }
 }
 
@@ -188,15 +211,17 @@ public partial class RadDesktopAlertButtonsPanel : LightVisualElement {
 }
 
 public partial class RadDesktopAlertElement : LightVisualElement {
-    public RadDesktopAlertElement() { ButtonsPanel = AddPart(new RadDesktopAlertButtonsPanel()); }
-    public RadDesktopAlertButtonsPanel ButtonsPanel { get; set; }
+    public RadDesktopAlertElement() { this.ButtonsPanel = new RadDesktopAlertButtonsPanel(); }
+    private RadDesktopAlertButtonsPanel buttonsPanel;
+    public RadDesktopAlertButtonsPanel ButtonsPanel { get => this.buttonsPanel; set => this.SetPart(ref this.buttonsPanel, value); }
     public string CaptionText { get; set; }
     public string ContentText { get; set; }
 }
 
 public partial class RadDomainUpDown : RadControl {
-    public RadDomainUpDown() { DomainUpDownElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement DomainUpDownElement { get; set; }
+    public RadDomainUpDown() { this.DomainUpDownElement = new LightVisualElement(); }
+    private LightVisualElement domainUpDownElement;
+    public LightVisualElement DomainUpDownElement { get => this.domainUpDownElement; set => this.SetPart(ref this.domainUpDownElement, value); }
     public RadListDataItemCollection Items { get; } = new RadListDataItemCollection();
 }
 
@@ -204,8 +229,9 @@ public partial class RadDragDropService : RadControl {
 }
 
 public partial class RadFilterView : RadControl {
-    public RadFilterView() { FilterViewElement = AddPart(new RadFilterViewElement()); }
-    public RadFilterViewElement FilterViewElement { get; set; }
+    public RadFilterView() { this.FilterViewElement = new RadFilterViewElement(); }
+    private RadFilterViewElement filterViewElement;
+    public RadFilterViewElement FilterViewElement { get => this.filterViewElement; set => this.SetPart(ref this.filterViewElement, value); }
 }
 
 public partial class RadFilterViewElement : LightVisualElement {
@@ -221,8 +247,9 @@ public partial class RadGdiGraphics : RadControl {
 }
 
 public partial class RadGradientDialog : RadControl {
-    public RadGradientDialog() { Fill = AddPart(new FillPrimitive()); }
-    public FillPrimitive Fill { get; set; }
+    public RadGradientDialog() { this.Fill = new FillPrimitive(); }
+    private FillPrimitive fill;
+    public FillPrimitive Fill { get => this.fill; set => this.SetPart(ref this.fill, value); }
     public void ShowDialog() { }
 }
 
@@ -235,16 +262,20 @@ public partial class RadHostItem : RadItem {
 }
 
 public partial class RadImageEditor : RadControl {
-    public RadImageEditor() { ImageEditorElement = AddPart(new RadImageEditorElement()); }
-    public RadImageEditorElement ImageEditorElement { get; set; }
+    public RadImageEditor() { this.ImageEditorElement = new RadImageEditorElement(); }
+    private RadImageEditorElement imageEditorElement;
+    public RadImageEditorElement ImageEditorElement { get => this.imageEditorElement; set => this.SetPart(ref this.imageEditorElement, value); }
     public void OpenImage(Image image) { this.ImageEditorElement.CanvasElement.Image = image; }
 }
 
 public partial class RadImageEditorElement : LightVisualElement {
-    public RadImageEditorElement() { CanvasElement = AddPart(new ImageEditorCanvasElement()); CommandsElement = AddPart(new ImageEditorCommandsElement()); ZoomElement = AddPart(new LightVisualElement()); }
-    public ImageEditorCanvasElement CanvasElement { get; set; }
-    public ImageEditorCommandsElement CommandsElement { get; set; }
-    public LightVisualElement ZoomElement { get; set; }
+    public RadImageEditorElement() { this.CanvasElement = new ImageEditorCanvasElement(); this.CommandsElement = new ImageEditorCommandsElement(); this.ZoomElement = new LightVisualElement(); }
+    private ImageEditorCanvasElement canvasElement;
+    public ImageEditorCanvasElement CanvasElement { get => this.canvasElement; set => this.SetPart(ref this.canvasElement, value); }
+    private ImageEditorCommandsElement commandsElement;
+    public ImageEditorCommandsElement CommandsElement { get => this.commandsElement; set => this.SetPart(ref this.commandsElement, value); }
+    private LightVisualElement zoomElement;
+    public LightVisualElement ZoomElement { get => this.zoomElement; set => this.SetPart(ref this.zoomElement, value); }
 }
 
 public partial class RadItemCollectionEditorAttribute : System.Attribute {
@@ -254,72 +285,91 @@ public partial class RadLabelRootElement : LightVisualElement {
 }
 
 public partial class RadMaskedEditBox : RadControl {
-    public RadMaskedEditBox() { MaskedEditBoxElement = AddPart(new RadMaskedEditBoxElement()); }
-    public RadMaskedEditBoxElement MaskedEditBoxElement { get; set; }
+    public RadMaskedEditBox() { this.MaskedEditBoxElement = new RadMaskedEditBoxElement(); }
+    private RadMaskedEditBoxElement maskedEditBoxElement;
+    public RadMaskedEditBoxElement MaskedEditBoxElement { get => this.maskedEditBoxElement; set => this.SetPart(ref this.maskedEditBoxElement, value); }
 }
 
 public partial class RadMaskedEditBoxElement : LightVisualElement {
 }
 
 public partial class RadMultiColumnComboBox : RadControl {
-    public RadMultiColumnComboBox() { MultiColumnComboBoxElement = AddPart(new LightVisualElement()); }
+    public RadMultiColumnComboBox() { this.MultiColumnComboBoxElement = new LightVisualElement(); }
     public object DataSource { get; set; }
     public string DisplayMember { get; set; }
-    public LightVisualElement MultiColumnComboBoxElement { get; set; }
+    private LightVisualElement multiColumnComboBoxElement;
+    public LightVisualElement MultiColumnComboBoxElement { get => this.multiColumnComboBoxElement; set => this.SetPart(ref this.multiColumnComboBoxElement, value); }
 }
 
 public partial class RadOffice2007ScreenTip : RadControl {
-    public RadOffice2007ScreenTip() { ScreenTipElement = AddPart(new RadScreenTipElement()); }
-    public RadScreenTipElement ScreenTipElement { get; set; }
+    public RadOffice2007ScreenTip() { this.ScreenTipElement = new RadScreenTipElement(); }
+    private RadScreenTipElement screenTipElement;
+    public RadScreenTipElement ScreenTipElement { get => this.screenTipElement; set => this.SetPart(ref this.screenTipElement, value); }
 }
 
 public partial class RadOffice2007ScreenTipElement : RadScreenTipElement {
-    public RadOffice2007ScreenTipElement() { CaptionLabel = AddPart(new LightVisualElement()); FooterLine = AddPart(new LightVisualElement()); FooterTextLabel = AddPart(new LightVisualElement()); MainTextLabel = AddPart(new LightVisualElement()); }
-    public LightVisualElement CaptionLabel { get; set; }
-    public LightVisualElement FooterLine { get; set; }
-    public LightVisualElement FooterTextLabel { get; set; }
+    public RadOffice2007ScreenTipElement() { this.CaptionLabel = new LightVisualElement(); this.FooterLine = new LightVisualElement(); this.FooterTextLabel = new LightVisualElement(); this.MainTextLabel = new LightVisualElement(); }
+    private LightVisualElement captionLabel;
+    public LightVisualElement CaptionLabel { get => this.captionLabel; set => this.SetPart(ref this.captionLabel, value); }
+    private LightVisualElement footerLine;
+    public LightVisualElement FooterLine { get => this.footerLine; set => this.SetPart(ref this.footerLine, value); }
+    private LightVisualElement footerTextLabel;
+    public LightVisualElement FooterTextLabel { get => this.footerTextLabel; set => this.SetPart(ref this.footerTextLabel, value); }
     public bool FooterVisible { get; set; }
-    public LightVisualElement MainTextLabel { get; set; }
+    private LightVisualElement mainTextLabel;
+    public LightVisualElement MainTextLabel { get => this.mainTextLabel; set => this.SetPart(ref this.mainTextLabel, value); }
 }
 
 public partial class RadOwnerElement : LightVisualElement {
 }
 
 public partial class RadPictureBox : RadControl {
-    public RadPictureBox() { BottomPanel = AddPart(new PictureBoxPanelElement()); LeftPanel = AddPart(new PictureBoxPanelElement()); PictureBoxElement = AddPart(new RadPictureBoxElement()); RightPanel = AddPart(new PictureBoxPanelElement()); TopPanel = AddPart(new PictureBoxPanelElement()); }
-    public PictureBoxPanelElement BottomPanel { get; set; }
-    public PictureBoxPanelElement LeftPanel { get; set; }
-    public int PanelDisplayMode { get; set; }
-    public RadPictureBoxElement PictureBoxElement { get; set; }
-    public PictureBoxPanelElement RightPanel { get; set; }
+    public RadPictureBox() { this.BottomPanel = new PictureBoxPanelElement(); this.LeftPanel = new PictureBoxPanelElement(); this.PictureBoxElement = new RadPictureBoxElement(); this.RightPanel = new PictureBoxPanelElement(); this.TopPanel = new PictureBoxPanelElement(); }
+    private PictureBoxPanelElement bottomPanel;
+    public PictureBoxPanelElement BottomPanel { get => this.bottomPanel; set => this.SetPart(ref this.bottomPanel, value); }
+    private PictureBoxPanelElement leftPanel;
+    public PictureBoxPanelElement LeftPanel { get => this.leftPanel; set => this.SetPart(ref this.leftPanel, value); }
+    public PictureBoxPanelDisplayMode PanelDisplayMode { get; set; }
+    private RadPictureBoxElement pictureBoxElement;
+    public RadPictureBoxElement PictureBoxElement { get => this.pictureBoxElement; set => this.SetPart(ref this.pictureBoxElement, value); }
+    private PictureBoxPanelElement rightPanel;
+    public PictureBoxPanelElement RightPanel { get => this.rightPanel; set => this.SetPart(ref this.rightPanel, value); }
     public bool ShowBackground { get; set; }
     public bool ShowBorder { get; set; }
-    public PictureBoxPanelElement TopPanel { get; set; }
+    private PictureBoxPanelElement topPanel;
+    public PictureBoxPanelElement TopPanel { get => this.topPanel; set => this.SetPart(ref this.topPanel, value); }
 }
 
 public partial class RadPictureBoxElement : LightVisualElement {
-    public RadPictureBoxElement() { BottomPanel = AddPart(new PictureBoxPanelElement()); CanvasElement = AddPart(new LightVisualElement()); LeftPanel = AddPart(new PictureBoxPanelElement()); RightPanel = AddPart(new PictureBoxPanelElement()); TopPanel = AddPart(new PictureBoxPanelElement()); }
-    public PictureBoxPanelElement BottomPanel { get; set; }
-    public LightVisualElement CanvasElement { get; set; }
-    public PictureBoxPanelElement LeftPanel { get; set; }
-    public PictureBoxPanelElement RightPanel { get; set; }
-    public PictureBoxPanelElement TopPanel { get; set; }
+    public RadPictureBoxElement() { this.BottomPanel = new PictureBoxPanelElement(); this.CanvasElement = new LightVisualElement(); this.LeftPanel = new PictureBoxPanelElement(); this.RightPanel = new PictureBoxPanelElement(); this.TopPanel = new PictureBoxPanelElement(); }
+    private PictureBoxPanelElement bottomPanel;
+    public PictureBoxPanelElement BottomPanel { get => this.bottomPanel; set => this.SetPart(ref this.bottomPanel, value); }
+    private LightVisualElement canvasElement;
+    public LightVisualElement CanvasElement { get => this.canvasElement; set => this.SetPart(ref this.canvasElement, value); }
+    private PictureBoxPanelElement leftPanel;
+    public PictureBoxPanelElement LeftPanel { get => this.leftPanel; set => this.SetPart(ref this.leftPanel, value); }
+    private PictureBoxPanelElement rightPanel;
+    public PictureBoxPanelElement RightPanel { get => this.rightPanel; set => this.SetPart(ref this.rightPanel, value); }
+    private PictureBoxPanelElement topPanel;
+    public PictureBoxPanelElement TopPanel { get => this.topPanel; set => this.SetPart(ref this.topPanel, value); }
 }
 
 public partial class RadPipsPager : RadControl {
-    public RadPipsPager() { PipsPagerElement = AddPart(new LightVisualElement()); }
+    public RadPipsPager() { this.PipsPagerElement = new LightVisualElement(); }
     public ButtonsVisibility ButtonsVisibility { get; set; }
     public int NumberOfPages { get; set; }
     public Orientation Orientation { get; set; }
-    public LightVisualElement PipsPagerElement { get; set; }
+    private LightVisualElement pipsPagerElement;
+    public LightVisualElement PipsPagerElement { get => this.pipsPagerElement; set => this.SetPart(ref this.pipsPagerElement, value); }
 }
 
 public partial class RadPopupControlBase : RadForm {
 }
 
 public partial class RadProgressBar : RadControl {
-    public RadProgressBar() { ProgressBarElement = AddPart(new RadProgressBarElement()); }
-    public RadProgressBarElement ProgressBarElement { get; set; }
+    public RadProgressBar() { this.ProgressBarElement = new RadProgressBarElement(); }
+    private RadProgressBarElement progressBarElement;
+    public RadProgressBarElement ProgressBarElement { get => this.progressBarElement; set => this.SetPart(ref this.progressBarElement, value); }
     public int Value1 { get; set; }
     public int Value2 { get; set; }
     public object State { get; set; }
@@ -327,19 +377,27 @@ public partial class RadProgressBar : RadControl {
 }
 
 public partial class RadProgressBarElement : LightVisualElement {
-    public RadProgressBarElement() { IndicatorElement1 = AddPart(new LightVisualElement()); IndicatorElement2 = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement IndicatorElement1 { get; set; }
-    public LightVisualElement IndicatorElement2 { get; set; }
-    public LightVisualElement TextElement { get; set; }
+    public RadProgressBarElement() { this.IndicatorElement1 = new LightVisualElement(); this.IndicatorElement2 = new LightVisualElement(); this.TextElement = new LightVisualElement(); }
+    private LightVisualElement indicatorElement1;
+    public LightVisualElement IndicatorElement1 { get => this.indicatorElement1; set => this.SetPart(ref this.indicatorElement1, value); }
+    private LightVisualElement indicatorElement2;
+    public LightVisualElement IndicatorElement2 { get => this.indicatorElement2; set => this.SetPart(ref this.indicatorElement2, value); }
+    private LightVisualElement textElement;
+    public LightVisualElement TextElement { get => this.textElement; set => this.SetPart(ref this.textElement, value); }
 }
 
 public partial class RadPromptInputButtonsPanelElement : LightVisualElement {
-    public RadPromptInputButtonsPanelElement() { ClearButton = AddPart(new RadButtonElement()); MoreButton = AddPart(new RadButtonElement()); PromptSuggestionsButton = AddPart(new RadButtonElement()); SendButton = AddPart(new RadButtonElement()); SpeechToTextButton = AddPart(new RadSpeechToTextButtonElement()); }
-    public RadButtonElement ClearButton { get; set; }
-    public RadButtonElement MoreButton { get; set; }
-    public RadButtonElement PromptSuggestionsButton { get; set; }
-    public RadButtonElement SendButton { get; set; }
-    public RadSpeechToTextButtonElement SpeechToTextButton { get; set; }
+    public RadPromptInputButtonsPanelElement() { this.ClearButton = new RadButtonElement(); this.MoreButton = new RadButtonElement(); this.PromptSuggestionsButton = new RadButtonElement(); this.SendButton = new RadButtonElement(); this.SpeechToTextButton = new RadSpeechToTextButtonElement(); }
+    private RadButtonElement clearButton;
+    public RadButtonElement ClearButton { get => this.clearButton; set => this.SetPart(ref this.clearButton, value); }
+    private RadButtonElement moreButton;
+    public RadButtonElement MoreButton { get => this.moreButton; set => this.SetPart(ref this.moreButton, value); }
+    private RadButtonElement promptSuggestionsButton;
+    public RadButtonElement PromptSuggestionsButton { get => this.promptSuggestionsButton; set => this.SetPart(ref this.promptSuggestionsButton, value); }
+    private RadButtonElement sendButton;
+    public RadButtonElement SendButton { get => this.sendButton; set => this.SetPart(ref this.sendButton, value); }
+    private RadSpeechToTextButtonElement speechToTextButton;
+    public RadSpeechToTextButtonElement SpeechToTextButton { get => this.speechToTextButton; set => this.SetPart(ref this.speechToTextButton, value); }
 }
 
 public partial class RadQuickAccessToolBar : LightVisualElement {
@@ -349,21 +407,27 @@ public partial class RadRadiomark : LightVisualElement {
 }
 
 public partial class RadRating : RadControl {
-    public RadRating() { Caption = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this.RootElement); RatingElement = AddPart(new RadRatingElement()); }
-    public LightVisualElement Caption { get; set; }
+    public RadRating() { this.Caption = new LightVisualElement(); Items = new RadItemOwnerCollection(this.RootElement); this.RatingElement = new RadRatingElement(); }
+    private LightVisualElement caption;
+    public LightVisualElement Caption { get => this.caption; set => this.SetPart(ref this.caption, value); }
     public string Description { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
-    public RadRatingElement RatingElement { get; set; }
+    private RadRatingElement ratingElement;
+    public RadRatingElement RatingElement { get => this.ratingElement; set => this.SetPart(ref this.ratingElement, value); }
     public string Subcaption { get; set; }
 }
 
 public partial class RadRatingElement : LightVisualElement {
-    public RadRatingElement() { CaptionElement = AddPart(new LightVisualElement()); DescriptionElement = AddPart(new LightVisualElement()); ElementsLayout = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this); SubCaptionElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement CaptionElement { get; set; }
-    public LightVisualElement DescriptionElement { get; set; }
-    public LightVisualElement ElementsLayout { get; set; }
+    public RadRatingElement() { this.CaptionElement = new LightVisualElement(); this.DescriptionElement = new LightVisualElement(); this.ElementsLayout = new LightVisualElement(); Items = new RadItemOwnerCollection(this); this.SubCaptionElement = new LightVisualElement(); }
+    private LightVisualElement captionElement;
+    public LightVisualElement CaptionElement { get => this.captionElement; set => this.SetPart(ref this.captionElement, value); }
+    private LightVisualElement descriptionElement;
+    public LightVisualElement DescriptionElement { get => this.descriptionElement; set => this.SetPart(ref this.descriptionElement, value); }
+    private LightVisualElement elementsLayout;
+    public LightVisualElement ElementsLayout { get => this.elementsLayout; set => this.SetPart(ref this.elementsLayout, value); }
     public RadItemOwnerCollection Items { get; private set; }
-    public LightVisualElement SubCaptionElement { get; set; }
+    private LightVisualElement subCaptionElement;
+    public LightVisualElement SubCaptionElement { get => this.subCaptionElement; set => this.SetPart(ref this.subCaptionElement, value); }
 }
 
 public partial class RadRepeatButtonElement : RadButtonElement {
@@ -373,9 +437,10 @@ public partial class RadScreenTipElement : LightVisualElement {
 }
 
 public partial class RadScrollBar : RadControl {
-    public RadScrollBar() { ScrollBarElement = AddPart(new RadScrollBarElement()); }
-    public RadScrollBarElement ScrollBarElement { get; set; }
-    public int ScrollType { get; set; }
+    public RadScrollBar() { this.ScrollBarElement = new RadScrollBarElement(); }
+    private RadScrollBarElement scrollBarElement;
+    public RadScrollBarElement ScrollBarElement { get => this.scrollBarElement; set => this.SetPart(ref this.scrollBarElement, value); }
+    public ScrollType ScrollType { get; set; }
 }
 
 public partial class RadScrollBarBoundingRectangleElement : LightVisualElement {
@@ -384,23 +449,26 @@ public partial class RadScrollBarBoundingRectangleElement : LightVisualElement {
 }
 
 public partial class RadScrollBarElement : LightVisualElement {
-    public RadScrollBarElement() { BoundingRectangle = AddPart(new RadScrollBarBoundingRectangleElement()); }
+    public RadScrollBarElement() { this.BoundingRectangle = new RadScrollBarBoundingRectangleElement(); }
     public static int HorizontalScrollBarHeight { get; set; }
     public static int VerticalScrollBarWidth { get; set; }
-    public RadScrollBarBoundingRectangleElement BoundingRectangle { get; set; }
+    private RadScrollBarBoundingRectangleElement boundingRectangle;
+    public RadScrollBarBoundingRectangleElement BoundingRectangle { get => this.boundingRectangle; set => this.SetPart(ref this.boundingRectangle, value); }
 }
 
 public partial class RadSeparator : RadControl {
-    public RadSeparator() { SeparatorElement = AddPart(new SeparatorElement()); }
-    public SeparatorElement SeparatorElement { get; set; }
+    public RadSeparator() { this.SeparatorElement = new SeparatorElement(); }
+    private SeparatorElement separatorElement;
+    public SeparatorElement SeparatorElement { get => this.separatorElement; set => this.SetPart(ref this.separatorElement, value); }
 }
 
 public partial class RadSizablePopupControl : RadControl {
 }
 
 public partial class RadSmartPasteButton : RadControl {
-    public RadSmartPasteButton() { SmartPasteButtonElement = AddPart(new RadSmartPasteButtonElement()); }
-    public RadSmartPasteButtonElement SmartPasteButtonElement { get; set; }
+    public RadSmartPasteButton() { this.SmartPasteButtonElement = new RadSmartPasteButtonElement(); }
+    private RadSmartPasteButtonElement smartPasteButtonElement;
+    public RadSmartPasteButtonElement SmartPasteButtonElement { get => this.smartPasteButtonElement; set => this.SetPart(ref this.smartPasteButtonElement, value); }
     public event EventHandler SmartPasteRequest;
 }
 
@@ -408,7 +476,7 @@ public partial class RadSmartPasteButtonElement : LightVisualElement {
 }
 
 public partial class RadSparkline : RadControl {
-    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); SparklineElement = AddPart(new RadSparklineElement()); }
+    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); this.SparklineElement = new RadSparklineElement(); }
     public RadItemOwnerCollection Axes { get; private set; }
     public SparkSeries Series { get; set; }
     public bool ShowAxis { get; set; }
@@ -418,23 +486,27 @@ public partial class RadSparkline : RadControl {
     public bool ShowLowPointIndicator { get; set; }
     public bool ShowNegativePointIndicators { get; set; }
     public bool ShowToolTip { get; set; }
-    public RadSparklineElement SparklineElement { get; set; }
+    private RadSparklineElement sparklineElement;
+    public RadSparklineElement SparklineElement { get => this.sparklineElement; set => this.SetPart(ref this.sparklineElement, value); }
     public RadSparklineViewElement View => this.SparklineElement.View;
 }
 
 public partial class RadSparklineElement : LightVisualElement {
-    public RadSparklineElement() { View = AddPart(new RadSparklineViewElement()); }
-    public RadSparklineViewElement View { get; set; }
+    public RadSparklineElement() { this.View = new RadSparklineViewElement(); }
+    private RadSparklineViewElement view;
+    public RadSparklineViewElement View { get => this.view; set => this.SetPart(ref this.view, value); }
 }
 
 public partial class RadSparklineViewElement : LightVisualElement {
-    public RadSparklineViewElement() { Area = AddPart(new RadSparklineViewAreaElement()); }
-    public RadSparklineViewAreaElement Area { get; set; }
+    public RadSparklineViewElement() { this.Area = new RadSparklineViewAreaElement(); }
+    private RadSparklineViewAreaElement area;
+    public RadSparklineViewAreaElement Area { get => this.area; set => this.SetPart(ref this.area, value); }
 }
 
 public partial class RadSpeechToTextButton : RadControl {
-    public RadSpeechToTextButton() { SpeechButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement SpeechButtonElement { get; set; }
+    public RadSpeechToTextButton() { this.SpeechButtonElement = new RadButtonElement(); }
+    private RadButtonElement speechButtonElement;
+    public RadButtonElement SpeechButtonElement { get => this.speechButtonElement; set => this.SetPart(ref this.speechButtonElement, value); }
     public Func<Telerik.SpeechRecognizer.IRadSpeechRecognizer> SpeechRecognizerCreator { get; set; }
 }
 
@@ -442,41 +514,49 @@ public partial class RadSpeechToTextButtonElement : LightVisualElement {
 }
 
 public partial class RadSpreadsheet : RadControl {
-    public RadSpreadsheet() { SpreadsheetElement = AddPart(new RadSpreadsheetElement()); }
-    public RadSpreadsheetElement SpreadsheetElement { get; set; }
+    public RadSpreadsheet() { this.SpreadsheetElement = new RadSpreadsheetElement(); }
+    private RadSpreadsheetElement spreadsheetElement;
+    public RadSpreadsheetElement SpreadsheetElement { get => this.spreadsheetElement; set => this.SetPart(ref this.spreadsheetElement, value); }
 }
 
 public partial class RadSpreadsheetElement : LightVisualElement {
-    public RadSpreadsheetElement() { FormulaBar = AddPart(new RadSpreadsheetFormulaBarElement()); SheetSelector = AddPart(new LightVisualElement()); StatusBar = AddPart(new LightVisualElement()); }
+    public RadSpreadsheetElement() { this.FormulaBar = new RadSpreadsheetFormulaBarElement(); this.SheetSelector = new LightVisualElement(); this.StatusBar = new LightVisualElement(); }
     public SpreadsheetAIPanelElement AIPanelElement { get; private set; }
     public void EnsureAIPanelContent() { if (this.AIPanelElement == null) { this.AIPanelElement = this.AddPart(new SpreadsheetAIPanelElement()); } }
-    public RadSpreadsheetFormulaBarElement FormulaBar { get; set; }
+    private RadSpreadsheetFormulaBarElement formulaBar;
+    public RadSpreadsheetFormulaBarElement FormulaBar { get => this.formulaBar; set => this.SetPart(ref this.formulaBar, value); }
     public bool IsAIPanelVisible { get; set; }
-    public LightVisualElement SheetSelector { get; set; }
-    public LightVisualElement StatusBar { get; set; }
+    private LightVisualElement sheetSelector;
+    public LightVisualElement SheetSelector { get => this.sheetSelector; set => this.SetPart(ref this.sheetSelector, value); }
+    private LightVisualElement statusBar;
+    public LightVisualElement StatusBar { get => this.statusBar; set => this.SetPart(ref this.statusBar, value); }
 }
 
 public partial class RadStatusBarPanelElement : LightVisualElement {
 }
 
 public partial class RadStatusStrip : RadControl {
-    public RadStatusStrip() { StatusBarElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement StatusBarElement { get; set; }
+    public RadStatusStrip() { this.StatusBarElement = new LightVisualElement(); }
+    private LightVisualElement statusBarElement;
+    public LightVisualElement StatusBarElement { get => this.statusBarElement; set => this.SetPart(ref this.statusBarElement, value); }
 }
 
 public partial class RadStepProgressBar : RadControl {
-    public RadStepProgressBar() { StepProgressBarElement = AddPart(new RadStepProgressBarElement()); }
+    public RadStepProgressBar() { this.StepProgressBarElement = new RadStepProgressBarElement(); }
     public bool EnableItemInProgressVisualState { get; set; }
     public StepLayoutMode LayoutMode { get; set; }
     public Orientation Orientation { get; set; }
-    public RadStepProgressBarElement StepProgressBarElement { get; set; }
+    private RadStepProgressBarElement stepProgressBarElement;
+    public RadStepProgressBarElement StepProgressBarElement { get => this.stepProgressBarElement; set => this.SetPart(ref this.stepProgressBarElement, value); }
     public StepProgressItemCollection Steps { get; } = new StepProgressItemCollection();
 }
 
 public partial class RadStepProgressBarElement : LightVisualElement {
-    public RadStepProgressBarElement() { NextButton = AddPart(new RadButtonElement()); PreviousButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement NextButton { get; set; }
-    public RadButtonElement PreviousButton { get; set; }
+    public RadStepProgressBarElement() { this.NextButton = new RadButtonElement(); this.PreviousButton = new RadButtonElement(); }
+    private RadButtonElement nextButton;
+    public RadButtonElement NextButton { get => this.nextButton; set => this.SetPart(ref this.nextButton, value); }
+    private RadButtonElement previousButton;
+    public RadButtonElement PreviousButton { get => this.previousButton; set => this.SetPart(ref this.previousButton, value); }
 }
 
 public partial class RadThemeDesignerDataAttribute : System.Attribute {
@@ -485,67 +565,86 @@ public partial class RadThemeDesignerDataAttribute : System.Attribute {
 }
 
 public partial class RadTimePicker : RadControl {
-    public RadTimePicker() { TimePickerElement = AddPart(new RadTimePickerElement()); }
-    public RadTimePickerElement TimePickerElement { get; set; }
+    public RadTimePicker() { this.TimePickerElement = new RadTimePickerElement(); }
+    private RadTimePickerElement timePickerElement;
+    public RadTimePickerElement TimePickerElement { get => this.timePickerElement; set => this.SetPart(ref this.timePickerElement, value); }
 }
 
 public partial class RadTimePickerContent : RadControl {
-    public RadTimePickerContent() { TimePickerElement = AddPart(new RadTimePickerElement()); }
-    public RadTimePickerElement TimePickerElement { get; set; }
+    public RadTimePickerContent() { this.TimePickerElement = new RadTimePickerElement(); }
+    private RadTimePickerElement timePickerElement;
+    public RadTimePickerElement TimePickerElement { get => this.timePickerElement; set => this.SetPart(ref this.timePickerElement, value); }
 }
 
 public partial class RadTimePickerElement : LightVisualElement {
-    public RadTimePickerElement() { FooterPanel = AddPart(new RadTimePickerFooterPanel()); PopupContentElement = AddPart(new RadTimePickerPopupContentElement()); SpinButtonsStackLayout = AddPart(new LightVisualElement()); }
+    public RadTimePickerElement() { this.FooterPanel = new RadTimePickerFooterPanel(); this.PopupContentElement = new RadTimePickerPopupContentElement(); this.SpinButtonsStackLayout = new LightVisualElement(); }
     public bool ClockBeforeTables { get; set; }
-    public RadTimePickerFooterPanel FooterPanel { get; set; }
-    public RadTimePickerPopupContentElement PopupContentElement { get; set; }
+    private RadTimePickerFooterPanel footerPanel;
+    public RadTimePickerFooterPanel FooterPanel { get => this.footerPanel; set => this.SetPart(ref this.footerPanel, value); }
+    private RadTimePickerPopupContentElement popupContentElement;
+    public RadTimePickerPopupContentElement PopupContentElement { get => this.popupContentElement; set => this.SetPart(ref this.popupContentElement, value); }
     public DropDownPopupForm PopupForm { get; set; }
-    public LightVisualElement SpinButtonsStackLayout { get; set; }
+    private LightVisualElement spinButtonsStackLayout;
+    public LightVisualElement SpinButtonsStackLayout { get => this.spinButtonsStackLayout; set => this.SetPart(ref this.spinButtonsStackLayout, value); }
 }
 
 public partial class RadTimePickerFooterPanel : LightVisualElement {
-    public RadTimePickerFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
+    public RadTimePickerFooterPanel() { this.ButtonElement = new RadButtonElement(); }
+    private RadButtonElement buttonElement;
+    public RadButtonElement ButtonElement { get => this.buttonElement; set => this.SetPart(ref this.buttonElement, value); }
 }
 
 public partial class RadTimePickerPopupContentElement : LightVisualElement {
-    public RadTimePickerPopupContentElement() { FooterPanel = AddPart(new RadTimePickerPopupContentFooterPanel()); }
+    public RadTimePickerPopupContentElement() { this.FooterPanel = new RadTimePickerPopupContentFooterPanel(); }
     public bool ClockBeforeTables { get; set; }
-    public RadTimePickerPopupContentFooterPanel FooterPanel { get; set; }
+    private RadTimePickerPopupContentFooterPanel footerPanel;
+    public RadTimePickerPopupContentFooterPanel FooterPanel { get => this.footerPanel; set => this.SetPart(ref this.footerPanel, value); }
 }
 
 public partial class RadTimePickerPopupContentFooterPanel : LightVisualElement {
-    public RadTimePickerPopupContentFooterPanel() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
+    public RadTimePickerPopupContentFooterPanel() { this.ButtonElement = new RadButtonElement(); }
+    private RadButtonElement buttonElement;
+    public RadButtonElement ButtonElement { get => this.buttonElement; set => this.SetPart(ref this.buttonElement, value); }
 }
 
 public partial class RadTitleBar : RadControl {
-    public RadTitleBar() { TitleBarElement = AddPart(new RadTitleBarElement()); SystemButtons = AddPart(new LightVisualElement()); }
+    public RadTitleBar() { this.TitleBarElement = new RadTitleBarElement(); this.SystemButtons = new LightVisualElement(); }
     public bool AllowResize { get; set; }
     public bool CanManageOwnerForm { get; set; }
-    public RadTitleBarElement TitleBarElement { get; set; }
-    public LightVisualElement SystemButtons { get; set; }
+    private RadTitleBarElement titleBarElement;
+    public RadTitleBarElement TitleBarElement { get => this.titleBarElement; set => this.SetPart(ref this.titleBarElement, value); }
+    private LightVisualElement systemButtons;
+    public LightVisualElement SystemButtons { get => this.systemButtons; set => this.SetPart(ref this.systemButtons, value); }
 }
 
 public partial class RadTitleBarElement : LightVisualElement {
-    public RadTitleBarElement() { CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); SystemButtons = AddPart(new LightVisualElement()); MinimizeButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement CloseButton { get; set; }
-    public RadButtonElement HelpButton { get; set; }
-    public LightVisualElement SystemButtons { get; set; }
-    public RadButtonElement MinimizeButton { get; set; }
-    public RadButtonElement MaximizeButton { get; set; }
+    public RadTitleBarElement() { this.CloseButton = new RadButtonElement(); this.HelpButton = new RadButtonElement(); this.SystemButtons = new LightVisualElement(); this.MinimizeButton = new RadButtonElement(); this.MaximizeButton = new RadButtonElement(); }
+    private RadButtonElement closeButton;
+    public RadButtonElement CloseButton { get => this.closeButton; set => this.SetPart(ref this.closeButton, value); }
+    private RadButtonElement helpButton;
+    public RadButtonElement HelpButton { get => this.helpButton; set => this.SetPart(ref this.helpButton, value); }
+    private LightVisualElement systemButtons;
+    public LightVisualElement SystemButtons { get => this.systemButtons; set => this.SetPart(ref this.systemButtons, value); }
+    private RadButtonElement minimizeButton;
+    public RadButtonElement MinimizeButton { get => this.minimizeButton; set => this.SetPart(ref this.minimizeButton, value); }
+    private RadButtonElement maximizeButton;
+    public RadButtonElement MaximizeButton { get => this.maximizeButton; set => this.SetPart(ref this.maximizeButton, value); }
 }
 
 public partial class RadToggleSwitch : RadControl {
-    public RadToggleSwitch() { ToggleSwitchElement = AddPart(new RadToggleSwitchElement()); }
-    public RadToggleSwitchElement ToggleSwitchElement { get; set; }
+    public RadToggleSwitch() { this.ToggleSwitchElement = new RadToggleSwitchElement(); }
+    private RadToggleSwitchElement toggleSwitchElement;
+    public RadToggleSwitchElement ToggleSwitchElement { get => this.toggleSwitchElement; set => this.SetPart(ref this.toggleSwitchElement, value); }
 }
 
 public partial class RadToggleSwitchElement : LightVisualElement {
-    public RadToggleSwitchElement() { OffElement = AddPart(new LightVisualElement()); OnElement = AddPart(new LightVisualElement()); Thumb = AddPart(new ToggleSwitchThumbElement()); }
-    public LightVisualElement OffElement { get; set; }
-    public LightVisualElement OnElement { get; set; }
-    public ToggleSwitchThumbElement Thumb { get; set; }
+    public RadToggleSwitchElement() { this.OffElement = new LightVisualElement(); this.OnElement = new LightVisualElement(); this.Thumb = new ToggleSwitchThumbElement(); }
+    private LightVisualElement offElement;
+    public LightVisualElement OffElement { get => this.offElement; set => this.SetPart(ref this.offElement, value); }
+    private LightVisualElement onElement;
+    public LightVisualElement OnElement { get => this.onElement; set => this.SetPart(ref this.onElement, value); }
+    private ToggleSwitchThumbElement thumb;
+    public ToggleSwitchThumbElement Thumb { get => this.thumb; set => this.SetPart(ref this.thumb, value); }
 }
 
 public partial class RadToolStrip : RadControl {
@@ -560,13 +659,15 @@ public partial class RadViewFooterElement : LightVisualElement {
 }
 
 public partial class RadVirtualKeyboard : RadControl {
-    public RadVirtualKeyboard() { VirtualKeyboardElement = AddPart(new RadVirtualKeyboardElement()); }
-    public RadVirtualKeyboardElement VirtualKeyboardElement { get; set; }
+    public RadVirtualKeyboard() { this.VirtualKeyboardElement = new RadVirtualKeyboardElement(); }
+    private RadVirtualKeyboardElement virtualKeyboardElement;
+    public RadVirtualKeyboardElement VirtualKeyboardElement { get => this.virtualKeyboardElement; set => this.SetPart(ref this.virtualKeyboardElement, value); }
 }
 
 public partial class RadVirtualKeyboardElement : LightVisualElement {
-    public RadVirtualKeyboardElement() { MainLayoutPanel = AddPart(new LightVisualElement()); }
-    public LightVisualElement MainLayoutPanel { get; set; }
+    public RadVirtualKeyboardElement() { this.MainLayoutPanel = new LightVisualElement(); }
+    private LightVisualElement mainLayoutPanel;
+    public LightVisualElement MainLayoutPanel { get => this.mainLayoutPanel; set => this.SetPart(ref this.mainLayoutPanel, value); }
 }
 
 public partial class RadVisualStyleBuilderVisible : RadControl {
@@ -574,9 +675,11 @@ public partial class RadVisualStyleBuilderVisible : RadControl {
 
 public partial class RadWebCam : RadControl {
     public RadWebCam(bool flag0) : this() {  }
-    public RadWebCam() { CameraBorderElement = AddPart(new LightVisualElement()); WebCamElement = AddPart(new RadWebCamElement()); }
-    public LightVisualElement CameraBorderElement { get; set; }
-    public RadWebCamElement WebCamElement { get; set; }
+    public RadWebCam() { this.CameraBorderElement = new LightVisualElement(); this.WebCamElement = new RadWebCamElement(); }
+    private LightVisualElement cameraBorderElement;
+    public LightVisualElement CameraBorderElement { get => this.cameraBorderElement; set => this.SetPart(ref this.cameraBorderElement, value); }
+    private RadWebCamElement webCamElement;
+    public RadWebCamElement WebCamElement { get => this.webCamElement; set => this.SetPart(ref this.webCamElement, value); }
 }
 
 public partial class RadWebCamElement : LightVisualElement {
@@ -593,9 +696,11 @@ public partial class RatingVisualElement : LightVisualElement {
 }
 
 public partial class SeparatorElement : LightVisualElement {
-    public SeparatorElement() { Line1 = AddPart(new LightVisualElement()); Line2 = AddPart(new LightVisualElement()); }
-    public LightVisualElement Line1 { get; set; }
-    public LightVisualElement Line2 { get; set; }
+    public SeparatorElement() { this.Line1 = new LightVisualElement(); this.Line2 = new LightVisualElement(); }
+    private LightVisualElement line1;
+    public LightVisualElement Line1 { get => this.line1; set => this.SetPart(ref this.line1, value); }
+    private LightVisualElement line2;
+    public LightVisualElement Line2 { get => this.line2; set => this.SetPart(ref this.line2, value); }
 }
 
 public partial class SizeGripElement : LightVisualElement {
@@ -603,22 +708,28 @@ public partial class SizeGripElement : LightVisualElement {
 }
 
 public partial class SpreadsheetAIPanelElement : LightVisualElement {
-    public SpreadsheetAIPanelElement() { ChatElement = AddPart(new RadChatElement()); SizeGripElement = AddPart(new SizeGripElement()); TitleBarElement = AddPart(new RadTitleBarElement()); }
-    public RadChatElement ChatElement { get; set; }
-    public SizeGripElement SizeGripElement { get; set; }
-    public RadTitleBarElement TitleBarElement { get; set; }
+    public SpreadsheetAIPanelElement() { this.ChatElement = new RadChatElement(); this.SizeGripElement = new SizeGripElement(); this.TitleBarElement = new RadTitleBarElement(); }
+    private RadChatElement chatElement;
+    public RadChatElement ChatElement { get => this.chatElement; set => this.SetPart(ref this.chatElement, value); }
+    private SizeGripElement sizeGripElement;
+    public SizeGripElement SizeGripElement { get => this.sizeGripElement; set => this.SetPart(ref this.sizeGripElement, value); }
+    private RadTitleBarElement titleBarElement;
+    public RadTitleBarElement TitleBarElement { get => this.titleBarElement; set => this.SetPart(ref this.titleBarElement, value); }
 }
 
 public partial class StepProgressItem : LightVisualElement {
-    public StepProgressItem() { Connection = AddPart(new LightVisualElement()); FirstContentElement = AddPart(new LightVisualElement()); StepIndicator = AddPart(new LightVisualElement()); }
+    public StepProgressItem() { this.Connection = new LightVisualElement(); this.FirstContentElement = new LightVisualElement(); this.StepIndicator = new LightVisualElement(); }
     public string FirstDescription { get; set; }
     public string FirstHeader { get; set; }
     public string SecondDescription { get; set; }
     public string SecondHeader { get; set; }
-    public LightVisualElement Connection { get; set; }
-    public LightVisualElement FirstContentElement { get; set; }
+    private LightVisualElement connection;
+    public LightVisualElement Connection { get => this.connection; set => this.SetPart(ref this.connection, value); }
+    private LightVisualElement firstContentElement;
+    public LightVisualElement FirstContentElement { get => this.firstContentElement; set => this.SetPart(ref this.firstContentElement, value); }
     public int Progress { get; set; }
-    public LightVisualElement StepIndicator { get; set; }
+    private LightVisualElement stepIndicator;
+    public LightVisualElement StepIndicator { get => this.stepIndicator; set => this.SetPart(ref this.stepIndicator, value); }
     public bool IsError { get; set; }
 }
 
@@ -626,9 +737,11 @@ public partial class ToggleSwitchThumbElement : LightVisualElement {
 }
 
 public partial class TokenizedTextBlockElement : LightVisualElement {
-    public TokenizedTextBlockElement() { ContentElement = AddPart(new LightVisualElement()); RemoveButton = AddPart(new RadButtonElement()); }
+    public TokenizedTextBlockElement() { this.ContentElement = new LightVisualElement(); this.RemoveButton = new RadButtonElement(); }
     public bool AllowRemove { get; set; }
-    public LightVisualElement ContentElement { get; set; }
-    public RadButtonElement RemoveButton { get; set; }
+    private LightVisualElement contentElement;
+    public LightVisualElement ContentElement { get => this.contentElement; set => this.SetPart(ref this.contentElement, value); }
+    private RadButtonElement removeButton;
+    public RadButtonElement RemoveButton { get => this.removeButton; set => this.SetPart(ref this.removeButton, value); }
 }
 }

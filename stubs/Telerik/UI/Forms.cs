@@ -25,22 +25,33 @@ public partial class RadFormElement : LightVisualElement {
 }
 
 public partial class RadFormMdiControlStripItem : LightVisualElement {
-    public RadFormMdiControlStripItem() { CloseButton = AddPart(new RadButtonElement()); Fill = AddPart(new FillPrimitive()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); SystemButtonsLayout = AddPart(new LightVisualElement()); }
-    public RadButtonElement CloseButton { get; set; }
-    public FillPrimitive Fill { get; set; }
-    public RadButtonElement MaximizeButton { get; set; }
-    public RadButtonElement MinimizeButton { get; set; }
-    public LightVisualElement SystemButtonsLayout { get; set; }
+    public RadFormMdiControlStripItem() { this.CloseButton = new RadButtonElement(); this.Fill = new FillPrimitive(); this.MaximizeButton = new RadButtonElement(); this.MinimizeButton = new RadButtonElement(); this.SystemButtonsLayout = new LightVisualElement(); }
+    private RadButtonElement closeButton;
+    public RadButtonElement CloseButton { get => this.closeButton; set => this.SetPart(ref this.closeButton, value); }
+    private FillPrimitive fill;
+    public FillPrimitive Fill { get => this.fill; set => this.SetPart(ref this.fill, value); }
+    private RadButtonElement maximizeButton;
+    public RadButtonElement MaximizeButton { get => this.maximizeButton; set => this.SetPart(ref this.maximizeButton, value); }
+    private RadButtonElement minimizeButton;
+    public RadButtonElement MinimizeButton { get => this.minimizeButton; set => this.SetPart(ref this.minimizeButton, value); }
+    private LightVisualElement systemButtonsLayout;
+    public LightVisualElement SystemButtonsLayout { get => this.systemButtonsLayout; set => this.SetPart(ref this.systemButtonsLayout, value); }
 }
 
 public partial class RadSpreadsheetFormulaBarElement : LightVisualElement {
-    public RadSpreadsheetFormulaBarElement() { ButtonsElement = AddPart(new LightVisualElement()); CancelFormulaButton = AddPart(new RadButtonElement()); InsertFormulaButton = AddPart(new RadButtonElement()); InsertFunctionButton = AddPart(new RadButtonElement()); NameBoxElement = AddPart(new LightVisualElement()); TextBoxElement = AddPart(new RadTextBoxElement()); }
-    public LightVisualElement ButtonsElement { get; set; }
-    public RadButtonElement CancelFormulaButton { get; set; }
-    public RadButtonElement InsertFormulaButton { get; set; }
-    public RadButtonElement InsertFunctionButton { get; set; }
-    public LightVisualElement NameBoxElement { get; set; }
-    public RadTextBoxElement TextBoxElement { get; set; }
+    public RadSpreadsheetFormulaBarElement() { this.ButtonsElement = new LightVisualElement(); this.CancelFormulaButton = new RadButtonElement(); this.InsertFormulaButton = new RadButtonElement(); this.InsertFunctionButton = new RadButtonElement(); this.NameBoxElement = new LightVisualElement(); this.TextBoxElement = new RadTextBoxElement(); }
+    private LightVisualElement buttonsElement;
+    public LightVisualElement ButtonsElement { get => this.buttonsElement; set => this.SetPart(ref this.buttonsElement, value); }
+    private RadButtonElement cancelFormulaButton;
+    public RadButtonElement CancelFormulaButton { get => this.cancelFormulaButton; set => this.SetPart(ref this.cancelFormulaButton, value); }
+    private RadButtonElement insertFormulaButton;
+    public RadButtonElement InsertFormulaButton { get => this.insertFormulaButton; set => this.SetPart(ref this.insertFormulaButton, value); }
+    private RadButtonElement insertFunctionButton;
+    public RadButtonElement InsertFunctionButton { get => this.insertFunctionButton; set => this.SetPart(ref this.insertFunctionButton, value); }
+    private LightVisualElement nameBoxElement;
+    public LightVisualElement NameBoxElement { get => this.nameBoxElement; set => this.SetPart(ref this.nameBoxElement, value); }
+    private RadTextBoxElement textBoxElement;
+    public RadTextBoxElement TextBoxElement { get => this.textBoxElement; set => this.SetPart(ref this.textBoxElement, value); }
 }
 
 public partial class RadTabbedForm : RadForm {
@@ -48,18 +59,23 @@ public partial class RadTabbedForm : RadForm {
 }
 
 public partial class RadTabbedFormControl : RadControl {
-    public RadTabbedFormControl() { LeftItemsContainer = AddPart(new RadTabbedFormLeftItemsContainerElement()); RightItemsContainer = AddPart(new RadTabbedFormRightItemsContainerElement()); TabbedFormControlElement = AddPart(new RadTabbedFormControlElement()); }
-    public int ItemDragMode { get; set; }
-    public RadTabbedFormLeftItemsContainerElement LeftItemsContainer { get; set; }
-    public RadTabbedFormRightItemsContainerElement RightItemsContainer { get; set; }
-    public RadTabbedFormControlElement TabbedFormControlElement { get; set; }
+    public RadTabbedFormControl() { this.LeftItemsContainer = new RadTabbedFormLeftItemsContainerElement(); this.RightItemsContainer = new RadTabbedFormRightItemsContainerElement(); this.TabbedFormControlElement = new RadTabbedFormControlElement(); }
+    public TabItemDragMode ItemDragMode { get; set; }
+    private RadTabbedFormLeftItemsContainerElement leftItemsContainer;
+    public RadTabbedFormLeftItemsContainerElement LeftItemsContainer { get => this.leftItemsContainer; set => this.SetPart(ref this.leftItemsContainer, value); }
+    private RadTabbedFormRightItemsContainerElement rightItemsContainer;
+    public RadTabbedFormRightItemsContainerElement RightItemsContainer { get => this.rightItemsContainer; set => this.SetPart(ref this.rightItemsContainer, value); }
+    private RadTabbedFormControlElement tabbedFormControlElement;
+    public RadTabbedFormControlElement TabbedFormControlElement { get => this.tabbedFormControlElement; set => this.SetPart(ref this.tabbedFormControlElement, value); }
     public RadCollection<RadTabbedFormControlTab> Tabs { get; } = new RadCollection<RadTabbedFormControlTab>();
 }
 
 public partial class RadTabbedFormControlElement : LightVisualElement {
-    public RadTabbedFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); TabbedFormCaption = AddPart(new RadTabbedFormControlTabbedFormCaptionElement()); }
-    public LightVisualElement CaptionTextElement { get; set; }
-    public RadTabbedFormControlTabbedFormCaptionElement TabbedFormCaption { get; set; }
+    public RadTabbedFormControlElement() { this.CaptionTextElement = new LightVisualElement(); this.TabbedFormCaption = new RadTabbedFormControlTabbedFormCaptionElement(); }
+    private LightVisualElement captionTextElement;
+    public LightVisualElement CaptionTextElement { get => this.captionTextElement; set => this.SetPart(ref this.captionTextElement, value); }
+    private RadTabbedFormControlTabbedFormCaptionElement tabbedFormCaption;
+    public RadTabbedFormControlTabbedFormCaptionElement TabbedFormCaption { get => this.tabbedFormCaption; set => this.SetPart(ref this.tabbedFormCaption, value); }
 }
 
 public partial class RadTabbedFormControlTab : RadControl {
@@ -68,8 +84,9 @@ public partial class RadTabbedFormControlTab : RadControl {
 }
 
 public partial class RadTabbedFormControlTabbedFormCaptionElement : LightVisualElement {
-    public RadTabbedFormControlTabbedFormCaptionElement() { HelpButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement HelpButton { get; set; }
+    public RadTabbedFormControlTabbedFormCaptionElement() { this.HelpButton = new RadButtonElement(); }
+    private RadButtonElement helpButton;
+    public RadButtonElement HelpButton { get => this.helpButton; set => this.SetPart(ref this.helpButton, value); }
 }
 
 public partial class RadTabbedFormLeftItemsContainerElement : LightVisualElement {
@@ -88,18 +105,21 @@ public partial class RadToolbarForm : RadForm {
 }
 
 public partial class RadToolbarFormControl : RadControl {
-    public RadToolbarFormControl() { CenterItems = new RadItemOwnerCollection(this.RootElement); FarItems = new RadItemOwnerCollection(this.RootElement); NearItems = new RadItemOwnerCollection(this.RootElement); ToolbarFormControlElement = AddPart(new RadToolbarFormControlElement()); }
+    public RadToolbarFormControl() { CenterItems = new RadItemOwnerCollection(this.RootElement); FarItems = new RadItemOwnerCollection(this.RootElement); NearItems = new RadItemOwnerCollection(this.RootElement); this.ToolbarFormControlElement = new RadToolbarFormControlElement(); }
     public RadItemOwnerCollection CenterItems { get; private set; }
     public RadItemOwnerCollection FarItems { get; private set; }
     public RadItemOwnerCollection NearItems { get; private set; }
     public bool ShowText { get; set; }
-    public RadToolbarFormControlElement ToolbarFormControlElement { get; set; }
+    private RadToolbarFormControlElement toolbarFormControlElement;
+    public RadToolbarFormControlElement ToolbarFormControlElement { get => this.toolbarFormControlElement; set => this.SetPart(ref this.toolbarFormControlElement, value); }
 }
 
 public partial class RadToolbarFormControlElement : LightVisualElement {
-    public RadToolbarFormControlElement() { CaptionTextElement = AddPart(new LightVisualElement()); HelpButton = AddPart(new RadButtonElement()); }
-    public LightVisualElement CaptionTextElement { get; set; }
-    public RadButtonElement HelpButton { get; set; }
+    public RadToolbarFormControlElement() { this.CaptionTextElement = new LightVisualElement(); this.HelpButton = new RadButtonElement(); }
+    private LightVisualElement captionTextElement;
+    public LightVisualElement CaptionTextElement { get => this.captionTextElement; set => this.SetPart(ref this.captionTextElement, value); }
+    private RadButtonElement helpButton;
+    public RadButtonElement HelpButton { get => this.helpButton; set => this.SetPart(ref this.helpButton, value); }
 }
 
 public partial class RadToolbarFormTextBoxElement : LightVisualElement {

@@ -40,17 +40,19 @@ public partial class GanttViewTimelineItemElement : LightVisualElement {
 }
 
 public partial class RadGanttView : RadControl {
-    public RadGanttView() { GanttViewElement = AddPart(new RadGanttViewElement()); }
-    public RadGanttViewElement GanttViewElement { get; set; }
+    public RadGanttView() { this.GanttViewElement = new RadGanttViewElement(); }
+    private RadGanttViewElement ganttViewElement;
+    public RadGanttViewElement GanttViewElement { get => this.ganttViewElement; set => this.SetPart(ref this.ganttViewElement, value); }
 }
 
 public partial class RadGanttViewElement : LightVisualElement {
-    public RadGanttViewElement() { GraphicalViewElement = AddPart(new RadGanttViewGraphicalViewElement()); }
+    public RadGanttViewElement() { this.GraphicalViewElement = new RadGanttViewGraphicalViewElement(); }
     public string ChildMember { get; set; }
     public RadCollection<GanttViewTextViewColumn> Columns { get; } = new RadCollection<GanttViewTextViewColumn>();
     public object DataSource { get; set; }
     public string EndMember { get; set; }
-    public RadGanttViewGraphicalViewElement GraphicalViewElement { get; set; }
+    private RadGanttViewGraphicalViewElement graphicalViewElement;
+    public RadGanttViewGraphicalViewElement GraphicalViewElement { get => this.graphicalViewElement; set => this.SetPart(ref this.graphicalViewElement, value); }
     public string LinkDataMember { get; set; }
     public string LinkEndMember { get; set; }
     public string LinkStartMember { get; set; }

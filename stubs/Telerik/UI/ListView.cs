@@ -52,8 +52,9 @@ public partial class ListViewItemCheckbox {
 public enum ListViewType { DetailsView, IconsView, ListView }
 
 public partial class RadCardView : RadControl {
-    public RadCardView() { CardViewElement = AddPart(new RadCardViewElement()); }
-    public RadCardViewElement CardViewElement { get; set; }
+    public RadCardView() { this.CardViewElement = new RadCardViewElement(); }
+    private RadCardViewElement cardViewElement;
+    public RadCardViewElement CardViewElement { get => this.cardViewElement; set => this.SetPart(ref this.cardViewElement, value); }
     public RadListViewElement ListViewElement => this.CardViewElement;
     public ListViewType ViewType { get; set; }
 }
@@ -62,8 +63,9 @@ public partial class RadCardViewElement : RadListViewElement {
 }
 
 public partial class RadListView : RadControl {
-    public RadListView() { ListViewElement = AddPart(new RadListViewElement()); }
-    public RadListViewElement ListViewElement { get; set; }
+    public RadListView() { this.ListViewElement = new RadListViewElement(); }
+    private RadListViewElement listViewElement;
+    public RadListViewElement ListViewElement { get => this.listViewElement; set => this.SetPart(ref this.listViewElement, value); }
     public ListViewType ViewType { get; set; }
 }
 

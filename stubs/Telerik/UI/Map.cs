@@ -30,17 +30,22 @@ public partial class LocalMapProvider {
 }
 
 public partial class MapLegendElement : LightVisualElement {
-    public MapLegendElement() { ItemStackElement = AddPart(new LightVisualElement()); SubtitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ItemStackElement { get; set; }
-    public LightVisualElement SubtitleElement { get; set; }
-    public LightVisualElement TitleElement { get; set; }
+    public MapLegendElement() { this.ItemStackElement = new LightVisualElement(); this.SubtitleElement = new LightVisualElement(); this.TitleElement = new LightVisualElement(); }
+    private LightVisualElement itemStackElement;
+    public LightVisualElement ItemStackElement { get => this.itemStackElement; set => this.SetPart(ref this.itemStackElement, value); }
+    private LightVisualElement subtitleElement;
+    public LightVisualElement SubtitleElement { get => this.subtitleElement; set => this.SetPart(ref this.subtitleElement, value); }
+    private LightVisualElement titleElement;
+    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
     public ILegendInfoProvider LegendInfoProvider { get; set; }
 }
 
 public partial class MapLegendItemElement : LightVisualElement {
-    public MapLegendItemElement() { ColorElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ColorElement { get; set; }
-    public LightVisualElement TextElement { get; set; }
+    public MapLegendItemElement() { this.ColorElement = new LightVisualElement(); this.TextElement = new LightVisualElement(); }
+    private LightVisualElement colorElement;
+    public LightVisualElement ColorElement { get => this.colorElement; set => this.SetPart(ref this.colorElement, value); }
+    private LightVisualElement textElement;
+    public LightVisualElement TextElement { get => this.textElement; set => this.SetPart(ref this.textElement, value); }
 }
 
 public partial class MapNavigationBarElement : LightVisualElement {
@@ -54,37 +59,48 @@ public partial class MapViewInfo {
 }
 
 public partial class RadHeatMap : RadControl {
-    public RadHeatMap() { HeatMapElement = AddPart(new LightVisualElement()); }
+    public RadHeatMap() { this.HeatMapElement = new LightVisualElement(); }
     public Telerik.WinControls.UI.HeatMap.HeatMapDefinition Definition { get; set; }
-    public LightVisualElement HeatMapElement { get; set; }
+    private LightVisualElement heatMapElement;
+    public LightVisualElement HeatMapElement { get => this.heatMapElement; set => this.SetPart(ref this.heatMapElement, value); }
     public string Title { get; set; }
 }
 
 public partial class RadMap : RadControl {
-    public RadMap() { MapElement = AddPart(new RadMapElement()); }
-    public RadMapElement MapElement { get; set; }
+    public RadMap() { this.MapElement = new RadMapElement(); }
+    private RadMapElement mapElement;
+    public RadMapElement MapElement { get => this.mapElement; set => this.SetPart(ref this.mapElement, value); }
 }
 
 public partial class RadMapElement : LightVisualElement {
-    public RadMapElement() { LegendElement = AddPart(new MapLegendElement()); MiniMapElement = AddPart(new RadMapMiniMapElement()); NavigationBarElement = AddPart(new MapNavigationBarElement()); Providers = AddPart(new RadMapProvidersElement()); ScaleIndicatorElement = AddPart(new LightVisualElement()); SearchBarElement = AddPart(new RadMapSearchBarElement()); }
-    public MapLegendElement LegendElement { get; set; }
-    public RadMapMiniMapElement MiniMapElement { get; set; }
-    public MapNavigationBarElement NavigationBarElement { get; set; }
-    public RadMapProvidersElement Providers { get; set; }
-    public LightVisualElement ScaleIndicatorElement { get; set; }
-    public RadMapSearchBarElement SearchBarElement { get; set; }
+    public RadMapElement() { this.LegendElement = new MapLegendElement(); this.MiniMapElement = new RadMapMiniMapElement(); this.NavigationBarElement = new MapNavigationBarElement(); this.Providers = new RadMapProvidersElement(); this.ScaleIndicatorElement = new LightVisualElement(); this.SearchBarElement = new RadMapSearchBarElement(); }
+    private MapLegendElement legendElement;
+    public MapLegendElement LegendElement { get => this.legendElement; set => this.SetPart(ref this.legendElement, value); }
+    private RadMapMiniMapElement miniMapElement;
+    public RadMapMiniMapElement MiniMapElement { get => this.miniMapElement; set => this.SetPart(ref this.miniMapElement, value); }
+    private MapNavigationBarElement navigationBarElement;
+    public MapNavigationBarElement NavigationBarElement { get => this.navigationBarElement; set => this.SetPart(ref this.navigationBarElement, value); }
+    private RadMapProvidersElement providers;
+    public RadMapProvidersElement Providers { get => this.providers; set => this.SetPart(ref this.providers, value); }
+    private LightVisualElement scaleIndicatorElement;
+    public LightVisualElement ScaleIndicatorElement { get => this.scaleIndicatorElement; set => this.SetPart(ref this.scaleIndicatorElement, value); }
+    private RadMapSearchBarElement searchBarElement;
+    public RadMapSearchBarElement SearchBarElement { get => this.searchBarElement; set => this.SetPart(ref this.searchBarElement, value); }
 }
 
 public partial class RadMapLegendElement : LightVisualElement {
-    public RadMapLegendElement() { SubtitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
+    public RadMapLegendElement() { this.SubtitleElement = new LightVisualElement(); this.TitleElement = new LightVisualElement(); }
     public ILegendInfoProvider LegendInfoProvider { get; set; }
-    public LightVisualElement SubtitleElement { get; set; }
-    public LightVisualElement TitleElement { get; set; }
+    private LightVisualElement subtitleElement;
+    public LightVisualElement SubtitleElement { get => this.subtitleElement; set => this.SetPart(ref this.subtitleElement, value); }
+    private LightVisualElement titleElement;
+    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
 }
 
 public partial class RadMapMiniMapElement : LightVisualElement {
-    public RadMapMiniMapElement() { ToggleMiniMapButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement ToggleMiniMapButton { get; set; }
+    public RadMapMiniMapElement() { this.ToggleMiniMapButton = new RadButtonElement(); }
+    private RadButtonElement toggleMiniMapButton;
+    public RadButtonElement ToggleMiniMapButton { get => this.toggleMiniMapButton; set => this.SetPart(ref this.toggleMiniMapButton, value); }
 }
 
 public partial class RadMapProvidersElement : LightVisualElement {
@@ -92,16 +108,19 @@ public partial class RadMapProvidersElement : LightVisualElement {
 }
 
 public partial class RadMapSearchBarElement : LightVisualElement {
-    public RadMapSearchBarElement() { SearchIconElement = AddPart(new LightVisualElement()); SearchTextBoxElement = AddPart(new RadTextBoxElement()); }
-    public LightVisualElement SearchIconElement { get; set; }
-    public RadTextBoxElement SearchTextBoxElement { get; set; }
+    public RadMapSearchBarElement() { this.SearchIconElement = new LightVisualElement(); this.SearchTextBoxElement = new RadTextBoxElement(); }
+    private LightVisualElement searchIconElement;
+    public LightVisualElement SearchIconElement { get => this.searchIconElement; set => this.SetPart(ref this.searchIconElement, value); }
+    private RadTextBoxElement searchTextBoxElement;
+    public RadTextBoxElement SearchTextBoxElement { get => this.searchTextBoxElement; set => this.SetPart(ref this.searchTextBoxElement, value); }
 }
 
 public partial class RadTreeMap : RadControl {
-    public RadTreeMap() { TreeMapElement = AddPart(new LightVisualElement()); }
+    public RadTreeMap() { this.TreeMapElement = new LightVisualElement(); }
     public RadCollection<TreeMapDataItemGroup> Groups { get; } = new RadCollection<TreeMapDataItemGroup>();
     public RadCollection<TreeMapDataItem> Items { get; } = new RadCollection<TreeMapDataItem>();
     public string Title { get; set; }
-    public LightVisualElement TreeMapElement { get; set; }
+    private LightVisualElement treeMapElement;
+    public LightVisualElement TreeMapElement { get => this.treeMapElement; set => this.SetPart(ref this.treeMapElement, value); }
 }
 }

@@ -17,15 +17,17 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadPanorama : RadControl {
-    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); PanoramaElement = AddPart(new RadPanoramaElement()); }
+    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); this.PanoramaElement = new RadPanoramaElement(); }
     public RadItemOwnerCollection Groups { get; private set; }
-    public RadPanoramaElement PanoramaElement { get; set; }
+    private RadPanoramaElement panoramaElement;
+    public RadPanoramaElement PanoramaElement { get => this.panoramaElement; set => this.SetPart(ref this.panoramaElement, value); }
     public bool ShowGroups { get; set; }
 }
 
 public partial class RadPanoramaElement : LightVisualElement {
-    public RadPanoramaElement() { BackgroundImagePrimitive = AddPart(new LightVisualElement()); Groups = new RadItemOwnerCollection(this); }
-    public LightVisualElement BackgroundImagePrimitive { get; set; }
+    public RadPanoramaElement() { this.BackgroundImagePrimitive = new LightVisualElement(); Groups = new RadItemOwnerCollection(this); }
+    private LightVisualElement backgroundImagePrimitive;
+    public LightVisualElement BackgroundImagePrimitive { get => this.backgroundImagePrimitive; set => this.SetPart(ref this.backgroundImagePrimitive, value); }
     public RadItemOwnerCollection Groups { get; private set; }
 }
 

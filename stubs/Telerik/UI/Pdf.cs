@@ -31,13 +31,18 @@ public partial class RadPdfViewerElement : LightVisualElement {
 }
 
 public partial class RadPdfViewerNavigator : RadControl {
-    public RadPdfViewerNavigator() { CurrentPageTextBox = AddPart(new LightVisualElement()); DefaultStrip = AddPart(new RadPdfViewerNavigatorDefaultStrip()); PrintButton = AddPart(new RadButtonElement()); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); TotalPagesLabel = AddPart(new LightVisualElement()); ZoomDropDown = AddPart(new CommandBarDropDownList()); }
-    public LightVisualElement CurrentPageTextBox { get; set; }
-    public RadPdfViewerNavigatorDefaultStrip DefaultStrip { get; set; }
-    public RadButtonElement PrintButton { get; set; }
+    public RadPdfViewerNavigator() { this.CurrentPageTextBox = new LightVisualElement(); this.DefaultStrip = new RadPdfViewerNavigatorDefaultStrip(); this.PrintButton = new RadButtonElement(); Rows = new RadElementOwnerCollection<CommandBarRowElement>(this.RootElement); this.TotalPagesLabel = new LightVisualElement(); this.ZoomDropDown = new CommandBarDropDownList(); }
+    private LightVisualElement currentPageTextBox;
+    public LightVisualElement CurrentPageTextBox { get => this.currentPageTextBox; set => this.SetPart(ref this.currentPageTextBox, value); }
+    private RadPdfViewerNavigatorDefaultStrip defaultStrip;
+    public RadPdfViewerNavigatorDefaultStrip DefaultStrip { get => this.defaultStrip; set => this.SetPart(ref this.defaultStrip, value); }
+    private RadButtonElement printButton;
+    public RadButtonElement PrintButton { get => this.printButton; set => this.SetPart(ref this.printButton, value); }
     public RadElementOwnerCollection<CommandBarRowElement> Rows { get; private set; }
-    public LightVisualElement TotalPagesLabel { get; set; }
-    public CommandBarDropDownList ZoomDropDown { get; set; }
+    private LightVisualElement totalPagesLabel;
+    public LightVisualElement TotalPagesLabel { get => this.totalPagesLabel; set => this.SetPart(ref this.totalPagesLabel, value); }
+    private CommandBarDropDownList zoomDropDown;
+    public CommandBarDropDownList ZoomDropDown { get => this.zoomDropDown; set => this.SetPart(ref this.zoomDropDown, value); }
 }
 
 public partial class RadPdfViewerNavigatorDefaultStrip : LightVisualElement {

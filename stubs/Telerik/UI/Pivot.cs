@@ -20,23 +20,26 @@ public partial class PivotCellElement : LightVisualElement {
 }
 
 public partial class PivotFilterDescriptorElement : LightVisualElement {
-    public PivotFilterDescriptorElement() { FilterButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement FilterButton { get; set; }
+    public PivotFilterDescriptorElement() { this.FilterButton = new RadButtonElement(); }
+    private RadButtonElement filterButton;
+    public RadButtonElement FilterButton { get => this.filterButton; set => this.SetPart(ref this.filterButton, value); }
 }
 
 public partial class PivotGroupDescriptorElement : LightVisualElement {
 }
 
 public partial class PivotGroupElement : LightVisualElement {
-    public PivotGroupElement() { ExpanderElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement ExpanderElement { get; set; }
+    public PivotGroupElement() { this.ExpanderElement = new LightVisualElement(); }
+    private LightVisualElement expanderElement;
+    public LightVisualElement ExpanderElement { get => this.expanderElement; set => this.SetPart(ref this.expanderElement, value); }
 }
 
 public partial class RadPivotGrid : RadControl {
-    public RadPivotGrid() { PivotGridElement = AddPart(new RadPivotGridElement()); }
+    public RadPivotGrid() { this.PivotGridElement = new RadPivotGridElement(); }
     public void BeginUpdate() { }
     public void EndUpdate() { }
-    public RadPivotGridElement PivotGridElement { get; set; }
+    private RadPivotGridElement pivotGridElement;
+    public RadPivotGridElement PivotGridElement { get => this.pivotGridElement; set => this.SetPart(ref this.pivotGridElement, value); }
 }
 
 public partial class RadPivotGridAggregateDescriptionsElement : LightVisualElement {
@@ -48,18 +51,28 @@ public partial class RadPivotGridColumnGroupDescriptionsElement : LightVisualEle
 }
 
 public partial class RadPivotGridElement : LightVisualElement {
-    public RadPivotGridElement() { AggregateDescriptions = AddPart(new RadPivotGridAggregateDescriptionsElement()); AggregateDescriptorsArea = AddPart(new LightVisualElement()); ColumnDescriptorsArea = AddPart(new LightVisualElement()); ColumnGroupDescriptions = AddPart(new RadPivotGridColumnGroupDescriptionsElement()); FilterDescriptions = AddPart(new RadPivotGridFilterDescriptionsElement()); FilterDescriptorsArea = AddPart(new LightVisualElement()); PivotRowsContainer = AddPart(new LightVisualElement()); RowDescriptorsArea = AddPart(new LightVisualElement()); RowGroupDescriptions = AddPart(new RadPivotGridRowGroupDescriptionsElement()); RowHeaderContainer = AddPart(new LightVisualElement()); }
-    public RadPivotGridAggregateDescriptionsElement AggregateDescriptions { get; set; }
-    public LightVisualElement AggregateDescriptorsArea { get; set; }
-    public LightVisualElement ColumnDescriptorsArea { get; set; }
-    public RadPivotGridColumnGroupDescriptionsElement ColumnGroupDescriptions { get; set; }
+    public RadPivotGridElement() { this.AggregateDescriptions = new RadPivotGridAggregateDescriptionsElement(); this.AggregateDescriptorsArea = new LightVisualElement(); this.ColumnDescriptorsArea = new LightVisualElement(); this.ColumnGroupDescriptions = new RadPivotGridColumnGroupDescriptionsElement(); this.FilterDescriptions = new RadPivotGridFilterDescriptionsElement(); this.FilterDescriptorsArea = new LightVisualElement(); this.PivotRowsContainer = new LightVisualElement(); this.RowDescriptorsArea = new LightVisualElement(); this.RowGroupDescriptions = new RadPivotGridRowGroupDescriptionsElement(); this.RowHeaderContainer = new LightVisualElement(); }
+    private RadPivotGridAggregateDescriptionsElement aggregateDescriptions;
+    public RadPivotGridAggregateDescriptionsElement AggregateDescriptions { get => this.aggregateDescriptions; set => this.SetPart(ref this.aggregateDescriptions, value); }
+    private LightVisualElement aggregateDescriptorsArea;
+    public LightVisualElement AggregateDescriptorsArea { get => this.aggregateDescriptorsArea; set => this.SetPart(ref this.aggregateDescriptorsArea, value); }
+    private LightVisualElement columnDescriptorsArea;
+    public LightVisualElement ColumnDescriptorsArea { get => this.columnDescriptorsArea; set => this.SetPart(ref this.columnDescriptorsArea, value); }
+    private RadPivotGridColumnGroupDescriptionsElement columnGroupDescriptions;
+    public RadPivotGridColumnGroupDescriptionsElement ColumnGroupDescriptions { get => this.columnGroupDescriptions; set => this.SetPart(ref this.columnGroupDescriptions, value); }
     public object DataSource { get; set; }
-    public RadPivotGridFilterDescriptionsElement FilterDescriptions { get; set; }
-    public LightVisualElement FilterDescriptorsArea { get; set; }
-    public LightVisualElement PivotRowsContainer { get; set; }
-    public LightVisualElement RowDescriptorsArea { get; set; }
-    public RadPivotGridRowGroupDescriptionsElement RowGroupDescriptions { get; set; }
-    public LightVisualElement RowHeaderContainer { get; set; }
+    private RadPivotGridFilterDescriptionsElement filterDescriptions;
+    public RadPivotGridFilterDescriptionsElement FilterDescriptions { get => this.filterDescriptions; set => this.SetPart(ref this.filterDescriptions, value); }
+    private LightVisualElement filterDescriptorsArea;
+    public LightVisualElement FilterDescriptorsArea { get => this.filterDescriptorsArea; set => this.SetPart(ref this.filterDescriptorsArea, value); }
+    private LightVisualElement pivotRowsContainer;
+    public LightVisualElement PivotRowsContainer { get => this.pivotRowsContainer; set => this.SetPart(ref this.pivotRowsContainer, value); }
+    private LightVisualElement rowDescriptorsArea;
+    public LightVisualElement RowDescriptorsArea { get => this.rowDescriptorsArea; set => this.SetPart(ref this.rowDescriptorsArea, value); }
+    private RadPivotGridRowGroupDescriptionsElement rowGroupDescriptions;
+    public RadPivotGridRowGroupDescriptionsElement RowGroupDescriptions { get => this.rowGroupDescriptions; set => this.SetPart(ref this.rowGroupDescriptions, value); }
+    private LightVisualElement rowHeaderContainer;
+    public LightVisualElement RowHeaderContainer { get => this.rowHeaderContainer; set => this.SetPart(ref this.rowHeaderContainer, value); }
     public bool ShowFilterArea { get; set; }
     public event EventHandler UpdateCompleted;
 }

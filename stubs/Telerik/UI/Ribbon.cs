@@ -22,8 +22,9 @@ public partial class BackstageButtonItem : LightVisualElement {
 }
 
 public partial class BackstageItemsPanelElement : LightVisualElement {
-    public BackstageItemsPanelElement() { BackButtonElement = AddPart(new RadButtonElement()); Items = new RadItemOwnerCollection(this); }
-    public RadButtonElement BackButtonElement { get; set; }
+    public BackstageItemsPanelElement() { this.BackButtonElement = new RadButtonElement(); Items = new RadItemOwnerCollection(this); }
+    private RadButtonElement backButtonElement;
+    public RadButtonElement BackButtonElement { get => this.backButtonElement; set => this.SetPart(ref this.backButtonElement, value); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
@@ -33,27 +34,34 @@ public partial class BackstageTabItem : LightVisualElement {
 }
 
 public partial class RadBackstageElement : LightVisualElement {
-    public RadBackstageElement() { TitleBarElement = AddPart(new RadTitleBarElement()); }
-    public RadTitleBarElement TitleBarElement { get; set; }
+    public RadBackstageElement() { this.TitleBarElement = new RadTitleBarElement(); }
+    private RadTitleBarElement titleBarElement;
+    public RadTitleBarElement TitleBarElement { get => this.titleBarElement; set => this.SetPart(ref this.titleBarElement, value); }
 }
 
 public partial class RadGalleryDropDown : RadDropDownMenu {
 }
 
 public partial class RadGalleryElement : LightVisualElement {
-    public RadGalleryElement() { DownButton = AddPart(new RadButtonElement()); GalleryPopupElement = AddPart(new RadGalleryPopupElement()); Groups = new RadItemOwnerCollection(this); InRibbonBorder = AddPart(new BorderPrimitive()); InRibbonFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); PopupButton = AddPart(new RadButtonElement()); Tools = new RadItemOwnerCollection(this); UpButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement DownButton { get; set; }
+    public RadGalleryElement() { this.DownButton = new RadButtonElement(); this.GalleryPopupElement = new RadGalleryPopupElement(); Groups = new RadItemOwnerCollection(this); this.InRibbonBorder = new BorderPrimitive(); this.InRibbonFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); this.PopupButton = new RadButtonElement(); Tools = new RadItemOwnerCollection(this); this.UpButton = new RadButtonElement(); }
+    private RadButtonElement downButton;
+    public RadButtonElement DownButton { get => this.downButton; set => this.SetPart(ref this.downButton, value); }
     public RadGalleryDropDown GalleryDropDown { get; set; }
-    public RadGalleryPopupElement GalleryPopupElement { get; set; }
+    private RadGalleryPopupElement galleryPopupElement;
+    public RadGalleryPopupElement GalleryPopupElement { get => this.galleryPopupElement; set => this.SetPart(ref this.galleryPopupElement, value); }
     public RadItemOwnerCollection Groups { get; private set; }
-    public BorderPrimitive InRibbonBorder { get; set; }
-    public FillPrimitive InRibbonFill { get; set; }
+    private BorderPrimitive inRibbonBorder;
+    public BorderPrimitive InRibbonBorder { get => this.inRibbonBorder; set => this.SetPart(ref this.inRibbonBorder, value); }
+    private FillPrimitive inRibbonFill;
+    public FillPrimitive InRibbonFill { get => this.inRibbonFill; set => this.SetPart(ref this.inRibbonFill, value); }
     public bool ItemSelection { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public RadItemOwnerCollection MaxColumns { get; private set; }
-    public RadButtonElement PopupButton { get; set; }
+    private RadButtonElement popupButton;
+    public RadButtonElement PopupButton { get => this.popupButton; set => this.SetPart(ref this.popupButton, value); }
     public RadItemOwnerCollection Tools { get; private set; }
-    public RadButtonElement UpButton { get; set; }
+    private RadButtonElement upButton;
+    public RadButtonElement UpButton { get => this.upButton; set => this.SetPart(ref this.upButton, value); }
 }
 
 public partial class RadGalleryGroupFilter : RadControl {
@@ -76,22 +84,28 @@ public partial class RadGalleryItem : RadItem {
 }
 
 public partial class RadGalleryPopupElement : LightVisualElement {
-    public RadGalleryPopupElement() { MenuElement = AddPart(new RadMenuElement()); ScrollViewer = AddPart(new LightVisualElement()); SizingGrip = AddPart(new LightVisualElement()); }
-    public RadMenuElement MenuElement { get; set; }
-    public LightVisualElement ScrollViewer { get; set; }
-    public LightVisualElement SizingGrip { get; set; }
+    public RadGalleryPopupElement() { this.MenuElement = new RadMenuElement(); this.ScrollViewer = new LightVisualElement(); this.SizingGrip = new LightVisualElement(); }
+    private RadMenuElement menuElement;
+    public RadMenuElement MenuElement { get => this.menuElement; set => this.SetPart(ref this.menuElement, value); }
+    private LightVisualElement scrollViewer;
+    public LightVisualElement ScrollViewer { get => this.scrollViewer; set => this.SetPart(ref this.scrollViewer, value); }
+    private LightVisualElement sizingGrip;
+    public LightVisualElement SizingGrip { get => this.sizingGrip; set => this.SetPart(ref this.sizingGrip, value); }
 }
 
 public partial class RadRibbonBar : RadControl {
-    public RadRibbonBar() { CommandTabs = new RadItemOwnerCollection(this.RootElement); ExitButton = AddPart(new RadRibbonBarExitButton()); OptionsButton = AddPart(new RadRibbonBarOptionsButton()); QuickAccessToolBarItems = new RadItemOwnerCollection(this.RootElement); RibbonBarElement = AddPart(new RadRibbonBarElement()); StartMenuItems = new RadItemOwnerCollection(this.RootElement); StartMenuRightColumnItems = new RadItemOwnerCollection(this.RootElement); }
+    public RadRibbonBar() { CommandTabs = new RadItemOwnerCollection(this.RootElement); this.ExitButton = new RadRibbonBarExitButton(); this.OptionsButton = new RadRibbonBarOptionsButton(); QuickAccessToolBarItems = new RadItemOwnerCollection(this.RootElement); this.RibbonBarElement = new RadRibbonBarElement(); StartMenuItems = new RadItemOwnerCollection(this.RootElement); StartMenuRightColumnItems = new RadItemOwnerCollection(this.RootElement); }
     public ApplicationMenuStyle ApplicationMenuStyle { get; set; }
     public RadItemOwnerCollection CommandTabs { get; private set; }
     public bool EnableKeyMap { get; set; }
-    public RadRibbonBarExitButton ExitButton { get; set; }
-    public RadRibbonBarOptionsButton OptionsButton { get; set; }
+    private RadRibbonBarExitButton exitButton;
+    public RadRibbonBarExitButton ExitButton { get => this.exitButton; set => this.SetPart(ref this.exitButton, value); }
+    private RadRibbonBarOptionsButton optionsButton;
+    public RadRibbonBarOptionsButton OptionsButton { get => this.optionsButton; set => this.SetPart(ref this.optionsButton, value); }
     public RadItemOwnerCollection QuickAccessToolBarItems { get; private set; }
     public bool QuickAccessToolbarBelowRibbon { get; set; }
-    public RadRibbonBarElement RibbonBarElement { get; set; }
+    private RadRibbonBarElement ribbonBarElement;
+    public RadRibbonBarElement RibbonBarElement { get => this.ribbonBarElement; set => this.SetPart(ref this.ribbonBarElement, value); }
     public RadItemOwnerCollection StartMenuItems { get; private set; }
     public RadItemOwnerCollection StartMenuRightColumnItems { get; private set; }
 }
@@ -100,8 +114,9 @@ public partial class RadRibbonBarApplicationButtonElement : RadApplicationMenuBu
 }
 
 public partial class RadRibbonBarBackstageView : RadControl {
-    public RadRibbonBarBackstageView() { BackstageElement = AddPart(new RadBackstageElement()); Items = new RadItemOwnerCollection(this.RootElement); }
-    public RadBackstageElement BackstageElement { get; set; }
+    public RadRibbonBarBackstageView() { this.BackstageElement = new RadBackstageElement(); Items = new RadItemOwnerCollection(this.RootElement); }
+    private RadBackstageElement backstageElement;
+    public RadBackstageElement BackstageElement { get => this.backstageElement; set => this.SetPart(ref this.backstageElement, value); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
@@ -113,70 +128,96 @@ public partial class RadRibbonBarButtonGroup : LightVisualElement {
 }
 
 public partial class RadRibbonBarElement : LightVisualElement {
-    public RadRibbonBarElement() { ApplicationButtonElement = AddPart(new RadRibbonBarApplicationButtonElement()); CommandTabs = new RadItemOwnerCollection(this); ExpandButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); MDIbutton = AddPart(new RadRibbonBarMDIbuttonElement()); QuickAccessToolBar = AddPart(new RadQuickAccessToolBar()); RibbonCaption = AddPart(new RadRibbonBarRibbonCaptionElement()); ButtonsContainer = AddPart(new LightVisualElement()); CaptionBorder = AddPart(new BorderPrimitive()); CaptionFill = AddPart(new FillPrimitive()); TabStripElement = AddPart(new RadRibbonBarTabStripElement()); }
-    public RadRibbonBarApplicationButtonElement ApplicationButtonElement { get; set; }
+    public RadRibbonBarElement() { this.ApplicationButtonElement = new RadRibbonBarApplicationButtonElement(); CommandTabs = new RadItemOwnerCollection(this); this.ExpandButton = new RadButtonElement(); this.HelpButton = new RadButtonElement(); this.MDIbutton = new RadRibbonBarMDIbuttonElement(); this.QuickAccessToolBar = new RadQuickAccessToolBar(); this.RibbonCaption = new RadRibbonBarRibbonCaptionElement(); this.ButtonsContainer = new LightVisualElement(); this.CaptionBorder = new BorderPrimitive(); this.CaptionFill = new FillPrimitive(); this.TabStripElement = new RadRibbonBarTabStripElement(); }
+    private RadRibbonBarApplicationButtonElement applicationButtonElement;
+    public RadRibbonBarApplicationButtonElement ApplicationButtonElement { get => this.applicationButtonElement; set => this.SetPart(ref this.applicationButtonElement, value); }
     public RadItemOwnerCollection CommandTabs { get; private set; }
-    public RadButtonElement ExpandButton { get; set; }
-    public RadButtonElement HelpButton { get; set; }
-    public RadRibbonBarMDIbuttonElement MDIbutton { get; set; }
-    public RadQuickAccessToolBar QuickAccessToolBar { get; set; }
-    public RadRibbonBarRibbonCaptionElement RibbonCaption { get; set; }
-    public LightVisualElement ButtonsContainer { get; set; }
-    public BorderPrimitive CaptionBorder { get; set; }
-    public FillPrimitive CaptionFill { get; set; }
-    public RadRibbonBarTabStripElement TabStripElement { get; set; }
+    private RadButtonElement expandButton;
+    public RadButtonElement ExpandButton { get => this.expandButton; set => this.SetPart(ref this.expandButton, value); }
+    private RadButtonElement helpButton;
+    public RadButtonElement HelpButton { get => this.helpButton; set => this.SetPart(ref this.helpButton, value); }
+    private RadRibbonBarMDIbuttonElement mDIbutton;
+    public RadRibbonBarMDIbuttonElement MDIbutton { get => this.mDIbutton; set => this.SetPart(ref this.mDIbutton, value); }
+    private RadQuickAccessToolBar quickAccessToolBar;
+    public RadQuickAccessToolBar QuickAccessToolBar { get => this.quickAccessToolBar; set => this.SetPart(ref this.quickAccessToolBar, value); }
+    private RadRibbonBarRibbonCaptionElement ribbonCaption;
+    public RadRibbonBarRibbonCaptionElement RibbonCaption { get => this.ribbonCaption; set => this.SetPart(ref this.ribbonCaption, value); }
+    private LightVisualElement buttonsContainer;
+    public LightVisualElement ButtonsContainer { get => this.buttonsContainer; set => this.SetPart(ref this.buttonsContainer, value); }
+    private BorderPrimitive captionBorder;
+    public BorderPrimitive CaptionBorder { get => this.captionBorder; set => this.SetPart(ref this.captionBorder, value); }
+    private FillPrimitive captionFill;
+    public FillPrimitive CaptionFill { get => this.captionFill; set => this.SetPart(ref this.captionFill, value); }
+    private RadRibbonBarTabStripElement tabStripElement;
+    public RadRibbonBarTabStripElement TabStripElement { get => this.tabStripElement; set => this.SetPart(ref this.tabStripElement, value); }
 }
 
 public partial class RadRibbonBarExitButton : LightVisualElement {
-    public RadRibbonBarExitButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
+    public RadRibbonBarExitButton() { this.ButtonElement = new RadButtonElement(); }
+    private RadButtonElement buttonElement;
+    public RadButtonElement ButtonElement { get => this.buttonElement; set => this.SetPart(ref this.buttonElement, value); }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
 }
 
 public partial class RadRibbonBarGroup : RadItem {
-    public RadRibbonBarGroup() { GroupBorder = AddPart(new BorderPrimitive()); GroupFill = AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this); }
+    public RadRibbonBarGroup() { this.GroupBorder = new BorderPrimitive(); this.GroupFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); }
     public int CollapseStep { get; set; }
-    public BorderPrimitive GroupBorder { get; set; }
-    public FillPrimitive GroupFill { get; set; }
+    private BorderPrimitive groupBorder;
+    public BorderPrimitive GroupBorder { get => this.groupBorder; set => this.SetPart(ref this.groupBorder, value); }
+    private FillPrimitive groupFill;
+    public FillPrimitive GroupFill { get => this.groupFill; set => this.SetPart(ref this.groupFill, value); }
     public RadItemOwnerCollection Items { get; private set; }
     public Orientation Orientation { get; set; }
     public bool ShowDialogButton { get; set; }
 }
 
 public partial class RadRibbonBarMDIbuttonElement : LightVisualElement {
-    public RadRibbonBarMDIbuttonElement() { CloseButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement CloseButton { get; set; }
-    public RadButtonElement MaximizeButton { get; set; }
-    public RadButtonElement MinimizeButton { get; set; }
+    public RadRibbonBarMDIbuttonElement() { this.CloseButton = new RadButtonElement(); this.MaximizeButton = new RadButtonElement(); this.MinimizeButton = new RadButtonElement(); }
+    private RadButtonElement closeButton;
+    public RadButtonElement CloseButton { get => this.closeButton; set => this.SetPart(ref this.closeButton, value); }
+    private RadButtonElement maximizeButton;
+    public RadButtonElement MaximizeButton { get => this.maximizeButton; set => this.SetPart(ref this.maximizeButton, value); }
+    private RadButtonElement minimizeButton;
+    public RadButtonElement MinimizeButton { get => this.minimizeButton; set => this.SetPart(ref this.minimizeButton, value); }
 }
 
 public partial class RadRibbonBarOptionsButton : LightVisualElement {
-    public RadRibbonBarOptionsButton() { ButtonElement = AddPart(new RadButtonElement()); }
-    public RadButtonElement ButtonElement { get; set; }
+    public RadRibbonBarOptionsButton() { this.ButtonElement = new RadButtonElement(); }
+    private RadButtonElement buttonElement;
+    public RadButtonElement ButtonElement { get => this.buttonElement; set => this.SetPart(ref this.buttonElement, value); }
     public bool CanFocus { get; set; }
     public int ZIndex { get; set; }
 }
 
 public partial class RadRibbonBarRibbonCaptionCaptionLayout : LightVisualElement {
-    public RadRibbonBarRibbonCaptionCaptionLayout() { CaptionTextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement CaptionTextElement { get; set; }
+    public RadRibbonBarRibbonCaptionCaptionLayout() { this.CaptionTextElement = new LightVisualElement(); }
+    private LightVisualElement captionTextElement;
+    public LightVisualElement CaptionTextElement { get => this.captionTextElement; set => this.SetPart(ref this.captionTextElement, value); }
 }
 
 public partial class RadRibbonBarRibbonCaptionElement : LightVisualElement {
-    public RadRibbonBarRibbonCaptionElement() { CaptionLayout = AddPart(new RadRibbonBarRibbonCaptionCaptionLayout()); CloseButton = AddPart(new RadButtonElement()); HelpButton = AddPart(new RadButtonElement()); MaximizeButton = AddPart(new RadButtonElement()); MinimizeButton = AddPart(new RadButtonElement()); SystemButtons = AddPart(new LightVisualElement()); }
-    public RadRibbonBarRibbonCaptionCaptionLayout CaptionLayout { get; set; }
-    public RadButtonElement CloseButton { get; set; }
-    public RadButtonElement HelpButton { get; set; }
-    public RadButtonElement MaximizeButton { get; set; }
-    public RadButtonElement MinimizeButton { get; set; }
-    public LightVisualElement SystemButtons { get; set; }
+    public RadRibbonBarRibbonCaptionElement() { this.CaptionLayout = new RadRibbonBarRibbonCaptionCaptionLayout(); this.CloseButton = new RadButtonElement(); this.HelpButton = new RadButtonElement(); this.MaximizeButton = new RadButtonElement(); this.MinimizeButton = new RadButtonElement(); this.SystemButtons = new LightVisualElement(); }
+    private RadRibbonBarRibbonCaptionCaptionLayout captionLayout;
+    public RadRibbonBarRibbonCaptionCaptionLayout CaptionLayout { get => this.captionLayout; set => this.SetPart(ref this.captionLayout, value); }
+    private RadButtonElement closeButton;
+    public RadButtonElement CloseButton { get => this.closeButton; set => this.SetPart(ref this.closeButton, value); }
+    private RadButtonElement helpButton;
+    public RadButtonElement HelpButton { get => this.helpButton; set => this.SetPart(ref this.helpButton, value); }
+    private RadButtonElement maximizeButton;
+    public RadButtonElement MaximizeButton { get => this.maximizeButton; set => this.SetPart(ref this.maximizeButton, value); }
+    private RadButtonElement minimizeButton;
+    public RadButtonElement MinimizeButton { get => this.minimizeButton; set => this.SetPart(ref this.minimizeButton, value); }
+    private LightVisualElement systemButtons;
+    public LightVisualElement SystemButtons { get => this.systemButtons; set => this.SetPart(ref this.systemButtons, value); }
 }
 
 public partial class RadRibbonBarTabStripElement : LightVisualElement {
-    public RadRibbonBarTabStripElement() { ContentArea = AddPart(new LightVisualElement()); ItemContainer = AddPart(new LightVisualElement()); Items = new RadItemOwnerCollection(this); }
-    public LightVisualElement ContentArea { get; set; }
-    public LightVisualElement ItemContainer { get; set; }
+    public RadRibbonBarTabStripElement() { this.ContentArea = new LightVisualElement(); this.ItemContainer = new LightVisualElement(); Items = new RadItemOwnerCollection(this); }
+    private LightVisualElement contentArea;
+    public LightVisualElement ContentArea { get => this.contentArea; set => this.SetPart(ref this.contentArea, value); }
+    private LightVisualElement itemContainer;
+    public LightVisualElement ItemContainer { get => this.itemContainer; set => this.SetPart(ref this.itemContainer, value); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 
@@ -188,9 +229,10 @@ public partial class RibbonBarGroupSeparator : LightVisualElement {
 }
 
 public partial class RibbonTab : RadItem {
-    public RibbonTab() { ContentPanel = AddPart(new RibbonTabContentPanel()); Items = new RadItemOwnerCollection(this); }
+    public RibbonTab() { this.ContentPanel = new RibbonTabContentPanel(); Items = new RadItemOwnerCollection(this); }
     public bool CanFocus { get; set; }
-    public RibbonTabContentPanel ContentPanel { get; set; }
+    private RibbonTabContentPanel contentPanel;
+    public RibbonTabContentPanel ContentPanel { get => this.contentPanel; set => this.SetPart(ref this.contentPanel, value); }
     public RadItemOwnerCollection Items { get; private set; }
 }
 

@@ -18,31 +18,38 @@ namespace Telerik.WinControls.UI
 {
 public partial class RadSplitContainer : SplitPanel {
     public RadSplitContainer(Orientation arg0) : this() {  }
-    public RadSplitContainer() { SplitContainerElement = AddPart(new LightVisualElement()); SplitPanels = new ControlItemCollection<SplitPanel>(this); }
+    public RadSplitContainer() { this.SplitContainerElement = new LightVisualElement(); SplitPanels = new ControlItemCollection<SplitPanel>(this); }
     public bool IsCleanUpTarget { get; set; }
     public Orientation Orientation { get; set; }
-    public LightVisualElement SplitContainerElement { get; set; }
+    private LightVisualElement splitContainerElement;
+    public LightVisualElement SplitContainerElement { get => this.splitContainerElement; set => this.SetPart(ref this.splitContainerElement, value); }
     public ControlItemCollection<SplitPanel> SplitPanels { get; private set; }
     public int SplitterWidth { get; set; }
     public RadCollection<SplitterElement> Splitters { get; } = new RadCollection<SplitterElement>();
 }
 
 public partial class SplitPanel : RadControl {
-    public SplitPanel() { SplitPanelElement = AddPart(new SplitPanelElement()); }
+    public SplitPanel() { this.SplitPanelElement = new SplitPanelElement(); }
     public SplitPanelSizeInfo SizeInfo { get; set; }
-    public SplitPanelElement SplitPanelElement { get; set; }
+    private SplitPanelElement splitPanelElement;
+    public SplitPanelElement SplitPanelElement { get => this.splitPanelElement; set => this.SetPart(ref this.splitPanelElement, value); }
 }
 
 public partial class SplitPanelElement : LightVisualElement {
-    public SplitPanelElement() { Border = AddPart(new BorderPrimitive()); Fill = AddPart(new FillPrimitive()); }
-    public BorderPrimitive Border { get; set; }
-    public FillPrimitive Fill { get; set; }
+    public SplitPanelElement() { this.Border = new BorderPrimitive(); this.Fill = new FillPrimitive(); }
+    private BorderPrimitive border;
+    public BorderPrimitive Border { get => this.border; set => this.SetPart(ref this.border, value); }
+    private FillPrimitive fill;
+    public FillPrimitive Fill { get => this.fill; set => this.SetPart(ref this.fill, value); }
 }
 
 public partial class SplitterElement : LightVisualElement {
-    public SplitterElement() { BackgroundFill = AddPart(new FillPrimitive()); Border = AddPart(new BorderPrimitive()); Layout = AddPart(new LightVisualElement()); }
-    public FillPrimitive BackgroundFill { get; set; }
-    public BorderPrimitive Border { get; set; }
-    public LightVisualElement Layout { get; set; }
+    public SplitterElement() { this.BackgroundFill = new FillPrimitive(); this.Border = new BorderPrimitive(); this.Layout = new LightVisualElement(); }
+    private FillPrimitive backgroundFill;
+    public FillPrimitive BackgroundFill { get => this.backgroundFill; set => this.SetPart(ref this.backgroundFill, value); }
+    private BorderPrimitive border;
+    public BorderPrimitive Border { get => this.border; set => this.SetPart(ref this.border, value); }
+    private LightVisualElement layout;
+    public LightVisualElement Layout { get => this.layout; set => this.SetPart(ref this.layout, value); }
 }
 }

@@ -17,10 +17,11 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTabStrip : RadControl {
-    public RadTabStrip() { Items = new RadItemOwnerCollection(this.RootElement); TabStripElement = AddPart(new LightVisualElement()); }
+    public RadTabStrip() { Items = new RadItemOwnerCollection(this.RootElement); this.TabStripElement = new LightVisualElement(); }
     public RadItemOwnerCollection Items { get; private set; }
     public TabItem SelectedTab { get; set; }
-    public LightVisualElement TabStripElement { get; set; }
+    private LightVisualElement tabStripElement;
+    public LightVisualElement TabStripElement { get => this.tabStripElement; set => this.SetPart(ref this.tabStripElement, value); }
 }
 
 public partial class TabEventArgs : System.EventArgs {

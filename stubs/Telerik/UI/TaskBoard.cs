@@ -17,28 +17,36 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTaskBoard : RadControl {
-    public RadTaskBoard() { TaskBoardElement = AddPart(new RadTaskBoardElement()); }
-    public RadTaskBoardElement TaskBoardElement { get; set; }
+    public RadTaskBoard() { this.TaskBoardElement = new RadTaskBoardElement(); }
+    private RadTaskBoardElement taskBoardElement;
+    public RadTaskBoardElement TaskBoardElement { get => this.taskBoardElement; set => this.SetPart(ref this.taskBoardElement, value); }
 }
 
 public partial class RadTaskBoardColumnElement : LightVisualElement {
-    public RadTaskBoardColumnElement() { AddTaskCardButton = AddPart(new RadButtonElement()); HeaderElement = AddPart(new RadTaskBoardColumnHeaderElement()); ScrollBar = AddPart(new RadScrollBarElement()); TaskCardCollection = new RadItemOwnerCollection(this); TaskCardsLayout = AddPart(new LightVisualElement()); }
-    public RadButtonElement AddTaskCardButton { get; set; }
-    public RadTaskBoardColumnHeaderElement HeaderElement { get; set; }
+    public RadTaskBoardColumnElement() { this.AddTaskCardButton = new RadButtonElement(); this.HeaderElement = new RadTaskBoardColumnHeaderElement(); this.ScrollBar = new RadScrollBarElement(); TaskCardCollection = new RadItemOwnerCollection(this); this.TaskCardsLayout = new LightVisualElement(); }
+    private RadButtonElement addTaskCardButton;
+    public RadButtonElement AddTaskCardButton { get => this.addTaskCardButton; set => this.SetPart(ref this.addTaskCardButton, value); }
+    private RadTaskBoardColumnHeaderElement headerElement;
+    public RadTaskBoardColumnHeaderElement HeaderElement { get => this.headerElement; set => this.SetPart(ref this.headerElement, value); }
     public bool IsCollapsed { get; set; }
-    public RadScrollBarElement ScrollBar { get; set; }
+    private RadScrollBarElement scrollBar;
+    public RadScrollBarElement ScrollBar { get => this.scrollBar; set => this.SetPart(ref this.scrollBar, value); }
     public string Subtitle { get; set; }
     public RadItemOwnerCollection TaskCardCollection { get; private set; }
-    public LightVisualElement TaskCardsLayout { get; set; }
+    private LightVisualElement taskCardsLayout;
+    public LightVisualElement TaskCardsLayout { get => this.taskCardsLayout; set => this.SetPart(ref this.taskCardsLayout, value); }
     public string Title { get; set; }
 }
 
 public partial class RadTaskBoardColumnHeaderElement : LightVisualElement {
-    public RadTaskBoardColumnHeaderElement() { CollapseButton = AddPart(new RadButtonElement()); SubTitleElement = AddPart(new LightVisualElement()); TitleElement = AddPart(new LightVisualElement()); }
-    public RadButtonElement CollapseButton { get; set; }
+    public RadTaskBoardColumnHeaderElement() { this.CollapseButton = new RadButtonElement(); this.SubTitleElement = new LightVisualElement(); this.TitleElement = new LightVisualElement(); }
+    private RadButtonElement collapseButton;
+    public RadButtonElement CollapseButton { get => this.collapseButton; set => this.SetPart(ref this.collapseButton, value); }
     public bool IsHighlighted { get; set; }
-    public LightVisualElement SubTitleElement { get; set; }
-    public LightVisualElement TitleElement { get; set; }
+    private LightVisualElement subTitleElement;
+    public LightVisualElement SubTitleElement { get => this.subTitleElement; set => this.SetPart(ref this.subTitleElement, value); }
+    private LightVisualElement titleElement;
+    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
 }
 
 public partial class RadTaskBoardElement : LightVisualElement {
@@ -51,14 +59,18 @@ public partial class RadTaskCardAccentSettingsElement : LightVisualElement {
 }
 
 public partial class RadTaskCardElement : LightVisualElement {
-    public RadTaskCardElement() { AccentSettings = AddPart(new RadTaskCardAccentSettingsElement()); DescriptionElement = AddPart(new LightVisualElement()); SubTasksElement = AddPart(new LightVisualElement()); TagElements = new RadItemOwnerCollection(this); TitleElement = AddPart(new LightVisualElement()); UserElements = new RadItemOwnerCollection(this); }
-    public RadTaskCardAccentSettingsElement AccentSettings { get; set; }
-    public LightVisualElement DescriptionElement { get; set; }
+    public RadTaskCardElement() { this.AccentSettings = new RadTaskCardAccentSettingsElement(); this.DescriptionElement = new LightVisualElement(); this.SubTasksElement = new LightVisualElement(); TagElements = new RadItemOwnerCollection(this); this.TitleElement = new LightVisualElement(); UserElements = new RadItemOwnerCollection(this); }
+    private RadTaskCardAccentSettingsElement accentSettings;
+    public RadTaskCardAccentSettingsElement AccentSettings { get => this.accentSettings; set => this.SetPart(ref this.accentSettings, value); }
+    private LightVisualElement descriptionElement;
+    public LightVisualElement DescriptionElement { get => this.descriptionElement; set => this.SetPart(ref this.descriptionElement, value); }
     public string DescriptionText { get; set; }
     public RadCollection<SubTask> SubTasks { get; } = new RadCollection<SubTask>();
-    public LightVisualElement SubTasksElement { get; set; }
+    private LightVisualElement subTasksElement;
+    public LightVisualElement SubTasksElement { get => this.subTasksElement; set => this.SetPart(ref this.subTasksElement, value); }
     public RadItemOwnerCollection TagElements { get; private set; }
-    public LightVisualElement TitleElement { get; set; }
+    private LightVisualElement titleElement;
+    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
     public string TitleText { get; set; }
     public RadItemOwnerCollection UserElements { get; private set; }
     public RadCollection<UserInfo> Users { get; } = new RadCollection<UserInfo>();

@@ -29,39 +29,55 @@ public partial class RadTaskDialogCommandLinkButton : RadButtonElement {
 }
 
 public partial class RadTaskDialogControl : RadControl {
-    public RadTaskDialogControl() { Page = AddPart(new RadTaskDialogPage()); TaskDialogControlElement = AddPart(new LightVisualElement()); }
-    public RadTaskDialogPage Page { get; set; }
-    public LightVisualElement TaskDialogControlElement { get; set; }
+    public RadTaskDialogControl() { this.Page = new RadTaskDialogPage(); this.TaskDialogControlElement = new LightVisualElement(); }
+    private RadTaskDialogPage page;
+    public RadTaskDialogPage Page { get => this.page; set => this.SetPart(ref this.page, value); }
+    private LightVisualElement taskDialogControlElement;
+    public LightVisualElement TaskDialogControlElement { get => this.taskDialogControlElement; set => this.SetPart(ref this.taskDialogControlElement, value); }
 }
 
 public partial class RadTaskDialogPage : LightVisualElement {
-    public RadTaskDialogPage() { BottomLayout = AddPart(new RadTaskDialogPageBottomLayout()); CommandArea = AddPart(new LightVisualElement()); ContentArea = AddPart(new RadTaskDialogPageContentAreaElement()); Expander = AddPart(new RadTaskDialogPageExpanderElement()); Footnote = AddPart(new LightVisualElement()); HeaderLayout = AddPart(new RadTaskDialogPageHeaderLayout()); Icon = AddPart(new LightVisualElement()); ProgressBar = AddPart(new RadTaskDialogProgressBar()); Verification = AddPart(new LightVisualElement()); }
-    public RadTaskDialogPageBottomLayout BottomLayout { get; set; }
-    public LightVisualElement CommandArea { get; set; }
+    public RadTaskDialogPage() { this.BottomLayout = new RadTaskDialogPageBottomLayout(); this.CommandArea = new LightVisualElement(); this.ContentArea = new RadTaskDialogPageContentAreaElement(); this.Expander = new RadTaskDialogPageExpanderElement(); this.Footnote = new LightVisualElement(); this.HeaderLayout = new RadTaskDialogPageHeaderLayout(); this.Icon = new RadTaskDialogIcon(); this.ProgressBar = new RadTaskDialogProgressBar(); this.Verification = new LightVisualElement(); }
+    private RadTaskDialogPageBottomLayout bottomLayout;
+    public RadTaskDialogPageBottomLayout BottomLayout { get => this.bottomLayout; set => this.SetPart(ref this.bottomLayout, value); }
+    private LightVisualElement commandArea;
+    public LightVisualElement CommandArea { get => this.commandArea; set => this.SetPart(ref this.commandArea, value); }
     public RadCollection<RadTaskDialogButton> CommandAreaButtons { get; } = new RadCollection<RadTaskDialogButton>();
-    public RadTaskDialogPageContentAreaElement ContentArea { get; set; }
+    private RadTaskDialogPageContentAreaElement contentArea;
+    public RadTaskDialogPageContentAreaElement ContentArea { get => this.contentArea; set => this.SetPart(ref this.contentArea, value); }
     public RadCollection<RadTaskDialogCommandLinkButton> ContentAreaButtons { get; } = new RadCollection<RadTaskDialogCommandLinkButton>();
-    public RadTaskDialogPageExpanderElement Expander { get; set; }
-    public LightVisualElement Footnote { get; set; }
-    public RadTaskDialogPageHeaderLayout HeaderLayout { get; set; }
+    private RadTaskDialogPageExpanderElement expander;
+    public RadTaskDialogPageExpanderElement Expander { get => this.expander; set => this.SetPart(ref this.expander, value); }
+    private LightVisualElement footnote;
+    public LightVisualElement Footnote { get => this.footnote; set => this.SetPart(ref this.footnote, value); }
+    private RadTaskDialogPageHeaderLayout headerLayout;
+    public RadTaskDialogPageHeaderLayout HeaderLayout { get => this.headerLayout; set => this.SetPart(ref this.headerLayout, value); }
     public string Heading { get; set; }
-    public LightVisualElement Icon { get; set; }
-    public RadTaskDialogProgressBar ProgressBar { get; set; }
+    private RadTaskDialogIcon icon;
+    public RadTaskDialogIcon Icon { get => this.icon; set => this.SetPart(ref this.icon, value); }
+    private RadTaskDialogProgressBar progressBar;
+    public RadTaskDialogProgressBar ProgressBar { get => this.progressBar; set => this.SetPart(ref this.progressBar, value); }
     public RadCollection<RadTaskDialogRadioButton> RadioButtons { get; } = new RadCollection<RadTaskDialogRadioButton>();
-    public LightVisualElement Verification { get; set; }
+    private LightVisualElement verification;
+    public LightVisualElement Verification { get => this.verification; set => this.SetPart(ref this.verification, value); }
 }
 
 public partial class RadTaskDialogPageBottomLayout : LightVisualElement {
-    public RadTaskDialogPageBottomLayout() { Description = AddPart(new LightVisualElement()); DescriptionSeparator = AddPart(new LightVisualElement()); Footnote = AddPart(new LightVisualElement()); FootnoteSeparator = AddPart(new LightVisualElement()); }
-    public LightVisualElement Description { get; set; }
-    public LightVisualElement DescriptionSeparator { get; set; }
-    public LightVisualElement Footnote { get; set; }
-    public LightVisualElement FootnoteSeparator { get; set; }
+    public RadTaskDialogPageBottomLayout() { this.Description = new LightVisualElement(); this.DescriptionSeparator = new LightVisualElement(); this.Footnote = new LightVisualElement(); this.FootnoteSeparator = new LightVisualElement(); }
+    private LightVisualElement description;
+    public LightVisualElement Description { get => this.description; set => this.SetPart(ref this.description, value); }
+    private LightVisualElement descriptionSeparator;
+    public LightVisualElement DescriptionSeparator { get => this.descriptionSeparator; set => this.SetPart(ref this.descriptionSeparator, value); }
+    private LightVisualElement footnote;
+    public LightVisualElement Footnote { get => this.footnote; set => this.SetPart(ref this.footnote, value); }
+    private LightVisualElement footnoteSeparator;
+    public LightVisualElement FootnoteSeparator { get => this.footnoteSeparator; set => this.SetPart(ref this.footnoteSeparator, value); }
 }
 
 public partial class RadTaskDialogPageContentAreaElement : LightVisualElement {
-    public RadTaskDialogPageContentAreaElement() { ProgressBarPanel = AddPart(new LightVisualElement()); }
-    public LightVisualElement ProgressBarPanel { get; set; }
+    public RadTaskDialogPageContentAreaElement() { this.ProgressBarPanel = new LightVisualElement(); }
+    private LightVisualElement progressBarPanel;
+    public LightVisualElement ProgressBarPanel { get => this.progressBarPanel; set => this.SetPart(ref this.progressBarPanel, value); }
 }
 
 public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
@@ -70,22 +86,28 @@ public partial class RadTaskDialogPageExpanderElement : LightVisualElement {
 }
 
 public partial class RadTaskDialogPageHeaderLayout : LightVisualElement {
-    public RadTaskDialogPageHeaderLayout() { ContentArea = AddPart(new RadTaskDialogPageHeaderLayoutContentAreaElement()); HeaderTextElement = AddPart(new LightVisualElement()); }
-    public RadTaskDialogPageHeaderLayoutContentAreaElement ContentArea { get; set; }
-    public LightVisualElement HeaderTextElement { get; set; }
+    public RadTaskDialogPageHeaderLayout() { this.ContentArea = new RadTaskDialogPageHeaderLayoutContentAreaElement(); this.HeaderTextElement = new LightVisualElement(); }
+    private RadTaskDialogPageHeaderLayoutContentAreaElement contentArea;
+    public RadTaskDialogPageHeaderLayoutContentAreaElement ContentArea { get => this.contentArea; set => this.SetPart(ref this.contentArea, value); }
+    private LightVisualElement headerTextElement;
+    public LightVisualElement HeaderTextElement { get => this.headerTextElement; set => this.SetPart(ref this.headerTextElement, value); }
 }
 
 public partial class RadTaskDialogPageHeaderLayoutContentAreaElement : LightVisualElement {
-    public RadTaskDialogPageHeaderLayoutContentAreaElement() { DescriptionTextElement = AddPart(new LightVisualElement()); TextElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement DescriptionTextElement { get; set; }
-    public LightVisualElement TextElement { get; set; }
+    public RadTaskDialogPageHeaderLayoutContentAreaElement() { this.DescriptionTextElement = new LightVisualElement(); this.TextElement = new LightVisualElement(); }
+    private LightVisualElement descriptionTextElement;
+    public LightVisualElement DescriptionTextElement { get => this.descriptionTextElement; set => this.SetPart(ref this.descriptionTextElement, value); }
+    private LightVisualElement textElement;
+    public LightVisualElement TextElement { get => this.textElement; set => this.SetPart(ref this.textElement, value); }
 }
 
 public partial class RadTaskDialogProgressBar : LightVisualElement {
-    public RadTaskDialogProgressBar() { WaitingBarElement = AddPart(new RadWaitingBarElement()); ProgressBarElement = AddPart(new RadProgressBarElement()); }
+    public RadTaskDialogProgressBar() { this.WaitingBarElement = new RadWaitingBarElement(); this.ProgressBarElement = new RadProgressBarElement(); }
     public RadTaskDialogProgressBarState State { get; set; }
-    public RadWaitingBarElement WaitingBarElement { get; set; }
-    public RadProgressBarElement ProgressBarElement { get; set; }
+    private RadWaitingBarElement waitingBarElement;
+    public RadWaitingBarElement WaitingBarElement { get => this.waitingBarElement; set => this.SetPart(ref this.waitingBarElement, value); }
+    private RadProgressBarElement progressBarElement;
+    public RadProgressBarElement ProgressBarElement { get => this.progressBarElement; set => this.SetPart(ref this.progressBarElement, value); }
     public int Value { get; set; }
 }
 

@@ -17,37 +17,49 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTrackBarBodyElement : LightVisualElement {
-    public RadTrackBarBodyElement() { IndicatorContainerElement = AddPart(new LightVisualElement()); ScaleContainerElement = AddPart(new RadTrackBarBodyScaleContainerElement()); }
-    public LightVisualElement IndicatorContainerElement { get; set; }
-    public RadTrackBarBodyScaleContainerElement ScaleContainerElement { get; set; }
+    public RadTrackBarBodyElement() { this.IndicatorContainerElement = new LightVisualElement(); this.ScaleContainerElement = new RadTrackBarBodyScaleContainerElement(); }
+    private LightVisualElement indicatorContainerElement;
+    public LightVisualElement IndicatorContainerElement { get => this.indicatorContainerElement; set => this.SetPart(ref this.indicatorContainerElement, value); }
+    private RadTrackBarBodyScaleContainerElement scaleContainerElement;
+    public RadTrackBarBodyScaleContainerElement ScaleContainerElement { get => this.scaleContainerElement; set => this.SetPart(ref this.scaleContainerElement, value); }
 }
 
 public partial class RadTrackBarBodyScaleContainerElement : LightVisualElement {
-    public RadTrackBarBodyScaleContainerElement() { TopScaleElement = AddPart(new RadTrackBarBodyScaleContainerTopScaleElement()); TrackBarLineElement = AddPart(new LightVisualElement()); BottomScaleElement = AddPart(new RadTrackBarBodyScaleContainerTopScaleElement()); }
-    public RadTrackBarBodyScaleContainerTopScaleElement TopScaleElement { get; set; }
-    public LightVisualElement TrackBarLineElement { get; set; }
-    public RadTrackBarBodyScaleContainerTopScaleElement BottomScaleElement { get; set; }
+    public RadTrackBarBodyScaleContainerElement() { this.TopScaleElement = new RadTrackBarBodyScaleContainerTopScaleElement(); this.TrackBarLineElement = new LightVisualElement(); this.BottomScaleElement = new RadTrackBarBodyScaleContainerTopScaleElement(); }
+    private RadTrackBarBodyScaleContainerTopScaleElement topScaleElement;
+    public RadTrackBarBodyScaleContainerTopScaleElement TopScaleElement { get => this.topScaleElement; set => this.SetPart(ref this.topScaleElement, value); }
+    private LightVisualElement trackBarLineElement;
+    public LightVisualElement TrackBarLineElement { get => this.trackBarLineElement; set => this.SetPart(ref this.trackBarLineElement, value); }
+    private RadTrackBarBodyScaleContainerTopScaleElement bottomScaleElement;
+    public RadTrackBarBodyScaleContainerTopScaleElement BottomScaleElement { get => this.bottomScaleElement; set => this.SetPart(ref this.bottomScaleElement, value); }
 }
 
 public partial class RadTrackBarBodyScaleContainerTopScaleElement : LightVisualElement {
-    public RadTrackBarBodyScaleContainerTopScaleElement() { LabelContainerElement = AddPart(new TrackBarLabelContainerElement()); TickContainerElement = AddPart(new TrackBarTickContainerElement()); }
-    public TrackBarLabelContainerElement LabelContainerElement { get; set; }
-    public TrackBarTickContainerElement TickContainerElement { get; set; }
+    public RadTrackBarBodyScaleContainerTopScaleElement() { this.LabelContainerElement = new TrackBarLabelContainerElement(); this.TickContainerElement = new TrackBarTickContainerElement(); }
+    private TrackBarLabelContainerElement labelContainerElement;
+    public TrackBarLabelContainerElement LabelContainerElement { get => this.labelContainerElement; set => this.SetPart(ref this.labelContainerElement, value); }
+    private TrackBarTickContainerElement tickContainerElement;
+    public TrackBarTickContainerElement TickContainerElement { get => this.tickContainerElement; set => this.SetPart(ref this.tickContainerElement, value); }
 }
 
 public partial class RadTrackBarElement : LightVisualElement {
-    public RadTrackBarElement() { BodyElement = AddPart(new RadTrackBarBodyElement()); LeftButton = AddPart(new RadButtonElement()); RightButton = AddPart(new RadButtonElement()); }
+    public RadTrackBarElement() { this.BodyElement = new RadTrackBarBodyElement(); this.LeftButton = new RadButtonElement(); this.RightButton = new RadButtonElement(); }
     public bool DrawBackgroundImage { get; set; }
     public Color ImageTransparentColor { get; set; }
-    public RadTrackBarBodyElement BodyElement { get; set; }
-    public RadButtonElement LeftButton { get; set; }
-    public RadButtonElement RightButton { get; set; }
+    private RadTrackBarBodyElement bodyElement;
+    public RadTrackBarBodyElement BodyElement { get => this.bodyElement; set => this.SetPart(ref this.bodyElement, value); }
+    private RadButtonElement leftButton;
+    public RadButtonElement LeftButton { get => this.leftButton; set => this.SetPart(ref this.leftButton, value); }
+    private RadButtonElement rightButton;
+    public RadButtonElement RightButton { get => this.rightButton; set => this.SetPart(ref this.rightButton, value); }
 }
 
 public partial class TrackBarIndicatorElement : LightVisualElement {
-    public TrackBarIndicatorElement() { EndThumbElement = AddPart(new LightVisualElement()); RangeElement = AddPart(new LightVisualElement()); }
-    public LightVisualElement EndThumbElement { get; set; }
-    public LightVisualElement RangeElement { get; set; }
+    public TrackBarIndicatorElement() { this.EndThumbElement = new LightVisualElement(); this.RangeElement = new LightVisualElement(); }
+    private LightVisualElement endThumbElement;
+    public LightVisualElement EndThumbElement { get => this.endThumbElement; set => this.SetPart(ref this.endThumbElement, value); }
+    private LightVisualElement rangeElement;
+    public LightVisualElement RangeElement { get => this.rangeElement; set => this.SetPart(ref this.rangeElement, value); }
 }
 
 public partial class TrackBarLabelContainerElement : LightVisualElement {
@@ -60,8 +72,10 @@ public partial class TrackBarTickContainerElement : LightVisualElement {
 }
 
 public partial class TrackBarTickElement : LightVisualElement {
-    public TrackBarTickElement() { Line1 = AddPart(new LightVisualElement()); Line2 = AddPart(new LightVisualElement()); }
-    public LightVisualElement Line1 { get; set; }
-    public LightVisualElement Line2 { get; set; }
+    public TrackBarTickElement() { this.Line1 = new LightVisualElement(); this.Line2 = new LightVisualElement(); }
+    private LightVisualElement line1;
+    public LightVisualElement Line1 { get => this.line1; set => this.SetPart(ref this.line1, value); }
+    private LightVisualElement line2;
+    public LightVisualElement Line2 { get => this.line2; set => this.SetPart(ref this.line2, value); }
 }
 }

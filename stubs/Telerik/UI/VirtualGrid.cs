@@ -17,7 +17,7 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadVirtualGrid : RadControl {
-    public RadVirtualGrid() { FilterDescriptors = new RadItemOwnerCollection(this.RootElement); VirtualGridElement = AddPart(new RadVirtualGridElement()); }
+    public RadVirtualGrid() { FilterDescriptors = new RadItemOwnerCollection(this.RootElement); this.VirtualGridElement = new RadVirtualGridElement(); }
     public int AddNewRowPosition { get; set; }
     public event VirtualGridCellValueNeededEventHandler CellValueNeeded;
     public int ColumnCount { get; set; }
@@ -30,24 +30,30 @@ public partial class RadVirtualGrid : RadControl {
     public int RowCount { get; set; }
     public VirtualGridSelectionMode SelectionMode { get; set; }
     public Telerik.WinControls.Data.SortDescriptorCollection SortDescriptors { get; set; }
-    public RadVirtualGridElement VirtualGridElement { get; set; }
+    private RadVirtualGridElement virtualGridElement;
+    public RadVirtualGridElement VirtualGridElement { get => this.virtualGridElement; set => this.SetPart(ref this.virtualGridElement, value); }
 }
 
 public partial class RadVirtualGridElement : LightVisualElement {
-    public RadVirtualGridElement() { TableElement = AddPart(new RadVirtualGridTableElement()); }
-    public RadVirtualGridTableElement TableElement { get; set; }
+    public RadVirtualGridElement() { this.TableElement = new RadVirtualGridTableElement(); }
+    private RadVirtualGridTableElement tableElement;
+    public RadVirtualGridTableElement TableElement { get => this.tableElement; set => this.SetPart(ref this.tableElement, value); }
 }
 
 public partial class RadVirtualGridTableElement : LightVisualElement {
-    public RadVirtualGridTableElement() { PagingPanelElement = AddPart(new LightVisualElement()); ViewElement = AddPart(new RadVirtualGridTableViewElement()); }
-    public LightVisualElement PagingPanelElement { get; set; }
-    public RadVirtualGridTableViewElement ViewElement { get; set; }
+    public RadVirtualGridTableElement() { this.PagingPanelElement = new LightVisualElement(); this.ViewElement = new RadVirtualGridTableViewElement(); }
+    private LightVisualElement pagingPanelElement;
+    public LightVisualElement PagingPanelElement { get => this.pagingPanelElement; set => this.SetPart(ref this.pagingPanelElement, value); }
+    private RadVirtualGridTableViewElement viewElement;
+    public RadVirtualGridTableViewElement ViewElement { get => this.viewElement; set => this.SetPart(ref this.viewElement, value); }
 }
 
 public partial class RadVirtualGridTableViewElement : LightVisualElement {
-    public RadVirtualGridTableViewElement() { ScrollableRows = AddPart(new VirtualGridScrollableRowsElement()); TopPinnedRows = AddPart(new VirtualGridPinnedRowsElement()); }
-    public VirtualGridScrollableRowsElement ScrollableRows { get; set; }
-    public VirtualGridPinnedRowsElement TopPinnedRows { get; set; }
+    public RadVirtualGridTableViewElement() { this.ScrollableRows = new VirtualGridScrollableRowsElement(); this.TopPinnedRows = new VirtualGridPinnedRowsElement(); }
+    private VirtualGridScrollableRowsElement scrollableRows;
+    public VirtualGridScrollableRowsElement ScrollableRows { get => this.scrollableRows; set => this.SetPart(ref this.scrollableRows, value); }
+    private VirtualGridPinnedRowsElement topPinnedRows;
+    public VirtualGridPinnedRowsElement TopPinnedRows { get => this.topPinnedRows; set => this.SetPart(ref this.topPinnedRows, value); }
 }
 
 public partial class VirtualGridCellElement : LightVisualElement {
@@ -63,40 +69,49 @@ public partial class VirtualGridCellValueNeededEventArgs : System.EventArgs {
 public delegate void VirtualGridCellValueNeededEventHandler(object sender, VirtualGridCellValueNeededEventArgs e);
 
 public partial class VirtualGridFilterCellElement : LightVisualElement {
-    public VirtualGridFilterCellElement() { FilterButton = AddPart(new RadButtonElement()); }
-    public RadButtonElement FilterButton { get; set; }
+    public VirtualGridFilterCellElement() { this.FilterButton = new RadButtonElement(); }
+    private RadButtonElement filterButton;
+    public RadButtonElement FilterButton { get => this.filterButton; set => this.SetPart(ref this.filterButton, value); }
     public string FilterOperatorText { get; set; }
 }
 
 public partial class VirtualGridFilterRowElement : LightVisualElement {
-    public VirtualGridFilterRowElement() { CellContainer = AddPart(new LightVisualElement()); LeftPinnedCellContainer = AddPart(new LightVisualElement()); }
-    public LightVisualElement CellContainer { get; set; }
-    public LightVisualElement LeftPinnedCellContainer { get; set; }
+    public VirtualGridFilterRowElement() { this.CellContainer = new LightVisualElement(); this.LeftPinnedCellContainer = new LightVisualElement(); }
+    private LightVisualElement cellContainer;
+    public LightVisualElement CellContainer { get => this.cellContainer; set => this.SetPart(ref this.cellContainer, value); }
+    private LightVisualElement leftPinnedCellContainer;
+    public LightVisualElement LeftPinnedCellContainer { get => this.leftPinnedCellContainer; set => this.SetPart(ref this.leftPinnedCellContainer, value); }
 }
 
 public partial class VirtualGridHeaderCellElement : LightVisualElement {
-    public VirtualGridHeaderCellElement() { Arrow = AddPart(new LightVisualElement()); }
-    public LightVisualElement Arrow { get; set; }
+    public VirtualGridHeaderCellElement() { this.Arrow = new LightVisualElement(); }
+    private LightVisualElement arrow;
+    public LightVisualElement Arrow { get => this.arrow; set => this.SetPart(ref this.arrow, value); }
 }
 
 public partial class VirtualGridHeaderRowElement : LightVisualElement {
-    public VirtualGridHeaderRowElement() { CellContainer = AddPart(new LightVisualElement()); LeftPinnedCellContainer = AddPart(new LightVisualElement()); }
-    public LightVisualElement CellContainer { get; set; }
-    public LightVisualElement LeftPinnedCellContainer { get; set; }
+    public VirtualGridHeaderRowElement() { this.CellContainer = new LightVisualElement(); this.LeftPinnedCellContainer = new LightVisualElement(); }
+    private LightVisualElement cellContainer;
+    public LightVisualElement CellContainer { get => this.cellContainer; set => this.SetPart(ref this.cellContainer, value); }
+    private LightVisualElement leftPinnedCellContainer;
+    public LightVisualElement LeftPinnedCellContainer { get => this.leftPinnedCellContainer; set => this.SetPart(ref this.leftPinnedCellContainer, value); }
 }
 
 public partial class VirtualGridIndentCellElement : LightVisualElement {
-    public VirtualGridIndentCellElement() { ExpanderItem = AddPart(new LightVisualElement()); }
-    public LightVisualElement ExpanderItem { get; set; }
+    public VirtualGridIndentCellElement() { this.ExpanderItem = new LightVisualElement(); }
+    private LightVisualElement expanderItem;
+    public LightVisualElement ExpanderItem { get => this.expanderItem; set => this.SetPart(ref this.expanderItem, value); }
 }
 
 public partial class VirtualGridNewCellElement : LightVisualElement {
 }
 
 public partial class VirtualGridNewRowElement : LightVisualElement {
-    public VirtualGridNewRowElement() { CellContainer = AddPart(new LightVisualElement()); LeftPinnedCellContainer = AddPart(new LightVisualElement()); }
-    public LightVisualElement CellContainer { get; set; }
-    public LightVisualElement LeftPinnedCellContainer { get; set; }
+    public VirtualGridNewRowElement() { this.CellContainer = new LightVisualElement(); this.LeftPinnedCellContainer = new LightVisualElement(); }
+    private LightVisualElement cellContainer;
+    public LightVisualElement CellContainer { get => this.cellContainer; set => this.SetPart(ref this.cellContainer, value); }
+    private LightVisualElement leftPinnedCellContainer;
+    public LightVisualElement LeftPinnedCellContainer { get => this.leftPinnedCellContainer; set => this.SetPart(ref this.leftPinnedCellContainer, value); }
 }
 
 public partial class VirtualGridQueryHasChildRowsEventArgs : System.EventArgs {
@@ -105,10 +120,13 @@ public partial class VirtualGridQueryHasChildRowsEventArgs : System.EventArgs {
 }
 
 public partial class VirtualGridRowElement : LightVisualElement {
-    public VirtualGridRowElement() { CellContainer = AddPart(new LightVisualElement()); DetailsElement = AddPart(new LightVisualElement()); LeftPinnedCellContainer = AddPart(new LightVisualElement()); }
-    public LightVisualElement CellContainer { get; set; }
-    public LightVisualElement DetailsElement { get; set; }
-    public LightVisualElement LeftPinnedCellContainer { get; set; }
+    public VirtualGridRowElement() { this.CellContainer = new LightVisualElement(); this.DetailsElement = new LightVisualElement(); this.LeftPinnedCellContainer = new LightVisualElement(); }
+    private LightVisualElement cellContainer;
+    public LightVisualElement CellContainer { get => this.cellContainer; set => this.SetPart(ref this.cellContainer, value); }
+    private LightVisualElement detailsElement;
+    public LightVisualElement DetailsElement { get => this.detailsElement; set => this.SetPart(ref this.detailsElement, value); }
+    private LightVisualElement leftPinnedCellContainer;
+    public LightVisualElement LeftPinnedCellContainer { get => this.leftPinnedCellContainer; set => this.SetPart(ref this.leftPinnedCellContainer, value); }
 }
 
 public partial class VirtualGridSelectionMode {

@@ -88,12 +88,20 @@ namespace Telerik.WinControls.UI
         protected override RadDropDownMenu CreateDropDown() => new RadRibbonBarGroupDropDownMenu(this);
     }
 
-    /// <summary>The drop-down a collapsed ribbon group shows.</summary>
+    /// <summary>The drop-down a collapsed ribbon group shows; its popup element holds the group's items.</summary>
     public partial class RadRibbonBarGroupDropDownMenu : RadDropDownMenu
     {
         public RadRibbonBarGroupDropDownMenu(RadElement owner) : base(owner)
         {
         }
+
+        protected override RadElement ItemsHost => this.PopupElement;
+
+        protected override RadElement CreatePopupElement() => new RadRibbonBarGroupDropDownMenuElement();
+    }
+
+    public partial class RadRibbonBarGroupDropDownMenuElement : LightVisualElement
+    {
     }
 
     /// <summary>A control showing a drop-down button element; text, image and items go to the element.</summary>

@@ -402,4 +402,34 @@ namespace Telerik.WinControls.UI
 
         public T ViewElement { get; }
     }
+
+    public enum TabItemDragMode
+    {
+        None,
+        Preview,
+    }
+
+    public enum ScrollType
+    {
+        Horizontal,
+        Vertical,
+    }
+
+    public enum PictureBoxPanelDisplayMode
+    {
+        Hover,
+        Always,
+    }
+
+    /// <summary>The category names the library's properties are listed under.</summary>
+    public static partial class RadDesignCategory
+    {
+        public const string AppearanceCategory = "Appearance";
+    }
+
+    /// <summary>The icon of a task dialog page; the predefined ones are made on each use.</summary>
+    public partial class RadTaskDialogIcon : LightVisualElement
+    {
+        public static RadTaskDialogIcon ShieldErrorRedBar => new RadTaskDialogIcon { Name = nameof(ShieldErrorRedBar) };
+    }
 }

@@ -19,6 +19,21 @@ namespace Telerik.WinControls
         {
             return this.Children[index];
         }
+
+        /// <summary>Sets a part: the old one leaves the children, the new one joins them.</summary>
+        protected internal void SetPart<T>(ref T field, T value) where T : RadElement
+        {
+            if (field != null)
+            {
+                this.Children.Remove(field);
+            }
+
+            field = value;
+            if (value != null && value.Parent != this)
+            {
+                this.Children.Add(value);
+            }
+        }
     }
 
     public partial class RadItem
@@ -42,6 +57,21 @@ namespace Telerik.WinControls
         {
             this.RootElement.Children.Add(element);
             return element;
+        }
+
+        /// <summary>Sets a main element: the old one leaves the root element, the new one joins it.</summary>
+        protected internal void SetPart<T>(ref T field, T value) where T : RadElement
+        {
+            if (field != null)
+            {
+                this.RootElement.Children.Remove(field);
+            }
+
+            field = value;
+            if (value != null && value.Parent != this.RootElement)
+            {
+                this.RootElement.Children.Add(value);
+            }
         }
 
         /// <summary>The root element's child at an index, as designer code reaches into a tree.</summary>
