@@ -271,25 +271,6 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    /// <summary>The rows pinned at the top of the virtual grid: header, new row and filter row, in that order.</summary>
-    public partial class VirtualGridPinnedRowsElement : LightVisualElement
-    {
-        public VirtualGridPinnedRowsElement()
-        {
-            this.AddPart(new VirtualGridHeaderRowElement());
-            this.AddPart(new VirtualGridNewRowElement());
-            this.AddPart(new VirtualGridFilterRowElement());
-        }
-    }
-
-    /// <summary>The scrolling rows of the virtual grid's view; the first is a data row.</summary>
-    public partial class VirtualGridScrollableRowsElement : LightVisualElement
-    {
-        public VirtualGridScrollableRowsElement()
-        {
-            this.AddPart(new VirtualGridRowElement());
-        }
-    }
 
     /// <summary>A date-time picker: its element shows an up-down editor or a drop-down calendar.</summary>
     public partial class RadDateTimePicker : RadControl
@@ -426,6 +407,7 @@ namespace Telerik.WinControls.UI
     {
         public const string AppearanceCategory = "Appearance";
     }
+
 
     /// <summary>The icon of a task dialog page; the predefined ones are made on each use.</summary>
     public partial class RadTaskDialogIcon : LightVisualElement
