@@ -16,16 +16,12 @@ namespace Telerik.WinControls.UI
         public DisplayStyle DisplayStyle { get; set; } = DisplayStyle.ImageAndText;
     }
 
+    /// <summary>A button: fill, image-and-text layout (image, text) and border, in that order.</summary>
     public partial class RadButtonElement : RadButtonItem
     {
         public RadButtonElement()
         {
-            this.ButtonFillElement = this.AddPart(new FillPrimitive());
-            this.LayoutPanel = this.AddPart(new DockLayoutPanel());
-            this.ImageAndTextLayout = this.LayoutPanel.AddPart(new ImageAndTextLayoutPanel());
-            this.TextElement = this.ImageAndTextLayout.AddPart(new TextPrimitive());
-            this.ImagePrimitive = this.ImageAndTextLayout.AddPart(new ImagePrimitive());
-            this.BorderElement = this.AddPart(new BorderPrimitive());
+            this.BuildParts();
         }
 
         public RadButtonElement(string text) : this()
@@ -33,18 +29,13 @@ namespace Telerik.WinControls.UI
             this.Text = text;
         }
 
-        public FillPrimitive ButtonFillElement { get; }
+        public FillPrimitive ButtonFillElement { get; protected set; }
 
-        /// <summary>Holds the text and image layout, and a check mark where the button has one.</summary>
-        public DockLayoutPanel LayoutPanel { get; }
+        public TextPrimitive TextElement { get; protected set; }
 
-        public ImageAndTextLayoutPanel ImageAndTextLayout { get; }
+        public ImagePrimitive ImagePrimitive { get; protected set; }
 
-        public TextPrimitive TextElement { get; }
-
-        public ImagePrimitive ImagePrimitive { get; }
-
-        public BorderPrimitive BorderElement { get; }
+        public BorderPrimitive BorderElement { get; protected set; }
 
         public string CustomFont { get; set; }
 
@@ -59,23 +50,38 @@ namespace Telerik.WinControls.UI
                 this.TextElement.Text = value;
             }
         }
+
+        /// <summary>Makes the parts; kinds of buttons lay them out their own way.</summary>
+        protected virtual void BuildParts()
+        {
+            this.ButtonFillElement = this.AddPart(new FillPrimitive());
+            ImageAndTextLayoutPanel layout = this.AddPart(new ImageAndTextLayoutPanel());
+            this.ImagePrimitive = layout.AddPart(new ImagePrimitive());
+            this.TextElement = layout.AddPart(new TextPrimitive());
+            this.BorderElement = this.AddPart(new BorderPrimitive());
+        }
     }
 
-    /// <summary>The arrow part of a drop-down button: a button with an arrow.</summary>
+    /// <summary>The arrow part of a drop-down button: fill, text layout, border, arrow and image.</summary>
     public partial class RadArrowButtonElement : RadButtonElement
     {
-        public RadArrowButtonElement()
-        {
-            this.Arrow = this.LayoutPanel.AddPart(new ArrowPrimitive());
-        }
-
-        public ArrowPrimitive Arrow { get; }
+        public ArrowPrimitive Arrow { get; private set; }
 
         public FillPrimitive Fill => this.ButtonFillElement;
 
         public BorderPrimitive Border => this.BorderElement;
 
         public TextPrimitive TextPrimitive => this.TextElement;
+
+        protected override void BuildParts()
+        {
+            this.ButtonFillElement = this.AddPart(new FillPrimitive());
+            ImageAndTextLayoutPanel layout = this.AddPart(new ImageAndTextLayoutPanel());
+            this.TextElement = layout.AddPart(new TextPrimitive());
+            this.BorderElement = this.AddPart(new BorderPrimitive());
+            this.Arrow = this.AddPart(new ArrowPrimitive());
+            this.ImagePrimitive = this.AddPart(new ImagePrimitive());
+        }
     }
 
     public partial class RadToggleButtonElement : RadButtonElement
@@ -111,6 +117,19 @@ namespace Telerik.WinControls.UI
 
         public bool IsThreeState { get; set; }
 
+        /// <summary>Builds fill, a dock layout holding the image-and-text layout (text, image) and the mark, and border.</summary>
+        protected T BuildMarkedParts<T>(T mark) where T : RadElement
+        {
+            this.ButtonFillElement = this.AddPart(new FillPrimitive());
+            DockLayoutPanel layout = this.AddPart(new DockLayoutPanel());
+            ImageAndTextLayoutPanel imageAndText = layout.AddPart(new ImageAndTextLayoutPanel());
+            this.TextElement = imageAndText.AddPart(new TextPrimitive());
+            this.ImagePrimitive = imageAndText.AddPart(new ImagePrimitive());
+            layout.AddPart(mark);
+            this.BorderElement = this.AddPart(new BorderPrimitive());
+            return mark;
+        }
+
         /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
         protected override void OnClick(EventArgs e)
         {
@@ -120,24 +139,26 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    /// <summary>A check box: fill, then a layout of (text and image) and the check mark, then border.</summary>
     public partial class RadCheckBoxElement : RadToggleButtonElement
     {
-        public RadCheckBoxElement()
-        {
-            this.CheckMarkPrimitive = this.LayoutPanel.AddPart(new RadCheckmark());
-        }
+        public RadCheckmark CheckMarkPrimitive { get; private set; }
 
-        public RadCheckmark CheckMarkPrimitive { get; }
+        protected override void BuildParts()
+        {
+            this.CheckMarkPrimitive = this.BuildMarkedParts(new RadCheckmark());
+        }
     }
 
+    /// <summary>A radio button: fill, then a layout of (text and image) and the radio mark, then border.</summary>
     public partial class RadRadioButtonElement : RadToggleButtonElement
     {
-        public RadRadioButtonElement()
-        {
-            this.RadioMark = this.LayoutPanel.AddPart(new RadRadiomark());
-        }
+        public RadRadiomark RadioMark { get; private set; }
 
-        public RadRadiomark RadioMark { get; }
+        protected override void BuildParts()
+        {
+            this.RadioMark = this.BuildMarkedParts(new RadRadiomark());
+        }
 
         /// <summary>A radio button only turns itself on.</summary>
         protected override void OnClick(EventArgs e)

@@ -21,9 +21,12 @@ namespace Telerik.WinControls.UI
 
         public RadDropDownButtonElement()
         {
+            this.BorderElement = this.AddPart(new BorderPrimitive());
             this.ActionButton = this.AddPart(new RadButtonElement());
             this.ArrowButton = this.AddPart(new RadArrowButtonElement());
         }
+
+        public BorderPrimitive BorderElement { get; }
 
         public RadButtonElement ActionButton { get; }
 

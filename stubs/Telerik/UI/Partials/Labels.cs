@@ -5,16 +5,28 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
+    /// <summary>A label's element: fill, border and an image-and-text layout (image, text), in that order.</summary>
     public partial class RadLabelElement : RadItem
     {
         public RadLabelElement()
         {
-            this.TextPrimitive = this.AddPart(new TextPrimitive());
+            this.Fill = this.AddPart(new FillPrimitive());
+            this.Border = this.AddPart(new BorderPrimitive());
+            ImageAndTextLayoutPanel layout = this.AddPart(new ImageAndTextLayoutPanel());
+            this.ImagePrimitive = layout.AddPart(new ImagePrimitive());
+            this.TextPrimitive = layout.AddPart(new TextPrimitive());
         }
+
+        public FillPrimitive Fill { get; }
+
+        public BorderPrimitive Border { get; }
+
+        public ImagePrimitive ImagePrimitive { get; }
 
         public TextPrimitive TextPrimitive { get; }
 

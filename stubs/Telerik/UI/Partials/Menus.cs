@@ -167,8 +167,14 @@ namespace Telerik.WinControls.UI
     {
         public RadMenuItem()
         {
+            this.Fill = this.AddPart(new FillPrimitive());
+            this.Border = this.AddPart(new BorderPrimitive());
             this.Layout = this.AddPart(new RadMenuLayout());
         }
+
+        public FillPrimitive Fill { get; }
+
+        public BorderPrimitive Border { get; }
 
         public RadMenuItem(string text) : this()
         {
@@ -212,11 +218,19 @@ namespace Telerik.WinControls.UI
         protected virtual bool CanHandleShortcut(ShortcutEventArgs e) => this.Enabled;
     }
 
+    /// <summary>A menu item's layout: the left column (check mark, then the image in its holder), the text panel and the arrow.</summary>
     public partial class RadMenuLayout : LightVisualElement
     {
         public RadMenuLayout()
         {
-            this.Checkmark = this.AddPart(new RadCheckmark());
+            LightVisualElement leftColumn = this.AddPart(new LightVisualElement());
+            this.Checkmark = leftColumn.AddPart(new RadCheckmark());
+            LightVisualElement imageHolder = leftColumn.AddPart(new LightVisualElement());
+            imageHolder.AddPart(new ImagePrimitive());
+            LightVisualElement textPanel = this.AddPart(new LightVisualElement());
+            textPanel.AddPart(new TextPrimitive());
+            textPanel.AddPart(new TextPrimitive());
+            this.AddPart(new ArrowPrimitive());
         }
 
         public RadCheckmark Checkmark { get; }
