@@ -100,32 +100,6 @@ public partial class RadBrowseEditor : RadControl {
 public partial class RadBrowseEditorElement : LightVisualElement {
 }
 
-public partial class RadCalculator : RadControl {
-    public RadCalculator() { this.CalculatorElement = new RadCalculatorElement(); }
-    private RadCalculatorElement calculatorElement;
-    public RadCalculatorElement CalculatorElement { get => this.calculatorElement; set => this.SetPart(ref this.calculatorElement, value); }
-}
-
-public partial class RadCalculatorCalculationBehaviorElement : LightVisualElement {
-    public string DisplayedValue { get; set; }
-    public bool IsMemoryUpdated { get; set; }
-    public decimal MemoryValue { get; set; }
-}
-
-public partial class RadCalculatorElement : LightVisualElement {
-    public RadCalculatorElement() { this.ArrowButton = new RadButtonElement(); this.CalculationBehavior = new RadCalculatorCalculationBehaviorElement(); this.EditorContentElement = new LightVisualElement(); this.MemoryElement = new LightVisualElement(); this.TextAreaElement = new LightVisualElement(); }
-    private RadButtonElement arrowButton;
-    public RadButtonElement ArrowButton { get => this.arrowButton; set => this.SetPart(ref this.arrowButton, value); }
-    private RadCalculatorCalculationBehaviorElement calculationBehavior;
-    public RadCalculatorCalculationBehaviorElement CalculationBehavior { get => this.calculationBehavior; set => this.SetPart(ref this.calculationBehavior, value); }
-    private LightVisualElement editorContentElement;
-    public LightVisualElement EditorContentElement { get => this.editorContentElement; set => this.SetPart(ref this.editorContentElement, value); }
-    private LightVisualElement memoryElement;
-    public LightVisualElement MemoryElement { get => this.memoryElement; set => this.SetPart(ref this.memoryElement, value); }
-    private LightVisualElement textAreaElement;
-    public LightVisualElement TextAreaElement { get => this.textAreaElement; set => this.SetPart(ref this.textAreaElement, value); }
-}
-
 public partial class RadCheckBoxEditor : RadControl {
 }
 
@@ -226,18 +200,6 @@ public partial class RadDomainUpDown : RadControl {
 }
 
 public partial class RadDragDropService : RadControl {
-}
-
-public partial class RadFilterView : RadControl {
-    public RadFilterView() { this.FilterViewElement = new RadFilterViewElement(); }
-    private RadFilterViewElement filterViewElement;
-    public RadFilterViewElement FilterViewElement { get => this.filterViewElement; set => this.SetPart(ref this.filterViewElement, value); }
-}
-
-public partial class RadFilterViewElement : LightVisualElement {
-    public RadFilterViewElement() { Categories = new RadElementOwnerCollection<Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement>(this); }
-    public RadElementOwnerCollection<Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement> Categories { get; private set; }
-    public void SetupCategory(Telerik.WinControls.UI.FilterView.BaseFilterViewCategoryElement arg0, System.Collections.Generic.List<object> arg1) { }
 }
 
 public partial class RadGdiGraphics : RadControl {
@@ -407,11 +369,11 @@ public partial class RadRadiomark : LightVisualElement {
 }
 
 public partial class RadRating : RadControl {
-    public RadRating() { this.Caption = new LightVisualElement(); Items = new RadItemOwnerCollection(this.RootElement); this.RatingElement = new RadRatingElement(); }
+    public RadRating() { this.Caption = new LightVisualElement(); this.RatingElement = new RadRatingElement(); }
     private LightVisualElement caption;
     public LightVisualElement Caption { get => this.caption; set => this.SetPart(ref this.caption, value); }
     public string Description { get; set; }
-    public RadItemOwnerCollection Items { get; private set; }
+    public RadItemOwnerCollection Items => this.RatingElement.Items;
     private RadRatingElement ratingElement;
     public RadRatingElement RatingElement { get => this.ratingElement; set => this.SetPart(ref this.ratingElement, value); }
     public string Subcaption { get; set; }

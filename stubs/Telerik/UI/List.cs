@@ -19,25 +19,6 @@ namespace Telerik.WinControls.UI
 public partial class DropDownPopupForm : RadPopupControlBase {
 }
 
-public partial class RadCalculatorDropDown : RadControl {
-    public RadCalculatorDropDown() { this.CalculatorElement = new RadCalculatorDropDownElement(); }
-    private RadCalculatorDropDownElement calculatorElement;
-    public RadCalculatorDropDownElement CalculatorElement { get => this.calculatorElement; set => this.SetPart(ref this.calculatorElement, value); }
-    public double Value { get; set; }
-}
-
-public partial class RadCalculatorDropDownElement : LightVisualElement {
-    public RadCalculatorDropDownElement() { this.ArrowButton = new RadButtonElement(); this.CalculatorElement = new RadCalculatorElement(); this.EditorContentElement = new LightVisualElement(); this.MemoryElement = new LightVisualElement(); }
-    private RadButtonElement arrowButton;
-    public RadButtonElement ArrowButton { get => this.arrowButton; set => this.SetPart(ref this.arrowButton, value); }
-    private RadCalculatorElement calculatorElement;
-    public RadCalculatorElement CalculatorElement { get => this.calculatorElement; set => this.SetPart(ref this.calculatorElement, value); }
-    private LightVisualElement editorContentElement;
-    public LightVisualElement EditorContentElement { get => this.editorContentElement; set => this.SetPart(ref this.editorContentElement, value); }
-    private LightVisualElement memoryElement;
-    public LightVisualElement MemoryElement { get => this.memoryElement; set => this.SetPart(ref this.memoryElement, value); }
-}
-
 public partial class RadDropDownListPopupElement : LightVisualElement {
     public void LoadElementTree() { }
 }

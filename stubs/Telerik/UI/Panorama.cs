@@ -17,8 +17,8 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadPanorama : RadControl {
-    public RadPanorama() { Groups = new RadItemOwnerCollection(this.RootElement); this.PanoramaElement = new RadPanoramaElement(); }
-    public RadItemOwnerCollection Groups { get; private set; }
+    public RadPanorama() { this.PanoramaElement = new RadPanoramaElement(); }
+    public RadItemOwnerCollection Groups => this.PanoramaElement.Groups;
     private RadPanoramaElement panoramaElement;
     public RadPanoramaElement PanoramaElement { get => this.panoramaElement; set => this.SetPart(ref this.panoramaElement, value); }
     public bool ShowGroups { get; set; }

@@ -94,9 +94,9 @@ public partial class RadGalleryPopupElement : LightVisualElement {
 }
 
 public partial class RadRibbonBar : RadControl {
-    public RadRibbonBar() { CommandTabs = new RadItemOwnerCollection(this.RootElement); this.ExitButton = new RadRibbonBarExitButton(); this.OptionsButton = new RadRibbonBarOptionsButton(); QuickAccessToolBarItems = new RadItemOwnerCollection(this.RootElement); this.RibbonBarElement = new RadRibbonBarElement(); StartMenuItems = new RadItemOwnerCollection(this.RootElement); StartMenuRightColumnItems = new RadItemOwnerCollection(this.RootElement); }
+    public RadRibbonBar() { this.ExitButton = new RadRibbonBarExitButton(); this.OptionsButton = new RadRibbonBarOptionsButton(); QuickAccessToolBarItems = new RadItemOwnerCollection(this.RootElement); this.RibbonBarElement = new RadRibbonBarElement(); StartMenuItems = new RadItemOwnerCollection(this.RootElement); StartMenuRightColumnItems = new RadItemOwnerCollection(this.RootElement); }
     public ApplicationMenuStyle ApplicationMenuStyle { get; set; }
-    public RadItemOwnerCollection CommandTabs { get; private set; }
+    public RadItemOwnerCollection CommandTabs => this.RibbonBarElement.CommandTabs;
     public bool EnableKeyMap { get; set; }
     private RadRibbonBarExitButton exitButton;
     public RadRibbonBarExitButton ExitButton { get => this.exitButton; set => this.SetPart(ref this.exitButton, value); }

@@ -58,24 +58,6 @@ public partial class RadTaskCardAccentSettingsElement : LightVisualElement {
     public Color Color { get; set; }
 }
 
-public partial class RadTaskCardElement : LightVisualElement {
-    public RadTaskCardElement() { this.AccentSettings = new RadTaskCardAccentSettingsElement(); this.DescriptionElement = new LightVisualElement(); this.SubTasksElement = new LightVisualElement(); TagElements = new RadItemOwnerCollection(this); this.TitleElement = new LightVisualElement(); UserElements = new RadItemOwnerCollection(this); }
-    private RadTaskCardAccentSettingsElement accentSettings;
-    public RadTaskCardAccentSettingsElement AccentSettings { get => this.accentSettings; set => this.SetPart(ref this.accentSettings, value); }
-    private LightVisualElement descriptionElement;
-    public LightVisualElement DescriptionElement { get => this.descriptionElement; set => this.SetPart(ref this.descriptionElement, value); }
-    public string DescriptionText { get; set; }
-    public RadCollection<SubTask> SubTasks { get; } = new RadCollection<SubTask>();
-    private LightVisualElement subTasksElement;
-    public LightVisualElement SubTasksElement { get => this.subTasksElement; set => this.SetPart(ref this.subTasksElement, value); }
-    public RadItemOwnerCollection TagElements { get; private set; }
-    private LightVisualElement titleElement;
-    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
-    public string TitleText { get; set; }
-    public RadItemOwnerCollection UserElements { get; private set; }
-    public RadCollection<UserInfo> Users { get; } = new RadCollection<UserInfo>();
-}
-
 public partial class RadTaskCardTagElement : LightVisualElement {
 }
 
