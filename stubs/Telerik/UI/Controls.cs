@@ -75,12 +75,6 @@ public partial class ItemViewBaseRowInfoElement : LightVisualElement {
 public partial class LegendItemElement : LightVisualElement {
 }
 
-public partial class RadAutoCompleteBox : RadControl {
-    public RadAutoCompleteBox() { this.TextBoxElement = new RadTextBoxElement(); }
-    private RadTextBoxElement textBoxElement;
-    public RadTextBoxElement TextBoxElement { get => this.textBoxElement; set => this.SetPart(ref this.textBoxElement, value); }
-}
-
 public partial class RadBindingNavigator : RadControl {
     public RadBindingNavigator() { this.BindingNavigatorElement = new RadBindingNavigatorElement(); }
     private RadBindingNavigatorElement bindingNavigatorElement;
@@ -264,7 +258,7 @@ public partial class RadMultiColumnComboBox : RadControl {
 }
 
 public partial class RadOffice2007ScreenTip : RadControl {
-    public RadOffice2007ScreenTip() { this.ScreenTipElement = new RadScreenTipElement(); }
+    public RadOffice2007ScreenTip() { this.ScreenTipElement = new RadOffice2007ScreenTipElement(); }
     private RadScreenTipElement screenTipElement;
     public RadScreenTipElement ScreenTipElement { get => this.screenTipElement; set => this.SetPart(ref this.screenTipElement, value); }
 }
@@ -482,7 +476,7 @@ public partial class RadSpreadsheet : RadControl {
 }
 
 public partial class RadSpreadsheetElement : LightVisualElement {
-    public RadSpreadsheetElement() { this.FormulaBar = new RadSpreadsheetFormulaBarElement(); this.SheetSelector = new LightVisualElement(); this.StatusBar = new LightVisualElement(); }
+    public RadSpreadsheetElement() { this.FormulaBar = new RadSpreadsheetFormulaBarElement(); this.SheetSelector = new LightVisualElement(); this.StatusBar = new LightVisualElement(); this.AddWorksheet(); }
     public SpreadsheetAIPanelElement AIPanelElement { get; private set; }
     public void EnsureAIPanelContent() { if (this.AIPanelElement == null) { this.AIPanelElement = this.AddPart(new SpreadsheetAIPanelElement()); } }
     private RadSpreadsheetFormulaBarElement formulaBar;
@@ -545,7 +539,7 @@ public partial class RadTimePickerElement : LightVisualElement {
     public RadTimePickerFooterPanel FooterPanel { get => this.footerPanel; set => this.SetPart(ref this.footerPanel, value); }
     private RadTimePickerPopupContentElement popupContentElement;
     public RadTimePickerPopupContentElement PopupContentElement { get => this.popupContentElement; set => this.SetPart(ref this.popupContentElement, value); }
-    public DropDownPopupForm PopupForm { get; set; }
+    public DropDownPopupForm PopupForm { get; } = new DropDownPopupForm();
     private LightVisualElement spinButtonsStackLayout;
     public LightVisualElement SpinButtonsStackLayout { get => this.spinButtonsStackLayout; set => this.SetPart(ref this.spinButtonsStackLayout, value); }
 }
@@ -696,14 +690,5 @@ public partial class StepProgressItem : LightVisualElement {
 }
 
 public partial class ToggleSwitchThumbElement : LightVisualElement {
-}
-
-public partial class TokenizedTextBlockElement : LightVisualElement {
-    public TokenizedTextBlockElement() { this.ContentElement = new LightVisualElement(); this.RemoveButton = new RadButtonElement(); }
-    public bool AllowRemove { get; set; }
-    private LightVisualElement contentElement;
-    public LightVisualElement ContentElement { get => this.contentElement; set => this.SetPart(ref this.contentElement, value); }
-    private RadButtonElement removeButton;
-    public RadButtonElement RemoveButton { get => this.removeButton; set => this.SetPart(ref this.removeButton, value); }
 }
 }
