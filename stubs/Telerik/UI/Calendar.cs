@@ -27,16 +27,6 @@ public partial class RadCalendar : RadControl {
     public bool ShowViewSelector { get; set; }
 }
 
-public partial class RadCalendarElement : LightVisualElement {
-    public RadCalendarElement() { this.CalendarNavigationElement = new RadCalendarNavigationElement(); this.CalendarStatusElement = new LightVisualElement(); this.CalendarVisualElement = new LightVisualElement(); }
-    private RadCalendarNavigationElement calendarNavigationElement;
-    public RadCalendarNavigationElement CalendarNavigationElement { get => this.calendarNavigationElement; set => this.SetPart(ref this.calendarNavigationElement, value); }
-    private LightVisualElement calendarStatusElement;
-    public LightVisualElement CalendarStatusElement { get => this.calendarStatusElement; set => this.SetPart(ref this.calendarStatusElement, value); }
-    private LightVisualElement calendarVisualElement;
-    public LightVisualElement CalendarVisualElement { get => this.calendarVisualElement; set => this.SetPart(ref this.calendarVisualElement, value); }
-}
-
 public partial class RadCalendarFastNavigationControl : RadControl {
     public RadCalendarFastNavigationControl() { Items = new RadItemOwnerCollection(this.RootElement); this.fastNavigationElement = new LightVisualElement(); }
     public RadItemOwnerCollection Items { get; private set; }

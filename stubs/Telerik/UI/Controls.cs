@@ -263,19 +263,6 @@ public partial class RadOffice2007ScreenTip : RadControl {
     public RadScreenTipElement ScreenTipElement { get => this.screenTipElement; set => this.SetPart(ref this.screenTipElement, value); }
 }
 
-public partial class RadOffice2007ScreenTipElement : RadScreenTipElement {
-    public RadOffice2007ScreenTipElement() { this.CaptionLabel = new LightVisualElement(); this.FooterLine = new LightVisualElement(); this.FooterTextLabel = new LightVisualElement(); this.MainTextLabel = new LightVisualElement(); }
-    private LightVisualElement captionLabel;
-    public LightVisualElement CaptionLabel { get => this.captionLabel; set => this.SetPart(ref this.captionLabel, value); }
-    private LightVisualElement footerLine;
-    public LightVisualElement FooterLine { get => this.footerLine; set => this.SetPart(ref this.footerLine, value); }
-    private LightVisualElement footerTextLabel;
-    public LightVisualElement FooterTextLabel { get => this.footerTextLabel; set => this.SetPart(ref this.footerTextLabel, value); }
-    public bool FooterVisible { get; set; }
-    private LightVisualElement mainTextLabel;
-    public LightVisualElement MainTextLabel { get => this.mainTextLabel; set => this.SetPart(ref this.mainTextLabel, value); }
-}
-
 public partial class RadOwnerElement : LightVisualElement {
 }
 
@@ -429,22 +416,6 @@ public partial class RadSmartPasteButton : RadControl {
 }
 
 public partial class RadSmartPasteButtonElement : LightVisualElement {
-}
-
-public partial class RadSparkline : RadControl {
-    public RadSparkline() { Axes = new RadItemOwnerCollection(this.RootElement); this.SparklineElement = new RadSparklineElement(); }
-    public RadItemOwnerCollection Axes { get; private set; }
-    public SparkSeries Series { get; set; }
-    public bool ShowAxis { get; set; }
-    public bool ShowFirstPointIndicator { get; set; }
-    public bool ShowHighPointIndicator { get; set; }
-    public bool ShowLastPointIndicator { get; set; }
-    public bool ShowLowPointIndicator { get; set; }
-    public bool ShowNegativePointIndicators { get; set; }
-    public bool ShowToolTip { get; set; }
-    private RadSparklineElement sparklineElement;
-    public RadSparklineElement SparklineElement { get => this.sparklineElement; set => this.SetPart(ref this.sparklineElement, value); }
-    public RadSparklineViewElement View => this.SparklineElement.View;
 }
 
 public partial class RadSparklineElement : LightVisualElement {

@@ -28,9 +28,6 @@ public partial class RadListBoxItem {
     protected virtual Type ThemeEffectiveType => default;
 }
 
-public partial class ThumbnailListElement : LightVisualElement {
-}
-
 public partial class ThumbnailListHeaderElement : LightVisualElement {
 }
 }

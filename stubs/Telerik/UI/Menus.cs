@@ -23,6 +23,6 @@ public delegate void PropertyGridContextMenuOpeningEventHandler(object sender, P
 public partial class RadContextMenuManager : Component {
 }
 
-public partial class RadToolbarFormMenuItem : RadMenuItemBase {
+public partial class RadToolbarFormMenuItem : RadMenuItem {
 }
 }

@@ -16,18 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class RadTaskDialogButton : RadButtonElement {
-    public RadTaskDialogButton(string text0, bool flag1, bool flag2) : this() { this.Text = text0; }
-    public RadTaskDialogButton() {  }
-    public static RadTaskDialogButton Cancel { get; set; }
-    public static RadTaskDialogButton OK { get; set; }
-}
-
-public partial class RadTaskDialogCommandLinkButton : RadButtonElement {
-    public RadTaskDialogCommandLinkButton(string text0, string text1, bool flag2, bool flag3) : this() { this.Text = text0; }
-    public RadTaskDialogCommandLinkButton() {  }
-}
-
 public partial class RadTaskDialogControl : RadControl {
     public RadTaskDialogControl() { this.Page = new RadTaskDialogPage(); this.TaskDialogControlElement = new LightVisualElement(); }
     private RadTaskDialogPage page;
@@ -37,7 +25,7 @@ public partial class RadTaskDialogControl : RadControl {
 }
 
 public partial class RadTaskDialogPage : LightVisualElement {
-    public RadTaskDialogPage() { this.BottomLayout = new RadTaskDialogPageBottomLayout(); this.CommandArea = new LightVisualElement(); this.ContentArea = new RadTaskDialogPageContentAreaElement(); this.Expander = new RadTaskDialogPageExpanderElement(); this.Footnote = new LightVisualElement(); this.HeaderLayout = new RadTaskDialogPageHeaderLayout(); this.Icon = new RadTaskDialogIcon(); this.ProgressBar = new RadTaskDialogProgressBar(); this.Verification = new LightVisualElement(); }
+    public RadTaskDialogPage() { this.BottomLayout = new RadTaskDialogPageBottomLayout(); this.CommandArea = new LightVisualElement(); this.ContentArea = new RadTaskDialogPageContentAreaElement(); this.Expander = new RadTaskDialogPageExpanderElement(); this.Footnote = new LightVisualElement(); this.HeaderLayout = new RadTaskDialogPageHeaderLayout(); this.Icon = new RadTaskDialogIcon(); this.ProgressBar = new RadTaskDialogProgressBar(); this.Verification = new LightVisualElement(); this.ContentArea.ProgressBarPanel.Children.Add(this.ProgressBar); }
     private RadTaskDialogPageBottomLayout bottomLayout;
     public RadTaskDialogPageBottomLayout BottomLayout { get => this.bottomLayout; set => this.SetPart(ref this.bottomLayout, value); }
     private LightVisualElement commandArea;

@@ -17,7 +17,7 @@ using Telerik.WinControls.UI.TreeMap;
 namespace Telerik.WinControls.UI
 {
 public partial class RadTrackBarBodyElement : LightVisualElement {
-    public RadTrackBarBodyElement() { this.IndicatorContainerElement = new LightVisualElement(); this.ScaleContainerElement = new RadTrackBarBodyScaleContainerElement(); }
+    public RadTrackBarBodyElement() { this.IndicatorContainerElement = new LightVisualElement(); this.ScaleContainerElement = new RadTrackBarBodyScaleContainerElement(); this.IndicatorContainerElement.Children.Add(new TrackBarIndicatorElement()); }
     private LightVisualElement indicatorContainerElement;
     public LightVisualElement IndicatorContainerElement { get => this.indicatorContainerElement; set => this.SetPart(ref this.indicatorContainerElement, value); }
     private RadTrackBarBodyScaleContainerElement scaleContainerElement;
