@@ -20,11 +20,6 @@ public partial class BaseInputEditor : IInputEditor {
     public RadElement EditorElement { get; set; }
 }
 
-public partial class ChoroplethColorizationStrategy : ILegendInfoProvider {
-    public List<double> ColorStops { get; } = new List<double>();
-    public List<Color> Colors { get; } = new List<Color>();
-}
-
 public partial class DataGridViewRadTextBoxEditingControl {
 }
 
@@ -134,12 +129,6 @@ public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
 
 public partial class RadColorBox : RadControl {
     public Color Value { get; set; }
-}
-
-public partial class RadColorDialog : RadControl {
-    public Color SelectedColor { get; set; }
-    public HslColor SelectedHslColor { get; set; }
-    public void ShowDialog() { }
 }
 
 public partial class RadColorEditorAttribute : System.Attribute {
@@ -350,9 +339,8 @@ public partial class RadRadiomark : LightVisualElement {
 }
 
 public partial class RadRating : RadControl {
-    public RadRating() { this.Caption = new LightVisualElement(); this.RatingElement = new RadRatingElement(); }
-    private LightVisualElement caption;
-    public LightVisualElement Caption { get => this.caption; set => this.SetPart(ref this.caption, value); }
+    public RadRating() { this.RatingElement = new RadRatingElement(); }
+    public string Caption { get; set; }
     public string Description { get; set; }
     public RadItemOwnerCollection Items => this.RatingElement.Items;
     private RadRatingElement ratingElement;
@@ -412,7 +400,7 @@ public partial class RadSmartPasteButton : RadControl {
     public RadSmartPasteButton() { this.SmartPasteButtonElement = new RadSmartPasteButtonElement(); }
     private RadSmartPasteButtonElement smartPasteButtonElement;
     public RadSmartPasteButtonElement SmartPasteButtonElement { get => this.smartPasteButtonElement; set => this.SetPart(ref this.smartPasteButtonElement, value); }
-    public event EventHandler SmartPasteRequest;
+    public event EventHandler<SmartPasteButtonRequestEventArgs> SmartPasteRequest;
 }
 
 public partial class RadSmartPasteButtonElement : LightVisualElement {

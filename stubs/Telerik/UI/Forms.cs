@@ -16,11 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class RadColorDialogForm : RadControl {
-    public Color SelectedColor { get; set; }
-    public void ShowDialog() { }
-}
-
 public partial class RadFormElement : LightVisualElement {
 }
 

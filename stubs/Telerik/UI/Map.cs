@@ -29,17 +29,6 @@ public partial class LocalMapProvider {
     public virtual void SetView(MapViewInfo view) { }
 }
 
-public partial class MapLegendElement : LightVisualElement {
-    public MapLegendElement() { this.ItemStackElement = new LightVisualElement(); this.SubtitleElement = new LightVisualElement(); this.TitleElement = new LightVisualElement(); }
-    private LightVisualElement itemStackElement;
-    public LightVisualElement ItemStackElement { get => this.itemStackElement; set => this.SetPart(ref this.itemStackElement, value); }
-    private LightVisualElement subtitleElement;
-    public LightVisualElement SubtitleElement { get => this.subtitleElement; set => this.SetPart(ref this.subtitleElement, value); }
-    private LightVisualElement titleElement;
-    public LightVisualElement TitleElement { get => this.titleElement; set => this.SetPart(ref this.titleElement, value); }
-    public ILegendInfoProvider LegendInfoProvider { get; set; }
-}
-
 public partial class MapLegendItemElement : LightVisualElement {
     public MapLegendItemElement() { this.ColorElement = new LightVisualElement(); this.TextElement = new LightVisualElement(); }
     private LightVisualElement colorElement;

@@ -494,7 +494,7 @@ namespace Telerik.WinControls.UI
 
     public partial class BubbleSeries : CartesianSeries
     {
-        public bool AutoScaleMaxWidth { get; set; }
+        public double AutoScaleMaxWidth { get; set; }
     }
 
     public partial class PieSeries : ChartSeries

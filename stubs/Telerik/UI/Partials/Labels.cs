@@ -98,20 +98,15 @@ namespace Telerik.WinControls.UI
         {
             this.Fill = this.AddPart(new FillPrimitive());
             this.PanelBorder = this.AddPart(new BorderPrimitive());
-            this.TextPrimitive = this.AddPart(new TextPrimitive());
+            this.PanelText = this.AddPart(new TextPrimitive());
         }
 
         public FillPrimitive Fill { get; }
 
         public BorderPrimitive PanelBorder { get; }
 
-        public TextPrimitive TextPrimitive { get; }
-
-        public string PanelText
-        {
-            get { return this.TextPrimitive.Text; }
-            set { this.TextPrimitive.Text = value; }
-        }
+        /// <summary>The text primitive showing the panel's text.</summary>
+        public TextPrimitive PanelText { get; }
     }
 
     public partial class RadPanel : RadControl
@@ -125,13 +120,13 @@ namespace Telerik.WinControls.UI
 
         public ContentAlignment TextAlignment
         {
-            get { return this.PanelElement.TextPrimitive.TextAlignment; }
-            set { this.PanelElement.TextPrimitive.TextAlignment = value; }
+            get { return this.PanelElement.PanelText.TextAlignment; }
+            set { this.PanelElement.PanelText.TextAlignment = value; }
         }
 
         protected override void OnTextChanged(EventArgs e)
         {
-            this.PanelElement.PanelText = this.Text;
+            this.PanelElement.PanelText.Text = this.Text;
             base.OnTextChanged(e);
         }
     }

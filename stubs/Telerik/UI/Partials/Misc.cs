@@ -365,10 +365,28 @@ namespace Telerik.WinControls.UI
     /// <summary>Gives a map legend its title and items.</summary>
     public partial interface ILegendInfoProvider
     {
+        /// <summary>The legend's items: a text and a color each.</summary>
+        IEnumerable<KeyValuePair<string, Color>> LegendItems { get; }
     }
 
+    /// <summary>Colors map shapes by value: the stops bound the ranges, one color per range.</summary>
     public partial class ChoroplethColorizationStrategy : ILegendInfoProvider
     {
+        public List<double> ColorStops { get; set; } = new List<double>();
+
+        public List<Color> Colors { get; set; } = new List<Color>();
+
+        /// <summary>One item per range between consecutive stops that has a color.</summary>
+        public IEnumerable<KeyValuePair<string, Color>> LegendItems
+        {
+            get
+            {
+                for (int i = 0; i + 1 < this.ColorStops.Count && i < this.Colors.Count; i++)
+                {
+                    yield return new KeyValuePair<string, Color>(this.ColorStops[i] + " - " + this.ColorStops[i + 1], this.Colors[i]);
+                }
+            }
+        }
     }
 
     public delegate void TextBlockFormattingEventHandler(object sender, TextBlockFormattingEventArgs e);
