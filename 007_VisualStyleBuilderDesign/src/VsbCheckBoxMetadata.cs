@@ -44,7 +44,7 @@ namespace VisualStyleBuilder.Design
             VsbItemMetadata buttonInfo = this.AddItemInfoFromElementRecursive(control.RootElement.Children[0] as RadItem);
             // The check mark primitive is added by hand under the button node so it shows as its
             // own styleable entry.
-            VsbItemMetadata checkmarkInfo = new VsbElementMetadata(control.ButtonElement.CheckMarkPrimitive);
+            VsbElementMetadata checkmarkInfo = new VsbElementMetadata(control.ButtonElement.CheckMarkPrimitive);
             checkmarkInfo.DisplayText = "CheckMarkElement";
             buttonInfo.AddChildMetadata(checkmarkInfo);
         }
