@@ -43,7 +43,7 @@ public partial class RadGalleryDropDown : RadDropDownMenu {
 }
 
 public partial class RadGalleryElement : LightVisualElement {
-    public RadGalleryElement() { this.DownButton = new RadButtonElement(); this.GalleryPopupElement = new RadGalleryPopupElement(); Groups = new RadItemOwnerCollection(this); this.InRibbonBorder = new BorderPrimitive(); this.InRibbonFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); MaxColumns = new RadItemOwnerCollection(this); this.PopupButton = new RadButtonElement(); Tools = new RadItemOwnerCollection(this); this.UpButton = new RadButtonElement(); }
+    public RadGalleryElement() { this.DownButton = new RadButtonElement(); this.GalleryPopupElement = new RadGalleryPopupElement(); Groups = new RadItemOwnerCollection(this); this.InRibbonBorder = new BorderPrimitive(); this.InRibbonFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); this.PopupButton = new RadButtonElement(); Tools = new RadItemOwnerCollection(this); this.UpButton = new RadButtonElement(); }
     private RadButtonElement downButton;
     public RadButtonElement DownButton { get => this.downButton; set => this.SetPart(ref this.downButton, value); }
     public RadGalleryDropDown GalleryDropDown { get; set; }
@@ -56,7 +56,7 @@ public partial class RadGalleryElement : LightVisualElement {
     public FillPrimitive InRibbonFill { get => this.inRibbonFill; set => this.SetPart(ref this.inRibbonFill, value); }
     public bool ItemSelection { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
-    public RadItemOwnerCollection MaxColumns { get; private set; }
+    public int MaxColumns { get; set; }
     private RadButtonElement popupButton;
     public RadButtonElement PopupButton { get => this.popupButton; set => this.SetPart(ref this.popupButton, value); }
     public RadItemOwnerCollection Tools { get; private set; }
