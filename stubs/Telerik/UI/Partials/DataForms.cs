@@ -232,6 +232,7 @@ namespace Telerik.WinControls.UI
     public partial class RadDataLayout : RadControl
     {
         private object dataSource;
+        private ErrorProvider errorProvider;
 
         public RadDataLayout()
         {
@@ -243,6 +244,9 @@ namespace Telerik.WinControls.UI
         }
 
         public RadDataLayoutElement DataLayoutElement { get; }
+
+        /// <summary>The error provider the ItemValidated handlers mark editors with.</summary>
+        private ErrorProvider ErrorProvider => this.errorProvider ?? (this.errorProvider = new ErrorProvider());
 
         public RadLayoutControl LayoutControl { get; }
 
@@ -261,7 +265,11 @@ namespace Telerik.WinControls.UI
             {
                 this.dataSource = value;
                 this.LayoutControl.Items.Clear();
-                DataFormBuilder.Build(value, (name, editor) => this.LayoutControl.AddItem(new LayoutControlItem { Text = name, DrawText = true, AssociatedControl = editor }));
+                DataFormBuilder.Build(value, (name, editor) =>
+                {
+                    this.LayoutControl.AddItem(new LayoutControlItem { Text = name, DrawText = true, AssociatedControl = editor });
+                    editor.Validated += (sender, e) => this.DataLayoutElement.RaiseItemValidated(editor, new DataLayoutItemValidatedEventArgs { ErrorProvider = this.ErrorProvider });
+                });
             }
         }
     }
@@ -270,6 +278,7 @@ namespace Telerik.WinControls.UI
     public partial class RadDataEntry : RadControl
     {
         private object dataSource;
+        private ErrorProvider errorProvider;
 
         public RadDataEntry()
         {
@@ -279,6 +288,9 @@ namespace Telerik.WinControls.UI
         }
 
         public RadDataEntryElement DataEntryElement { get; }
+
+        /// <summary>The error provider the ItemValidated handlers mark editors with.</summary>
+        private ErrorProvider ErrorProvider => this.errorProvider ?? (this.errorProvider = new ErrorProvider());
 
         public ValidationPanel ValidationPanel { get; }
 
@@ -302,10 +314,23 @@ namespace Telerik.WinControls.UI
                 DataFormBuilder.Build(value, (name, editor) =>
                 {
                     editor.Dock = DockStyle.Top;
+                    editor.Validated += (sender, e) => this.DataEntryElement.RaiseItemValidated(editor, new ItemValidatedEventArgs { ErrorProvider = this.ErrorProvider });
                     this.Controls.Add(editor);
                     this.DataEntryElement.Children.Add(new LightVisualElement { Text = name });
                 });
             }
         }
+    }
+
+    public partial class RadDataLayoutElement
+    {
+        /// <summary>Raises ItemValidated for an editor whose value was validated.</summary>
+        internal void RaiseItemValidated(object editor, DataLayoutItemValidatedEventArgs e) => this.ItemValidated?.Invoke(editor, e);
+    }
+
+    public partial class RadDataEntryElement
+    {
+        /// <summary>Raises ItemValidated for an editor whose value was validated.</summary>
+        internal void RaiseItemValidated(object editor, ItemValidatedEventArgs e) => this.ItemValidated?.Invoke(editor, e);
     }
 }
