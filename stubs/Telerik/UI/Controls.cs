@@ -58,15 +58,6 @@ public partial class ImageEditorCommandsElement : LightVisualElement {
     public RadButtonElement UndoButton { get => this.undoButton; set => this.SetPart(ref this.undoButton, value); }
 }
 
-public partial class ItemViewBase {
-    public ItemViewBase() { RowInfo = new ItemViewBaseRowInfoElement(); }
-    public ItemViewBaseRowInfoElement RowInfo { get; set; }
-}
-
-public partial class ItemViewBaseRowInfoElement : LightVisualElement {
-    public object Cells { get; set; }
-}
-
 public partial class LegendItemElement : LightVisualElement {
 }
 

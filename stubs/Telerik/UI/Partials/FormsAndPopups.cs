@@ -9,8 +9,17 @@ using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
-    public partial class RadForm : IComponentTreeHandler
+    public partial class RadForm : IComponentTreeHandler, ISupportInitialize
     {
+        /// <summary>Designer-generated code brackets its property settings with BeginInit/EndInit; nothing is deferred.</summary>
+        public virtual void BeginInit()
+        {
+        }
+
+        public virtual void EndInit()
+        {
+        }
+
         private RootRadElement formRootElement;
         private ComponentThemableElementTree formElementTree;
         private RadFormElement formElement;
