@@ -350,10 +350,7 @@ namespace Telerik.WinControls.UI.Docking
         public AutoHideTabStrip ToolStrip { get; }
     }
 
-    public partial class DocumentContainer : RadSplitContainer
-    {
-        public DocumentContainer() { }
-    }
+    public partial class DocumentContainer : RadSplitContainer { }
 
     /// <summary>The document windows of a dock and which one is active.</summary>
     public partial class DocumentManager
@@ -393,8 +390,6 @@ namespace Telerik.WinControls.UI.Docking
     {
         private readonly List<DockWindow> windows = new List<DockWindow>();
 
-        public int Count => this.windows.Count;
-        public DockWindow this[int index] => this.windows[index];
         public ToolWindow[] ToolWindows => this.windows.OfType<ToolWindow>().ToArray();
         public DocumentWindow[] DocumentWindows => this.windows.OfType<DocumentWindow>().ToArray();
 
@@ -433,18 +428,10 @@ namespace Telerik.WinControls.UI.Docking
 
     public delegate void RadDockTransactionCancelEventHandler(object sender, RadDockTransactionCancelEventArgs e);
 
-    /// <summary>Drags windows of a dock; Starting lets a handler refuse a drag.</summary>
+    /// <summary>Drags windows of a dock; Starting is where a handler may refuse a drag.</summary>
     public partial class DragDropService
     {
         public event EventHandler<StateServiceStartingEventArgs> Starting;
-
-        /// <summary>Starts dragging the context (a dock window); false when a handler cancels.</summary>
-        public bool Start(object context)
-        {
-            StateServiceStartingEventArgs args = new StateServiceStartingEventArgs { Context = context };
-            this.Starting?.Invoke(this, args);
-            return !args.Cancel;
-        }
     }
 
     /// <summary>A window of its own holding strips undocked from a dock.</summary>
@@ -591,7 +578,6 @@ namespace Telerik.WinControls.UI.Docking
         }
 
         public event EventHandler<DockWindowCancelEventArgs> ActiveWindowChanging;
-        public event EventHandler ActiveWindowChanged;
         public event RadDockTransactionCancelEventHandler TransactionCommitting;
 
         public DockWindowCollection DockWindows
@@ -662,7 +648,6 @@ namespace Telerik.WinControls.UI.Docking
                 {
                     value.DockTabStrip.SelectedIndex = value.DockTabStrip.Windows.ToList().IndexOf(value);
                 }
-                this.ActiveWindowChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

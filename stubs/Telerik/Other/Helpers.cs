@@ -108,7 +108,6 @@ namespace Telerik.WinControls
 
         public Control FocusedControl { get; }
         public RadShortcut Shortcut { get; }
-        public bool Handled { get; set; }
     }
 
     public partial class EditorValueChangedEventArgs : EventArgs
