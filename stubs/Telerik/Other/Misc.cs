@@ -30,7 +30,6 @@ namespace Telerik.WinControls.UI.TaskBoard
 
         public RadElement Owner { get; }
         public bool Completed { get; set; }
-        public string Text { get; set; }
     }
 }
 
