@@ -62,6 +62,9 @@ namespace Designer.Tests
         [Fact]
         public void DesignerMainWindowOpensWithItsPanelsAndCloses()
         {
+            // The designer keeps its settings, recent lists and recovery data under the user's
+            // configuration folder; the test gives it a folder of its own.
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N")));
             VsbMainForm view = VSBApplication.Instance.View;
             view.Show();
             Application.DoEvents();
