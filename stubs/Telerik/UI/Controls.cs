@@ -365,17 +365,9 @@ public partial class RadScrollBar : RadControl {
     public ScrollType ScrollType { get; set; }
 }
 
-public partial class RadScrollBarBoundingRectangleElement : LightVisualElement {
-    public int Height { get; set; }
-    public int Width { get; set; }
-}
-
 public partial class RadScrollBarElement : LightVisualElement {
-    public RadScrollBarElement() { this.BoundingRectangle = new RadScrollBarBoundingRectangleElement(); }
     public static int HorizontalScrollBarHeight { get; set; }
     public static int VerticalScrollBarWidth { get; set; }
-    private RadScrollBarBoundingRectangleElement boundingRectangle;
-    public RadScrollBarBoundingRectangleElement BoundingRectangle { get => this.boundingRectangle; set => this.SetPart(ref this.boundingRectangle, value); }
 }
 
 public partial class RadSeparator : RadControl {

@@ -54,6 +54,9 @@ namespace Telerik.WinControls
             }
         }
 
+        /// <summary>The element's rectangle in its parent's coordinates.</summary>
+        public Rectangle BoundingRectangle => this.Bounds;
+
         /// <summary>Whether the element lays its children out without its own layout rules.</summary>
         public bool BypassLayoutPolicies { get; set; }
 
