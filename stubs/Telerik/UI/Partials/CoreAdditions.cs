@@ -177,3 +177,23 @@ namespace Telerik.WinControls
         }
     }
 }
+
+namespace Telerik.WinControls
+{
+    public partial class StyleRepository
+    {
+        /// <summary>The repository's setting of the property; none when it has none.</summary>
+        public PropertySetting FindSetting(RadProperty property)
+        {
+            foreach (PropertySetting setting in this.Settings)
+            {
+                if (setting.Property == property)
+                {
+                    return setting;
+                }
+            }
+
+            return null;
+        }
+    }
+}

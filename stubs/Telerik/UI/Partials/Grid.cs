@@ -5,6 +5,8 @@
 // cell double-click, cell validating and cell value changed events raised from the hosted view;
 // table element updates, scrolling and row/cell element lookup.
 using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -369,8 +371,148 @@ namespace Telerik.WinControls.UI
 
     public partial class GridViewRowInfo
     {
-        /// <summary>Whether the row's child rows are shown.</summary>
-        public bool IsExpanded { get; set; }
+        private bool isExpanded;
+        private GridViewDetailsRowInfo detailsRow;
+
+        /// <summary>Whether the row's child rows are shown; expanding raises the grid's ChildViewExpanded.</summary>
+        public bool IsExpanded
+        {
+            get { return this.isExpanded; }
+            set
+            {
+                if (this.isExpanded == value)
+                {
+                    return;
+                }
+
+                this.isExpanded = value;
+                RadGridView grid = this.ViewTemplate?.Owner;
+                GridViewRelation relation = grid?.Relations.FirstOrDefault(r => r.ParentTemplate == this.ViewTemplate && r.ChildTemplate != null);
+                if (grid != null && relation != null)
+                {
+                    this.detailsRow = this.detailsRow ?? new GridViewDetailsRowInfo(relation.ChildTemplate, this);
+                    grid.RaiseChildViewExpanded(new ChildViewExpandedEventArgs(this, this.detailsRow, value));
+                }
+            }
+        }
+
+        /// <summary>The view the row is shown in: its template and, for a details row, the row it details.</summary>
+        public GridViewInfo ViewInfo => new GridViewInfo(this.ViewTemplate, (this as GridViewDetailsRowInfo)?.Owner);
+    }
+
+    /// <summary>A view of a template's rows; child views belong to a parent row.</summary>
+    public partial class GridViewInfo
+    {
+        public GridViewInfo(GridViewTemplate viewTemplate, GridViewRowInfo parentRow)
+        {
+            this.ViewTemplate = viewTemplate;
+            this.ParentRow = parentRow;
+        }
+
+        public GridViewTemplate ViewTemplate { get; }
+
+        public GridViewRowInfo ParentRow { get; }
+    }
+
+    public partial class GridRowElement
+    {
+        public GridViewInfo ViewInfo => this.RowInfo?.ViewInfo;
+    }
+
+    /// <summary>Links a parent template's rows to the child template's rows with equal key columns.</summary>
+    public partial class GridViewRelation
+    {
+        public GridViewRelation(GridViewTemplate parentTemplate)
+        {
+            this.ParentTemplate = parentTemplate;
+        }
+
+        public GridViewRelation(GridViewTemplate parentTemplate, GridViewTemplate childTemplate)
+            : this(parentTemplate)
+        {
+            this.ChildTemplate = childTemplate;
+        }
+
+        public GridViewTemplate ParentTemplate { get; set; }
+
+        public GridViewTemplate ChildTemplate { get; set; }
+
+        public List<string> ParentColumnNames { get; } = new List<string>();
+
+        public List<string> ChildColumnNames { get; } = new List<string>();
+    }
+
+    public partial class ChildViewExpandedEventArgs : EventArgs
+    {
+        public ChildViewExpandedEventArgs(GridViewRowInfo parentRow, GridViewRowInfo childRow, bool isExpanded)
+        {
+            this.ParentRow = parentRow;
+            this.ChildRow = childRow;
+            this.IsExpanded = isExpanded;
+        }
+
+        public GridViewRowInfo ParentRow { get; }
+
+        /// <summary>The details row holding the child view.</summary>
+        public GridViewRowInfo ChildRow { get; }
+
+        public bool IsExpanded { get; }
+    }
+
+    public delegate void ChildViewExpandedEventHandler(object sender, ChildViewExpandedEventArgs e);
+
+    /// <summary>The grid's main element, hosting the table of each view.</summary>
+    public partial class RadGridViewElement : LightVisualElement
+    {
+        internal RadGridViewElement(RadGridView grid)
+        {
+            this.Grid = grid;
+        }
+
+        private RadGridView Grid { get; }
+
+        /// <summary>The table element showing the view: the grid's table for the master template's view.</summary>
+        public GridTableElement GetRowView(GridViewInfo viewInfo) =>
+            viewInfo != null && viewInfo.ViewTemplate == this.Grid.MasterTemplate ? this.Grid.TableElement : null;
+    }
+
+    public partial class RadGridView
+    {
+        private RadGridViewElement gridViewElement;
+
+        public event ChildViewExpandedEventHandler ChildViewExpanded;
+
+        /// <summary>The relations between the master template and child templates.</summary>
+        public Collection<GridViewRelation> Relations { get; } = new Collection<GridViewRelation>();
+
+        public Collection<GridViewTemplate> Templates => this.MasterTemplate.Templates;
+
+        public RadGridViewElement GridViewElement => this.gridViewElement ?? (this.gridViewElement = this.AddPart(new RadGridViewElement(this)));
+
+        internal void RaiseChildViewExpanded(ChildViewExpandedEventArgs e) => this.ChildViewExpanded?.Invoke(this, e);
+    }
+
+    public partial class GridViewTemplate
+    {
+        /// <summary>The child templates.</summary>
+        public Collection<GridViewTemplate> Templates { get; } = new Collection<GridViewTemplate>();
+    }
+
+    /// <summary>A column whose cells pick a value from a drop-down list.</summary>
+    public partial class FilterDropDownListColumn : GridViewDataColumn
+    {
+    }
+
+    /// <summary>A cell editing its value with a drop-down list.</summary>
+    public partial class FilterDropDownListCell : GridDataCellElement
+    {
+        public FilterDropDownListCell(GridViewColumn column, GridRowElement row)
+            : base(column, row)
+        {
+            this.FilterDropDownListElement = this.AddPart(new RadDropDownListElement());
+        }
+
+        public RadDropDownListElement FilterDropDownListElement { get; }
     }
 
     public partial class GridViewDataColumn

@@ -403,4 +403,66 @@ namespace Telerik.WinControls.UI
         {
         }
     }
+
+    public partial class GridViewAutoGeneratingColumnEventArgs : EventArgs
+    {
+        public GridViewAutoGeneratingColumnEventArgs(GridViewDataColumn column)
+        {
+            this.Column = column;
+        }
+
+        /// <summary>The generated column; a handler may put another column in its place.</summary>
+        public GridViewDataColumn Column { get; set; }
+    }
+
+    public delegate void GridViewAutoGeneratingColumnEventHandler(object sender, GridViewAutoGeneratingColumnEventArgs e);
+
+    public partial class GridViewColumn
+    {
+        /// <summary>Whether the column was given a name (columns generated from the data source only have a field name).</summary>
+        internal bool HasOwnName => this.name != null;
+    }
+
+    public partial class RadGridView
+    {
+        private GridViewAutoGeneratingColumnEventHandler autoGeneratingColumn;
+        private System.Collections.Generic.HashSet<GridViewDataColumn> knownColumns;
+
+        /// <summary>Raised for each column generated from the data source; the handler may replace it.</summary>
+        public event GridViewAutoGeneratingColumnEventHandler AutoGeneratingColumn
+        {
+            add
+            {
+                if (this.knownColumns == null)
+                {
+                    this.knownColumns = new System.Collections.Generic.HashSet<GridViewDataColumn>(this.Columns);
+                    this.Columns.Changed += (sender, e) => this.ReportGeneratedColumns();
+                }
+
+                this.autoGeneratingColumn += value;
+            }
+            remove { this.autoGeneratingColumn -= value; }
+        }
+
+        private void ReportGeneratedColumns()
+        {
+            for (int i = 0; i < this.Columns.Count; i++)
+            {
+                GridViewDataColumn column = this.Columns[i];
+                if (!this.knownColumns.Add(column) || column.HasOwnName || column.GetType() != typeof(GridViewTextBoxColumn))
+                {
+                    continue;
+                }
+
+                GridViewAutoGeneratingColumnEventArgs args = new GridViewAutoGeneratingColumnEventArgs(column);
+                this.autoGeneratingColumn?.Invoke(this, args);
+                if (args.Column != null && args.Column != column)
+                {
+                    args.Column.OwnerTemplate = this.MasterTemplate;
+                    this.knownColumns.Add(args.Column);
+                    this.Columns[i] = args.Column;
+                }
+            }
+        }
+    }
 }
