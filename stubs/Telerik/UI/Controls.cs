@@ -295,8 +295,6 @@ public partial class RadProgressBar : RadControl {
     public RadProgressBarElement ProgressBarElement { get => this.progressBarElement; set => this.SetPart(ref this.progressBarElement, value); }
     public int Value1 { get; set; }
     public int Value2 { get; set; }
-    public object State { get; set; }
-    public int Value { get; set; }
 }
 
 public partial class RadProgressBarElement : LightVisualElement {
