@@ -237,9 +237,9 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// The property grid editor of the element grid that is editing now, if any.
+        /// The property grid editor that is editing now, if any (PropertyGridEditor sets it).
         /// </summary>
-        public PropertyGridEditor ActiveEditor { get; set; }
+        public IInputEditor ActiveEditor { get; set; }
 
         public VsbApplicationMessageHandler MessageHandler
         {

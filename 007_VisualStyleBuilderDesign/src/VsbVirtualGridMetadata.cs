@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Themes.Design;
 using Telerik.WinControls.UI;
