@@ -16,10 +16,6 @@ using Telerik.WinControls.UI.TreeMap;
 
 namespace Telerik.WinControls.UI
 {
-public partial class BaseInputEditor : IInputEditor {
-    public RadElement EditorElement { get; set; }
-}
-
 public partial class DataGridViewRadTextBoxEditingControl {
 }
 

@@ -436,7 +436,36 @@ namespace Telerik.WinControls.UI
     {
     }
 
-    public partial class BaseInputEditor : IInputEditor
+    /// <summary>
+    /// An editor element the grids host while a value is edited: Initialize gives it the owner and
+    /// the value, EndEdit ends the edit; its editor element is made on first use.
+    /// </summary>
+    public partial class BaseInputEditor : RadItem, IInputEditor
+    {
+        private RadElement editorElement;
+
+        /// <summary>The element the value is edited in.</summary>
+        public RadElement EditorElement => this.editorElement ?? (this.editorElement = this.CreateEditorElement());
+
+        /// <summary>The element or control the editor edits for.</summary>
+        public object OwnerElement { get; private set; }
+
+        public virtual object Value { get; set; }
+
+        public virtual void Initialize(object owner, object value)
+        {
+            this.OwnerElement = owner;
+            this.Value = value;
+        }
+
+        /// <summary>Ends the edit; false when the value was not accepted.</summary>
+        public virtual bool EndEdit() => true;
+
+        protected virtual RadElement CreateEditorElement() => null;
+    }
+
+    /// <summary>The base of the editors a grid cell opens.</summary>
+    public partial class BaseGridEditor : BaseInputEditor
     {
     }
 }
