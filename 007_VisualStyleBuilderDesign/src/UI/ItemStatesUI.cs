@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Themes;
@@ -47,17 +48,29 @@ namespace VisualStyleBuilder.Design
             VSBApplication.Instance.AddMessageListener(MessageType.ElementGridSelectionChanged, this);
         }
 
+        /// <summary>
+        /// A new item or element selected: the list shows the item's states and its normal state
+        /// becomes the selected one.
+        /// </summary>
         void IVsbMessageListener.ProcessMessage(VsbMessage message)
         {
+            BindingList<ItemStateViewModel> states = VSBApplication.Instance.ViewModel.ItemStateList.States;
             VSBApplication.Instance.ViewModel.ItemStateList.RefreshItemStateFilter();
-            this.SelectState(this.grid.Rows.Count > 0 ? this.grid.Rows[0] : null);
+            this.SelectState(states.Count > 0 ? states[0] : null);
         }
 
-        private void SelectState(GridViewRowInfo row)
+        private void SelectState(ItemStateViewModel state)
         {
-            this.grid.CurrentRow = row;
-            VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ItemStateGridSelectionChanged,
-                row != null ? row.DataBoundItem as ItemStateViewModel : null, this));
+            foreach (GridViewRowInfo row in this.grid.Rows)
+            {
+                if (row.DataBoundItem == state)
+                {
+                    this.grid.CurrentRow = row;
+                    break;
+                }
+            }
+
+            VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ItemStateGridSelectionChanged, state, this));
         }
 
         private void OnGridCurrentRowChanged(object sender, CurrentRowChangedEventArgs e)
@@ -106,7 +119,8 @@ namespace VisualStyleBuilder.Design
             if (VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.RemoveState, context))
             {
                 VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.StateRemoved, state, this));
-                this.SelectState(this.grid.Rows.Count > 0 ? this.grid.Rows[0] : null);
+                BindingList<ItemStateViewModel> states = VSBApplication.Instance.ViewModel.ItemStateList.States;
+                this.SelectState(states.Count > 0 ? states[0] : null);
             }
         }
 
@@ -131,7 +145,7 @@ namespace VisualStyleBuilder.Design
                 return;
             }
 
-            this.SelectState(row);
+            this.SelectState(state);
             VsbMessage message = new VsbMessage(MessageType.AssociateRepositoryItem, item.RepositoryItem, this);
             VSBApplication.Instance.HistoryService.RecordAction(new RepositoryAssociationHistoryAction(message));
             VSBApplication.Instance.DispatchMessage(message);
