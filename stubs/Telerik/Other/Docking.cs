@@ -709,12 +709,14 @@ namespace Telerik.WinControls.UI.Docking
                     this.MainDocumentContainer.Controls.Add(strip);
                 }
                 this.AddToStrip(strip, window);
+                this.PerformLayout();
                 return;
             }
 
             ToolTabStrip toolStrip = new ToolTabStrip();
             this.Place(toolStrip, this, position);
             this.AddToStrip(toolStrip, window);
+            this.PerformLayout();
         }
 
         /// <summary>Docks the window into the target's strip (Fill) or beside it on a side.</summary>
@@ -741,6 +743,7 @@ namespace Telerik.WinControls.UI.Docking
             DockTabStrip strip = targetStrip is DocumentTabStrip ? (DockTabStrip)new DocumentTabStrip() : new ToolTabStrip();
             this.Place(strip, targetStrip, position);
             this.AddToStrip(strip, window);
+            this.PerformLayout();
         }
 
         public void AutoHideWindow(DockWindow window)
@@ -754,6 +757,7 @@ namespace Telerik.WinControls.UI.Docking
             this.Register(window);
             this.AutoHideStrip(side).Add(window);
             window.SetStateCore(DockState.AutoHide);
+            this.PerformLayout();
         }
 
         public void CloseWindow(DockWindow window)
@@ -768,6 +772,7 @@ namespace Telerik.WinControls.UI.Docking
             {
                 this.activeWindow = null;
             }
+            this.PerformLayout();
         }
 
         /// <summary>Shows a hidden or auto-hidden window again where it was before, and activates it.</summary>
@@ -981,6 +986,31 @@ namespace Telerik.WinControls.UI.Docking
                 throw new InvalidDataException("Not a dock layout.");
             }
 
+            // Panels are laid out once the whole layout is read, from the lengths it gives them.
+            this.SuspendLayout();
+            try
+            {
+                this.ReadLayout(root, layout, throwOnUnknownWindow);
+            }
+            finally
+            {
+                this.ResumeLayout(false);
+            }
+            LayoutContainers(this);
+        }
+
+        /// <summary>Lays out a container, then the containers in it, so each uses its panels' loaded lengths.</summary>
+        private static void LayoutContainers(RadSplitContainer container)
+        {
+            container.PerformLayout();
+            foreach (RadSplitContainer nested in container.Controls.OfType<RadSplitContainer>())
+            {
+                LayoutContainers(nested);
+            }
+        }
+
+        private void ReadLayout(XmlElement root, XmlElement layout, bool throwOnUnknownWindow)
+        {
             List<DockWindow> windows = this.DockWindows.ToList();
             foreach (DockWindow window in windows)
             {
@@ -1086,7 +1116,11 @@ namespace Telerik.WinControls.UI.Docking
             {
                 container.Orientation = orientation;
             }
-            ReadSize(node, container);
+            if (container != this)
+            {
+                ReadSize(node, container);
+            }
+            container.SuspendLayout();
             foreach (XmlElement child in node.ChildNodes.OfType<XmlElement>())
             {
                 if (child.Name == "Container")
@@ -1115,6 +1149,7 @@ namespace Telerik.WinControls.UI.Docking
                     }
                 }
             }
+            container.ResumeLayout(false);
         }
 
         private DockWindow FindWindow(XmlElement node, bool throwOnUnknownWindow)

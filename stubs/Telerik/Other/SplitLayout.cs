@@ -1,0 +1,58 @@
+// Stand-in for the panel layout of the control library's split containers
+// (Telerik.WinControls.UI.RadSplitContainer): the panels share the container's length along its
+// direction, as docking and the designer's previews expect (a panel left at its default size
+// would leave a docked form in it with no room).
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+    public partial class RadSplitContainer
+    {
+        private bool arrangingPanels;
+
+        /// <summary>
+        /// Gives each visible panel a share of the container's length (width when side by side,
+        /// height when stacked) in proportion to its present length, the full breadth, and a
+        /// splitter's width between panels; the last panel takes what rounding leaves.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            SplitPanel[] panels = this.Controls.OfType<SplitPanel>().Where(p => p.Visible).ToArray();
+            if (this.arrangingPanels || panels.Length == 0)
+            {
+                return;
+            }
+            this.arrangingPanels = true;
+            try
+            {
+                Rectangle area = this.DisplayRectangle;
+                bool sideBySide = this.Orientation == Orientation.Vertical;
+                int gap = Math.Max(this.SplitterWidth, 0);
+                int length = (sideBySide ? area.Width : area.Height) - gap * (panels.Length - 1);
+                double total = panels.Sum(p => (double)Math.Max(sideBySide ? p.Width : p.Height, 1));
+                int position = sideBySide ? area.Left : area.Top;
+                for (int i = 0; i < panels.Length; i++)
+                {
+                    SplitPanel panel = panels[i];
+                    int share = i == panels.Length - 1
+                        ? (sideBySide ? area.Right : area.Bottom) - position
+                        : (int)(length * Math.Max(sideBySide ? panel.Width : panel.Height, 1) / total);
+                    share = Math.Max(share, 0);
+                    panel.Dock = DockStyle.None;
+                    panel.Bounds = sideBySide
+                        ? new Rectangle(position, area.Top, share, area.Height)
+                        : new Rectangle(area.Left, position, area.Width, share);
+                    position += share + gap;
+                }
+            }
+            finally
+            {
+                this.arrangingPanels = false;
+            }
+        }
+    }
+}
