@@ -150,6 +150,11 @@ namespace Telerik.WinControls.UI.Docking
     {
         private int selectedIndex = -1;
 
+        protected DockTabStrip()
+        {
+            this.SizeInfo = this.SizeInfo ?? new SplitPanelSizeInfo();
+        }
+
         public RadPageViewStripElement TabStripElement { get; private set; }
 
         /// <summary>The split container this strip is a panel of.</summary>
@@ -350,7 +355,13 @@ namespace Telerik.WinControls.UI.Docking
         public AutoHideTabStrip ToolStrip { get; }
     }
 
-    public partial class DocumentContainer : RadSplitContainer { }
+    public partial class DocumentContainer : RadSplitContainer
+    {
+        public DocumentContainer()
+        {
+            this.SizeInfo = this.SizeInfo ?? new SplitPanelSizeInfo();
+        }
+    }
 
     /// <summary>The document windows of a dock and which one is active.</summary>
     public partial class DocumentManager
@@ -571,6 +582,7 @@ namespace Telerik.WinControls.UI.Docking
         {
             // Panels of a dock sit side by side unless docking on top or bottom says otherwise.
             this.Orientation = Orientation.Vertical;
+            this.SizeInfo = this.SizeInfo ?? new SplitPanelSizeInfo();
             this.DocumentManager = new DocumentManager(this);
             this.AutoHidePopup = new AutoHidePopup();
             this.services[typeof(DragDropService)] = new DragDropService();
