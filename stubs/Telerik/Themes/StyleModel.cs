@@ -236,7 +236,7 @@ namespace Telerik.WinControls
             this.Repositories = new List<StyleRepository>();
         }
 
-        public IElementSelector Selector { get; set; }
+        public ElementSelector Selector { get; set; }
 
         public List<PropertySetting> PropertySettings { get; }
 
@@ -454,12 +454,47 @@ namespace Telerik.WinControls
         XmlElementSelector Serialize();
     }
 
-    public abstract partial class SelectorBase : IElementSelector
+    /// <summary>A selector given by kind and value, as the designer builds them; every selector is
+    /// one (the typed selectors below fix the kind). Two selectors are equal when their kind, value
+    /// and conditions are.</summary>
+    public partial class ElementSelector : IElementSelector
     {
-        public IElementSelector ChildSelector { get; set; }
+        public ElementSelector()
+        {
+        }
+
+        public ElementSelector(ElementSelectorTypes type, string value)
+        {
+            this.Type = type;
+            this.Value = value;
+        }
+
+        public ElementSelectorTypes Type { get; set; }
+        public string Value { get; set; }
+        public ElementSelector ChildSelector { get; set; }
         public Condition Condition { get; set; }
         public Condition UnapplyCondition { get; set; }
         public bool AutoUnapply { get; set; }
+
+        IElementSelector IElementSelector.ChildSelector
+        {
+            get { return this.ChildSelector; }
+            set { this.ChildSelector = (ElementSelector)value; }
+        }
+
+        private SelectorBase Inner
+        {
+            get
+            {
+                switch (this.Type)
+                {
+                    case ElementSelectorTypes.ClassSelector: return new ClassSelector(this.Value);
+                    case ElementSelectorTypes.NameSelector: return new NameSelector(this.Value);
+                    case ElementSelectorTypes.VisualStateSelector: return new VisualStateSelector(this.Value);
+                    default: return new TypeSelector(this.Value);
+                }
+            }
+        }
 
         public bool CanSelect(RadObject target)
         {
@@ -467,7 +502,7 @@ namespace Telerik.WinControls
             return element != null && this.CanSelectCore(element) && (this.Condition == null || this.Condition.Evaluate(element));
         }
 
-        protected abstract bool CanSelectCore(RadElement element);
+        protected virtual bool CanSelectCore(RadElement element) => this.Inner.CanSelectCore(element);
 
         public LinkedList<RadElement> GetSelectedElements(RadElement root)
         {
@@ -492,7 +527,7 @@ namespace Telerik.WinControls
 
                 // A child selector picks among the descendants of what this one picked (a visual
                 // state selector picks the element itself).
-                RadElement childRoot = this.ChildSelector is VisualStateSelector ? element : null;
+                RadElement childRoot = this.ChildSelector.Type == ElementSelectorTypes.VisualStateSelector ? element : null;
                 IEnumerable<RadElement> candidates = childRoot != null ? this.ChildSelector.GetSelectedElements(childRoot) : this.SelectBelow(element);
                 foreach (RadElement selected in candidates)
                 {
@@ -529,22 +564,42 @@ namespace Telerik.WinControls
             return xml;
         }
 
-        protected abstract XmlSelectorBase CreateXmlSelector();
+        protected virtual XmlSelectorBase CreateXmlSelector() => this.Inner.CreateXmlSelector();
+
+        public override bool Equals(object obj)
+        {
+            ElementSelector other = obj as ElementSelector;
+            return other != null && other.Type == this.Type && other.Value == this.Value && other.AutoUnapply == this.AutoUnapply
+                && Equals(other.Condition, this.Condition) && Equals(other.UnapplyCondition, this.UnapplyCondition);
+        }
+
+        public override int GetHashCode() => ((int)this.Type * 397) ^ (this.Value ?? string.Empty).GetHashCode();
+    }
+
+    /// <summary>A selector of one kind.</summary>
+    public abstract partial class SelectorBase : ElementSelector
+    {
+        protected SelectorBase(ElementSelectorTypes type, string value) : base(type, value)
+        {
+        }
+
+        protected abstract override bool CanSelectCore(RadElement element);
+
+        protected abstract override XmlSelectorBase CreateXmlSelector();
     }
 
     /// <summary>Picks elements whose theme type has the given full name.</summary>
     public partial class TypeSelector : SelectorBase
     {
-        public TypeSelector(string elementType)
+        public TypeSelector(string elementType) : base(ElementSelectorTypes.TypeSelector, elementType)
         {
-            this.ElementType = elementType;
         }
 
         public TypeSelector(Type elementType) : this(elementType?.FullName)
         {
         }
 
-        public string ElementType { get; set; }
+        public string ElementType { get => this.Value; set => this.Value = value; }
 
         protected override bool CanSelectCore(RadElement element) => element.GetThemeEffectiveType().FullName == this.ElementType;
 
@@ -553,12 +608,11 @@ namespace Telerik.WinControls
 
     public partial class ClassSelector : SelectorBase
     {
-        public ClassSelector(string elementClass)
+        public ClassSelector(string elementClass) : base(ElementSelectorTypes.ClassSelector, elementClass)
         {
-            this.ElementClass = elementClass;
         }
 
-        public string ElementClass { get; set; }
+        public string ElementClass { get => this.Value; set => this.Value = value; }
 
         protected override bool CanSelectCore(RadElement element) => element.Class == this.ElementClass;
 
@@ -567,57 +621,21 @@ namespace Telerik.WinControls
 
     public partial class NameSelector : SelectorBase
     {
-        public NameSelector(string elementName)
+        public NameSelector(string elementName) : base(ElementSelectorTypes.NameSelector, elementName)
         {
-            this.ElementName = elementName;
         }
 
-        public string ElementName { get; set; }
+        public string ElementName { get => this.Value; set => this.Value = value; }
 
         protected override bool CanSelectCore(RadElement element) => element.Name == this.ElementName;
 
         protected override XmlSelectorBase CreateXmlSelector() => new XmlNameSelector(this.ElementName);
     }
 
-    /// <summary>A selector given by kind and value, as the designer builds them.</summary>
-    public partial class ElementSelector : SelectorBase
-    {
-        public ElementSelector()
-        {
-        }
-
-        public ElementSelector(ElementSelectorTypes type, string value)
-        {
-            this.Type = type;
-            this.Value = value;
-        }
-
-        public ElementSelectorTypes Type { get; set; }
-        public string Value { get; set; }
-
-        private SelectorBase Inner
-        {
-            get
-            {
-                switch (this.Type)
-                {
-                    case ElementSelectorTypes.ClassSelector: return new ClassSelector(this.Value);
-                    case ElementSelectorTypes.NameSelector: return new NameSelector(this.Value);
-                    case ElementSelectorTypes.VisualStateSelector: return new VisualStateSelector(this.Value);
-                    default: return new TypeSelector(this.Value);
-                }
-            }
-        }
-
-        protected override bool CanSelectCore(RadElement element) => this.Inner.CanSelect(element);
-
-        protected override XmlSelectorBase CreateXmlSelector() => (XmlSelectorBase)this.Inner.Serialize();
-    }
-
     /// <summary>Wraps another selector, selecting what it selects.</summary>
     public partial class WrapSelector : SelectorBase
     {
-        public WrapSelector(IElementSelector internalSelector)
+        public WrapSelector(IElementSelector internalSelector) : base(ElementSelectorTypes.TypeSelector, null)
         {
             this.InternalSelector = internalSelector;
         }
@@ -627,6 +645,10 @@ namespace Telerik.WinControls
         protected override bool CanSelectCore(RadElement element) => this.InternalSelector != null && this.InternalSelector.CanSelect(element);
 
         protected override XmlSelectorBase CreateXmlSelector() => (XmlSelectorBase)this.InternalSelector.Serialize();
+
+        public override bool Equals(object obj) => obj is WrapSelector other && Equals(other.InternalSelector, this.InternalSelector) && base.Equals(obj);
+
+        public override int GetHashCode() => this.InternalSelector?.GetHashCode() ?? 0;
     }
 
     /// <summary>A test of an element's property values.</summary>
@@ -706,12 +728,11 @@ namespace Telerik.WinControls.Styles
     /// optionally after the element's type name ("RadButtonElement.MouseOver") and combined with dots.</summary>
     public partial class VisualStateSelector : SelectorBase
     {
-        public VisualStateSelector(string visualState)
+        public VisualStateSelector(string visualState) : base(ElementSelectorTypes.VisualStateSelector, visualState)
         {
-            this.VisualState = visualState;
         }
 
-        public string VisualState { get; set; }
+        public string VisualState { get => this.Value; set => this.Value = value; }
 
         protected override bool CanSelectCore(RadElement element)
         {

@@ -59,13 +59,13 @@ namespace Telerik.WinControls
             selector.AutoUnapply = this.AutoUnapply;
             selector.Condition = this.Condition?.Deserialize();
             selector.UnapplyCondition = this.UnapplyCondition?.Deserialize();
-            selector.ChildSelector = this.ChildSelector?.Deserialize();
+            selector.ChildSelector = (ElementSelector)this.ChildSelector?.Deserialize();
             return selector;
         }
 
         protected abstract SelectorBase CreateSelector();
 
-        internal void CopyFrom(SelectorBase selector)
+        internal void CopyFrom(ElementSelector selector)
         {
             this.AutoUnapply = selector.AutoUnapply;
             this.Condition = selector.Condition?.Serialize();

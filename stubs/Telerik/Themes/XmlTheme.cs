@@ -290,7 +290,7 @@ namespace Telerik.WinControls
             group.BasedOn = this.BasedOn;
             if (this.Selectors.Count > 0 && this.Selectors[0] != null)
             {
-                group.Selector = this.Selectors[0].Deserialize();
+                group.Selector = (ElementSelector)this.Selectors[0].Deserialize();
             }
 
             foreach (XmlPropertySetting setting in this.PropertySettings)
