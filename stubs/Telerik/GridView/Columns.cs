@@ -10,10 +10,11 @@ using Telerik.WinControls.Data;
 
 namespace Telerik.WinControls.UI
 {
-    public partial class GridViewColumn
+    public partial class GridViewColumn : RadObject
     {
+        public static RadProperty IsVisibleProperty = RadProperty.Register("IsVisible", typeof(bool), typeof(GridViewColumn), new RadPropertyMetadata(true));
+
         private string name;
-        private bool isVisible = true;
 
         public GridViewColumn() { ConditionalFormattingObjectList.Changed += (s, e) => OwnerTemplate?.Owner?.RefreshView(); }
 
@@ -21,8 +22,14 @@ namespace Telerik.WinControls.UI
         public string Name { get => name ?? FieldName; set => name = value; }
         public string HeaderText { get; set; } = string.Empty;
         public bool ReadOnly { get; set; }
-        /// <summary>Showing or hiding a column redraws the grid that holds it.</summary>
-        public bool IsVisible { get => isVisible; set { isVisible = value; OwnerTemplate?.Owner?.RefreshView(); } }
+        /// <summary>Showing or hiding a column (unless a RadPropertyChanging handler cancels it) redraws the grid that holds it.</summary>
+        public bool IsVisible { get => (bool)GetValue(IsVisibleProperty); set => SetValue(IsVisibleProperty, value); }
+
+        protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            if (e.Property == IsVisibleProperty) OwnerTemplate?.Owner?.RefreshView();
+        }
         public int Width { get; set; } = 100;
         public int MinWidth { get; set; } = 20;
         public object Tag { get; set; }

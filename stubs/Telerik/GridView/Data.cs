@@ -50,7 +50,12 @@ namespace Telerik.WinControls.Data
     public partial class GroupDescriptor
     {
         public GroupDescriptor() { }
-        public GroupDescriptor(string propertyName) { GroupNames.Add(new SortDescriptor(propertyName, ListSortDirection.Ascending)); }
+        /// <summary>Groups by the named columns (a comma-separated list).</summary>
+        public GroupDescriptor(string propertyNames)
+        {
+            foreach (string name in propertyNames.Split(','))
+                if (name.Trim().Length > 0) GroupNames.Add(new SortDescriptor(name.Trim(), ListSortDirection.Ascending));
+        }
         public SortDescriptorCollection GroupNames { get; } = new SortDescriptorCollection();
     }
 

@@ -37,7 +37,8 @@ namespace Telerik.WinControls.UI
             if (Columns.Count == 0 && AutoGenerateColumns && list.Count > 0)
                 foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(list[0]))
                     Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
-            Rows.Reset(list.Select(i => (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
+            bool hierarchy = Owner != null && Owner.Relations.Any(r => r.ParentTemplate == this);
+            Rows.Reset(list.Select(i => hierarchy ? new GridViewHierarchyRowInfo(this, i) : (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
         }
 
         internal object CellValue(GridViewRowInfo row, string propertyName)
@@ -80,7 +81,11 @@ namespace Telerik.WinControls.UI
             {
                 GridViewGroupRowInfo groupRow = new GridViewGroupRowInfo(this, new DataGroup(g.Key, level, g.Rows), index++) { HeaderText = g.Text };
                 foreach (GridViewRowInfo child in g.Rows) child.Parent = groupRow;
+                groupRow.Group.GroupRow = groupRow;
                 groupRow.ChildRows.AddRange(Group(g.Rows, level + 1, groupCreated));
+                groupRow.Group.Groups.AddRange(groupRow.ChildRows.OfType<GridViewGroupRowInfo>().Select(c => c.Group));
+                foreach (GridViewSummaryRowItem item in SummaryRowsTop)
+                    groupRow.TopSummaryRows.Add(new GridViewSummaryRowInfo(this) { Item = item, SummedRows = g.Rows });
                 groupCreated(groupRow);
                 result.Add(groupRow);
             }

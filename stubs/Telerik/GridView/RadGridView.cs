@@ -3,6 +3,7 @@
 // groups them, and shows the result in a hosted WinForms DataGridView.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
@@ -27,7 +28,8 @@ namespace Telerik.WinControls.UI
         public RadGridView()
         {
             MasterTemplate = new GridViewTemplate(this);
-            RootElement.Children.Add(TableElement);
+            gridViewElement = this.AddPart(new RadGridViewElement(this));
+            gridViewElement.BuildParts(TableElement);
             Columns.Changed += (s, e) => RefreshView();
             MasterTemplate.SortDescriptors.Changed += (s, e) => RefreshView();
             MasterTemplate.GroupDescriptors.Changed += (s, e) => RefreshView();
@@ -111,7 +113,7 @@ namespace Telerik.WinControls.UI
             CurrentRow == null || CurrentColumn == null ? null : TableElement.VisualRows.FirstOrDefault(r => r.RowInfo == CurrentRow)
                 ?.VisualCells.OfType<GridDataCellElement>().FirstOrDefault(c => c.ColumnInfo == CurrentColumn);
 
-        public IEnumerable<GridViewRowInfo> SelectedRows => Rows.Where(r => r.IsSelected);
+        public ReadOnlyCollection<GridViewRowInfo> SelectedRows => Rows.Where(r => r.IsSelected).ToList().AsReadOnly();
 
         /// <summary>The hosted table the view is drawn in.</summary>
         public DataGridView GridControl => view;
@@ -134,7 +136,7 @@ namespace Telerik.WinControls.UI
             {
                 int width = headers ? TextRenderer.MeasureText(column.HeaderText ?? "", Font).Width : 0;
                 if (cells)
-                    foreach (GridRowElement row in TableElement.VisualRows)
+                    foreach (GridRowElement row in TableElement.VisualRows.Where(r => r.RowInfo is GridViewDataRowInfo))
                         foreach (GridCellElement cell in row.VisualCells.Where(c => c.ColumnInfo == column))
                             width = Math.Max(width, TextRenderer.MeasureText(cell.Text ?? "", Font).Width);
                 if (headers || cells) column.Width = Math.Max(column.MinWidth, width + 12);
@@ -152,15 +154,38 @@ namespace Telerik.WinControls.UI
                 MasterTemplate.BuildChildRows(EvaluateGroupHeader);
                 Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats = EvaluateConditions();
                 TableElement.VisualRows.Clear();
+                GridViewInfo master = MasterView;
+                if (MasterTemplate.AllowSearchRow) TableElement.VisualRows.Add(SystemRowElement(master.TableSearchRow, null, (c, r) => null));
+                if (MasterTemplate.ShowColumnHeaders) TableElement.VisualRows.Add(SystemRowElement(master.TableHeaderRow, null, (c, r) => new GridHeaderCellElement(c, r)));
+                if (EnableFiltering && ShowFilteringRow) TableElement.VisualRows.Add(SystemRowElement(master.TableFilteringRow, null, (c, r) => new GridFilterCellElement(c, r)));
+                if (AllowAddNewRow && AddNewRowPosition == SystemRowPosition.Top) TableElement.VisualRows.Add(SystemRowElement(master.TableAddNewRow, null, (c, r) => new GridDataCellElement(c, r)));
+                List<GridViewRowInfo> shown = Rows.Where(r => r.IsVisible).ToList();
+                if (GroupDescriptors.Count == 0)
+                    foreach (GridViewSummaryRowItem item in MasterTemplate.SummaryRowsTop)
+                        TableElement.VisualRows.Add(SummaryRowElement(new GridViewSummaryRowInfo(MasterTemplate) { Item = item, SummedRows = shown }));
                 foreach (GridViewRowInfo row in Flatten(ChildRows))
-                    TableElement.VisualRows.Add(row is GridViewGroupRowInfo group ? GroupElement(group) : RowElement(row, formats));
+                {
+                    if (row is GridViewGroupRowInfo group) TableElement.VisualRows.Add(GroupElement(group));
+                    else if (row is GridViewSummaryRowInfo summary) TableElement.VisualRows.Add(SummaryRowElement(summary));
+                    else if (row is GridViewDetailsRowInfo details) TableElement.VisualRows.Add(DetailsRowElement(details));
+                    else TableElement.VisualRows.Add(RowElement(row, formats));
+                }
+                foreach (GridViewSummaryRowItem item in MasterTemplate.SummaryRowsBottom)
+                    TableElement.VisualRows.Add(SummaryRowElement(new GridViewSummaryRowInfo(MasterTemplate) { Item = item, SummedRows = shown }));
+                if (AllowAddNewRow && AddNewRowPosition == SystemRowPosition.Bottom) TableElement.VisualRows.Add(SystemRowElement(master.TableAddNewRow, null, (c, r) => new GridDataCellElement(c, r)));
+                TableElement.ShowRows();
+                if (MergeCellsMode != MergeCellsMode.None) TableElement.MergeCells(Columns.Where(c => c.IsVisible && c.AllowCellMerging));
+                GridViewElement.GroupPanelElement.Update(GroupDescriptors, Columns);
+                columnChooser?.ColumnChooserControl.ColumnChooserElement.Update(Columns.Where(c => !c.IsVisible));
                 FillView();
             }
             finally { building = false; }
         }
 
+        /// <summary>The rows in view order: a group row, its top summary rows and its rows; a data row and, when expanded, its details row.</summary>
         private static IEnumerable<GridViewRowInfo> Flatten(IEnumerable<GridViewRowInfo> rows) =>
-            rows.SelectMany(r => r is GridViewGroupRowInfo ? new[] { r }.Concat(Flatten(r.ChildRows)) : new[] { r });
+            rows.SelectMany(r => r is GridViewGroupRowInfo g ? new[] { r }.Concat(g.TopSummaryRows).Concat(Flatten(r.ChildRows))
+                : r.IsExpanded && r.DetailsRow != null ? new[] { r, r.DetailsRow } : new[] { r });
 
         private void EvaluateGroupHeader(GridViewGroupRowInfo group)
         {
@@ -174,7 +199,60 @@ namespace Telerik.WinControls.UI
         private GridRowElement GroupElement(GridViewGroupRowInfo group)
         {
             GridRowElement element = new GridRowElement(group);
+            element.VisualCells.Add(new GridGroupExpanderCellElement(null, element));
             element.VisualCells.Add(new GridGroupContentCellElement(group) { Text = group.HeaderText });
+            return element;
+        }
+
+        /// <summary>A system row (search, headers, filtering, new row): one cell per visible column, or one cell for the search row.</summary>
+        private GridRowElement SystemRowElement(GridViewRowInfo row, object unused, Func<GridViewDataColumn, GridViewRowInfo, GridCellElement> cell)
+        {
+            GridRowElement element = new GridRowElement(row);
+            if (row is GridViewSearchRowInfo)
+            {
+                element.VisualCells.Add(new GridSearchCellElement(row));
+                return element;
+            }
+            element.VisualCells.Add(new GridRowHeaderCellElement(row));
+            foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
+                element.VisualCells.Add(cell(column, row));
+            return element;
+        }
+
+        /// <summary>A summary row: each visible column's cell shows the aggregates of its summary items over the summed rows.</summary>
+        private GridRowElement SummaryRowElement(GridViewSummaryRowInfo row)
+        {
+            GridRowElement element = new GridRowElement(row);
+            element.VisualCells.Add(new GridRowHeaderCellElement(row));
+            foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
+            {
+                IEnumerable<string> texts = row.Item.Where(i => i.Name == column.Name)
+                    .Select(i => string.Format(i.FormatString ?? "{0}", Aggregate(i.Aggregate, row.SummedRows.Select(r => r.Cells[column.Name].Value).Where(v => v != null && v != DBNull.Value).ToList())));
+                element.VisualCells.Add(new GridSummaryCellElement(column, row) { Text = string.Join(" ", texts) });
+            }
+            return element;
+        }
+
+        private static object Aggregate(GridAggregateFunction function, List<object> values)
+        {
+            switch (function)
+            {
+                case GridAggregateFunction.Count: return values.Count;
+                case GridAggregateFunction.Min: return values.Count == 0 ? null : values.Min(v => v as IComparable);
+                case GridAggregateFunction.Max: return values.Count == 0 ? null : values.Max(v => v as IComparable);
+                case GridAggregateFunction.Sum: return values.Sum(v => Convert.ToDecimal(v));
+                case GridAggregateFunction.Avg: return values.Count == 0 ? (object)null : values.Average(v => Convert.ToDecimal(v));
+                case GridAggregateFunction.First: return values.FirstOrDefault();
+                case GridAggregateFunction.Last: return values.LastOrDefault();
+                default: return null;
+            }
+        }
+
+        /// <summary>The row under an expanded row: one cell hosting the child view.</summary>
+        private GridRowElement DetailsRowElement(GridViewDetailsRowInfo row)
+        {
+            GridDetailViewRowElement element = new GridDetailViewRowElement(row);
+            element.VisualCells.Add(new GridDetailViewCellElement(null, element));
             return element;
         }
 
@@ -187,7 +265,8 @@ namespace Telerik.WinControls.UI
             formats.TryGetValue(row, out List<BaseFormattingObject> applied);
             foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
             {
-                GridDataCellElement cell = new GridDataCellElement(column, row) { TextAlignment = column.TextAlignment };
+                GridDataCellElement cell = column is GridViewHyperlinkColumn ? new GridHyperlinkCellElement(column, row) : column is GridViewCommandColumn ? new GridCommandCellElement(column, element) : new GridDataCellElement(column, row);
+                cell.TextAlignment = column.TextAlignment;
                 cell.Text = column.FormatValue(row.Cells[column.Name].Value);
                 foreach (BaseFormattingObject f in applied ?? new List<BaseFormattingObject>())
                 {
@@ -242,14 +321,14 @@ namespace Telerik.WinControls.UI
                 view.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly });
             view.RowHeadersWidth = Math.Max(TableElement.RowHeaderColumnWidth, 4);
             if (visible.Count == 0) return;
-            foreach (GridRowElement element in TableElement.VisualRows)
+            foreach (GridRowElement element in TableElement.VisualRows.Where(r => r.RowInfo is GridViewDataRowInfo || r.RowInfo is GridViewGroupRowInfo))
             {
                 DataGridViewRow row = view.Rows[view.Rows.Add()];
                 row.Tag = element.RowInfo;
                 row.Height = Math.Max(TableElement.RowHeight, 4);
                 if (element.RowInfo is GridViewGroupRowInfo)
                 {
-                    row.Cells[0].Value = element.VisualCells[0].Text;
+                    row.Cells[0].Value = element.VisualCells.OfType<GridGroupContentCellElement>().First().Text;
                     row.ReadOnly = true;
                     row.DefaultCellStyle.BackColor = SystemColors.ControlLight;
                     continue;
@@ -314,10 +393,25 @@ namespace Telerik.WinControls.UI
         /// <summary>Right-click: asks ContextMenuOpening for the menu and shows it at the location; returns the shown strip.</summary>
         public ContextMenuStrip ShowContextMenu(Point location)
         {
-            ContextMenuOpeningEventArgs args = new ContextMenuOpeningEventArgs(null);
+            DataGridView.HitTestInfo hit = view.HitTest(location.X, location.Y);
+            GridViewDataColumn column = ColumnAt(hit.ColumnIndex);
+            GridRowElement header = TableElement.GetRowElement(MasterView.TableHeaderRow);
+            object provider = hit.Type == DataGridViewHitTestType.ColumnHeader ? header?.VisualCells.FirstOrDefault(c => c.ColumnInfo == column)
+                : hit.Type == DataGridViewHitTestType.Cell ? TableElement.GetCellElement(RowAt(hit.RowIndex), column) : null;
+            ContextMenuOpeningEventArgs args = new ContextMenuOpeningEventArgs(provider is GridHeaderCellElement ? HeaderMenu() : null) { ContextMenuProvider = provider };
             ContextMenuOpening?.Invoke(this, args);
             if (args.Cancel || args.ContextMenu == null) return null;
             return args.ContextMenu.Show(this, location);
+        }
+
+        /// <summary>A header cell's menu: the column chooser.</summary>
+        private RadDropDownMenu HeaderMenu()
+        {
+            RadMenuItem chooser = new RadMenuItem("Column Chooser");
+            chooser.Click += (s, e) => ShowColumnChooser();
+            RadContextMenu menu = new RadContextMenu();
+            menu.Items.Add(chooser);
+            return menu.DropDown;
         }
 
         /// <summary>A small window of check boxes that show or hide the columns.</summary>

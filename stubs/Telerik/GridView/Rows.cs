@@ -18,7 +18,12 @@ namespace Telerik.WinControls.UI
         public int Index => ViewTemplate.Rows.IndexOf(this);
         public bool IsVisible { get; set; } = true;
         public bool IsSelected { get; set; }
-        public bool IsCurrent => ViewTemplate.Owner?.CurrentRow == this;
+        /// <summary>Whether the row is its grid's current row; setting it makes the row current.</summary>
+        public bool IsCurrent
+        {
+            get => ViewTemplate.Owner?.CurrentRow == this;
+            set { if (value && ViewTemplate.Owner != null) ViewTemplate.Owner.CurrentRow = this; }
+        }
         public GridViewRowInfo Parent { get; internal set; }
         public List<GridViewRowInfo> ChildRows { get; } = new List<GridViewRowInfo>();
     }

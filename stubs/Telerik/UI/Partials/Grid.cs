@@ -387,12 +387,31 @@ namespace Telerik.WinControls.UI
 
                 this.isExpanded = value;
                 RadGridView grid = this.ViewTemplate?.Owner;
-                GridViewRelation relation = grid?.Relations.FirstOrDefault(r => r.ParentTemplate == this.ViewTemplate && r.ChildTemplate != null);
-                if (grid != null && relation != null)
+                if (grid != null && this.DetailsRow != null)
                 {
-                    this.detailsRow = this.detailsRow ?? new GridViewDetailsRowInfo(relation.ChildTemplate, this);
                     grid.RaiseChildViewExpanded(new ChildViewExpandedEventArgs(this, this.detailsRow, value));
+                    grid.RefreshView();
                 }
+            }
+        }
+
+        /// <summary>The row showing the child view, under the first relation from the row's template; none without one.</summary>
+        internal GridViewDetailsRowInfo DetailsRow
+        {
+            get
+            {
+                GridViewRelation relation = this.ViewTemplate?.Owner?.Relations.FirstOrDefault(r => r.ParentTemplate == this.ViewTemplate && r.ChildTemplate != null);
+                if (relation == null)
+                {
+                    return null;
+                }
+
+                if (this.detailsRow == null || this.detailsRow.ViewTemplate != relation.ChildTemplate)
+                {
+                    this.detailsRow = new GridViewDetailsRowInfo(relation.ChildTemplate, this);
+                }
+
+                return this.detailsRow;
             }
         }
 
@@ -487,7 +506,7 @@ namespace Telerik.WinControls.UI
 
         public Collection<GridViewTemplate> Templates => this.MasterTemplate.Templates;
 
-        public RadGridViewElement GridViewElement => this.gridViewElement ?? (this.gridViewElement = this.AddPart(new RadGridViewElement(this)));
+        public RadGridViewElement GridViewElement => this.gridViewElement;
 
         internal void RaiseChildViewExpanded(ChildViewExpandedEventArgs e) => this.ChildViewExpanded?.Invoke(this, e);
     }
