@@ -375,11 +375,20 @@ namespace Telerik.WinControls.UI
 
     public partial class GridViewTemplate
     {
-        /// <summary>Summary rows shown above each group's rows.</summary>
-        public Collection<GridViewSummaryRowItem> SummaryRowsTop { get; } = new Collection<GridViewSummaryRowItem>();
+        private ChangeNotifyingCollection<GridViewSummaryRowItem> summaryRowsTop, summaryRowsBottom;
 
-        /// <summary>Summary rows shown below the rows.</summary>
-        public Collection<GridViewSummaryRowItem> SummaryRowsBottom { get; } = new Collection<GridViewSummaryRowItem>();
+        /// <summary>Summary rows shown above each group's rows (above the rows when not grouped); a change rebuilds the view.</summary>
+        public ChangeNotifyingCollection<GridViewSummaryRowItem> SummaryRowsTop => this.summaryRowsTop ?? (this.summaryRowsTop = this.SummaryRows());
+
+        /// <summary>Summary rows shown below the rows; a change rebuilds the view.</summary>
+        public ChangeNotifyingCollection<GridViewSummaryRowItem> SummaryRowsBottom => this.summaryRowsBottom ?? (this.summaryRowsBottom = this.SummaryRows());
+
+        private ChangeNotifyingCollection<GridViewSummaryRowItem> SummaryRows()
+        {
+            ChangeNotifyingCollection<GridViewSummaryRowItem> rows = new ChangeNotifyingCollection<GridViewSummaryRowItem>();
+            rows.Changed += (sender, e) => this.Owner?.RefreshView();
+            return rows;
+        }
     }
 
     /// <summary>The column chooser's control: lists the hidden columns.</summary>

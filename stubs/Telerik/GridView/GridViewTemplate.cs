@@ -34,9 +34,10 @@ namespace Telerik.WinControls.UI
         {
             IEnumerable items = dataSource is DataTable table ? table.DefaultView : dataSource as IEnumerable;
             List<object> list = items?.Cast<object>().ToList() ?? new List<object>();
-            if (Columns.Count == 0 && AutoGenerateColumns && list.Count > 0)
+            if (AutoGenerateColumns && list.Count > 0)
                 foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(list[0]))
-                    Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
+                    if (!Columns.Any(c => c.FieldName == p.Name || c.Name == p.Name))
+                        Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
             bool hierarchy = Owner != null && Owner.Relations.Any(r => r.ParentTemplate == this);
             Rows.Reset(list.Select(i => hierarchy ? new GridViewHierarchyRowInfo(this, i) : (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
         }

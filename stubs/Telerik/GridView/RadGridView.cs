@@ -62,7 +62,7 @@ namespace Telerik.WinControls.UI
         public bool AllowAutoSizeColumns { get; set; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get; set; }
         public bool EnableFiltering { get; set; }
-        public bool ShowFilteringRow { get; set; }
+        public bool ShowFilteringRow { get; set; } = true;
         public bool ShowHeaderCellButtons { get; set; }
         public bool ShowNoDataText { get; set; }
         public bool ShowRowErrors { get; set; }
