@@ -1,7 +1,8 @@
 // Stand-in for the panel layout of the control library's split containers
 // (Telerik.WinControls.UI.RadSplitContainer): the panels share the container's length along its
 // direction, as docking and the designer's previews expect (a panel left at its default size
-// would leave a docked form in it with no room).
+// would leave a docked form in it with no room); a splitter element stands between each two
+// panels; every split panel has its size info from the start, as designer code sets it.
 using System;
 using System.Drawing;
 using System.Linq;
@@ -9,9 +10,48 @@ using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
+    public partial class SplitPanel
+    {
+        protected override void CreateChildItems(RadElement parent)
+        {
+            base.CreateChildItems(parent);
+            this.SizeInfo = this.SizeInfo ?? new SplitPanelSizeInfo();
+        }
+    }
+
     public partial class RadSplitContainer
     {
         private bool arrangingPanels;
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            this.SyncSplitters();
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            this.SyncSplitters();
+        }
+
+        /// <summary>Keeps one splitter element for each pair of neighbouring panels.</summary>
+        private void SyncSplitters()
+        {
+            int wanted = Math.Max(this.Controls.OfType<SplitPanel>().Count() - 1, 0);
+            while (this.Splitters.Count < wanted)
+            {
+                SplitterElement splitter = new SplitterElement();
+                this.Splitters.Add(splitter);
+                (this.SplitContainerElement ?? (RadElement)this.RootElement).Children.Add(splitter);
+            }
+            while (this.Splitters.Count > wanted)
+            {
+                SplitterElement splitter = this.Splitters[this.Splitters.Count - 1];
+                this.Splitters.RemoveAt(this.Splitters.Count - 1);
+                splitter.Parent?.Children.Remove(splitter);
+            }
+        }
 
         /// <summary>
         /// Gives each visible panel a share of the container's length (width when side by side,
