@@ -32,14 +32,46 @@ namespace Telerik.WinControls.UI
         /// <summary>Makes one data row per item of the source (a list, a DataTable or DataView).</summary>
         internal void Bind(object dataSource)
         {
+            Listen(dataSource);
             IEnumerable items = dataSource is DataTable table ? table.DefaultView : dataSource as IEnumerable;
             List<object> list = items?.Cast<object>().ToList() ?? new List<object>();
-            if (AutoGenerateColumns && list.Count > 0)
-                foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(list[0]))
+            // The fields come from the source's schema (a DataTable's columns, a list's item type), so an empty source has its columns too.
+            if (AutoGenerateColumns && dataSource != null)
+                foreach (PropertyDescriptor p in list.Count > 0 ? TypeDescriptor.GetProperties(list[0]) : System.Windows.Forms.ListBindingHelper.GetListItemProperties(dataSource))
                     if (!Columns.Any(c => c.FieldName == p.Name || c.Name == p.Name))
                         Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
             bool hierarchy = Owner != null && Owner.Relations.Any(r => r.ParentTemplate == this);
             Rows.Reset(list.Select(i => hierarchy ? new GridViewHierarchyRowInfo(this, i) : (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
+        }
+
+        private IBindingList boundList;
+        private object boundSource;
+        private bool bindPending;
+
+        /// <summary>Follows the source's own changes (rows added, removed, the list cleared or reset); a grid in an update bracket rebinds when it ends.</summary>
+        private void Listen(object dataSource)
+        {
+            boundSource = dataSource;
+            bindPending = false;
+            IBindingList list = (dataSource is IListSource source ? source.GetList() : dataSource) as IBindingList;
+            if (list == boundList) return;
+            if (boundList != null) boundList.ListChanged -= OnSourceListChanged;
+            boundList = list;
+            if (list != null) list.ListChanged += OnSourceListChanged;
+        }
+
+        private void OnSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.ItemAdded && e.ListChangedType != ListChangedType.ItemDeleted && e.ListChangedType != ListChangedType.Reset) return;
+            if (Owner != null && Owner.IsUpdating) { bindPending = true; return; }
+            Bind(boundSource);
+            Owner?.RefreshView();
+        }
+
+        /// <summary>Rebinds when the source changed during an update bracket.</summary>
+        internal void BindIfPending()
+        {
+            if (bindPending) Bind(boundSource);
         }
 
         internal object CellValue(GridViewRowInfo row, string propertyName)

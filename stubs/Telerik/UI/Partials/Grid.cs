@@ -139,11 +139,22 @@ namespace Telerik.WinControls.UI
         public void EndUpdate(bool notify)
         {
             this.updateCount = Math.Max(0, this.updateCount - 1);
+            if (this.updateCount == 0)
+            {
+                this.MasterTemplate.BindIfPending();
+                foreach (GridViewTemplate template in this.Templates)
+                {
+                    template.BindIfPending();
+                }
+            }
+
             if (this.updateCount == 0 && notify)
             {
                 this.RefreshView();
             }
         }
+
+        internal bool IsUpdating => this.updateCount > 0;
 
         /// <summary>Commits the value being edited; false when validation kept the editor open.</summary>
         public bool EndEdit() => this.view.EndEdit();
