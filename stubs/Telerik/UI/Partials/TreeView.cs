@@ -1,6 +1,7 @@
 // Stand-in for the tree view of Telerik.WinControls.UI: nodes with parents and child lists, a
 // selected node with changing/changed events, node elements made on request, and the data filter,
-// a tree built from a filter expression.
+// a tree built from a filter expression. The nodes are shown in a hosted WinForms TreeView, which
+// selects, expands and reports mouse releases back to the nodes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -27,13 +28,24 @@ namespace Telerik.WinControls.UI
             this.Expanded = expanded;
         }
 
-        public string Text { get; set; }
+        private string text;
+        private bool expanded;
+
+        public string Text
+        {
+            get { return this.text; }
+            set { this.text = value; this.TreeView?.NodesChanged(); }
+        }
 
         public object Tag { get; set; }
 
         public Image Image { get; set; }
 
-        public bool Expanded { get; set; }
+        public bool Expanded
+        {
+            get { return this.expanded; }
+            set { this.expanded = value; this.TreeView?.NodesChanged(); }
+        }
 
         public RadTreeNodeCollection Nodes { get; }
 
@@ -108,25 +120,64 @@ namespace Telerik.WinControls.UI
             item.Parent = this.ownerNode;
             item.OwnerTreeView = this.ownerTree;
             base.InsertItem(index, item);
+            item.TreeView?.NodesChanged();
+        }
+
+        protected override void ClearItems()
+        {
+            RadTreeView tree = this.ownerTree ?? this.ownerNode?.TreeView;
+            foreach (RadTreeNode node in this)
+            {
+                node.Parent = null;
+                node.OwnerTreeView = null;
+            }
+
+            base.ClearItems();
+            tree?.NodesChanged();
         }
 
         protected override void RemoveItem(int index)
         {
             RadTreeNode node = this[index];
+            RadTreeView tree = node.TreeView;
             base.RemoveItem(index);
             node.Parent = null;
             node.OwnerTreeView = null;
+            tree?.NodesChanged();
         }
     }
 
     public partial class RadTreeView : RadControl
     {
+        private readonly TreeView view = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
+        private readonly Dictionary<RadTreeNode, TreeNode> shownNodes = new Dictionary<RadTreeNode, TreeNode>();
         private RadTreeNode selectedNode;
+        private bool viewPending;
+        private bool syncing;
 
         public RadTreeView()
         {
             this.Nodes = new RadTreeNodeCollection(this);
             this.TreeViewElement = this.AddPart(this.CreateTreeViewElement());
+            this.Controls.Add(this.view);
+            this.view.AfterSelect += (sender, e) =>
+            {
+                if (!this.syncing)
+                {
+                    this.SelectedNode = e.Node?.Tag as RadTreeNode;
+                    this.ShowSelection();
+                }
+            };
+            this.view.AfterExpand += (sender, e) => this.SetExpandedFromView(e.Node, true);
+            this.view.AfterCollapse += (sender, e) => this.SetExpandedFromView(e.Node, false);
+            this.view.MouseUp += (sender, e) =>
+            {
+                RadTreeNode node = this.view.GetNodeAt(e.Location)?.Tag as RadTreeNode;
+                if (node != null)
+                {
+                    this.OnNodeMouseUp(new RadTreeViewMouseEventArgs(node, e));
+                }
+            };
         }
 
         public delegate void RadTreeViewEventHandler(object sender, RadTreeViewEventArgs e);
@@ -141,7 +192,11 @@ namespace Telerik.WinControls.UI
 
         public RadTreeViewElement TreeViewElement { get; }
 
-        public int ItemHeight { get; set; } = 20;
+        public int ItemHeight
+        {
+            get { return this.view.ItemHeight; }
+            set { this.view.ItemHeight = value; }
+        }
 
         public int SpacingBetweenNodes { get; set; }
 
@@ -166,8 +221,98 @@ namespace Telerik.WinControls.UI
                 }
 
                 this.selectedNode = value;
+                this.ShowSelection();
                 this.SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(value));
             }
+        }
+
+        /// <summary>A node was added, removed or changed: the hosted view is rebuilt once, when the messages are next pumped.</summary>
+        internal void NodesChanged()
+        {
+            if (this.viewPending || this.syncing)
+            {
+                return;
+            }
+
+            this.viewPending = true;
+            if (this.IsHandleCreated)
+            {
+                this.BeginInvoke((Action)this.SyncView);
+            }
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            this.SyncView();
+        }
+
+        private void SyncView()
+        {
+            if (this.IsDisposed)
+            {
+                return;
+            }
+
+            this.viewPending = false;
+            this.syncing = true;
+            try
+            {
+                this.view.BeginUpdate();
+                this.view.Nodes.Clear();
+                this.shownNodes.Clear();
+                this.AddToView(this.view.Nodes, this.Nodes);
+                this.view.EndUpdate();
+            }
+            finally
+            {
+                this.syncing = false;
+            }
+
+            this.ShowSelection();
+        }
+
+        private void AddToView(TreeNodeCollection target, RadTreeNodeCollection nodes)
+        {
+            foreach (RadTreeNode node in nodes)
+            {
+                TreeNode shown = target.Add(node.Text ?? string.Empty);
+                shown.Tag = node;
+                this.shownNodes[node] = shown;
+                this.AddToView(shown.Nodes, node.Nodes);
+                if (node.Expanded)
+                {
+                    shown.Expand();
+                }
+            }
+        }
+
+        private void ShowSelection()
+        {
+            TreeNode shown = null;
+            if (this.selectedNode != null)
+            {
+                this.shownNodes.TryGetValue(this.selectedNode, out shown);
+            }
+
+            if (this.view.SelectedNode != shown)
+            {
+                this.syncing = true;
+                this.view.SelectedNode = shown;
+                this.syncing = false;
+            }
+        }
+
+        private void SetExpandedFromView(TreeNode shown, bool expanded)
+        {
+            if (this.syncing || !(shown?.Tag is RadTreeNode node))
+            {
+                return;
+            }
+
+            this.syncing = true;
+            node.Expanded = expanded;
+            this.syncing = false;
         }
 
         protected virtual RadTreeViewElement CreateTreeViewElement() => new RadTreeViewElement();
