@@ -857,7 +857,12 @@ namespace Telerik.WinControls.UI.Docking
 
             RadSplitContainer container = (RadSplitContainer)beside.Parent;
             int index = container.Controls.GetChildIndex(beside);
-            if (container.Orientation != orientation)
+            if (container.Orientation != orientation && container.Controls.OfType<SplitPanel>().Count() == 1)
+            {
+                // A container holding only this panel just turns to the new direction.
+                container.Orientation = orientation;
+            }
+            else if (container.Orientation != orientation)
             {
                 RadSplitContainer nested = new RadSplitContainer { Orientation = orientation };
                 container.Controls.Add(nested);

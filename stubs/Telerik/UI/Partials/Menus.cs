@@ -241,16 +241,23 @@ namespace Telerik.WinControls.UI
         public ElementVisibility TextVisibility { get; set; } = ElementVisibility.Collapsed;
     }
 
+    /// <summary>A menu item drawn as a button: its parts are the left (image) column and the button holding the text.</summary>
     public partial class RadMenuButtonItem : RadMenuItemBase
     {
         public RadMenuButtonItem()
         {
+            this.LeftColumnElement = this.AddPart(new LightVisualElement());
+            this.ButtonElement = this.AddPart(new RadButtonElement());
         }
 
-        public RadMenuButtonItem(string text)
+        public RadMenuButtonItem(string text) : this()
         {
             this.Text = text;
         }
+
+        public LightVisualElement LeftColumnElement { get; }
+
+        public RadButtonElement ButtonElement { get; }
     }
 
     public partial class RadMenuHeaderItem : RadMenuItemBase
