@@ -768,6 +768,8 @@ namespace Telerik.WinControls.UI.Docking
             this.Detach(window);
             this.Register(window);
             this.AutoHideStrip(side).Add(window);
+            // While hidden, the window stays in the strip its popup shows.
+            this.AutoHidePopup.ToolStrip.Controls.Add(window);
             window.SetStateCore(DockState.AutoHide);
             this.PerformLayout();
         }
@@ -907,7 +909,7 @@ namespace Telerik.WinControls.UI.Docking
             }
             strip.Controls.Remove(window);
             Control empty = strip;
-            while (empty != null && empty != this && empty != this.MainDocumentContainer && empty.Controls.OfType<SplitPanel>().Count() == 0 && !(empty is DockTabStrip && ((DockTabStrip)empty).Windows.Any()))
+            while (empty != null && empty != this && empty != this.MainDocumentContainer && empty != this.AutoHidePopup.ToolStrip && empty.Controls.OfType<SplitPanel>().Count() == 0 && !(empty is DockTabStrip && ((DockTabStrip)empty).Windows.Any()))
             {
                 Control parent = empty.Parent;
                 parent?.Controls.Remove(empty);
