@@ -42,8 +42,9 @@ public partial class RadBackstageElement : LightVisualElement {
 public partial class RadGalleryDropDown : RadDropDownMenu {
 }
 
+/// <summary>A gallery in a ribbon: its fill, its border, a viewer whose layout holds the items, the scroll and popup buttons, the popup.</summary>
 public partial class RadGalleryElement : LightVisualElement {
-    public RadGalleryElement() { this.DownButton = new RadButtonElement(); this.GalleryPopupElement = new RadGalleryPopupElement(); Groups = new RadItemOwnerCollection(this); this.InRibbonBorder = new BorderPrimitive(); this.InRibbonFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); this.PopupButton = new RadButtonElement(); Tools = new RadItemOwnerCollection(this); this.UpButton = new RadButtonElement(); }
+    public RadGalleryElement() { this.InRibbonFill = new FillPrimitive(); this.InRibbonBorder = new BorderPrimitive(); Items = new RadItemOwnerCollection(this.AddPart(new LightVisualElement()).AddPart(new LightVisualElement())); this.UpButton = new RadButtonElement(); this.DownButton = new RadButtonElement(); this.PopupButton = new RadButtonElement(); this.GalleryPopupElement = new RadGalleryPopupElement(); Groups = new RadItemOwnerCollection(this); Tools = new RadItemOwnerCollection(this); }
     private RadButtonElement downButton;
     public RadButtonElement DownButton { get => this.downButton; set => this.SetPart(ref this.downButton, value); }
     public RadGalleryDropDown GalleryDropDown { get; set; }
@@ -120,18 +121,20 @@ public partial class RadRibbonBarBackstageView : RadControl {
     public RadItemOwnerCollection Items { get; private set; }
 }
 
+/// <summary>Items side by side or stacked: a fill, the layout holding the items, a border.</summary>
 public partial class RadRibbonBarButtonGroup : LightVisualElement {
-    public RadRibbonBarButtonGroup() { Items = new RadItemOwnerCollection(this); }
+    public RadRibbonBarButtonGroup() { this.AddPart(new FillPrimitive()); Items = new RadItemOwnerCollection(this.AddPart(new LightVisualElement())); this.AddPart(new BorderPrimitive()); }
     public int CollapseStep { get; set; }
     public RadItemOwnerCollection Items { get; private set; }
     public Orientation Orientation { get; set; }
 }
 
 public partial class RadRibbonBarElement : LightVisualElement {
-    public RadRibbonBarElement() { this.ApplicationButtonElement = new RadRibbonBarApplicationButtonElement(); CommandTabs = new RadItemOwnerCollection(this); this.ExpandButton = new RadButtonElement(); this.HelpButton = new RadButtonElement(); this.MDIbutton = new RadRibbonBarMDIbuttonElement(); this.QuickAccessToolBar = new RadQuickAccessToolBar(); this.RibbonCaption = new RadRibbonBarRibbonCaptionElement(); this.ButtonsContainer = new LightVisualElement(); this.CaptionBorder = new BorderPrimitive(); this.CaptionFill = new FillPrimitive(); this.TabStripElement = new RadRibbonBarTabStripElement(); }
+    public RadRibbonBarElement() { this.ApplicationButtonElement = new RadRibbonBarApplicationButtonElement(); this.ExpandButton = new RadButtonElement(); this.HelpButton = new RadButtonElement(); this.MDIbutton = new RadRibbonBarMDIbuttonElement(); this.QuickAccessToolBar = new RadQuickAccessToolBar(); this.RibbonCaption = new RadRibbonBarRibbonCaptionElement(); this.ButtonsContainer = new LightVisualElement(); this.CaptionBorder = new BorderPrimitive(); this.CaptionFill = new FillPrimitive(); this.TabStripElement = new RadRibbonBarTabStripElement(); }
     private RadRibbonBarApplicationButtonElement applicationButtonElement;
     public RadRibbonBarApplicationButtonElement ApplicationButtonElement { get => this.applicationButtonElement; set => this.SetPart(ref this.applicationButtonElement, value); }
-    public RadItemOwnerCollection CommandTabs { get; private set; }
+    /// <summary>The ribbon's tabs are the items of its tab strip.</summary>
+    public RadItemOwnerCollection CommandTabs => this.TabStripElement.Items;
     private RadButtonElement expandButton;
     public RadButtonElement ExpandButton { get => this.expandButton; set => this.SetPart(ref this.expandButton, value); }
     private RadButtonElement helpButton;
@@ -160,8 +163,24 @@ public partial class RadRibbonBarExitButton : LightVisualElement {
     public int ZIndex { get; set; }
 }
 
+/// <summary>
+/// A ribbon group: the drop-down button it shows when collapsed, then its layout of a caption fill (caption
+/// layout: dialog button, caption text) and an inner fill (inner border, layout of the items), then its border and fill.
+/// </summary>
 public partial class RadRibbonBarGroup : RadItem {
-    public RadRibbonBarGroup() { this.GroupBorder = new BorderPrimitive(); this.GroupFill = new FillPrimitive(); Items = new RadItemOwnerCollection(this); }
+    public RadRibbonBarGroup() {
+        this.DropDownButtonElement = this.AddPart(new RadRibbonBarGroupDropDownButtonElement { Visibility = ElementVisibility.Collapsed });
+        LightVisualElement layout = this.AddPart(new LightVisualElement());
+        LightVisualElement captionLayout = layout.AddPart(new FillPrimitive()).AddPart(new LightVisualElement());
+        this.DialogButton = captionLayout.AddPart(new RadButtonElement());
+        captionLayout.AddPart(new TextPrimitive());
+        FillPrimitive innerFill = layout.AddPart(new FillPrimitive());
+        innerFill.AddPart(new BorderPrimitive());
+        Items = new RadItemOwnerCollection(innerFill.AddPart(new LightVisualElement()));
+        this.GroupBorder = new BorderPrimitive(); this.GroupFill = new FillPrimitive();
+    }
+    public RadRibbonBarGroupDropDownButtonElement DropDownButtonElement { get; }
+    public RadButtonElement DialogButton { get; }
     public int CollapseStep { get; set; }
     private BorderPrimitive groupBorder;
     public BorderPrimitive GroupBorder { get => this.groupBorder; set => this.SetPart(ref this.groupBorder, value); }

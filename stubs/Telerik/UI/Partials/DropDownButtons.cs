@@ -103,7 +103,8 @@ namespace Telerik.WinControls.UI
         protected override RadElement CreatePopupElement() => new RadRibbonBarGroupDropDownMenuElement();
     }
 
-    public partial class RadRibbonBarGroupDropDownMenuElement : LightVisualElement
+    /// <summary>A drop-down menu element (fill, border, columns) holding a collapsed group's items.</summary>
+    public partial class RadRibbonBarGroupDropDownMenuElement : RadDropDownMenuElement
     {
     }
 
