@@ -1,6 +1,8 @@
 // Stand-in for the menus of Telerik.WinControls.UI: menu items whose sub-items live in a drop-down
 // (a popup form with its own element tree), menu bars, context menus and the application menu's
-// drop-down with its right column and button areas.
+// drop-down with its right column and button areas. A menu bar shows its items in a hosted WinForms
+// MenuStrip: a drop-down is filled from the item's sub-items each time it opens (after the item's
+// DropDownOpening), and choosing an entry clicks its item.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -320,9 +322,63 @@ namespace Telerik.WinControls.UI
     /// <summary>A menu bar; its items are children of the menu element's items layout.</summary>
     public partial class RadMenu : RadControl
     {
+        private readonly MenuStrip strip = new MenuStrip { Dock = DockStyle.Fill };
+
         public RadMenu()
         {
             this.MenuElement = this.AddPart(new RadMenuElement());
+            this.Dock = DockStyle.Top;
+            this.Controls.Add(this.strip);
+        }
+
+        /// <summary>A menu bar is as tall as its strip, whatever height it is given.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, this.strip.PreferredSize.Height, specified);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            this.strip.Items.Clear();
+            foreach (RadItem item in this.Items)
+            {
+                this.strip.Items.Add(ShownEntry(item, true));
+            }
+        }
+
+        /// <summary>The strip entry of an item; a bar's own items always open a drop-down, as their sub-items may be added when it opens.</summary>
+        private static ToolStripItem ShownEntry(RadItem item, bool onBar)
+        {
+            if (item is RadMenuSeparatorItem)
+            {
+                return new ToolStripSeparator();
+            }
+
+            ToolStripMenuItem entry = new ToolStripMenuItem(item.Text) { Enabled = item.Enabled, Visible = item.Visibility == ElementVisibility.Visible };
+            RadMenuItemBase menuItem = item as RadMenuItemBase;
+            entry.Checked = (item as RadMenuItem)?.IsChecked ?? false;
+            if (menuItem != null && (onBar || menuItem.HasChildren))
+            {
+                entry.DropDownItems.Add(new ToolStripMenuItem());
+                entry.DropDownOpening += (sender, e) =>
+                {
+                    entry.DropDownItems.Clear();
+                    if (menuItem.OnDropDownOpening())
+                    {
+                        foreach (RadItem child in menuItem.Items)
+                        {
+                            entry.DropDownItems.Add(ShownEntry(child, false));
+                        }
+                    }
+                };
+            }
+            else
+            {
+                entry.Click += (sender, e) => item.PerformClick();
+            }
+
+            return entry;
         }
 
         public RadMenuElement MenuElement { get; }
