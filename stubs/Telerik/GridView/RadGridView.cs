@@ -318,7 +318,9 @@ namespace Telerik.WinControls.UI
             view.Columns.Clear();
             List<GridViewDataColumn> visible = Columns.Where(c => c.IsVisible).ToList();
             foreach (GridViewDataColumn column in visible)
-                view.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly });
+                view.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly,
+                    // Fill mode shares the view's width among the columns in proportion to their widths.
+                    AutoSizeMode = AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet, FillWeight = Math.Max(column.Width, 4) });
             view.RowHeadersWidth = Math.Max(TableElement.RowHeaderColumnWidth, 4);
             if (visible.Count == 0) return;
             foreach (GridRowElement element in TableElement.VisualRows.Where(r => r.RowInfo is GridViewDataRowInfo || r.RowInfo is GridViewGroupRowInfo))
