@@ -42,6 +42,7 @@ namespace Telerik.WinControls.UI
                         Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
             bool hierarchy = Owner != null && Owner.Relations.Any(r => r.ParentTemplate == this);
             Rows.Reset(list.Select(i => hierarchy ? new GridViewHierarchyRowInfo(this, i) : (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
+            Owner?.ForgetCurrentRowIfGone();
         }
 
         private IBindingList boundList;

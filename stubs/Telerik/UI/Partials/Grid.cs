@@ -156,6 +156,15 @@ namespace Telerik.WinControls.UI
 
         internal bool IsUpdating => this.updateCount > 0;
 
+        /// <summary>A rebinding that dropped the current row leaves no current row.</summary>
+        internal void ForgetCurrentRowIfGone()
+        {
+            if (this.currentRow != null && !this.Rows.Contains(this.currentRow))
+            {
+                this.currentRow = null;
+            }
+        }
+
         /// <summary>Commits the value being edited; false when validation kept the editor open.</summary>
         public bool EndEdit() => this.view.EndEdit();
 
