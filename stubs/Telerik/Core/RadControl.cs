@@ -1,6 +1,6 @@
 // Stand-in for the control library's element-tree hosts (Telerik.WinControls): RadElementTree,
 // ComponentThemableElementTree, IComponentTreeHandler and RadControl, a WinForms control that
-// owns a tree of elements styled by the registered themes.
+// owns a tree of elements styled by the registered themes, and paints them plainly (back colours, texts).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -161,6 +161,51 @@ namespace Telerik.WinControls
             {
                 this.rootElement.Measure(this.ClientSize);
                 this.rootElement.Arrange(new RectangleF(PointF.Empty, this.ClientSize));
+            }
+        }
+
+        /// <summary>A control given no size gets room for one line of text (a preview shows it at its own size).</summary>
+        protected override Size DefaultSize => new Size(120, 24);
+
+        /// <summary>Paints the visible elements, parents first: each one's back colour, then its text.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (this.elementTreeLoaded)
+            {
+                this.PaintElement(e.Graphics, this.rootElement);
+            }
+        }
+
+        private void PaintElement(Graphics graphics, RadElement element)
+        {
+            if (element.Visibility != ElementVisibility.Visible)
+            {
+                return;
+            }
+
+            Rectangle bounds = element.ControlBoundingRectangle;
+            if (bounds.Width > 0 && bounds.Height > 0 && element is VisualElement visual)
+            {
+                if (visual.BackColor.A > 0)
+                {
+                    using (SolidBrush brush = new SolidBrush(visual.BackColor))
+                    {
+                        graphics.FillRectangle(brush, bounds);
+                    }
+                }
+
+                string text = (element as RadItem)?.Text;
+                if (!string.IsNullOrEmpty(text))
+                {
+                    TextRenderer.DrawText(graphics, text, visual.Font ?? this.Font, bounds, visual.ForeColor.A > 0 ? visual.ForeColor : this.ForeColor,
+                        TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+                }
+            }
+
+            foreach (RadElement child in element.Children)
+            {
+                this.PaintElement(graphics, child);
             }
         }
 
