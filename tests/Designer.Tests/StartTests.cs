@@ -63,11 +63,9 @@ namespace Designer.Tests
         public void DesignerMainWindowOpensWithItsPanelsAndCloses()
         {
             // The designer keeps its settings, recent lists and recovery data under the user's
-            // configuration folder; the test gives it a folder of its own.
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N")));
-            VsbMainForm view = VSBApplication.Instance.View;
-            view.Show();
-            Application.DoEvents();
+            // configuration folder; the session gives it a folder of its own.
+            DesignerSession session = new DesignerSession();
+            VsbMainForm view = session.View;
 
             Assert.NotEmpty(VSBApplication.Instance.ViewModel.ControlMetadataList);
             Assert.NotNull(view.RepositoryView);

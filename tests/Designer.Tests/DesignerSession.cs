@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using VisualStyleBuilder.Design;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Designer.Tests
+{
+    /// <summary>
+    /// A designer as the program starts it: a new application facade and main window, with a
+    /// configuration folder of its own; and answers for the modal windows a command opens.
+    /// </summary>
+    public sealed class DesignerSession : IDisposable
+    {
+        public DesignerSession()
+        {
+            this.Folder = Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(this.Folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.Folder, "config"));
+            VSBApplication.RecreateInstance();
+            this.View = VSBApplication.Instance.View;
+            this.View.Show();
+            Application.DoEvents();
+        }
+
+        /// <summary>A folder of the session's own for theme files.</summary>
+        public string Folder { get; }
+
+        public VsbMainForm View { get; }
+
+        public VSBApplication App => VSBApplication.Instance;
+
+        /// <summary>Runs a command as the main form's menu runs it.</summary>
+        public bool Run(CommandID id, object context = null)
+        {
+            bool done = this.App.CommandManager.ExecuteCommand(id, context);
+            Application.DoEvents();
+            return done;
+        }
+
+        /// <summary>
+        /// Answers the next modal window of type T (a message box, a file dialog, a designer
+        /// dialog) once it shows: the answer fills it in and returns the result that closes it.
+        /// </summary>
+        public static void Answer<T>(Func<T, DialogResult> answer) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal);
+                if (form == null)
+                {
+                    return;
+                }
+
+                timer.Dispose();
+                form.DialogResult = answer(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Answers the next message box with the result; returns the box's text once it has shown.</summary>
+        public static Func<string> AnswerMessageBox(DialogResult result)
+        {
+            string text = null;
+            Answer<Form>(form =>
+            {
+                // Mono's message box draws its text, which it keeps in a field of its own.
+                text = form.Text + " " + string.Join(" ", form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)));
+                return result;
+            });
+            return () => text;
+        }
+
+        /// <summary>Answers the next open or save dialog with the file names, as a user types them into it.</summary>
+        public static void AnswerFileDialog(params string[] fileNames)
+        {
+            Answer<Form>(form =>
+            {
+                ComboBox name = Descendants(form).OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown);
+                name.Text = fileNames.Length == 1 ? fileNames[0] : string.Join(" ", fileNames.Select(f => "\"" + f + "\""));
+                ((Button)form.AcceptButton).PerformClick();
+                return form.DialogResult;
+            });
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        public void Dispose()
+        {
+            if (!this.View.IsDisposed)
+            {
+                this.App.StorageManager.ThemeModified = false;
+                this.View.Close();
+                Application.DoEvents();
+            }
+        }
+    }
+}
