@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using Telerik.WinControls;
+using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
 using Xunit;
 
@@ -73,9 +77,19 @@ namespace Designer.Tests
             Assert.NotNull(view.DesignView);
             Assert.NotNull(view.PreviewView);
 
+            // Expanding an element's row shows its property grid, over the element itself.
+            RadGridView elementList = Descendants(view).OfType<RadGridView>().First(g => (g.DataSource as DataTable)?.TableName == "ElementList");
+            elementList.Rows[0].IsExpanded = true;
+            PropertyGrid propertyGrid = elementList.GridControl.Controls.OfType<PropertyGrid>().Single();
+            // Its items edit the element through the designer's descriptors.
+            Assert.IsType<EditableObjectPropertyDescriptor>(propertyGrid.SelectedGridItem.PropertyDescriptor);
+
             view.Close();
             Application.DoEvents();
             Assert.True(view.IsDisposed);
         }
+
+        private static IEnumerable<Control> Descendants(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 }

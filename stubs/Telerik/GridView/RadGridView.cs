@@ -1,6 +1,7 @@
 // Stand-in for the control library's grid control, RadGridView (Telerik.WinControls.UI): a RadControl
 // that binds rows, formats them (format strings, conditional formatting, formatting events), sorts and
-// groups them, and shows the result in a hosted WinForms DataGridView.
+// groups them, and shows the result in a hosted WinForms DataGridView (an expanded row's details row
+// shows the property grid its cell holds).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -38,6 +39,10 @@ namespace Telerik.WinControls.UI
             view.CellEndEdit += (s, e) => EndEdit(RowAt(e.RowIndex), ColumnAt(e.ColumnIndex), view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             view.CurrentCellChanged += (s, e) => { if (!building && view.CurrentCell != null) { currentRow = RowAt(view.CurrentCell.RowIndex); currentColumn = ColumnAt(view.CurrentCell.ColumnIndex); } };
             view.MouseDown += (s, e) => OnMouseDown(e);
+            view.RowHeaderMouseClick += (s, e) => ToggleDetails(RowAt(e.RowIndex));
+            view.CellDoubleClick += (s, e) => ToggleDetails(RowAt(e.RowIndex));
+            view.Scroll += (s, e) => PlaceDetailHosts();
+            view.SizeChanged += (s, e) => PlaceDetailHosts();
             view.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) ShowContextMenu(e.Location); };
         }
 
@@ -252,8 +257,18 @@ namespace Telerik.WinControls.UI
         private GridRowElement DetailsRowElement(GridViewDetailsRowInfo row)
         {
             GridDetailViewRowElement element = new GridDetailViewRowElement(row);
-            element.VisualCells.Add(new GridDetailViewCellElement(null, element));
+            element.VisualCells.Add(MakeCell(element, null, new Lazy<GridCellElement>(() => new GridDetailViewCellElement(null, element))));
             return element;
+        }
+
+        /// <summary>The grid's own cell, unless CreateCell supplies a cell of its own or names another type.</summary>
+        private GridCellElement MakeCell(GridRowElement row, GridViewDataColumn column, Lazy<GridCellElement> own)
+        {
+            Type cellType = column is GridViewHyperlinkColumn ? typeof(GridHyperlinkCellElement) : column is GridViewCommandColumn ? typeof(GridCommandCellElement)
+                : row is GridDetailViewRowElement ? typeof(GridDetailViewCellElement) : typeof(GridDataCellElement);
+            GridViewCreateCellEventArgs args = new GridViewCreateCellEventArgs(row, column, cellType);
+            CreateCell?.Invoke(this, args);
+            return args.CellElement ?? (args.CellType == cellType ? own.Value : (GridCellElement)Activator.CreateInstance(args.CellType, column, row));
         }
 
         private GridRowElement RowElement(GridViewRowInfo row, Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats)
@@ -265,7 +280,8 @@ namespace Telerik.WinControls.UI
             formats.TryGetValue(row, out List<BaseFormattingObject> applied);
             foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
             {
-                GridDataCellElement cell = column is GridViewHyperlinkColumn ? new GridHyperlinkCellElement(column, row) : column is GridViewCommandColumn ? new GridCommandCellElement(column, element) : new GridDataCellElement(column, row);
+                GridDataCellElement cell = (GridDataCellElement)MakeCell(element, column, new Lazy<GridCellElement>(() => column is GridViewHyperlinkColumn ? new GridHyperlinkCellElement(column, row)
+                    : column is GridViewCommandColumn ? new GridCommandCellElement(column, element) : new GridDataCellElement(column, row)));
                 cell.TextAlignment = column.TextAlignment;
                 cell.Text = column.FormatValue(row.Cells[column.Name].Value);
                 foreach (BaseFormattingObject f in applied ?? new List<BaseFormattingObject>())
@@ -315,6 +331,7 @@ namespace Telerik.WinControls.UI
 
         private void FillView()
         {
+            ClearDetailHosts();
             view.Columns.Clear();
             List<GridViewDataColumn> visible = Columns.Where(c => c.IsVisible).ToList();
             foreach (GridViewDataColumn column in visible)
@@ -323,11 +340,18 @@ namespace Telerik.WinControls.UI
                     AutoSizeMode = AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet, FillWeight = Math.Max(column.Width, 4) });
             view.RowHeadersWidth = Math.Max(TableElement.RowHeaderColumnWidth, 4);
             if (visible.Count == 0) return;
-            foreach (GridRowElement element in TableElement.VisualRows.Where(r => r.RowInfo is GridViewDataRowInfo || r.RowInfo is GridViewGroupRowInfo))
+            foreach (GridRowElement element in TableElement.VisualRows.Where(r => r.RowInfo is GridViewDataRowInfo || r.RowInfo is GridViewGroupRowInfo || r.RowInfo is GridViewDetailsRowInfo))
             {
                 DataGridViewRow row = view.Rows[view.Rows.Add()];
                 row.Tag = element.RowInfo;
                 row.Height = Math.Max(TableElement.RowHeight, 4);
+                if (element is GridDetailViewRowElement details)
+                {
+                    HostDetails(row, details.ContentCell);
+                    continue;
+                }
+                // A row with a child view shows whether it is expanded in its header; clicking the header or double-clicking the row expands or collapses it.
+                if (element.RowInfo.DetailsRow != null) row.HeaderCell.Value = element.RowInfo.IsExpanded ? "-" : "+";
                 if (element.RowInfo is GridViewGroupRowInfo)
                 {
                     row.Cells[0].Value = element.VisualCells.OfType<GridGroupContentCellElement>().First().Text;
@@ -345,6 +369,46 @@ namespace Telerik.WinControls.UI
                 }
             }
             SelectInView();
+        }
+
+        /// <summary>Expands or collapses a row that has a child view.</summary>
+        private static void ToggleDetails(GridViewRowInfo row)
+        {
+            if (row != null && !(row is GridViewDetailsRowInfo) && row.DetailsRow != null) row.IsExpanded = !row.IsExpanded;
+        }
+
+        private readonly List<Control> detailHosts = new List<Control>();
+
+        /// <summary>A details row hosts the property grid its cell holds, as a WinForms property grid laid over the row.</summary>
+        private void HostDetails(DataGridViewRow row, GridDetailViewCellElement cell)
+        {
+            row.ReadOnly = true;
+            PropertyGridElement grid = cell?.Children.OfType<PropertyGridElement>().FirstOrDefault();
+            if (grid == null) return;
+            row.Height = grid.MaxSize.Height > 0 ? grid.MaxSize.Height : grid.PropertyTableElement.ItemHeight * 8;
+            Control host = grid.PropertyTableElement.CreateHost();
+            host.Tag = row;
+            detailHosts.Add(host);
+            view.Controls.Add(host);
+            PlaceDetailHosts();
+        }
+
+        private void ClearDetailHosts()
+        {
+            foreach (Control host in detailHosts) host.Dispose();
+            detailHosts.Clear();
+        }
+
+        private void PlaceDetailHosts()
+        {
+            foreach (Control host in detailHosts)
+            {
+                DataGridViewRow row = (DataGridViewRow)host.Tag;
+                Rectangle bounds = row.Index < 0 ? Rectangle.Empty : view.GetRowDisplayRectangle(row.Index, false);
+                int left = view.RowHeadersVisible ? view.RowHeadersWidth : 0;
+                host.Bounds = new Rectangle(left, bounds.Top, Math.Max(view.ClientSize.Width - left, 1), Math.Max(bounds.Height, 1));
+                host.Visible = bounds.Height > 0;
+            }
         }
 
         private void SelectInView()

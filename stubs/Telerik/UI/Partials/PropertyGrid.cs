@@ -1,6 +1,7 @@
 // Stand-in for the property grid of Telerik.WinControls.UI: the selected object's browsable
 // properties become items (grouped by category when sorted by category), each shown by an item
-// element; setting an item's value writes the property and raises PropertyValueChanged.
+// element; setting an item's value writes the property and raises PropertyValueChanged. On screen the
+// grid is a WinForms PropertyGrid over the same object and descriptors.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +16,9 @@ namespace Telerik.WinControls.UI
         public RadPropertyGrid()
         {
             this.PropertyGridElement = this.AddPart(new PropertyGridElement());
+            Control host = this.PropertyGridElement.PropertyTableElement.CreateHost();
+            host.Dock = DockStyle.Fill;
+            this.Controls.Add(host);
         }
 
         public event PropertyGridItemValueChangedEventHandler PropertyValueChanged
@@ -199,6 +203,7 @@ namespace Telerik.WinControls.UI
             if (action == UpdateActions.Reset)
             {
                 this.BuildItems();
+                this.ItemsBuilt?.Invoke(this, EventArgs.Empty);
             }
 
             foreach (RadElement element in this.ViewElement.Children)
@@ -218,6 +223,43 @@ namespace Telerik.WinControls.UI
         {
             this.PropertyValueChanged?.Invoke(this, new PropertyGridItemValueChangedEventArgs(item));
         }
+
+        /// <summary>
+        /// A WinForms property grid that shows the table and follows it: it edits the selected object
+        /// through the same descriptors, and a value set in it is reported as its item's change.
+        /// </summary>
+        internal System.Windows.Forms.PropertyGrid CreateHost()
+        {
+            System.Windows.Forms.PropertyGrid host = new System.Windows.Forms.PropertyGrid();
+            EventHandler show = (sender, e) =>
+            {
+                PropertyGridElement grid = this.Parent as PropertyGridElement;
+                host.ToolbarVisible = grid == null || grid.ToolbarVisible;
+                host.HelpVisible = grid == null || grid.SplitElement.HelpVisible;
+                host.PropertySort = this.propertySort;
+                host.SelectedObject = this.selectedObject;
+            };
+            this.ItemsBuilt += show;
+            host.Disposed += (sender, e) => this.ItemsBuilt -= show;
+            host.PropertyValueChanged += (sender, e) =>
+            {
+                GridItem changed = e.ChangedItem;
+                while (changed.Parent != null && changed.Parent.GridItemType == GridItemType.Property)
+                {
+                    changed = changed.Parent;
+                }
+
+                PropertyGridItem item = this.items.OfType<PropertyGridItem>().FirstOrDefault(i => i.Name == changed.PropertyDescriptor?.Name);
+                if (item != null)
+                {
+                    this.OnItemValueChanged(item);
+                }
+            };
+            show(this, EventArgs.Empty);
+            return host;
+        }
+
+        private event EventHandler ItemsBuilt;
 
         private void BuildItems()
         {
