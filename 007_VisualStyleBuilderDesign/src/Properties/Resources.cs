@@ -6,7 +6,8 @@ namespace VisualStyleBuilder.Design.Properties
 {
     /// <summary>
     /// The designer's images and icon, made once on first use. No art ships with the code: each
-    /// is a blank (transparent) placeholder of a usual size, except the hue spectrum, drawn here.
+    /// is a blank (transparent) placeholder of a usual size, except the splash, a white card, and the
+    /// hue spectrum, drawn here.
     /// </summary>
     internal static class Resources
     {
@@ -18,7 +19,7 @@ namespace VisualStyleBuilder.Design.Properties
 
         internal static Bitmap splash
         {
-            get { return splashImage ?? (splashImage = new Bitmap(480, 300)); }
+            get { return splashImage ?? (splashImage = CreateBlankCard(480, 300)); }
         }
 
         internal static Icon VsbMainIcon
@@ -39,6 +40,20 @@ namespace VisualStyleBuilder.Design.Properties
         internal static Bitmap hue
         {
             get { return hueImage ?? (hueImage = CreateHueSpectrum(360, 12)); }
+        }
+
+        /// <summary>
+        /// An opaque white 32-bit picture, so the splash window shows as a plain card.
+        /// </summary>
+        private static Bitmap CreateBlankCard(int width, int height)
+        {
+            Bitmap bitmap = new Bitmap(width, height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                graphics.Clear(Color.White);
+            }
+
+            return bitmap;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 // Stand-in for helper types of the control library's Telerik.WinControls namespace: control walks
 // and update batching, message boxes, keyboard shortcuts, editor and color event arguments, and the
-// native window calls the splash screen makes (no-ops here: layered windows are a Windows feature).
+// native window calls the splash screen makes (its layered window drawn with System.Drawing).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -158,24 +158,83 @@ namespace Telerik.WinControls
         }
     }
 
+    /// <summary>
+    /// The GDI calls a layered window is drawn with, done with System.Drawing: a memory device
+    /// context is a token that remembers the bitmap selected into it, and UpdateLayeredWindow draws
+    /// that bitmap onto the window at the blend's constant alpha, over the window's background
+    /// (no per-pixel transparency to the desktop).
+    /// </summary>
     public static partial class SafeNativeMethods
     {
-        public static IntPtr SelectObject(HandleRef hdc, HandleRef obj) { return IntPtr.Zero; }
-        public static bool DeleteObject(HandleRef obj) { return true; }
+        private static readonly Dictionary<IntPtr, IntPtr> Selected = new Dictionary<IntPtr, IntPtr>();
+
+        public static IntPtr SelectObject(HandleRef hdc, HandleRef obj)
+        {
+            lock (Selected)
+            {
+                Selected.TryGetValue(hdc.Handle, out IntPtr old);
+                Selected[hdc.Handle] = obj.Handle;
+                return old;
+            }
+        }
+
+        /// <summary>Frees a bitmap handle made by Bitmap.GetHbitmap (a GDI+ image under Mono).</summary>
+        public static bool DeleteObject(HandleRef obj) => GdipDisposeImage(obj.Handle) == 0;
+
+        internal static IntPtr SelectedIn(IntPtr hdc)
+        {
+            lock (Selected)
+            {
+                return Selected.TryGetValue(hdc, out IntPtr bitmap) ? bitmap : IntPtr.Zero;
+            }
+        }
+
+        internal static void Forget(IntPtr hdc)
+        {
+            lock (Selected)
+            {
+                Selected.Remove(hdc);
+            }
+        }
+
+        [DllImport("gdiplus.dll")]
+        private static extern int GdipDisposeImage(IntPtr image);
     }
 
     public static partial class UnsafeNativeMethods
     {
-        public static IntPtr GetDC(HandleRef hWnd) { return IntPtr.Zero; }
+        private static long lastDC;
+
+        public static IntPtr GetDC(HandleRef hWnd) { return hWnd.Handle; }
         public static int ReleaseDC(HandleRef hWnd, HandleRef hDC) { return 1; }
-        public static IntPtr CreateCompatibleDC(HandleRef hDC) { return IntPtr.Zero; }
-        public static bool DeleteDC(HandleRef hDC) { return true; }
+        public static IntPtr CreateCompatibleDC(HandleRef hDC) { return new IntPtr(System.Threading.Interlocked.Increment(ref lastDC)); }
+
+        public static bool DeleteDC(HandleRef hDC)
+        {
+            SafeNativeMethods.Forget(hDC.Handle);
+            return true;
+        }
 
         public static bool UpdateLayeredWindow(IntPtr hwnd, IntPtr hdcDst, ref NativeMethods.POINTSTRUCT pptDst,
             ref NativeMethods.SIZESTRUCT psize, IntPtr hdcSrc, ref NativeMethods.POINTSTRUCT pprSrc, int crKey,
             ref NativeMethods.BLENDFUNCTION pblend, int dwFlags)
         {
-            return false;
+            Control window = Control.FromHandle(hwnd);
+            IntPtr hBitmap = SafeNativeMethods.SelectedIn(hdcSrc);
+            if (window == null || window.IsDisposed || hBitmap == IntPtr.Zero)
+            {
+                return false;
+            }
+
+            using (Bitmap bitmap = Image.FromHbitmap(hBitmap))
+            using (Graphics graphics = window.CreateGraphics())
+            using (System.Drawing.Imaging.ImageAttributes attributes = new System.Drawing.Imaging.ImageAttributes())
+            {
+                attributes.SetColorMatrix(new System.Drawing.Imaging.ColorMatrix { Matrix33 = pblend.SourceConstantAlpha / 255f });
+                graphics.DrawImage(bitmap, new Rectangle(0, 0, psize.cx, psize.cy), pprSrc.x, pprSrc.y, psize.cx, psize.cy, GraphicsUnit.Pixel, attributes);
+            }
+
+            return true;
         }
     }
 }
