@@ -34,12 +34,14 @@ namespace VisualStyleBuilder.Design
                 return false;
             }
 
-            // Only the first file in the folder is offered, even if there are several.
+            // Only the newest file in the folder is offered, even if there are several.
             string[] files = Directory.GetFiles(VSBApplication.Instance.StorageManager.AutoRecoverDataFolder);
             if (files.Length == 0)
             {
                 return false;
             }
+
+            Array.Sort(files, (a, b) => File.GetLastWriteTimeUtc(b).CompareTo(File.GetLastWriteTimeUtc(a)));
 
             var fileName = Path.GetFileName(files[0]);
             if (VSBApplication.Instance.ShowMessageBox(
