@@ -14,11 +14,13 @@ namespace Designer.Tests
     /// </summary>
     public sealed class DesignerSession : IDisposable
     {
-        public DesignerSession()
+        /// <param name="configFolder">The configuration folder of an earlier session, for a designer started again by the same user.</param>
+        public DesignerSession(string configFolder = null)
         {
             this.Folder = Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(this.Folder);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(this.Folder, "config"));
+            this.ConfigFolder = configFolder ?? Path.Combine(this.Folder, "config");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.ConfigFolder);
             VSBApplication.RecreateInstance();
             this.View = VSBApplication.Instance.View;
             this.View.Show();
@@ -27,6 +29,9 @@ namespace Designer.Tests
 
         /// <summary>A folder of the session's own for theme files.</summary>
         public string Folder { get; }
+
+        /// <summary>The user's configuration folder (XDG_CONFIG_HOME) the designer keeps its files under.</summary>
+        public string ConfigFolder { get; }
 
         public VsbMainForm View { get; }
 
