@@ -2,7 +2,7 @@
 // nobody marks a shown window active, so Form.ActiveForm stays null and whatever asks for the
 // active form refuses to run. With no window manager, a RadForm that shows names itself the active
 // window on the root window (as a window manager does) and, when it closes, names again the window
-// that was active before it.
+// that was active before it. Forms hosted as children are left out.
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -15,13 +15,22 @@ namespace Telerik.WinControls.UI
 
         protected override void OnShown(EventArgs e)
         {
-            this.activeBeforeShown = X11ActiveWindow.Set(this.Handle);
+            // A form hosted as a child (TopLevel false, as the designer's form previews) is no window of its own.
+            if (this.TopLevel)
+            {
+                this.activeBeforeShown = X11ActiveWindow.Set(this.Handle);
+            }
+
             base.OnShown(e);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
-            X11ActiveWindow.Restore(this.Handle, this.activeBeforeShown);
+            if (this.TopLevel)
+            {
+                X11ActiveWindow.Restore(this.Handle, this.activeBeforeShown);
+            }
+
             base.OnFormClosed(e);
         }
     }
