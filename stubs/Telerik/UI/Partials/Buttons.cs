@@ -133,9 +133,14 @@ namespace Telerik.WinControls.UI
         /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
         protected override void OnClick(EventArgs e)
         {
+            this.Toggle();
+            base.OnClick(e);
+        }
+
+        internal virtual void Toggle()
+        {
             this.ToggleState = this.toggleState == ToggleState.Off ? ToggleState.On
                 : this.toggleState == ToggleState.On && this.IsThreeState ? ToggleState.Indeterminate : ToggleState.Off;
-            base.OnClick(e);
         }
     }
 
@@ -162,6 +167,11 @@ namespace Telerik.WinControls.UI
 
         /// <summary>A radio button only turns itself on.</summary>
         protected override void OnClick(EventArgs e)
+        {
+            this.ToggleState = ToggleState.On;
+        }
+
+        internal override void Toggle()
         {
             this.ToggleState = ToggleState.On;
         }
@@ -260,6 +270,18 @@ namespace Telerik.WinControls.UI
         {
             this.OnClick(EventArgs.Empty);
         }
+
+        /// <summary>As a WinForms button, a click gives its form the button's DialogResult (a modal form then closes).</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = this.FindForm();
+            if (form != null && this.DialogResult != DialogResult.None)
+            {
+                form.DialogResult = this.DialogResult;
+            }
+
+            base.OnClick(e);
+        }
     }
 
     public partial class RadRepeatButton : RadButtonBase
@@ -299,6 +321,18 @@ namespace Telerik.WinControls.UI
         }
 
         protected override RadButtonElement CreateButtonElement() => new RadToggleButtonElement();
+
+        /// <summary>A mouse click on the control toggles it, as a click on its element does.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                this.ButtonElement.Toggle();
+                this.Invalidate();
+            }
+
+            base.OnMouseClick(e);
+        }
     }
 
     /// <summary>A check box; CheckState follows the toggle state and raises CheckStateChanged.</summary>
@@ -334,6 +368,23 @@ namespace Telerik.WinControls.UI
         public ContentAlignment CheckAlignment { get; set; }
 
         protected override RadButtonElement CreateButtonElement() => new RadCheckBoxElement();
+
+        /// <summary>Painted as a check box: the box with its state at the left, then the text.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Color back = this.ButtonElement.BackColor.A > 0 ? this.ButtonElement.BackColor : this.BackColor;
+            using (SolidBrush brush = new SolidBrush(back))
+            {
+                e.Graphics.FillRectangle(brush, this.ClientRectangle);
+            }
+
+            Rectangle box = new Rectangle(0, Math.Max(0, (this.Height - 13) / 2), 13, 13);
+            ControlPaint.DrawCheckBox(e.Graphics, box, this.ToggleState == ToggleState.On ? ButtonState.Checked : this.ToggleState == ToggleState.Indeterminate ? ButtonState.Checked | ButtonState.Inactive : ButtonState.Normal);
+            Rectangle text = new Rectangle(box.Right + 3, 0, Math.Max(0, this.Width - box.Right - 3), this.Height);
+            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, text, this.ButtonElement.ForeColor.A > 0 ? this.ButtonElement.ForeColor : this.ForeColor,
+                TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
     }
 
     public partial class RadRadioButton : RadToggleButton

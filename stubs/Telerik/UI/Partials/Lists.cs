@@ -90,7 +90,7 @@ namespace Telerik.WinControls.UI
 
         public RadListElement()
         {
-            this.ViewElement = this.AddPart(new LightVisualElement());
+            this.ViewElement = this.AddPart(new ItemsView(this));
             this.Items = new RadListDataItemCollection();
             this.Items.CollectionChanged += (s, e) => this.OnItemsChanged();
         }
@@ -175,6 +175,34 @@ namespace Telerik.WinControls.UI
         }
     }
 
+    public partial class RadListElement
+    {
+        /// <summary>Holds the visual items one under another, each ItemHeight tall.</summary>
+        private sealed class ItemsView : LightVisualElement
+        {
+            private readonly RadListElement list;
+
+            public ItemsView(RadListElement list)
+            {
+                this.list = list;
+            }
+
+            protected override Type ThemeEffectiveType => typeof(LightVisualElement);
+
+            protected override SizeF ArrangeOverride(SizeF finalSize)
+            {
+                float top = 0;
+                foreach (RadElement child in this.Children)
+                {
+                    child.Arrange(new RectangleF(0, top, finalSize.Width, this.list.ItemHeight));
+                    top += this.list.ItemHeight;
+                }
+
+                return finalSize;
+            }
+        }
+    }
+
     public partial class RadListDataItemCollection
     {
         public event NotifyCollectionChangedEventHandler CollectionChanged;
@@ -204,6 +232,32 @@ namespace Telerik.WinControls.UI
         public RadListControl()
         {
             this.ListElement = this.AddPart(new RadListElement());
+            this.ListElement.SelectedIndexChanged += (s, e) => this.Invalidate();
+        }
+
+        /// <summary>A click on an item selects it.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            RadListVisualItem item = this.ListElement.ViewElement.Children.OfType<RadListVisualItem>().FirstOrDefault(i => i.ControlBoundingRectangle.Contains(e.Location));
+            if (item != null)
+            {
+                this.SelectedItem = item.Data;
+            }
+        }
+
+        /// <summary>The selected item is painted highlighted.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            RadListVisualItem selected = this.ListElement.ViewElement.Children.OfType<RadListVisualItem>().FirstOrDefault(i => i.Data == this.SelectedItem && i.Data != null);
+            if (selected != null)
+            {
+                Rectangle bounds = selected.ControlBoundingRectangle;
+                e.Graphics.FillRectangle(SystemBrushes.Highlight, bounds);
+                TextRenderer.DrawText(e.Graphics, selected.Text, this.Font, bounds, SystemColors.HighlightText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
         }
 
         public event PositionChangedEventHandler SelectedIndexChanged
