@@ -322,7 +322,7 @@ namespace VisualStyleBuilder.Design
             {
                 // The pen width follows the zoom factor, so the lines thicken as the view zooms
                 // in.
-                pen = new Pen(settings.DesignViewGridMajorTickColor, zoomFactor);
+                pen = new Pen(settings.DesignViewGridMinorTickColor, zoomFactor);
                 pen.DashStyle = DashStyle.Dot;
                 DrawGridLines(g, pen, settings.DesignViewGridMinorTicks);
                 pen.Dispose();
@@ -330,7 +330,7 @@ namespace VisualStyleBuilder.Design
 
             if (settings.ShowDesignViewGridMajorTicks)
             {
-                pen = new Pen(settings.DesignViewGridMinorTickColor, zoomFactor);
+                pen = new Pen(settings.DesignViewGridMajorTickColor, zoomFactor);
                 DrawGridLines(g, pen, settings.DesignViewGridMajorTicks);
                 pen.Dispose();
             }
