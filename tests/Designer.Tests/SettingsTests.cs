@@ -79,7 +79,8 @@ namespace Designer.Tests
                     RadListControl pages = Descendants(dialog).OfType<RadListControl>().Single();
                     pages.SelectedItem = pages.Items.First(i => i.Text == "Design View");
                     Descendants(dialog).OfType<RadCheckBox>().First(c => c.Text == "Grid Minor Ticks").ButtonElement.PerformClick();
-                    return DialogResult.OK;
+                    ((IButtonControl)dialog.AcceptButton).PerformClick();
+                    return dialog.DialogResult;
                 });
                 MenuItem(s, "Tools", "Settings...").PerformClick();
                 Application.DoEvents();
@@ -95,6 +96,26 @@ namespace Designer.Tests
             {
                 Assert.False(s.App.Settings.ShowDesignViewGridMinorTicks);
                 Assert.Equal(120000, s.App.Settings.SaveAutoRecoveryDataInterval);
+            }
+        }
+
+        [Fact]
+        public void DesignViewDrawsEachGridWithItsOwnTickColour()
+        {
+            using (DesignerSession s = new DesignerSession())
+            {
+                VsbSettings edited = new VsbSettings(s.App.Settings) { DesignViewGridMajorTickColor = System.Drawing.Color.Red, DesignViewGridMinorTickColor = System.Drawing.Color.Blue };
+                s.App.Settings.CopyFrom(edited);
+                Control view = (Control)s.View.DesignView;
+                view.Size = new System.Drawing.Size(300, 300);
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(300, 300))
+                {
+                    view.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, 300, 300));
+                    System.Drawing.Rectangle grid = view.DisplayRectangle;
+
+                    // A major line (every 100) is drawn over the minor ones (every 10).
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), image.GetPixel(grid.X - view.Padding.Left + 100, 55).ToArgb());
+                }
             }
         }
 
