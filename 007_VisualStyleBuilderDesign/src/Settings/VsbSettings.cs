@@ -14,7 +14,7 @@ namespace VisualStyleBuilder.Design
     /// </summary>
     public class VsbSettings : INotifyPropertyChanged
     {
-        private string themeName = "ControlDefault";
+        private string themeName = ChangeThemeCommand.DefaultTheme;
         private bool promptForSave = true;
         private string exportPackagesFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
         private bool lockItemNameAndKey;
