@@ -243,6 +243,28 @@ namespace Designer.Tests
             }
         }
 
+        [Fact]
+        public void UnreadableSettingsAndLayoutFilesLeaveTheDefaults()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N"), "config");
+            string folder = Path.Combine(config, "VisualStyleBuilder");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Settings.xml"), "<VsbSettings><ThemeName>Fluent</ThemeName><SaveAutoRecoveryDataInterval>soon</SaveAutoRecoveryDataInterval></VsbSettings>");
+            File.WriteAllText(Path.Combine(folder, "DockLayout.xml"), "<DockLayout><Container");
+            using (DesignerSession s = new DesignerSession(config))
+            {
+                Assert.Equal("Fluent", s.View.ThemeName);
+                Assert.Equal(5 * 60000, s.App.Settings.SaveAutoRecoveryDataInterval);
+                Assert.All(s.View.MainDock.DockWindows.OfType<ToolWindow>(), w => Assert.Equal(DockState.Docked, w.DockState));
+            }
+
+            File.WriteAllText(Path.Combine(folder, "Settings.xml"), "<VsbSettings><ThemeName>Fluent");
+            using (DesignerSession s = new DesignerSession(config))
+            {
+                Assert.Equal(ChangeThemeCommand.DefaultTheme, s.App.Settings.ThemeName);
+            }
+        }
+
         /// <summary>Copies the files of a folder with their times, as a crash leaves them.</summary>
         private static void CopyFolder(string from, string to)
         {
