@@ -12,7 +12,7 @@ using Telerik.WinControls.UI;
 namespace VisualStyleBuilder.Design
 {
 
-    public partial class EditRepositoryItemDialog : RadForm
+    public partial class EditRepositoryItemDialog : RadForm, IVsbMessageListener
     {
         #region Fields
 
@@ -104,6 +104,16 @@ namespace VisualStyleBuilder.Design
             // The grid handlers are attached only after the editor and grid are filled, so the
             // initial load does not raise them.
             this.editedItemPropertyGrid.EditorInitialized += editedItemPropertyGrid_EditorInitialized;
+
+            // The grid's descriptors report each edit of the copy as a message, heard while the
+            // dialog is open.
+            VSBApplication.Instance.AddMessageListener(DesignerMessages.RepositoryItemEdited, this);
+            this.FormClosed += (sender, e) => VSBApplication.Instance.RemoveMessageListener(DesignerMessages.RepositoryItemEdited, this);
+        }
+
+        void IVsbMessageListener.ProcessMessage(VsbMessage message)
+        {
+            this.OnRepositoryItemEdited((RepositoryItemEditedMessageData)message.Data);
         }
 
         #endregion

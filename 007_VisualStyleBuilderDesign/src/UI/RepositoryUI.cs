@@ -62,6 +62,7 @@ namespace VisualStyleBuilder.Design
             this.grid.DataSource = VSBApplication.Instance.ViewModel.RepositoryBindingList;
             VSBApplication.Instance.AddMessageListener(MessageIds.ADD_REPOSITORY_ITEM_MESSAGE_ID, this);
             VSBApplication.Instance.AddMessageListener(MessageIds.REMOVE_REPOSITORY_ITEM_MESSAGE_ID, this);
+            VSBApplication.Instance.AddMessageListener(MessageType.ElementGridSelectionChanged, this);
             VSBApplication.Instance.ViewModel.PropertyChanged += (sender, args) =>
             {
                 if (args.PropertyName == "FilteredRepositoryOptions")
@@ -180,10 +181,23 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// Adds or removes the items of a batch sent with the add/remove messages.
+        /// Adds or removes the items of a batch sent with the add/remove messages; follows the
+        /// selected element's item types.
         /// </summary>
         void IVsbMessageListener.ProcessMessage(VsbMessage message)
         {
+            // A selected element offers the item types it accepts.
+            if (message.Id == MessageType.ElementGridSelectionChanged)
+            {
+                VsbElementMetadata element = VSBApplication.Instance.ViewSelection.SelectedElementMetadata;
+                if (element != null)
+                {
+                    VSBApplication.Instance.ViewModel.FilteredRepositoryOptions = element.GetSupportedRepositoryOptions();
+                }
+
+                return;
+            }
+
             AddRemoveRepositoryItemBatchCommandContext batch = message.Data as AddRemoveRepositoryItemBatchCommandContext;
             if (batch == null)
             {
@@ -214,7 +228,16 @@ namespace VisualStyleBuilder.Design
             }
 
             RepositoryItemViewModelBase item = RepositoryItemViewModelFactory.CreateRepositoryItemModel(new StyleRepository(type, key, key));
-            VSBApplication.Instance.ShowDialog(new EditRepositoryItemDialog(VSBApplication.Instance.ViewModel, item, true));
+            if (VSBApplication.Instance.ShowDialog(new EditRepositoryItemDialog(VSBApplication.Instance.ViewModel, item, true)) != DialogResult.OK)
+            {
+                return;
+            }
+
+            // Added through the add message with its batch, recorded for undo.
+            AddRemoveRepositoryItemBatchCommandContext batch = new AddRemoveRepositoryItemBatchCommandContext(new[] { new AddRemoveRepositoryItemCommandContext(item, true, null) });
+            VsbMessage message = new VsbMessage(MessageIds.ADD_REPOSITORY_ITEM_MESSAGE_ID, batch, this);
+            VSBApplication.Instance.HistoryService.RecordAction(new AddRepositoryHistoryAction(message));
+            VSBApplication.Instance.DispatchMessage(message);
         }
 
         private void EditCurrentItem()

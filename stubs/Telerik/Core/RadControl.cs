@@ -79,6 +79,8 @@ namespace Telerik.WinControls
 
         public RadControl()
         {
+            // Like the library's controls, any control may take a transparent back colour.
+            this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             this.elementTree = new ComponentThemableElementTree(this);
             this.rootElement = this.CreateRootElement();
             this.rootElement.SetElementTree(this.elementTree);

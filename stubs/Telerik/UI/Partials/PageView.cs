@@ -81,6 +81,17 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>A page added to the controls (as a form's designer code does) is one of the pages.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            RadPageViewPage page = e.Control as RadPageViewPage;
+            if (page != null && !this.Pages.Contains(page))
+            {
+                this.Pages.Add(page);
+            }
+        }
+
         internal void OnPageAdded(RadPageViewPage page)
         {
             page.Dock = DockStyle.Fill;
