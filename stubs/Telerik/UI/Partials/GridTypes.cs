@@ -134,10 +134,47 @@ namespace Telerik.WinControls.UI
                     this.view.MouseUp += (sender, e) => this.gridBehavior.OnMouseUp(e);
                     this.view.MouseDoubleClick += (sender, e) => this.gridBehavior.OnMouseDoubleClick(e);
                     this.view.MouseWheel += (sender, e) => this.gridBehavior.OnMouseWheel(e);
+
+                    // The behavior finds rows by their elements' bounds and drags them with the
+                    // grid's own mouse moves; drops on the view are the grid's when it allows them.
+                    this.view.RowPostPaint += (sender, e) => this.PlaceRowElement(e.RowIndex, e.RowBounds);
+                    this.view.MouseMove += (sender, e) => this.OnMouseMove(e);
+                    this.view.AllowDrop = true;
+                    this.view.DragEnter += (sender, e) => { if (this.AllowDrop) this.OnDragEnter(e); };
+                    this.view.DragOver += (sender, e) => { if (this.AllowDrop) this.OnDragOver(e); };
+                    this.view.DragDrop += (sender, e) => { if (this.AllowDrop) this.OnDragDrop(e); };
                 }
 
                 this.gridBehavior = value ?? new BaseGridBehavior();
                 this.gridBehavior.Initialize(this);
+            }
+        }
+
+        /// <summary>
+        /// A row painted by the view: its element takes the bounds it is shown at, and the
+        /// elements above it the grid's area, so a point of the grid finds the row element.
+        /// </summary>
+        private void PlaceRowElement(int index, Rectangle bounds)
+        {
+            GridViewRowInfo row = index >= 0 && index < this.view.Rows.Count ? this.view.Rows[index].Tag as GridViewRowInfo : null;
+            GridRowElement element = row != null ? this.TableElement.GetRowElement(row) : null;
+            if (element == null)
+            {
+                return;
+            }
+
+            bounds.Offset(this.view.Location);
+            for (RadElement parent = element.Parent; parent != null; parent = parent.Parent)
+            {
+                if (parent.Bounds != this.ClientRectangle)
+                {
+                    parent.Bounds = this.ClientRectangle;
+                }
+            }
+
+            if (element.Bounds != bounds)
+            {
+                element.Bounds = bounds;
             }
         }
 
