@@ -152,7 +152,6 @@ namespace VisualStyleBuilder.Design
         // Ids named only by other spellings of the message set (MessageIds.cs).
         BeforeLoadTheme,
         ItemReset,
-        RepositoryReset,
         RefreshItemState,
         StateSelectedChanged,
         ClearRepositoryItem,

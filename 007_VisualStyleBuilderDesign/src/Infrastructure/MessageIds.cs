@@ -30,7 +30,7 @@ namespace VisualStyleBuilder.Design
         public const int ItemStylesPasted = (int)VsbMessageId.ItemStylesPasted;
         public const int BeforeLoadTheme = (int)VsbMessageId.BeforeLoadTheme;
         public const int ItemReset = (int)VsbMessageId.ItemReset;
-        public const int RepositoryReset = (int)VsbMessageId.RepositoryReset;
+        public const int RepositoryReset = (int)VsbMessageId.RepositoryCleared;
         public const int RefreshItemState = (int)VsbMessageId.RefreshItemState;
         public const int StateSelectedChanged = (int)VsbMessageId.StateSelectedChanged;
         public const int ClearRepositoryItem = (int)VsbMessageId.ClearRepositoryItem;

@@ -246,7 +246,8 @@ namespace VisualStyleBuilder.Design
             if (item != null && VSBApplication.Instance.ShowDialog(new EditRepositoryItemDialog(VSBApplication.Instance.ViewModel, item, false)) == DialogResult.OK)
             {
                 item.ResetPreviewCache();
-                StylesheetHelper.Instance.SynchronizeStylesWithThemeResolutionService();
+                // The edited (maybe renamed) item restyles the preview and modifies the theme.
+                VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.ItemRenamed, item.RepositoryItem, this));
             }
         }
 

@@ -86,7 +86,8 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// Every node of every control's metadata tree, parents before children.
+        /// Every element of every item in every control's metadata tree (each has its item as
+        /// parent), parent items' elements first.
         /// </summary>
         public IEnumerable<VsbElementMetadata> EnumElementMetadata()
         {
@@ -101,7 +102,6 @@ namespace VisualStyleBuilder.Design
 
         private static IEnumerable<VsbElementMetadata> EnumTree(VsbItemMetadata item)
         {
-            yield return item;
             foreach (VsbElementMetadata element in item.ChildElementInfos)
             {
                 yield return element;

@@ -52,6 +52,7 @@ namespace Telerik.WinControls.UI
             this.HeaderColumnFill = this.AddPart(new FillPrimitive());
             this.HeaderColumnBorder = this.AddPart(new BorderPrimitive());
             this.HeaderColumnImage = this.AddPart(new ImagePrimitive());
+            this.HeaderColumnText = this.AddPart(new TextPrimitive());
             this.LayoutPanel = this.AddPart(new LightVisualElement());
             this.Border = this.AddPart(new BorderPrimitive());
         }
@@ -72,7 +73,7 @@ namespace Telerik.WinControls.UI
 
         public ImagePrimitive HeaderColumnImage { get; }
 
-        public string HeaderColumnText { get; set; }
+        public TextPrimitive HeaderColumnText { get; }
 
         public LightVisualElement LayoutPanel { get; }
     }
