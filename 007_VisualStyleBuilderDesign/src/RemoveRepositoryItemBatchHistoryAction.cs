@@ -18,8 +18,8 @@ namespace VisualStyleBuilder.Design
 
         public override bool Undo()
         {
-            // Associations are restored for each item before the single add message is sent for
-            // the whole batch.
+            // The single add message is sent for the whole batch, then each item's associations
+            // are restored (a group is based on the item the theme's repository holds).
             this.PerformBatchOperation(MessageIds.ADD_REPOSITORY_ITEM_MESSAGE_ID, UndoAction);
             return base.Undo();
         }
@@ -34,15 +34,15 @@ namespace VisualStyleBuilder.Design
 
         private void PerformBatchOperation(int messageId, Action<AddRemoveRepositoryItemCommandContext> action)
         {
-            foreach (AddRemoveRepositoryItemCommandContext ctx in this.context.Items)
-            {
-                action(ctx);
-            }
-
             // One message carries the whole batch, so it is sent once however many items there
             // are.
             VsbMessage msg = new VsbMessage(messageId, this.context, this.Message.Sender);
             VSBApplication.Instance.DispatchMessage(msg);
+
+            foreach (AddRemoveRepositoryItemCommandContext ctx in this.context.Items)
+            {
+                action(ctx);
+            }
 
             // The UI refresh and style synchronization run after the dispatch, so they see the
             // updated repository.

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -200,6 +201,91 @@ namespace Designer.Tests
 
                 Assert.Contains(usages, u => u.StartsWith("FillPrimitive(State=") && u.Contains("MouseOver"));
                 Assert.Contains("RadButton", usages);
+            }
+        }
+
+        private static string BasedOn(DesignerSession s) =>
+            string.Join(",", StylesheetHelper.Instance.GetSelectionStyles(s.App.ViewSelection)?.GetBasedOnRepositoryItems() ?? new string[0]);
+
+        [Fact]
+        public void UndoAndRedoOfAddRemoveAndAssociate()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                DesignerSession.Answer<RepositoryItemTypeDialog>(d => DialogResult.OK);
+                DesignerSession.Answer<EditRepositoryItemDialog>(d => { Click(d, "&Ok"); return d.DialogResult; });
+                Click(s.View.RepositoryView, "New...");
+                Assert.True(s.Run(CommandID.Undo));
+                Assert.Equal(new[] { "Blue" }, Keys(s));
+                Assert.Single(RepositoryGrid(s).Rows);
+                Assert.True(s.Run(CommandID.Redo));
+                Assert.Equal(new[] { "Blue", "GradientItem" }, Keys(s));
+
+                DropOnState(s, "Blue", "RadButtonElement.MouseOver");
+                Assert.Equal("Blue", BasedOn(s));
+                Assert.True(s.Run(CommandID.Undo));
+                Assert.Equal("", BasedOn(s));
+                Assert.True(s.Run(CommandID.Redo));
+                Assert.Equal("Blue", BasedOn(s));
+
+                SelectItem(s, "Blue");
+                DesignerSession.Answer<DeleteRepositoryItemDialog>(d => DialogResult.OK);
+                Click(s.View.RepositoryView, "Delete");
+                Assert.Equal("", BasedOn(s));
+                Assert.True(s.Run(CommandID.Undo));
+                Assert.Equal(new[] { "GradientItem", "Blue" }, Keys(s));
+                Assert.Contains("BasedOn=\"Blue\"", Save(s));
+                Assert.True(s.Run(CommandID.Redo));
+                Assert.Equal(new[] { "GradientItem" }, Keys(s));
+
+                // Clearing the repository is not undone: it empties the history.
+                DesignerSession.Answer<ClearRepositoryDialog>(d => DialogResult.OK);
+                s.Run(CommandID.ClearRepository);
+                Assert.False(s.Run(CommandID.Undo));
+                Assert.Empty(Keys(s));
+            }
+        }
+
+        [Fact]
+        public void CancelledItemDialogLeavesTheItemAndThemeUnchanged()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                s.App.StorageManager.ThemeModified = false;
+                SelectItem(s, "Blue");
+                DesignerSession.Answer<EditRepositoryItemDialog>(d =>
+                {
+                    SetInGrid(d, "BackColor", Color.Green);
+                    Click(d, "&Cancel");
+                    return d.DialogResult;
+                });
+                Click(s.View.RepositoryView, "Edit...");
+
+                Assert.Equal(Color.Blue, s.App.ViewModel.Repository.Single().Settings.Single().Value);
+                Assert.False(s.App.StorageManager.ThemeModified);
+            }
+        }
+
+        [Fact]
+        public void NewItemWithATakenKeyIsRefusedWithAMessage()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                Func<string> message = null;
+                DesignerSession.Answer<RepositoryItemTypeDialog>(d => DialogResult.OK);
+                DesignerSession.Answer<EditRepositoryItemDialog>(d =>
+                {
+                    Descendants(d).OfType<RadTextBox>().First(t => t.Text == "GradientItem").Text = "Blue";
+                    message = DesignerSession.AnswerMessageBox(DialogResult.OK);
+                    Click(d, "&Ok");
+                    Assert.True(d.Visible);
+                    Click(d, "&Cancel");
+                    return d.DialogResult;
+                });
+                Click(s.View.RepositoryView, "New...");
+
+                Assert.Contains("same key already exists", message());
+                Assert.Equal(new[] { "Blue" }, Keys(s));
             }
         }
 
