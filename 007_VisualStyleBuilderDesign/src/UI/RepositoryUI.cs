@@ -20,7 +20,7 @@ namespace VisualStyleBuilder.Design
     {
         private readonly RadGridView grid = new RadGridView();
         private readonly RadCheckBox showOnlyAppliedCheckBox = new RadCheckBox();
-        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
         private readonly HashSet<string> appliedKeys = new HashSet<string>();
 
         public RepositoryUI()

@@ -8,7 +8,9 @@ namespace Telerik.WinControls
 {
     public partial class DisposableObject : IDisposable
     {
+        [Browsable(false)]
         public bool IsDisposed { get; private set; }
+        [Browsable(false)]
         public bool IsDisposing { get; private set; }
 
         public event EventHandler Disposed;

@@ -35,10 +35,10 @@ namespace Telerik.WinControls.UI
             Listen(dataSource);
             IEnumerable items = dataSource is DataTable table ? table.DefaultView : dataSource as IEnumerable;
             List<object> list = items?.Cast<object>().ToList() ?? new List<object>();
-            // The fields come from the source's schema (a DataTable's columns, a list's item type), so an empty source has its columns too.
+            // The fields come from the source's schema (a DataTable's columns, a list's item type), so an empty source has its columns too; non-browsable properties get none.
             if (AutoGenerateColumns && dataSource != null)
                 foreach (PropertyDescriptor p in list.Count > 0 ? TypeDescriptor.GetProperties(list[0]) : System.Windows.Forms.ListBindingHelper.GetListItemProperties(dataSource))
-                    if (!Columns.Any(c => c.FieldName == p.Name || c.Name == p.Name))
+                    if (p.IsBrowsable && !Columns.Any(c => c.FieldName == p.Name || c.Name == p.Name))
                         Columns.Add(new GridViewTextBoxColumn { FieldName = p.Name, HeaderText = p.DisplayName, DataType = p.PropertyType });
             bool hierarchy = Owner != null && Owner.Relations.Any(r => r.ParentTemplate == this);
             Rows.Reset(list.Select(i => hierarchy ? new GridViewHierarchyRowInfo(this, i) : (GridViewRowInfo)new GridViewDataRowInfo(this, i)));
