@@ -289,6 +289,29 @@ namespace Designer.Tests
             }
         }
 
+        [Fact]
+        public void TypePickedInTheTypeDialogIsTheTypeMade()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                // The layout panel takes every item type; the dialog turns on several radios in turn.
+                s.View.ElementMetadataGrid.CurrentRow = s.View.ElementMetadataGrid.Rows.First(r => ((VsbElementMetadata)r.Cells["Content"].Value).Element is Telerik.WinControls.Layouts.ImageAndTextLayoutPanel);
+                Application.DoEvents();
+                DesignerSession.Answer<RepositoryItemTypeDialog>(d =>
+                {
+                    RadRadioButton border = Descendants(d).OfType<RadRadioButton>().First(r => (string)r.Tag == "Border");
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(border, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0) });
+                    Click(d, "Create");
+                    return d.DialogResult;
+                });
+                DesignerSession.Answer<EditRepositoryItemDialog>(d => { Click(d, "&Ok"); return d.DialogResult; });
+                Click(s.View.RepositoryView, "New...");
+
+                Assert.Equal(new[] { "Blue", "BorderItem" }, Keys(s));
+                Assert.Equal("Border", s.App.ViewModel.Repository[1].ItemType);
+            }
+        }
+
         private static IEnumerable<RadTreeNode> Flatten(RadTreeNode node) => new[] { node }.Concat(node.Nodes.SelectMany(Flatten));
     }
 }

@@ -133,9 +133,15 @@ namespace Telerik.WinControls.UI
         /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
         protected override void OnClick(EventArgs e)
         {
+            this.ToggleOnClick();
+            base.OnClick(e);
+        }
+
+        /// <summary>Moves to the state a click gives.</summary>
+        internal virtual void ToggleOnClick()
+        {
             this.ToggleState = this.toggleState == ToggleState.Off ? ToggleState.On
                 : this.toggleState == ToggleState.On && this.IsThreeState ? ToggleState.Indeterminate : ToggleState.Off;
-            base.OnClick(e);
         }
     }
 
@@ -162,6 +168,11 @@ namespace Telerik.WinControls.UI
 
         /// <summary>A radio button only turns itself on.</summary>
         protected override void OnClick(EventArgs e)
+        {
+            this.ToggleOnClick();
+        }
+
+        internal override void ToggleOnClick()
         {
             this.ToggleState = ToggleState.On;
         }
@@ -286,6 +297,17 @@ namespace Telerik.WinControls.UI
 
         public new RadToggleButtonElement ButtonElement => (RadToggleButtonElement)base.ButtonElement;
 
+        /// <summary>A left click on the control moves its state, as a click on its element does.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                this.ButtonElement.ToggleOnClick();
+            }
+
+            base.OnMouseClick(e);
+        }
+
         public ToggleState ToggleState
         {
             get { return this.ButtonElement.ToggleState; }
@@ -338,6 +360,24 @@ namespace Telerik.WinControls.UI
 
     public partial class RadRadioButton : RadToggleButton
     {
+        public RadRadioButton()
+        {
+            // The radio buttons of one container are a group: one turned on turns the others off.
+            this.ToggleStateChanged += (sender, e) =>
+            {
+                if (e.ToggleState == ToggleState.On && this.Parent != null)
+                {
+                    foreach (Control sibling in this.Parent.Controls)
+                    {
+                        if (sibling != this && sibling is RadRadioButton)
+                        {
+                            ((RadRadioButton)sibling).ToggleState = ToggleState.Off;
+                        }
+                    }
+                }
+            };
+        }
+
         public new RadRadioButtonElement ButtonElement => (RadRadioButtonElement)base.ButtonElement;
 
         public bool TextWrap
