@@ -178,6 +178,18 @@ namespace Telerik.WinControls.UI
             this.viewEventsHooked = true;
             this.reportedCurrentRow = this.CurrentRow;
             this.view.CurrentCellChanged += (sender, e) => this.ReportCurrentRow();
+
+            // A click on a row makes it the current row, also when the view already showed its
+            // cell as current (a rebinding leaves the grid with no current row).
+            this.view.CellClick += (sender, e) =>
+            {
+                GridViewRowInfo row = this.RowAt(e.RowIndex);
+                if (row != null && row != this.currentRow)
+                {
+                    this.currentRow = row;
+                    this.ReportCurrentRow();
+                }
+            };
             this.view.CellDoubleClick += (sender, e) =>
             {
                 GridViewRowInfo row = this.RowAt(e.RowIndex);
