@@ -179,6 +179,24 @@ namespace Telerik.WinControls.UI
             this.reportedCurrentRow = this.CurrentRow;
             this.view.CurrentCellChanged += (sender, e) => this.ReportCurrentRow();
 
+            // The rows the user selects in the view are the grid's selected rows.
+            this.view.SelectionChanged += (sender, e) =>
+            {
+                if (this.building)
+                {
+                    return;
+                }
+
+                foreach (DataGridViewRow viewRow in this.view.Rows)
+                {
+                    GridViewRowInfo row = viewRow.Tag as GridViewRowInfo;
+                    if (row != null)
+                    {
+                        row.IsSelected = viewRow.Selected || viewRow.Cells.Cast<DataGridViewCell>().Any(c => c.Selected);
+                    }
+                }
+            };
+
             // A click on a row makes it the current row, also when the view already showed its
             // cell as current (a rebinding leaves the grid with no current row).
             this.view.CellClick += (sender, e) =>
