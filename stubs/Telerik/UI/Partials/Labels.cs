@@ -1,9 +1,10 @@
 // Stand-in for labels, panels, group boxes and the spin editor of Telerik.WinControls.UI. The label
-// shows its text with a hosted WinForms Label and the spin editor edits with a hosted NumericUpDown
-// (its value changes raise ValueChanged); the panel's element holds a fill, a border and a text
-// part in that order, as designer code reaches them by index.
+// shows its text with a hosted WinForms Label (html-like text as plain lines) and the spin editor
+// edits with a hosted NumericUpDown (its value changes raise ValueChanged); the panel's element
+// holds a fill, a border and a text part in that order, as designer code reaches them by index.
 using System;
 using System.Drawing;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Primitives;
@@ -80,9 +81,21 @@ namespace Telerik.WinControls.UI
 
         protected override void OnTextChanged(EventArgs e)
         {
-            this.label.Text = this.Text;
+            this.label.Text = PlainText(this.Text);
             this.LabelElement.Text = this.Text;
             base.OnTextChanged(e);
+        }
+
+        /// <summary>An html-like text ("&lt;html&gt;...&lt;br /&gt;...") shown as plain lines.</summary>
+        private static string PlainText(string text)
+        {
+            if (text == null || !text.TrimStart().StartsWith("<html>", StringComparison.OrdinalIgnoreCase))
+            {
+                return text;
+            }
+
+            string lines = Regex.Replace(text, @"<br\s*/?>", Environment.NewLine, RegexOptions.IgnoreCase);
+            return System.Net.WebUtility.HtmlDecode(Regex.Replace(lines, "<[^>]*>", string.Empty));
         }
 
         protected override void OnFontChanged(EventArgs e)
