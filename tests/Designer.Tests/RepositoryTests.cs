@@ -21,7 +21,7 @@ namespace Designer.Tests
     /// </summary>
     public class RepositoryTests
     {
-        // A theme with one gradient item, Blue, that the button's normal state is based on.
+        // A theme with one gradient item, Blue.
         private const string Theme =
             "<XmlTheme ThemeName=\"A\" ThemeVersion=\"2.0\">" +
             "<StyleRepository><RepositoryItems><XmlRepositoryItem Key=\"Blue\" DisplayName=\"Blue\" ItemType=\"Gradient\"><Settings>" +
@@ -38,13 +38,13 @@ namespace Designer.Tests
         }
 
         /// <summary>Opens the theme file as File > Open does, and picks the button's fill element.</summary>
-        private static DesignerSession OpenTheme(string theme = Theme)
+        private static DesignerSession OpenTheme()
         {
             // The designer's theme lives as long as the process; each test starts with none.
             ThemeRepository.Remove("VSB_Preview_Theme");
             DesignerSession s = new DesignerSession();
             string file = Path.Combine(s.Folder, "A.xml");
-            File.WriteAllText(file, theme);
+            File.WriteAllText(file, Theme);
             DesignerSession.AnswerFileDialog(file);
             s.Run(CommandID.Open);
             RadTreeNode button = Descendants(s.View).OfType<RadTreeView>().First().Nodes.First(n => n.Text == "RadButton");
@@ -74,7 +74,10 @@ namespace Designer.Tests
                 .Select(e => e.Data).OfType<PropertyGridItem>().First(i => i.Name == property).Value = value;
         }
 
-        /// <summary>Drops the repository item on the state's row of the item states panel.</summary>
+        /// <summary>
+        /// Drops the repository item on the state's row of the item states panel, as the panel's
+        /// hosted view takes a drop.
+        /// </summary>
         private static void DropOnState(DesignerSession s, string key, string state)
         {
             RadGridView states = Descendants(s.View.ItemStatesView).OfType<RadGridView>().First();
