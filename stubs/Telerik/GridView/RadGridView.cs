@@ -273,7 +273,7 @@ namespace Telerik.WinControls.UI
 
         private GridRowElement RowElement(GridViewRowInfo row, Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats)
         {
-            GridRowElement element = new GridRowElement(row);
+            GridRowElement element = new GridDataRowElement(row);
             GridRowHeaderCellElement header = new GridRowHeaderCellElement(row);
             element.VisualCells.Add(header);
             ViewCellFormatting?.Invoke(this, new CellFormattingEventArgs(header));

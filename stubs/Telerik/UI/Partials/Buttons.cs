@@ -133,11 +133,12 @@ namespace Telerik.WinControls.UI
         /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
         protected override void OnClick(EventArgs e)
         {
-            this.Toggle();
+            this.ToggleOnClick();
             base.OnClick(e);
         }
 
-        internal virtual void Toggle()
+        /// <summary>Moves to the state a click gives.</summary>
+        internal virtual void ToggleOnClick()
         {
             this.ToggleState = this.toggleState == ToggleState.Off ? ToggleState.On
                 : this.toggleState == ToggleState.On && this.IsThreeState ? ToggleState.Indeterminate : ToggleState.Off;
@@ -168,13 +169,14 @@ namespace Telerik.WinControls.UI
         /// <summary>A radio button only turns itself on.</summary>
         protected override void OnClick(EventArgs e)
         {
-            this.ToggleState = ToggleState.On;
+            this.ToggleOnClick();
         }
 
-        internal override void Toggle()
+        internal override void ToggleOnClick()
         {
             this.ToggleState = ToggleState.On;
         }
+
     }
 
     public partial class StateChangedEventArgs : EventArgs
@@ -308,6 +310,18 @@ namespace Telerik.WinControls.UI
 
         public new RadToggleButtonElement ButtonElement => (RadToggleButtonElement)base.ButtonElement;
 
+        /// <summary>A left click on the control moves its state, as a click on its element does.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                this.ButtonElement.ToggleOnClick();
+                this.Invalidate();
+            }
+
+            base.OnMouseClick(e);
+        }
+
         public ToggleState ToggleState
         {
             get { return this.ButtonElement.ToggleState; }
@@ -321,18 +335,6 @@ namespace Telerik.WinControls.UI
         }
 
         protected override RadButtonElement CreateButtonElement() => new RadToggleButtonElement();
-
-        /// <summary>A mouse click on the control toggles it, as a click on its element does.</summary>
-        protected override void OnMouseClick(MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                this.ButtonElement.Toggle();
-                this.Invalidate();
-            }
-
-            base.OnMouseClick(e);
-        }
     }
 
     /// <summary>A check box; CheckState follows the toggle state and raises CheckStateChanged.</summary>
@@ -389,6 +391,24 @@ namespace Telerik.WinControls.UI
 
     public partial class RadRadioButton : RadToggleButton
     {
+        public RadRadioButton()
+        {
+            // The radio buttons of one container are a group: one turned on turns the others off.
+            this.ToggleStateChanged += (sender, e) =>
+            {
+                if (e.ToggleState == ToggleState.On && this.Parent != null)
+                {
+                    foreach (Control sibling in this.Parent.Controls)
+                    {
+                        if (sibling != this && sibling is RadRadioButton)
+                        {
+                            ((RadRadioButton)sibling).ToggleState = ToggleState.Off;
+                        }
+                    }
+                }
+            };
+        }
+
         public new RadRadioButtonElement ButtonElement => (RadRadioButtonElement)base.ButtonElement;
 
         public bool TextWrap
