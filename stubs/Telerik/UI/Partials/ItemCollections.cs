@@ -1,5 +1,6 @@
 // Stand-in for the library's item collections: a RadItem list that puts its items into the element
-// tree of the element owning it, and a plain typed list for data items, pages, nodes and points.
+// tree of the element owning it (a disposed item leaves it), and a plain typed list for data items,
+// pages, nodes and points.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -38,10 +39,12 @@ namespace Telerik.WinControls
         {
             base.InsertItem(index, item);
             this.Owner?.Children.Add(item);
+            item.Disposed += this.OnItemDisposed;
         }
 
         protected override void RemoveItem(int index)
         {
+            this[index].Disposed -= this.OnItemDisposed;
             this.Owner?.Children.Remove(this[index]);
             base.RemoveItem(index);
         }
@@ -50,10 +53,17 @@ namespace Telerik.WinControls
         {
             foreach (RadItem item in this)
             {
+                item.Disposed -= this.OnItemDisposed;
                 this.Owner?.Children.Remove(item);
             }
 
             base.ClearItems();
+        }
+
+        /// <summary>An item disposed while in the collection is taken out of it.</summary>
+        private void OnItemDisposed(object sender, System.EventArgs e)
+        {
+            this.Remove((RadItem)sender);
         }
     }
 }
