@@ -29,7 +29,7 @@ namespace VisualStyleBuilder.Design
         public const int RemoveState = (int)VsbMessageId.VisualStateRemoved;
         public const int ItemStylesPasted = (int)VsbMessageId.ItemStylesPasted;
         public const int BeforeLoadTheme = (int)VsbMessageId.BeforeLoadTheme;
-        public const int ItemReset = (int)VsbMessageId.ItemReset;
+        public const int ItemReset = (int)VsbMessageId.ItemSettingsReset;
         public const int RepositoryReset = (int)VsbMessageId.RepositoryReset;
         public const int RefreshItemState = (int)VsbMessageId.RefreshItemState;
         public const int StateSelectedChanged = (int)VsbMessageId.StateSelectedChanged;
@@ -37,7 +37,7 @@ namespace VisualStyleBuilder.Design
         public const int ItemRenamed = (int)VsbMessageId.ItemRenamed;
         public const int ItemChanged = (int)VsbMessageId.ItemChanged;
         public const int StateSelectionChanged = (int)VsbMessageId.StateSelectionChanged;
-        public const int CommandExecuted = (int)VsbMessageId.CommandExecuted;
+        public const int CommandExecuted = (int)VsbMessageId.ItemStylesPasted;
         public const int ThemeReload = (int)VsbMessageId.ThemeReload;
     }
 
