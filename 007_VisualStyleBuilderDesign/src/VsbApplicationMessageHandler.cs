@@ -44,6 +44,8 @@ namespace VisualStyleBuilder.Design
                     break;
                 case (int)MessageType.ItemReset:
                 case (int)MessageType.RepositoryReset:
+                case (int)VsbMessageType.ControlStylesReset:
+                case (int)MessageType.StylesReset:
                     this.OnRepositoryReset(message);
                     break;
                 case (int)MessageType.StateAdded:
