@@ -428,12 +428,17 @@ namespace Telerik.WinControls.UI
         {
         }
 
-        /// <summary>Shows the drop-down at a screen point over the active form.</summary>
+        /// <summary>Shows the drop-down at a screen point over the active form (with none active, the last opened form that is visible).</summary>
         public void Show(Point screenLocation)
         {
             CancelEventArgs args = new CancelEventArgs();
             this.OnDropDownOpening(args);
             Form anchor = Form.ActiveForm;
+            for (int i = Application.OpenForms.Count - 1; anchor == null && i >= 0; i--)
+            {
+                anchor = Application.OpenForms[i].Visible ? Application.OpenForms[i] : null;
+            }
+
             if (!args.Cancel && anchor != null)
             {
                 this.DropDown.Show(anchor, anchor.PointToClient(screenLocation));
