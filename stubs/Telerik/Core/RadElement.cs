@@ -585,6 +585,13 @@ namespace Telerik.WinControls
             return string.IsNullOrEmpty(this.name) ? this.GetType().Name : this.GetType().Name + " (" + this.name + ")";
         }
 
+        /// <summary>A changed value (set, styled or reset) repaints the control hosting the element.</summary>
+        protected override void OnPropertyChanged(RadPropertyChangedEventArgs e)
+        {
+            base.OnPropertyChanged(e);
+            this.ElementTree?.Control?.Invalidate();
+        }
+
         protected override void DisposeManagedResources()
         {
             foreach (RadElement child in this.children.ToArray())
