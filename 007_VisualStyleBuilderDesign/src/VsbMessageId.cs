@@ -151,7 +151,6 @@ namespace VisualStyleBuilder.Design
         ItemStylesPasted,
         // Ids named only by other spellings of the message set (MessageIds.cs).
         BeforeLoadTheme,
-        ItemReset,
         RefreshItemState,
         StateSelectedChanged,
         ClearRepositoryItem,
