@@ -537,6 +537,18 @@ namespace Telerik.WinControls.UI
         public Collection<GridViewTemplate> Templates { get; } = new Collection<GridViewTemplate>();
     }
 
+    /// <summary>Designer-written forms bracket the template's set-up with BeginInit/EndInit; nothing waits on it.</summary>
+    public partial class GridViewTemplate : System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
     /// <summary>A column whose cells pick a value from a drop-down list.</summary>
     public partial class FilterDropDownListColumn : GridViewDataColumn
     {
