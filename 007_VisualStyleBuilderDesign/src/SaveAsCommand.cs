@@ -53,8 +53,6 @@ namespace VisualStyleBuilder.Design
                 {
                     return false;
                 }
-                // The new folder is applied only after saving; SaveSelected writes to the
-                // LastFolder that was current before.
                 folderToStore = dialog.ThemeSaveFolder;
                 storageManager.SelectedThemes = dialog.GetSelectedThemes();
             }
@@ -66,9 +64,10 @@ namespace VisualStyleBuilder.Design
 
             try
             {
+                // SaveSelected writes into LastFolder, so the chosen folder is applied first.
+                storageManager.LastFolder = folderToStore;
                 this.SaveSelected();
                 storageManager.SynchronizeLoadedRegistrations();
-                storageManager.LastFolder = folderToStore;
                 storageManager.ThemeModified = false;
                 storageManager.ThemeLoaded = true;
                 VSBApplication.Instance.DispatchMessage(new VsbMessage((int)LocalMessageDictionary.ThemeSaved, null, this));

@@ -73,12 +73,17 @@ namespace VisualStyleBuilder.Design
             set { this.folderBox.Text = value; }
         }
 
+        /// <summary>
+        /// The checked control themes, named after the theme name as submitted (the list was
+        /// filled under the name the dialog opened with).
+        /// </summary>
         public ThemeStorageEntry[] GetSelectedThemes()
         {
+            ThemeStorageEntry[] current = VSBApplication.Instance.StorageManager.GetThemeStorageEntries();
             List<ThemeStorageEntry> selected = new List<ThemeStorageEntry>();
-            foreach (object entry in this.themesList.CheckedItems)
+            foreach (ThemeStorageEntry entry in this.themesList.CheckedItems)
             {
-                selected.Add((ThemeStorageEntry)entry);
+                selected.Add(Array.Find(current, e => e.AssociatedRegistration == entry.AssociatedRegistration) ?? entry);
             }
 
             return selected.ToArray();
