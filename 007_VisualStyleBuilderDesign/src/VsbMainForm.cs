@@ -644,7 +644,9 @@ namespace VisualStyleBuilder.Design
 
             if (!string.IsNullOrEmpty(this.FileNameToOpen))
             {
-                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.OpenPackageFromFile, ThemeLoadMode.FileFromCommandLine);
+                // A theme XML file opens as one; anything else is taken for a package.
+                bool isXml = string.Equals(Path.GetExtension(this.FileNameToOpen), ".xml", StringComparison.OrdinalIgnoreCase);
+                VSBApplication.Instance.CommandManager.ExecuteCommand(isXml ? CommandID.OpenXmlFromFile : CommandID.OpenPackageFromFile, ThemeLoadMode.FileFromCommandLine);
             }
 
             base.OnLoad(e);

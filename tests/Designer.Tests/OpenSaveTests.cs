@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.Serialization;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
@@ -41,6 +42,20 @@ namespace Designer.Tests
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, fileName);
             File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>A .tssp package holding the theme.</summary>
+        private static string Package(string folder, string name, string theme)
+        {
+            string path = Path.Combine(folder, name + ".tssp");
+            RadThemePackage package = new RadThemePackage { ThemeName = name };
+            using (System.Xml.XmlTextReader reader = new System.Xml.XmlTextReader(new StringReader(theme)))
+            {
+                package.Streams.Add(new RadXmlThemeArchiveStream(XmlTheme.LoadFromReader(reader)));
+            }
+
+            package.Compress(path);
             return path;
         }
 
@@ -126,6 +141,30 @@ namespace Designer.Tests
                 Assert.Equal("Visual Style Builder - C", s.View.Text);
                 Assert.Equal("ForeColor=Olive", ButtonSettings(s));
                 Assert.Equal("Fill2:Navy", Repository(s));
+
+                // A package, from the Open Package dialog and dropped onto the main window.
+                s.Run(CommandID.Unload);
+                string package = Package(s.Folder, "P", Theme("P", "Purple", "Fill3", "Teal"));
+                DesignerSession.AnswerFileDialog(package);
+                Assert.True(s.Run(CommandID.OpenPackage));
+                Assert.Equal("Visual Style Builder - P", s.View.Text);
+                Assert.Equal("ForeColor=Purple", ButtonSettings(s));
+                Assert.Equal("Fill3:Teal", Repository(s));
+                s.Run(CommandID.Unload);
+                DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { package }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                typeof(Form).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s.View, new object[] { drop });
+                Assert.Equal("ForeColor=Purple", ButtonSettings(s));
+
+                // The recent lists, one per way of opening: a click on an entry opens it again.
+                Assert.Equal(new[] { b, a }, s.App.StorageManager.GetRecentItemsFilePaths(CommandID.RecentFiles));
+                Assert.Equal(new[] { folder }, s.App.StorageManager.GetRecentItemsFilePaths(CommandID.RecentDirectories));
+                Assert.Equal(new[] { package }, s.App.StorageManager.GetRecentItemsFilePaths(CommandID.RecentPackages));
+                ClickRecent(s, CommandID.RecentDirectories, folder);
+                Assert.Equal("ForeColor=Olive", ButtonSettings(s));
+                ClickRecent(s, CommandID.RecentFiles, a);
+                Assert.Equal("ForeColor=Red", ButtonSettings(s));
+                ClickRecent(s, CommandID.RecentPackages, package);
+                Assert.Equal("ForeColor=Purple", ButtonSettings(s));
             }
         }
 
@@ -163,6 +202,53 @@ namespace Designer.Tests
                 Assert.Contains("Lime", File.ReadAllText(Path.Combine(xmlFolder, "Mine_RadButton.xml")));
                 Assert.False(s.App.StorageManager.ThemeModified);
             }
+        }
+
+        /// <summary>
+        /// Starts the program's Main with the argument; once the main window shows, notes its title
+        /// and the button's settings (or the text of a message box shown instead) and closes it.
+        /// </summary>
+        private static string RunProgram(string folder, string argument)
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(folder, "config"));
+            VSBApplication.RecreateInstance();
+            VSBApplication.Instance.ViewModel.Repository.Clear();
+            string seen = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                if (box != null)
+                {
+                    seen = "message: " + string.Join(" ", box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                    box.DialogResult = DialogResult.OK;
+                    return;
+                }
+
+                VsbMainForm view = VSBApplication.Instance.View;
+                if (view.Visible)
+                {
+                    timer.Dispose();
+                    VsbControlMetadata button = VSBApplication.Instance.ViewModel.ControlMetadataList.First(m => m.DisplayText == "RadButton");
+                    seen = seen ?? view.Text + " " + string.Join(";", button.Registrations.SelectMany(g => g.PropertySettingGroups).SelectMany(g => g.PropertySettings).Select(p => p.Name + "=" + ((System.Drawing.Color)p.Value).Name));
+                    view.Close();
+                }
+            };
+            timer.Start();
+            Assembly program = Assembly.Load("Telerik.WinControls.Themes.Design");
+            program.GetType("Telerik.WinControls.Themes.Design.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { argument } });
+            return seen;
+        }
+
+        [Fact]
+        public void ProgramOpensAPackageOrAnXmlThemeGivenOnTheCommandLine()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DesignerTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string package = Package(folder, "P", Theme("P", "Purple", "Fill3", "Teal"));
+            Assert.Equal("Visual Style Builder - P ForeColor=Purple", RunProgram(folder, package));
+            string xml = Write(folder, "A.xml", Theme("A", "Red", "Fill1", "Blue"));
+            Assert.Equal("Visual Style Builder - A ForeColor=Red", RunProgram(folder, xml));
         }
     }
 }
