@@ -23,17 +23,17 @@ namespace VisualStyleBuilder.Design
         protected override bool ExecuteCore(object context)
         {
             bool processed = true;
-            // Only a true bool context asks about unsaved changes first.
-            if(context is bool && (bool)context)
+            // Only a true bool context asks about unsaved changes first, and only while the
+            // settings ask for it.
+            if(context is bool && (bool)context && VSBApplication.Instance.Settings.PromptForSave)
             {
                 processed = VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.PromptSave);
             }
-            // Auto-recovery data is cleared before the unload decision, so it is cleared even when
-            // the unload is cancelled.
-            VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.ClearAutoRecoveryData);
             // The unload goes on when the theme is unmodified or the save prompt returned true.
             if(!VSBApplication.Instance.StorageManager.ThemeModified || processed)
             {
+                // Auto-recovery data is cleared only once the unload goes on.
+                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.ClearAutoRecoveryData);
                 // Theme changes are suspended while styles, repository and registrations are
                 // cleared, then resumed with false.
                 Telerik.WinControls.ThemeResolutionService.SuspendThemeChange();

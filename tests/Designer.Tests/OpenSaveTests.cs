@@ -250,5 +250,69 @@ namespace Designer.Tests
             string xml = Write(folder, "A.xml", Theme("A", "Red", "Fill1", "Blue"));
             Assert.Equal("Visual Style Builder - A ForeColor=Red", RunProgram(folder, xml));
         }
+
+        /// <summary>Opens the theme file and edits the button's first setting, as an edit in the property grid does.</summary>
+        private static void OpenAndEdit(DesignerSession s, string file, System.Drawing.Color color)
+        {
+            DesignerSession.AnswerFileDialog(file);
+            s.Run(CommandID.Open);
+            s.App.ViewModel.ControlMetadataList.First(m => m.DisplayText == "RadButton").Registrations.SelectMany(g => g.PropertySettingGroups).First().PropertySettings[0].Value = color;
+            s.App.StorageManager.ThemeModified = true;
+        }
+
+        [Fact]
+        public void UnsavedChangesAreAskedForOnCloseAndUnload()
+        {
+            using (DesignerSession s = NewSession())
+            {
+                string folder = Path.Combine(s.Folder, "in");
+                OpenAndEdit(s, Write(folder, "A.xml", Theme("A", "Red", "Fill1", "Blue")), System.Drawing.Color.Lime);
+
+                // Closing: Cancel keeps the window and the theme.
+                Func<string> prompt = DesignerSession.AnswerMessageBox(DialogResult.Cancel);
+                s.View.Close();
+                Application.DoEvents();
+                Assert.Contains("unsaved changes", prompt());
+                Assert.False(s.View.IsDisposed);
+                Assert.Equal("ForeColor=Lime", ButtonSettings(s));
+
+                // Unload asking first: Yes saves into the theme's folder, then the theme goes.
+                DesignerSession.AnswerMessageBox(DialogResult.Yes);
+                Assert.True(s.Run(CommandID.Unload, true));
+                Assert.Contains("Lime", File.ReadAllText(Path.Combine(folder, "A_RadButton.xml")));
+                Assert.Equal("Visual Style Builder", s.View.Text);
+                Assert.Equal("", ButtonSettings(s));
+                Assert.Equal("", Repository(s));
+
+                // Closing: No closes without saving.
+                OpenAndEdit(s, Path.Combine(folder, "A_RadButton.xml"), System.Drawing.Color.Gold);
+                DesignerSession.AnswerMessageBox(DialogResult.No);
+                s.View.Close();
+                Application.DoEvents();
+                Assert.True(s.View.IsDisposed);
+                Assert.DoesNotContain("Gold", File.ReadAllText(Path.Combine(folder, "A_RadButton.xml")));
+            }
+        }
+
+        [Fact]
+        public void UnloadAskingFirstDropsTheChangesWhenPromptingIsOffAndKeepsRecoveryDataWhenCancelled()
+        {
+            using (DesignerSession s = NewSession())
+            {
+                string file = Write(s.Folder, "A.xml", Theme("A", "Red", "Fill1", "Blue"));
+                OpenAndEdit(s, file, System.Drawing.Color.Lime);
+                s.Run(CommandID.SaveAutoRecoveryData);
+                string recovery = s.App.StorageManager.AutoRecoverDataFolder;
+                Assert.NotEmpty(Directory.GetFiles(recovery));
+                DesignerSession.AnswerMessageBox(DialogResult.Cancel);
+                Assert.False(s.Run(CommandID.Unload, true));
+                Assert.NotEmpty(Directory.GetFiles(recovery));
+                Assert.Equal("ForeColor=Lime", ButtonSettings(s));
+
+                s.App.Settings.PromptForSave = false;
+                Assert.True(s.Run(CommandID.Unload, true));
+                Assert.Equal("", ButtonSettings(s));
+            }
+        }
     }
 }
