@@ -122,7 +122,6 @@ namespace Designer.Tests
                 DesignerSession.Answer<ResolveRepositoryItemConflictsForm>(f =>
                 {
                     Find<RadRadioButton>(f, r => r.Name == "radioOverrideDestinationConflicting").ToggleState = ToggleState.On;
-                    Find<RadRadioButton>(f, r => r.Name == "radioSkipConflictingItems").ToggleState = ToggleState.Off;
                     Find<RadButton>(f, r => r.Name == "btnResolve").PerformClick();
                     return f.DialogResult;
                 });

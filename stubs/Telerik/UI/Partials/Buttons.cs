@@ -130,6 +130,13 @@ namespace Telerik.WinControls.UI
             return mark;
         }
 
+        /// <summary>A user's click on the control moves the state as a click on the element does.</summary>
+        internal virtual void ToggleOnUserClick()
+        {
+            this.ToggleState = this.toggleState == ToggleState.Off ? ToggleState.On
+                : this.toggleState == ToggleState.On && this.IsThreeState ? ToggleState.Indeterminate : ToggleState.Off;
+        }
+
         /// <summary>A click moves to the next state: off, on, and indeterminate for three-state buttons.</summary>
         protected override void OnClick(EventArgs e)
         {
@@ -158,6 +165,11 @@ namespace Telerik.WinControls.UI
         protected override void BuildParts()
         {
             this.RadioMark = this.BuildMarkedParts(new RadRadiomark());
+        }
+
+        internal override void ToggleOnUserClick()
+        {
+            this.ToggleState = ToggleState.On;
         }
 
         /// <summary>A radio button only turns itself on.</summary>
@@ -299,6 +311,13 @@ namespace Telerik.WinControls.UI
         }
 
         protected override RadButtonElement CreateButtonElement() => new RadToggleButtonElement();
+
+        /// <summary>The mouse click of a user reaches the element's state (the control's Click is raised once, by WinForms).</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            this.ButtonElement.ToggleOnUserClick();
+        }
     }
 
     /// <summary>A check box; CheckState follows the toggle state and raises CheckStateChanged.</summary>
@@ -347,5 +366,35 @@ namespace Telerik.WinControls.UI
         }
 
         protected override RadButtonElement CreateButtonElement() => new RadRadioButtonElement();
+
+        /// <summary>Radio buttons of one parent are exclusive: one turning on turns the others off.</summary>
+        public RadRadioButton()
+        {
+            this.ButtonElement.ToggleStateChanged += (s, e) =>
+            {
+                this.Invalidate();
+                if (e.ToggleState != ToggleState.On || this.Parent == null)
+                {
+                    return;
+                }
+
+                foreach (Control other in this.Parent.Controls)
+                {
+                    if (other != this && other is RadRadioButton radio)
+                    {
+                        radio.ToggleState = ToggleState.Off;
+                    }
+                }
+            };
+        }
+
+        /// <summary>Shows the state with a radio glyph at the left, drawn by WinForms.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int size = Math.Min(13, this.ClientSize.Height);
+            ControlPaint.DrawRadioButton(e.Graphics, 0, (this.ClientSize.Height - size) / 2, size, size,
+                this.ToggleState == ToggleState.On ? ButtonState.Checked : ButtonState.Normal);
+        }
     }
 }
