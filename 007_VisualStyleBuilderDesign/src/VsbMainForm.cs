@@ -379,6 +379,10 @@ namespace VisualStyleBuilder.Design
                 var command = VSBApplication.Instance.CommandManager.GetCommand(commandId);
                 var menuItem = command.CreateUI<RadMenuItem>();
 
+                // Unload asks about unsaved changes only when its context is true.
+                if (commandId == CommandID.Unload)
+                    menuItem.Tag = true;
+
                 if (fileMenuCommands.Contains(commandId))
                 {
                     fileMenuItem.Items.Add(menuItem);

@@ -99,6 +99,14 @@ namespace Designer.Tests
             });
         }
 
+        /// <summary>Clicks the command's entry in the main window's File menu.</summary>
+        private static void ClickFileMenu(DesignerSession s, CommandID id)
+        {
+            RadMenu menu = (RadMenu)typeof(VsbMainForm).GetField("vsbMainMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(s.View);
+            ((RadMenuItem)menu.Items[0]).Items.OfType<RadMenuItem>().First(i => i.Text == s.App.CommandManager.GetCommand(id).Text).PerformClick();
+            Application.DoEvents();
+        }
+
         /// <summary>Picks a recent entry from its File menu list, as a click on it does.</summary>
         private static void ClickRecent(DesignerSession s, CommandID list, string path)
         {
@@ -275,9 +283,10 @@ namespace Designer.Tests
                 Assert.False(s.View.IsDisposed);
                 Assert.Equal("ForeColor=Lime", ButtonSettings(s));
 
-                // Unload asking first: Yes saves into the theme's folder, then the theme goes.
-                DesignerSession.AnswerMessageBox(DialogResult.Yes);
-                Assert.True(s.Run(CommandID.Unload, true));
+                // File > Unload asks first: Yes saves into the theme's folder, then the theme goes.
+                prompt = DesignerSession.AnswerMessageBox(DialogResult.Yes);
+                ClickFileMenu(s, CommandID.Unload);
+                Assert.Contains("unsaved changes", prompt());
                 Assert.Contains("Lime", File.ReadAllText(Path.Combine(folder, "A_RadButton.xml")));
                 Assert.Equal("Visual Style Builder", s.View.Text);
                 Assert.Equal("", ButtonSettings(s));
