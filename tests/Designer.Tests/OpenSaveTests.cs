@@ -242,8 +242,18 @@ namespace Designer.Tests
                 }
             };
             timer.Start();
-            Assembly program = Assembly.Load("Telerik.WinControls.Themes.Design");
-            program.GetType("Telerik.WinControls.Themes.Design.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { argument } });
+            Type program = Assembly.Load("Telerik.WinControls.Themes.Design").GetType("Telerik.WinControls.Themes.Design.Program");
+            try
+            {
+                program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { argument } });
+            }
+            finally
+            {
+                // Main hooks the process-wide exception and exit events; later tests run without them.
+                Application.ThreadException -= (System.Threading.ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(System.Threading.ThreadExceptionEventHandler), program.GetMethod("Application_ThreadException", BindingFlags.Static | BindingFlags.NonPublic));
+                Application.ApplicationExit -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), program.GetMethod("Application_ApplicationExit", BindingFlags.Static | BindingFlags.NonPublic));
+            }
+
             return seen;
         }
 
