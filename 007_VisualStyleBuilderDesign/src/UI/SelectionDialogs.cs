@@ -59,6 +59,9 @@ namespace VisualStyleBuilder.Design
             this.AddRow(string.Empty, this.packageCheck);
             this.AddRow("Control themes:", this.themesList);
             this.AddRow("Repository items:", this.repositoryList);
+
+            // Room for both lists (the rows' own sizing allows one line each).
+            this.ClientSize = new Size(this.ClientSize.Width, 470);
         }
 
         public string ThemeSaveName

@@ -272,6 +272,18 @@ namespace Telerik.WinControls.UI
         {
             this.OnClick(EventArgs.Empty);
         }
+
+        /// <summary>As a WinForms button: a click first gives the form the button's dialog result, which closes a modal form.</summary>
+        protected override void OnClick(EventArgs e)
+        {
+            Form form = this.FindForm();
+            if (form != null && this.DialogResult != DialogResult.None)
+            {
+                form.DialogResult = this.DialogResult;
+            }
+
+            base.OnClick(e);
+        }
     }
 
     public partial class RadRepeatButton : RadButtonBase
