@@ -184,6 +184,18 @@ namespace Designer.Tests
                 DesignerSession.AnswerFileDialog(a);
                 s.Run(CommandID.Open);
 
+                // Cancel in the dialog: nothing is written.
+                DialogResult cancelled = DialogResult.None;
+                DesignerSession.Answer<SaveThemeDialog>(d =>
+                {
+                    ((IButtonControl)d.CancelButton).PerformClick();
+                    cancelled = d.DialogResult;
+                    return DialogResult.Cancel;
+                });
+                Assert.False(s.Run(CommandID.SaveAs));
+                Assert.Equal(DialogResult.Cancel, cancelled);
+                Assert.Single(Directory.GetFiles(Path.Combine(s.Folder, "in")));
+
                 string packageFolder = Path.Combine(s.Folder, "package");
                 Directory.CreateDirectory(packageFolder);
                 AnswerSaveAs(packageFolder, "Mine", true);
