@@ -379,6 +379,10 @@ namespace VisualStyleBuilder.Design
                 var command = VSBApplication.Instance.CommandManager.GetCommand(commandId);
                 var menuItem = command.CreateUI<RadMenuItem>();
 
+                // Unload asks about unsaved changes only when its context is true.
+                if (commandId == CommandID.Unload)
+                    menuItem.Tag = true;
+
                 if (fileMenuCommands.Contains(commandId))
                 {
                     fileMenuItem.Items.Add(menuItem);
@@ -644,7 +648,9 @@ namespace VisualStyleBuilder.Design
 
             if (!string.IsNullOrEmpty(this.FileNameToOpen))
             {
-                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.OpenPackageFromFile, ThemeLoadMode.FileFromCommandLine);
+                // A theme XML file opens as one; anything else is taken for a package.
+                bool isXml = string.Equals(Path.GetExtension(this.FileNameToOpen), ".xml", StringComparison.OrdinalIgnoreCase);
+                VSBApplication.Instance.CommandManager.ExecuteCommand(isXml ? CommandID.OpenXmlFromFile : CommandID.OpenPackageFromFile, ThemeLoadMode.FileFromCommandLine);
             }
 
             base.OnLoad(e);

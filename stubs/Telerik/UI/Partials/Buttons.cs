@@ -391,24 +391,6 @@ namespace Telerik.WinControls.UI
 
     public partial class RadRadioButton : RadToggleButton
     {
-        public RadRadioButton()
-        {
-            // The radio buttons of one container are a group: one turned on turns the others off.
-            this.ToggleStateChanged += (sender, e) =>
-            {
-                if (e.ToggleState == ToggleState.On && this.Parent != null)
-                {
-                    foreach (Control sibling in this.Parent.Controls)
-                    {
-                        if (sibling != this && sibling is RadRadioButton)
-                        {
-                            ((RadRadioButton)sibling).ToggleState = ToggleState.Off;
-                        }
-                    }
-                }
-            };
-        }
-
         public new RadRadioButtonElement ButtonElement => (RadRadioButtonElement)base.ButtonElement;
 
         public bool TextWrap
@@ -418,5 +400,35 @@ namespace Telerik.WinControls.UI
         }
 
         protected override RadButtonElement CreateButtonElement() => new RadRadioButtonElement();
+
+        /// <summary>Radio buttons of one parent are exclusive: one turning on turns the others off.</summary>
+        public RadRadioButton()
+        {
+            this.ButtonElement.ToggleStateChanged += (s, e) =>
+            {
+                this.Invalidate();
+                if (e.ToggleState != ToggleState.On || this.Parent == null)
+                {
+                    return;
+                }
+
+                foreach (Control other in this.Parent.Controls)
+                {
+                    if (other != this && other is RadRadioButton radio)
+                    {
+                        radio.ToggleState = ToggleState.Off;
+                    }
+                }
+            };
+        }
+
+        /// <summary>Shows the state with a radio glyph at the left, drawn by WinForms.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int size = Math.Min(13, this.ClientSize.Height);
+            ControlPaint.DrawRadioButton(e.Graphics, 0, (this.ClientSize.Height - size) / 2, size, size,
+                this.ToggleState == ToggleState.On ? ButtonState.Checked : ButtonState.Normal);
+        }
     }
 }
