@@ -36,6 +36,9 @@ namespace VisualStyleBuilder.Design
                 case (int)MessageType.ThemeLoaded:
                     this.OnThemeLoaded(message);
                     break;
+                case (int)LocalMessageDictionary.ThemeSaved:
+                    this.OnThemeChanged(message);
+                    break;
                 case (int)MessageType.ThemeUnloaded:
                 // BeforeLoadTheme goes through the same path as unloading, so history and cached
                 // groups are cleared before a new theme arrives.

@@ -210,6 +210,7 @@ namespace Designer.Tests
                 AnswerSaveAs(xmlFolder, "Mine", false);
                 Assert.True(s.Run(CommandID.SaveAs));
                 Assert.Equal(new[] { "Mine_RadButton.xml", "Mine_Repository.xml" }, Directory.GetFiles(xmlFolder).Select(Path.GetFileName).OrderBy(n => n));
+                Assert.Equal("Visual Style Builder - Mine", s.View.Text);
                 Assert.Equal(new[] { "A.xml" }, Directory.GetFiles(Path.Combine(s.Folder, "in")).Select(Path.GetFileName));
                 Assert.Contains("Key=\"Fill1\"", File.ReadAllText(Path.Combine(xmlFolder, "Mine_Repository.xml")));
 
