@@ -225,18 +225,20 @@ namespace VisualStyleBuilder.Design
 
         /// <summary>
         /// The states from one hue: normal runs from the light to the dark shade, mouse-over is
-        /// lighter, pressed and selected darker.
+        /// lighter, focus, selected and pressed darker. No two states share a colour: the blend
+        /// replaces the states one after another, so a colour shared with an earlier state would
+        /// already be gone when a later state's own colour is blended.
         /// </summary>
         private static CrystalAccentPalette Create(string name, Color light, Color dark)
         {
             return new CrystalAccentPalette
             {
                 Name = name,
-                Focus = new CrystalBrush(light),
+                Focus = new CrystalBrush(ColorBlender.Mix(light, Color.Black, 0.1f)),
                 Normal = new CrystalGradientBrush(light, dark),
-                MouseOver = new CrystalGradientBrush(ColorBlender.Mix(light, Color.White, 0.25f), light),
-                Selected = new CrystalBrush(dark),
-                Pressed = new CrystalBrush(ColorBlender.Mix(dark, Color.Black, 0.2f)),
+                MouseOver = new CrystalGradientBrush(ColorBlender.Mix(light, Color.White, 0.25f), ColorBlender.Mix(light, Color.White, 0.1f)),
+                Selected = new CrystalBrush(ColorBlender.Mix(dark, Color.Black, 0.1f)),
+                Pressed = new CrystalBrush(ColorBlender.Mix(dark, Color.Black, 0.25f)),
                 Basic = new CrystalGradientBrush(ColorBlender.Mix(light, Color.White, 0.85f), ColorBlender.Mix(light, Color.White, 0.7f))
             };
         }
