@@ -568,9 +568,11 @@ namespace Telerik.WinControls
 
     public partial class RadControl
     {
+        /// <summary>Applies the theme, then repaints the control with the values it gave.</summary>
         partial void ApplyThemeCore()
         {
             ThemeResolutionService.ApplyTheme(this);
+            this.Invalidate();
         }
     }
 

@@ -115,7 +115,6 @@ public partial class RadCollapsiblePanelHeaderElement : LightVisualElement {
 }
 
 public partial class RadColorBox : RadControl {
-    public Color Value { get; set; }
 }
 
 public partial class RadColorEditorAttribute : System.Attribute {

@@ -1,6 +1,7 @@
 // Stand-in for the color dialogs of Telerik.WinControls.UI: the dialog form asks the system color
 // chooser for a color when shown and closes with its result; the dialog component shows such a form
-// and keeps the chosen color (also as HSL).
+// and keeps the chosen color (also as HSL). The color box shows its color as a swatch with its
+// R, G, B values; a click on it picks another through the color dialog.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -66,6 +67,42 @@ namespace Telerik.WinControls.UI
                 }
 
                 return result;
+            }
+        }
+    }
+
+    public partial class RadColorBox : RadControl
+    {
+        private readonly Label swatch = new Label { Dock = DockStyle.Fill, BorderStyle = BorderStyle.FixedSingle, TextAlign = ContentAlignment.MiddleCenter };
+        private Color value;
+
+        public RadColorBox()
+        {
+            this.Controls.Add(this.swatch);
+            this.swatch.Click += (sender, e) => this.ChooseColor();
+            this.Value = Color.Empty;
+        }
+
+        public Color Value
+        {
+            get { return this.value; }
+            set
+            {
+                this.value = value;
+                this.swatch.BackColor = value.IsEmpty ? SystemColors.Window : Color.FromArgb(255, value);
+                this.swatch.ForeColor = value.GetBrightness() < 0.5f ? Color.White : Color.Black;
+                this.swatch.Text = value.IsEmpty ? string.Empty : value.R + ", " + value.G + ", " + value.B;
+            }
+        }
+
+        private void ChooseColor()
+        {
+            using (RadColorDialog dialog = new RadColorDialog { SelectedColor = this.Value })
+            {
+                if (dialog.ShowDialog(this.FindForm()) == DialogResult.OK)
+                {
+                    this.Value = dialog.SelectedColor;
+                }
             }
         }
     }
