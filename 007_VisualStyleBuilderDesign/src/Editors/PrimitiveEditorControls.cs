@@ -163,9 +163,51 @@ namespace VisualStyleBuilder.Design
     }
 
     /// <summary>
-    /// The hue track bar of the rainbow palette: a track bar drawn over the hue spectrum image.
+    /// The hue track bar of the rainbow palette: a track bar drawn over the hue spectrum image. A
+    /// click or a drag moves the thumb, and the value, to the point under the mouse.
     /// </summary>
     public class RadTrackBarHue : RadTrackBar
     {
+        public RadTrackBarHue()
+        {
+            this.ValueChanged += (sender, e) => this.Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Rectangle strip = new Rectangle(0, 3, this.Width, Math.Max(1, this.Height - 6));
+            if (this.TrackBarElement.Image != null)
+            {
+                e.Graphics.DrawImage(this.TrackBarElement.Image, strip);
+            }
+
+            float span = this.Maximum - this.Minimum;
+            int x = span > 0 ? (int)((this.Value - this.Minimum) / span * (this.Width - 1)) : 0;
+            int thumbWidth = Math.Max(4, this.ThumbSize.Width);
+            using (Pen pen = new Pen(Color.Black, 2))
+            {
+                e.Graphics.DrawRectangle(pen, x - thumbWidth / 2, 1, thumbWidth, this.Height - 3);
+            }
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            this.MoveTo(e.X);
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (e.Button == MouseButtons.Left)
+            {
+                this.MoveTo(e.X);
+            }
+        }
+
+        private void MoveTo(int x)
+        {
+            this.Value = this.Minimum + (this.Maximum - this.Minimum) * Math.Max(0, Math.Min(this.Width - 1, x)) / Math.Max(1, this.Width - 1);
+        }
     }
 }

@@ -278,14 +278,17 @@ namespace VisualStyleBuilder.Design
         public RainbowBlendDialog(IList<ThemePalette> palettes)
         {
             this.SubmitButtonText = "Generate Theme";
+            int height = 56;
             foreach (ThemePalette palette in palettes)
             {
                 RainbowPaletteUserControl control = new RainbowPaletteUserControl(palette);
                 this.paletteControls.Add(control);
                 this.AddRow(palette.Name, control);
+                height += control.PreferredSize.Height + control.Margin.Vertical;
             }
 
-            this.ClientSize = new Size(640, this.ClientSize.Height);
+            // Each palette shows a row per colour, taller than the other dialogs' rows.
+            this.ClientSize = new Size(640, Math.Min(720, height));
         }
 
         public IList<IList<Color>> GetNewColorPalettes()
