@@ -186,8 +186,9 @@ namespace VisualStyleBuilder.Design
 
         /// <summary>
         /// Finds the first embedded "&lt;ThemeName&gt;.tssp" resource in a Telerik.WinControls
-        /// assembly other than a design assembly, and rewrites it into the auto-recovery folder so
-        /// that it can be loaded as a file.
+        /// assembly other than a design assembly, and rewrites it into a BuiltInThemes folder beside
+        /// the settings so that it can be loaded as a file. That folder is offered for saving the
+        /// variation; the auto-recovery folder is not used, as Unload and a normal close empty it.
         /// </summary>
         private string ExportTheme()
         {
@@ -210,7 +211,7 @@ namespace VisualStyleBuilder.Design
                                 // reconstruct the package and the theme
                                 RadArchivePackage package = RadArchivePackage.Decompress(stream, typeof(RadThemePackage));
 
-                                string file = VSBApplication.Instance.StorageManager.AutoRecoverDataFolder + Path.DirectorySeparatorChar + GetResourceName(resource) + ".tssp";
+                                string file = Path.Combine(VsbSettings.SettingsFolder, "BuiltInThemes", GetResourceName(resource) + ".tssp");
                                 Directory.CreateDirectory(Path.GetDirectoryName(file));
                                 package.Compress(file);
                                 return file;
