@@ -238,5 +238,20 @@ namespace Designer.Tests
                 Assert.DoesNotContain(Rgb(96, 205, 255), colors);
             }
         }
+
+        [Fact]
+        public void AVariationSavedInTheFolderOfferedOutlivesTheNextBlend()
+        {
+            using (var s = new DesignerSession())
+            {
+                RunBlend<Office2019BlendDialog>(s, CommandID.BlendOffice2019LightTheme, d => { });
+                string saved = Path.Combine(s.App.StorageManager.LastFolder, "Office2019LightGreen.tssp");
+                Assert.True(File.Exists(saved), saved);
+
+                // The next blend unloads the variation (and empties the auto-recovery folder).
+                RunBlend<FluentBlendDialog>(s, CommandID.BlendFluentTheme, d => { });
+                Assert.True(File.Exists(saved), saved);
+            }
+        }
     }
 }

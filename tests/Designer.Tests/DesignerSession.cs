@@ -98,6 +98,10 @@ namespace Designer.Tests
                 this.View.Close();
                 Application.DoEvents();
             }
+
+            // The library's theme repository outlives the designer: the next session's designer
+            // would take over this one's working theme, its style groups and repository items.
+            Telerik.WinControls.ThemeResolutionService.RemoveThemeRegistration("VSB_Preview_Theme");
         }
     }
 }
