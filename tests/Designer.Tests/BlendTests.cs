@@ -253,5 +253,24 @@ namespace Designer.Tests
                 Assert.True(File.Exists(saved), saved);
             }
         }
+
+        [Fact]
+        public void DecliningToLoadTheBuiltInThemeKeepsTheOpenTheme()
+        {
+            using (var s = new DesignerSession())
+            {
+                string file = Path.Combine(s.Folder, "A.xml");
+                File.WriteAllText(file, RedButtonTheme);
+                DesignerSession.AnswerFileDialog(file);
+                Assert.True(s.Run(CommandID.Open));
+
+                Func<string> question = DesignerSession.AnswerMessageBox(DialogResult.No);
+                Assert.False(s.Run(CommandID.BlendFluentTheme));
+
+                Assert.Contains("requires the \"Fluent\" theme to be loaded", question());
+                Assert.Equal("A", s.App.StorageManager.ThemeSaveName);
+                Assert.Contains(Rgb(200, 0, 0), ThemeColors(s));
+            }
+        }
     }
 }
