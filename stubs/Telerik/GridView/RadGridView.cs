@@ -335,7 +335,9 @@ namespace Telerik.WinControls.UI
             view.Columns.Clear();
             List<GridViewDataColumn> visible = Columns.Where(c => c.IsVisible).ToList();
             foreach (GridViewDataColumn column in visible)
-                view.Columns.Add(new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly,
+                // A column of images shows them; any other shows its cells' texts.
+                view.Columns.Add(typeof(Image).IsAssignableFrom(column.DataType) ? new DataGridViewImageColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ImageLayout = DataGridViewImageCellLayout.Zoom }
+                    : new DataGridViewTextBoxColumn { Name = column.Name, HeaderText = column.HeaderText, Width = Math.Max(column.Width, 4), ReadOnly = column.ReadOnly,
                     // Fill mode shares the view's width among the columns in proportion to their widths.
                     AutoSizeMode = AutoSizeColumnsMode == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.NotSet, FillWeight = Math.Max(column.Width, 4) });
             view.RowHeadersWidth = Math.Max(TableElement.RowHeaderColumnWidth, 4);
@@ -363,7 +365,7 @@ namespace Telerik.WinControls.UI
                 {
                     if (cell is GridRowHeaderCellElement) { row.HeaderCell.Value = cell.Text; continue; }
                     DataGridViewCell target = row.Cells[visible.IndexOf(cell.ColumnInfo)];
-                    target.Value = cell.Text;
+                    target.Value = target is DataGridViewImageCell ? element.RowInfo.Cells[cell.ColumnInfo.Name].Value as Image : cell.Text;
                     if (cell.ForeColor != Color.Empty) target.Style.ForeColor = cell.ForeColor;
                     if (cell.BackColor != Color.Empty) target.Style.BackColor = cell.BackColor;
                 }
