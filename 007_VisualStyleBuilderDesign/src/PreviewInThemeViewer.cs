@@ -95,7 +95,7 @@ namespace VisualStyleBuilder.Design
             string currentThemeName = VSBApplication.Instance.StorageManager.ThemeSaveName;
             // Material and Fluent themes get the current theme name as a prefix, for example
             // "FluentMyTheme.tssp" and "FluentMyTheme".
-            if (currentThemeName.StartsWith("Material") || currentThemeName.Contains("Fluent"))
+            if (currentThemeName != null && (currentThemeName.StartsWith("Material") || currentThemeName.Contains("Fluent")))
             {
                 fullThemeName = currentThemeName + fullThemeName;
                 themeName = currentThemeName + themeName;
