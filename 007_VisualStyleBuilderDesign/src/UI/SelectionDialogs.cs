@@ -150,7 +150,8 @@ namespace VisualStyleBuilder.Design
     }
 
     /// <summary>
-    /// Picks the themes to export, the given ones checked at first.
+    /// Picks the themes to export, the given ones checked at first; all of them when none is given
+    /// (the callers then tell the user "All themes are now checked").
     /// </summary>
     public class SelectThemesToExportDialog : VsbDialogBase
     {
@@ -161,10 +162,11 @@ namespace VisualStyleBuilder.Design
             this.Text = "Select Themes to Export";
             foreach (string name in themeNames)
             {
-                this.themesList.Items.Add(name, preChecked != null && preChecked.Contains(name));
+                this.themesList.Items.Add(name, preChecked == null || preChecked.Count == 0 || preChecked.Contains(name));
             }
 
             this.AddRow("Themes:", this.themesList);
+            this.ClientSize = new Size(this.ClientSize.Width, 340);
         }
 
         public IEnumerable<string> SelectedThemes
@@ -284,9 +286,9 @@ namespace VisualStyleBuilder.Design
         public AboutBoxDialog()
         {
             this.Text = "About Visual Style Builder";
-            this.AddRow("Product:", new Label { Text = "Visual Style Builder", AutoSize = true });
-            this.AddRow("Version:", new Label { Text = Assembly.GetExecutingAssembly().GetName().Version.ToString(), AutoSize = true });
-            this.AddRow("Controls:", new Label { Text = typeof(RadControl).Assembly.GetName().Version.ToString(), AutoSize = true });
+            this.AddRow("Product:", new Label { Text = "Visual Style Builder", AutoSize = true, TextAlign = ContentAlignment.MiddleLeft });
+            this.AddRow("Version:", new Label { Text = Assembly.GetExecutingAssembly().GetName().Version.ToString(), AutoSize = true, TextAlign = ContentAlignment.MiddleLeft });
+            this.AddRow("Controls:", new Label { Text = typeof(RadControl).Assembly.GetName().Version.ToString(), AutoSize = true, TextAlign = ContentAlignment.MiddleLeft });
         }
     }
 }
