@@ -51,7 +51,7 @@ namespace ThemeViewer
             this.ClientSize = new System.Drawing.Size(320, 200);
 
             FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, Padding = new Padding(12) };
-            panel.Controls.Add(new RadLabel { Text = "Theme: " + themeName, AutoSize = true });
+            panel.Controls.Add(new RadLabel { Text = "Theme: " + themeName, AutoSize = false, Width = 280 });
             panel.Controls.Add(new RadButton { Text = "RadButton", Width = 120 });
             panel.Controls.Add(new RadCheckBox { Text = "RadCheckBox", Width = 120 });
             panel.Controls.Add(new RadRadioButton { Text = "RadRadioButton", Width = 120 });
