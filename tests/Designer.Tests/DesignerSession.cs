@@ -47,15 +47,18 @@ namespace Designer.Tests
 
         /// <summary>
         /// Answers the next modal window of type T (a message box, a file dialog, a designer
-        /// dialog) once it shows: the answer fills it in and returns the result that closes it.
+        /// dialog) once it has shown for the settle time: the answer fills it in and returns the
+        /// result that closes it.
         /// </summary>
-        public static void Answer<T>(Func<T, DialogResult> answer) where T : Form
+        public static void Answer<T>(Func<T, DialogResult> answer, int settleMilliseconds = 0) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            DateTime? seen = null;
             timer.Tick += (sender, e) =>
             {
                 T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal);
-                if (form == null)
+                seen = form == null ? null : seen ?? DateTime.UtcNow;
+                if (form == null || DateTime.UtcNow - seen < TimeSpan.FromMilliseconds(settleMilliseconds))
                 {
                     return;
                 }
@@ -80,7 +83,10 @@ namespace Designer.Tests
             return () => text;
         }
 
-        /// <summary>Answers the next open or save dialog with the file names, as a user types them into it.</summary>
+        /// <summary>
+        /// Answers the next open or save dialog with the file names, as a user types them into it,
+        /// once Mono's dialog has filled its folder view (its filling thread must not outlive it).
+        /// </summary>
         public static void AnswerFileDialog(params string[] fileNames)
         {
             Answer<Form>(form =>
@@ -89,7 +95,7 @@ namespace Designer.Tests
                 name.Text = fileNames.Length == 1 ? fileNames[0] : string.Join(" ", fileNames.Select(f => "\"" + f + "\""));
                 ((Button)form.AcceptButton).PerformClick();
                 return form.DialogResult;
-            });
+            }, 1000);
         }
 
         private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
