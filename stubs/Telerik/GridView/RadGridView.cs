@@ -257,18 +257,22 @@ namespace Telerik.WinControls.UI
         private GridRowElement DetailsRowElement(GridViewDetailsRowInfo row)
         {
             GridDetailViewRowElement element = new GridDetailViewRowElement(row);
-            element.VisualCells.Add(MakeCell(element, null, new Lazy<GridCellElement>(() => new GridDetailViewCellElement(null, element))));
+            element.VisualCells.Add(MakeCell(element, null, typeof(GridDetailViewCellElement)));
             return element;
         }
 
-        /// <summary>The grid's own cell, unless CreateCell supplies a cell of its own or names another type.</summary>
-        private GridCellElement MakeCell(GridRowElement row, GridViewDataColumn column, Lazy<GridCellElement> own)
+        /// <summary>A cell of the grid's own type, unless CreateCell supplies a cell of its own or names another type.</summary>
+        private GridCellElement MakeCell(GridRowElement row, GridViewDataColumn column, Type cellType)
         {
-            Type cellType = column is GridViewHyperlinkColumn ? typeof(GridHyperlinkCellElement) : column is GridViewCommandColumn ? typeof(GridCommandCellElement)
-                : row is GridDetailViewRowElement ? typeof(GridDetailViewCellElement) : typeof(GridDataCellElement);
             GridViewCreateCellEventArgs args = new GridViewCreateCellEventArgs(row, column, cellType);
             CreateCell?.Invoke(this, args);
-            return args.CellElement ?? (args.CellType == cellType ? own.Value : (GridCellElement)Activator.CreateInstance(args.CellType, column, row));
+            Type type = args.CellType;
+            return args.CellElement
+                ?? (type == typeof(GridDataCellElement) ? new GridDataCellElement(column, row.RowInfo)
+                : type == typeof(GridHyperlinkCellElement) ? new GridHyperlinkCellElement(column, row.RowInfo)
+                : type == typeof(GridCommandCellElement) ? new GridCommandCellElement(column, row)
+                : type == typeof(GridDetailViewCellElement) ? new GridDetailViewCellElement(column, row)
+                : (GridCellElement)Activator.CreateInstance(type, column, row));
         }
 
         private GridRowElement RowElement(GridViewRowInfo row, Dictionary<GridViewRowInfo, List<BaseFormattingObject>> formats)
@@ -280,8 +284,8 @@ namespace Telerik.WinControls.UI
             formats.TryGetValue(row, out List<BaseFormattingObject> applied);
             foreach (GridViewDataColumn column in Columns.Where(c => c.IsVisible))
             {
-                GridDataCellElement cell = (GridDataCellElement)MakeCell(element, column, new Lazy<GridCellElement>(() => column is GridViewHyperlinkColumn ? new GridHyperlinkCellElement(column, row)
-                    : column is GridViewCommandColumn ? new GridCommandCellElement(column, element) : new GridDataCellElement(column, row)));
+                GridDataCellElement cell = (GridDataCellElement)MakeCell(element, column,
+                    column is GridViewHyperlinkColumn ? typeof(GridHyperlinkCellElement) : column is GridViewCommandColumn ? typeof(GridCommandCellElement) : typeof(GridDataCellElement));
                 cell.TextAlignment = column.TextAlignment;
                 cell.Text = column.FormatValue(row.Cells[column.Name].Value);
                 foreach (BaseFormattingObject f in applied ?? new List<BaseFormattingObject>())

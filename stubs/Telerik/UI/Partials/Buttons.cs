@@ -176,7 +176,6 @@ namespace Telerik.WinControls.UI
         {
             this.ToggleState = ToggleState.On;
         }
-
     }
 
     public partial class StateChangedEventArgs : EventArgs

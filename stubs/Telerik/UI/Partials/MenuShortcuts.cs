@@ -73,7 +73,7 @@ namespace Telerik.WinControls.UI
                 }
 
                 this.pressed.Add(key);
-                List<KeyValuePair<RadMenuItem, RadShortcut>> shortcuts = ControlsOf(form).OfType<RadMenu>()
+                List<KeyValuePair<RadMenuItem, RadShortcut>> shortcuts = ControlHelper.EnumChildControls(form, true).OfType<RadMenu>()
                     .SelectMany(menu => AllItems(menu.Items.Cast<RadItem>()))
                     .SelectMany(item => item.Shortcuts.Select(s => new KeyValuePair<RadMenuItem, RadShortcut>(item, s)))
                     .Where(p => p.Value.Modifiers == modifiers)
@@ -108,9 +108,6 @@ namespace Telerik.WinControls.UI
                 this.pressed.Clear();
                 return false;
             }
-
-            private static IEnumerable<Control> ControlsOf(Control parent) =>
-                parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(ControlsOf(c)));
         }
     }
 }
