@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -33,9 +34,6 @@ namespace Designer.Tests
                 .Select(s => s.Value).OfType<Color>().Select(c => Color.FromArgb(c.ToArgb())).ToList();
 
         private static Color Rgb(int r, int g, int b) => Color.FromArgb(r, g, b);
-
-        private static IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private static void Click(Form form, string buttonText) =>
             Descendants(form).OfType<RadButton>().First(b => b.Text == buttonText).PerformClick();

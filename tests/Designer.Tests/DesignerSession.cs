@@ -75,13 +75,16 @@ namespace Designer.Tests
             string text = null;
             Answer<Form>(form =>
             {
-                // Mono's message box draws its text, which it keeps in a field of its own.
-                text = form.Text + " " + string.Join(" ", form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)));
+                text = MessageBoxText(form);
                 return result;
             });
             return () => text;
         }
+
+        /// <summary>A message box's caption and text: Mono's box draws its text, which it keeps in a field of its own.</summary>
+        internal static string MessageBoxText(Form box) =>
+            box.Text + " " + string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
 
         /// <summary>
         /// Answers the next open or save dialog with the file names, as a user types them into it,
@@ -98,8 +101,9 @@ namespace Designer.Tests
             }, 1000);
         }
 
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        /// <summary>A window's controls and theirs, depth first.</summary>
+        internal static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
+            Telerik.WinControls.ControlHelper.EnumChildControls(parent, true);
 
         public void Dispose()
         {

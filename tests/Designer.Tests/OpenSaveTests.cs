@@ -10,6 +10,7 @@ using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -71,10 +72,7 @@ namespace Designer.Tests
             string.Join(";", s.App.ViewModel.Repository.Select(r => r.Key + ":" + string.Join(",", r.Settings.Select(p => ((System.Drawing.Color)p.Value).Name))));
 
         private static T Find<T>(Control parent, Func<T, bool> match) where T : Control =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c))).OfType<T>().First(match);
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+            Descendants(parent).OfType<T>().First(match);
 
         /// <summary>Fills in the Save As dialog (folder, package or XML) and presses its OK button.</summary>
         private static void AnswerSaveAs(string folder, string name, bool package)

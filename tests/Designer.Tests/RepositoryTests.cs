@@ -11,6 +11,7 @@ using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -27,9 +28,6 @@ namespace Designer.Tests
             "<StyleRepository><RepositoryItems><XmlRepositoryItem Key=\"Blue\" DisplayName=\"Blue\" ItemType=\"Gradient\"><Settings>" +
             "<XmlPropertySetting Property=\"Telerik.WinControls.VisualElement.BackColor\" Value=\"Blue\" /></Settings></XmlRepositoryItem></RepositoryItems></StyleRepository>" +
             "</XmlTheme>";
-
-        private static IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private static void Click(Control panel, string text)
         {

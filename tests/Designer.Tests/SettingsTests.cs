@@ -10,6 +10,7 @@ using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -28,9 +29,6 @@ namespace Designer.Tests
         private static string ButtonSettings(DesignerSession s) =>
             string.Join(";", s.App.ViewModel.ControlMetadataList.First(m => m.DisplayText == "RadButton").Registrations
                 .SelectMany(g => g.PropertySettingGroups).SelectMany(g => g.PropertySettings).Select(p => p.Name + "=" + p.Value));
-
-        private static IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 
         private static RadMenuItem MenuItem(DesignerSession s, params string[] path)
         {

@@ -10,6 +10,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -88,8 +89,5 @@ namespace Designer.Tests
             Application.DoEvents();
             Assert.True(view.IsDisposed);
         }
-
-        private static IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 }

@@ -9,6 +9,7 @@ using Telerik.WinControls;
 using Telerik.WinControls.RadControlSpy;
 using VisualStyleBuilder.Design;
 using Xunit;
+using static Designer.Tests.DesignerSession;
 
 namespace Designer.Tests
 {
@@ -142,8 +143,7 @@ namespace Designer.Tests
                     Form box = Application.OpenForms.OfType<Form>().LastOrDefault(f => f.Visible && f.Modal);
                     if (box != null)
                     {
-                        text = box.Text + " " + string.Join(" ", box.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+                        text = MessageBoxText(box);
                         box.DialogResult = DialogResult.OK;
                     }
                 };
@@ -257,8 +257,7 @@ namespace Designer.Tests
                 }
                 else
                 {
-                    string text = string.Join(" ", form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form)));
+                    string text = MessageBoxText(form);
                     shown.Add(text);
                     if (text.Contains("Exported"))
                     {
@@ -286,8 +285,5 @@ namespace Designer.Tests
                 }
             }).Select(int.Parse).ToArray();
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent) =>
-            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
 }
