@@ -143,6 +143,24 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void PropertyGridOfAnExpandedElementEditsThroughTheDesignerAfterADialog()
+        {
+            using (DesignerSession s = Open())
+            {
+                Select(s, "RadButton", "FillPrimitive");
+                s.View.ElementMetadataGrid.CurrentRow.IsExpanded = true;
+                Application.DoEvents();
+                PropertyGrid grid = s.View.ElementMetadataGrid.GridControl.Controls.OfType<PropertyGrid>().Single();
+
+                // A modal window enables the grid again as it closes, and the grid refreshes.
+                DesignerSession.AnswerMessageBox(DialogResult.OK);
+                s.App.ShowMessageBox("Shown", "Visual Style Builder", MessageBoxButtons.OK, RadMessageIcon.Info);
+                Application.DoEvents();
+                Assert.IsType<EditableObjectPropertyDescriptor>(grid.SelectedGridItem.PropertyDescriptor);
+            }
+        }
+
+        [Fact]
         public void AddedStateIsStyledAndRemovingItTakesItsStyleOutOfTheSavedTheme()
         {
             using (DesignerSession s = Open())

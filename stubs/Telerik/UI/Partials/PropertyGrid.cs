@@ -203,8 +203,9 @@ namespace Telerik.WinControls.UI
             if (action == UpdateActions.Reset)
             {
                 this.BuildItems();
-                this.ItemsBuilt?.Invoke(this, EventArgs.Empty);
             }
+
+            this.Updated?.Invoke(action);
 
             foreach (RadElement element in this.ViewElement.Children)
             {
@@ -226,21 +227,28 @@ namespace Telerik.WinControls.UI
 
         /// <summary>
         /// A WinForms property grid that shows the table and follows it: it edits the selected object
-        /// through the same descriptors, and a value set in it is reported as its item's change.
+        /// through the same descriptors, shows the values again when the table is updated, and a value
+        /// set in it is reported as its item's change.
         /// </summary>
         internal System.Windows.Forms.PropertyGrid CreateHost()
         {
-            System.Windows.Forms.PropertyGrid host = new System.Windows.Forms.PropertyGrid();
-            EventHandler show = (sender, e) =>
+            System.Windows.Forms.PropertyGrid host = new HostGrid(this);
+            Action<UpdateActions> show = action =>
             {
+                if (action != UpdateActions.Reset)
+                {
+                    host.Refresh();
+                    return;
+                }
+
                 PropertyGridElement grid = this.Parent as PropertyGridElement;
                 host.ToolbarVisible = grid == null || grid.ToolbarVisible;
                 host.HelpVisible = grid == null || grid.SplitElement.HelpVisible;
                 host.PropertySort = this.propertySort;
                 host.SelectedObject = this.selectedObject;
             };
-            this.ItemsBuilt += show;
-            host.Disposed += (sender, e) => this.ItemsBuilt -= show;
+            this.Updated += show;
+            host.Disposed += (sender, e) => this.Updated -= show;
             host.PropertyValueChanged += (sender, e) =>
             {
                 GridItem changed = e.ChangedItem;
@@ -255,11 +263,32 @@ namespace Telerik.WinControls.UI
                     this.OnItemValueChanged(item);
                 }
             };
-            show(this, EventArgs.Empty);
+            show(UpdateActions.Reset);
             return host;
         }
 
-        private event EventHandler ItemsBuilt;
+        private event Action<UpdateActions> Updated;
+
+        /// <summary>
+        /// Mono's grid entries write each property's owner (ICustomTypeDescriptor.GetPropertyOwner) over
+        /// the selected object they read it from, and its Refresh selects what the grid then holds: the
+        /// host selects the table's own object again, so its descriptors stay the ones in use.
+        /// </summary>
+        private sealed class HostGrid : System.Windows.Forms.PropertyGrid
+        {
+            private readonly PropertyGridTableElement table;
+
+            internal HostGrid(PropertyGridTableElement table)
+            {
+                this.table = table;
+            }
+
+            public override void Refresh()
+            {
+                base.Refresh();
+                this.SelectedObject = this.table.selectedObject;
+            }
+        }
 
         private void BuildItems()
         {
