@@ -59,6 +59,7 @@ namespace VisualStyleBuilder.Design
                 StylesheetHelper.Instance.SynchronizeStylesWithThemeResolutionService();
             }
 
+            VSBApplication.Instance.StorageManager.ThemeModified = true;
             return true;
         }
     }

@@ -57,6 +57,7 @@ namespace VisualStyleBuilder.Design
             ThemeResolutionService.ResumeThemeChange();
 
             StylesheetHelper.Instance.SynchronizeStylesWithThemeResolutionService();
+            VSBApplication.Instance.StorageManager.ThemeModified = true;
 
             // The result is always saved under a new name, so the built-in theme is not
             // overwritten.

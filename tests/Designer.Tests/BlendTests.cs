@@ -45,7 +45,7 @@ namespace Designer.Tests
         /// Runs a blend command as the Tools menu does: yes to loading the built-in theme, the
         /// blend dialog answered by the test, the Save As dialog accepted as offered.
         /// </summary>
-        private static void RunBlend<TDialog>(DesignerSession session, CommandID id, Action<TDialog> choose) where TDialog : Form
+        private static void RunBlend<TDialog>(DesignerSession session, CommandID id, Action<TDialog> choose, DialogResult saveAs = DialogResult.OK) where TDialog : Form
         {
             DesignerSession.AnswerMessageBox(DialogResult.Yes);
             DesignerSession.Answer<TDialog>(dialog =>
@@ -53,7 +53,7 @@ namespace Designer.Tests
                 choose(dialog);
                 return DialogResult.OK;
             });
-            DesignerSession.Answer<SaveThemeDialog>(dialog => DialogResult.OK);
+            DesignerSession.Answer<SaveThemeDialog>(dialog => saveAs);
             Assert.True(session.Run(id));
         }
 
@@ -88,6 +88,7 @@ namespace Designer.Tests
                 Assert.Contains(Rgb(95, 5, 100), colors);
                 Assert.Contains(Rgb(255, 255, 255), colors);
                 Assert.DoesNotContain(Rgb(200, 0, 0), colors);
+                Assert.True(s.App.CommandManager.GetCommand(CommandID.Save).CanExecute(null));
             }
         }
 
@@ -98,9 +99,14 @@ namespace Designer.Tests
             {
                 RunBlend<FluentBlendDialog>(s, CommandID.BlendFluentTheme, d =>
                 {
+                    bool refusedAndOpen = false;
                     DesignerSession.Answer<ModifyFluentPaletteDialog>(p =>
                     {
                         p.PaletteName = "Plum";
+                        // Without its colours the palette is refused, and the dialog stays open with its entries.
+                        Func<string> refusal = DesignerSession.AnswerMessageBox(DialogResult.OK);
+                        ((IButtonControl)p.AcceptButton).PerformClick();
+                        refusedAndOpen = refusal().Contains("All inputs must be set") && p.Visible && p.PaletteName == "Plum";
                         p.NormalColor = Rgb(120, 40, 140);
                         p.HoverColor = Rgb(150, 70, 170);
                         p.PressedColor = Rgb(90, 20, 110);
@@ -108,6 +114,7 @@ namespace Designer.Tests
                         return DialogResult.OK;
                     });
                     Click(d, "Create new palette");
+                    Assert.True(refusedAndOpen);
                 });
 
                 Assert.Equal("FluentPlum", s.App.StorageManager.ThemeSaveName);
@@ -249,6 +256,16 @@ namespace Designer.Tests
                 // The next blend unloads the variation (and empties the auto-recovery folder).
                 RunBlend<FluentBlendDialog>(s, CommandID.BlendFluentTheme, d => { });
                 Assert.True(File.Exists(saved), saved);
+            }
+        }
+
+        [Fact]
+        public void AVariationWhoseSaveAsIsCancelledIsStillToBeSaved()
+        {
+            using (var s = new DesignerSession())
+            {
+                RunBlend<Office2019BlendDialog>(s, CommandID.BlendOffice2019LightTheme, d => { }, DialogResult.Cancel);
+                Assert.True(s.App.CommandManager.GetCommand(CommandID.Save).CanExecute(null));
             }
         }
 
