@@ -217,10 +217,15 @@ namespace VisualStyleBuilder.Design
                             Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
                             return false;
                         }
+                        string[] directoryFiles = Directory.GetFiles(folderDialog.SelectedPath, "*.xml");
+                        if (!this.PrepareLoad(directoryFiles.Length == 0 ? null : new XMLThemeReader(true).Read(directoryFiles[0]).Name))
+                        {
+                            return false;
+                        }
                         VSBApplication.Instance.StorageManager.SaveAsPackage = false;
                         directoryName = folderDialog.SelectedPath;
                         VSBApplication.Instance.StorageManager.UpdateRecentEntry(directoryName, this.loadMode);
-                        this.ProcessSelectedFiles(Directory.GetFiles(folderDialog.SelectedPath, "*.xml"));
+                        this.ProcessSelectedFiles(directoryFiles);
                         break;
                     }
 				case ThemeLoadMode.SelectedFiles:
@@ -237,6 +242,10 @@ namespace VisualStyleBuilder.Design
                             Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
 							return false;
 						}
+                        if (!this.PrepareLoad(new XMLThemeReader(true).Read(fileDialog.FileNames[0]).Name))
+                        {
+                            return false;
+                        }
                         VSBApplication.Instance.StorageManager.SaveAsPackage = false;
                         // With multiple selection the folder of the first chosen file is
                         // remembered as LastFolder.
@@ -252,6 +261,10 @@ namespace VisualStyleBuilder.Design
                     if (packageFileDialog.ShowDialog() != DialogResult.OK)
                     {
                         Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
+                        return false;
+                    }
+                    if (!this.PrepareLoad(new TSSPThemeReader(true).Read(packageFileDialog.FileName).Name))
+                    {
                         return false;
                     }
                     // Package loads return the package folder, and LoadPackageFromFile itself
@@ -514,7 +527,7 @@ namespace VisualStyleBuilder.Design
 
 		/// <summary>
 		/// Returns true without unloading when the new theme has the same name as the current one,
-		/// otherwise the result of the Unload command.
+		/// otherwise the result of the Unload command, which first asks to save unsaved changes.
 		/// </summary>
 		private bool CheckUnloadOldTheme(string newThemeName)
 		{
@@ -522,10 +535,25 @@ namespace VisualStyleBuilder.Design
 			{
 				return true;
 			}
-            if (!VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.Unload))
+            if (!VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.Unload, true))
 			{
 				return false;
 			}
+			return true;
+		}
+
+		/// <summary>
+		/// Runs before a theme chosen in a dialog loads: over a loaded theme, CheckUnloadOldTheme
+		/// decides, and a cancelled save prompt keeps the loaded theme and ends the load.
+		/// </summary>
+		private bool PrepareLoad(string newThemeName)
+		{
+			if (VSBApplication.Instance.StorageManager.ThemeLoaded && !this.CheckUnloadOldTheme(newThemeName))
+			{
+				Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
+				return false;
+			}
+			VSBApplication.Instance.DispatchMessage(new VsbMessage(MessageType.BeforeLoadTheme, null, this));
 			return true;
 		}
 	}

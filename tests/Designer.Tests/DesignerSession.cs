@@ -70,14 +70,15 @@ namespace Designer.Tests
         }
 
         /// <summary>Answers the next message box with the result; returns the box's text once it has shown.</summary>
-        public static Func<string> AnswerMessageBox(DialogResult result)
+        /// <param name="settleMilliseconds">More than a file dialog's, for a box that comes after one.</param>
+        public static Func<string> AnswerMessageBox(DialogResult result, int settleMilliseconds = 0)
         {
             string text = null;
             Answer<Form>(form =>
             {
                 text = MessageBoxText(form);
                 return result;
-            });
+            }, settleMilliseconds);
             return () => text;
         }
 

@@ -174,6 +174,32 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void OpeningAnotherThemeOverAnEditedOneAsksToSaveItAndThenReplacesIt()
+        {
+            using (DesignerSession s = NewSession())
+            {
+                OpenAndEdit(s, Write(s.Folder, "A.xml", Theme("A", "Red", "Fill1", "Blue")), System.Drawing.Color.Lime);
+                string b = Write(s.Folder, "B.xml", Theme("B", "Green", "Fill2", "Yellow"));
+
+                // Cancel in the save prompt (after the file dialog) keeps the loaded theme as it was.
+                DesignerSession.AnswerFileDialog(b);
+                Func<string> prompt = DesignerSession.AnswerMessageBox(DialogResult.Cancel, 2500);
+                Assert.False(s.Run(CommandID.Open));
+                Assert.Contains("unsaved changes", prompt());
+                Assert.Equal("ForeColor=Lime", ButtonSettings(s));
+                Assert.Equal("Fill1:Blue", Repository(s));
+
+                // No: the edited theme is unloaded and the other one takes its place.
+                DesignerSession.AnswerFileDialog(b);
+                DesignerSession.AnswerMessageBox(DialogResult.No, 2500);
+                Assert.True(s.Run(CommandID.Open));
+                Assert.Equal("Visual Style Builder - B", s.View.Text);
+                Assert.Equal("ForeColor=Green", ButtonSettings(s));
+                Assert.Equal("Fill2:Yellow", Repository(s));
+            }
+        }
+
+        [Fact]
         public void SaveAsWritesAPackageOrThemeAndRepositoryFilesIntoTheChosenFolderAndSaveRewritesThem()
         {
             using (DesignerSession s = NewSession())
