@@ -93,8 +93,9 @@ namespace VisualStyleBuilder.Design
 
         private void OkButton_Click(object sender, EventArgs e)
         {
+            // The result closes the modal dialog unless the closing is cancelled; a Close() after
+            // it would close the dialog anyway.
             this.DialogResult = DialogResult.OK;
-            this.Close();
         }
 
         private void CancelButton_Click(object sender, EventArgs e)

@@ -63,12 +63,12 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// Closes the dialog with OK; a dialog may first check its input.
+        /// Closes the dialog with OK (the result closes a modal dialog, unless its closing is
+        /// cancelled); a dialog may first check its input.
         /// </summary>
         protected virtual void OnSubmit()
         {
             this.DialogResult = DialogResult.OK;
-            this.Close();
         }
     }
 
