@@ -138,6 +138,19 @@ namespace Hsms.Tests
         }
 
         [Fact]
+        public void ItemCodec_CatalogueTextSetShorter_IsSentAtItsOwnLength()
+        {
+            using (var link = new Link(host: true))
+            {
+                link.Select();
+                var terminal = link.Driver.MakeSecsMessage("Terminal");
+                terminal.Items[0].Value = "hi";
+                link.Driver.Send(terminal);
+                Assert.Equal(new byte[] { 0x41, 0x02, 0x68, 0x69 }, link.Peer.Read().Skip(10).ToArray());
+            }
+        }
+
+        [Fact]
         public void Equipment_AnswersControlMessages_AndErrorsWithS9CarryingTheHeader()
         {
             using (var link = new Link(host: false))

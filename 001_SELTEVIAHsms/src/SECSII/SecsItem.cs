@@ -413,12 +413,12 @@ namespace SELTEVIA.Hsms.SECSII
             {
                 if (FormatCode.Equals(ItemFormatCode.A))
                 {
-                    this.value = value == null ? "" : value.ToString().PadRight(Count, ' ');
-
                     if (FixedCount == false)
                     {
                         _count = encoding.GetBytes((string)value).Length;
                     }
+
+                    this.value = value == null ? "" : value.ToString().PadRight(Count, ' ');
                 }
                 else
                 {
