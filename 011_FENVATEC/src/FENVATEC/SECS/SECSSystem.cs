@@ -359,7 +359,7 @@ namespace FENVATEC.SECS
                         {
                             if (!string.IsNullOrEmpty(value))
                                 value += StringTable.Text3();
-                            value += ExtensionByte.ConvertInt16(ByteValue, i, 1).ToString();
+                            value += ((sbyte)ExtensionByte.ConvertInt16(ByteValue, i, 1)).ToString();
                         }
                         break;
                     }
