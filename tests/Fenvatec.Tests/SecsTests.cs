@@ -34,6 +34,25 @@ namespace Fenvatec.Tests
         }
 
         [Fact]
+        public void MessageBuiltWithEveryFormat_EncodesAndParsesBackToTheSameValues()
+        {
+            var values = new[]
+            {
+                (ItemFormat.B, "0 255"), (ItemFormat.BL, "1 0"), (ItemFormat.A, "LOT-01"), (ItemFormat.J, "41 42" + System.Environment.NewLine),
+                (ItemFormat.I1, "-3 5"), (ItemFormat.I2, "-32768 12"), (ItemFormat.I4, "-2147483648"), (ItemFormat.I8, "-9223372036854775808"),
+                (ItemFormat.U1, "200"), (ItemFormat.U2, "7"), (ItemFormat.U4, "4294967295"), (ItemFormat.U8, "18446744073709551615"),
+                (ItemFormat.F4, "1.5 -2.25"), (ItemFormat.F8, "3.25"),
+            };
+            SECSItem l = new SECSItem(ItemFormat.L);
+            foreach (var (format, value) in values)
+                l.Add(format, value);
+            SECSMessage built = new SECSMessage(6, 1) { DeviceID = 1, SystemByte = 9 };
+            built.Items.Add(l);
+            SECSItem parsed = new SECSMessage(built.ToBytes()).Items.Single();
+            Assert.Equal(values, parsed.Items.Select(i => (i.Format, i.Value)));
+        }
+
+        [Fact]
         public void LongItems_UseTwoLengthBytesMostSignificantFirst()
         {
             string text = new string('x', 300);

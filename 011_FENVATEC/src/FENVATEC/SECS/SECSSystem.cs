@@ -46,7 +46,7 @@ namespace FENVATEC.SECS
         public ItemFormat Format { get => format; set => format = value; }
         /// <summary>
         /// Raw encoded value of a unit item, without the format byte or length bytes. It stays null
-        /// for L items and for formats the Value setter ignores.
+        /// for L items and for Undefined ones, which the Value setter ignores.
         /// </summary>
         protected byte[] ByteValue { get => byteValue; set => byteValue = value; }
         /// <summary>
@@ -464,21 +464,13 @@ namespace FENVATEC.SECS
             return value;
         }
         /// <summary>
-        /// Only A, U2 and F4 are encoded. For every other format, assigning Value leaves ByteValue
-        /// and Length unchanged.
+        /// Encodes the text in the item's format: A as its characters, J as the hex pairs it prints
+        /// as, every other unit format as space-separated numbers. L takes no value.
         /// </summary>
         private void SetUnitItemValue(string value)
         {
             switch (Format)
             {
-                case ItemFormat.B:
-                    {
-                        break;
-                    }
-                case ItemFormat.BL:
-                    {
-                        break;
-                    }
                 case ItemFormat.A:
                     {
                         ByteValue = null;
@@ -488,6 +480,8 @@ namespace FENVATEC.SECS
                     }
                 case ItemFormat.J:
                     {
+                        ByteValue = null;
+                        SetValueByte(ExtensionByte.ConvertBytes(value, 16), false);
                         break;
                     }
                 case ItemFormat.U2:
@@ -511,6 +505,16 @@ namespace FENVATEC.SECS
                         }
                         break;
                     }
+                case ItemFormat.B:
+                case ItemFormat.BL:
+                case ItemFormat.U1:
+                case ItemFormat.I1:
+                case ItemFormat.I2:
+                case ItemFormat.I4:
+                case ItemFormat.I8:
+                case ItemFormat.U4:
+                case ItemFormat.U8:
+                case ItemFormat.F8:
                 case ItemFormat.F4:
                     {
                         ByteValue = null;
@@ -518,8 +522,16 @@ namespace FENVATEC.SECS
                         foreach (string item in array)
                         {
                             // Parsed with the current culture, so the decimal separator follows
-                            // the thread's culture settings.
-                            byte[] bytes = System.BitConverter.GetBytes(System.Convert.ToSingle(item));
+                            // the thread's culture settings. An I1 keeps its sign, e.g. "-3" is FD.
+                            byte[] bytes = Format == ItemFormat.F4 ? System.BitConverter.GetBytes(System.Convert.ToSingle(item))
+                                : Format == ItemFormat.F8 ? System.BitConverter.GetBytes(System.Convert.ToDouble(item))
+                                : Format == ItemFormat.I2 ? System.BitConverter.GetBytes(System.Convert.ToInt16(item))
+                                : Format == ItemFormat.I4 ? System.BitConverter.GetBytes(System.Convert.ToInt32(item))
+                                : Format == ItemFormat.I8 ? System.BitConverter.GetBytes(System.Convert.ToInt64(item))
+                                : Format == ItemFormat.U4 ? System.BitConverter.GetBytes(System.Convert.ToUInt32(item))
+                                : Format == ItemFormat.U8 ? System.BitConverter.GetBytes(System.Convert.ToUInt64(item))
+                                : Format == ItemFormat.I1 ? new byte[1] { (byte)System.Convert.ToSByte(item) }
+                                : new byte[1] { System.Convert.ToByte(item) };
                             #region "Source is is BigEndian"
                             if (System.BitConverter.IsLittleEndian)
                                 System.Array.Reverse(bytes);
@@ -645,8 +657,8 @@ namespace FENVATEC.SECS
         /// <returns></returns>
         public SECSItem Add(ItemFormat format, int length, string value = "", string name = "", string description = "")
         {
-            // Same as the previous overload, but presets Length. For A, U2 and F4, assigning Value
-            // afterwards replaces it with the count derived from the bytes.
+            // Same as the previous overload, but presets Length. Assigning Value afterwards replaces
+            // it with the count derived from the bytes (J keeps it).
             SECSItem item = new SECSItem();
             item.Parent = this;
             item.Format = format;
