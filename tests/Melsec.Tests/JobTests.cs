@@ -107,6 +107,9 @@ namespace Melsec.Tests
                 Assert.True(rig.Plc.GetBit(0x11));
                 Assert.False(rig.Plc.GetBit(0x14));
                 Assert.Equal(1234, rig.Plc.GetWords(McPlcServer.W, 0, 1)[0]);
+
+                Assert.True(rig.Driver.WriteWord("LoadReq.Data.LotId", new ASCIITagValue("XY7", 4)));
+                Assert.Equal("XY7     ", rig.Driver.ReadWord("LoadReq.Data.LotId").Values.ASCIIVal);
             }
         }
 

@@ -80,8 +80,8 @@ namespace Melsec.Tests
             Assert.Equal(new byte[] { 0x78, 0x56, 0x34, 0x12 }, new U4TagValue(0x12345678).Bytes);
             Assert.Equal(new byte[] { 0x60, 0x79, 0xFE, 0xFF }, new I4TagValue(-100000, 0).Bytes);
             Assert.Equal(eDataFormat.I4, new I4TagValue(-100000, 0).Format);
-            Assert.Equal(new byte[] { 0x41, 0x42, 0x20, 0x20 }, new ASCIITagValue("AB", 2).Bytes);
-            Assert.Equal(new byte[] { 0x41, 0x42 }, new ASCIITagValue("ABCD", 1).Bytes);
+            Assert.Equal(new byte[] { 0x42, 0x41, 0x20, 0x20 }, new ASCIITagValue("AB", 2).Bytes);
+            Assert.Equal(new byte[] { 0x42, 0x41 }, new ASCIITagValue("ABCD", 1).Bytes);
         }
 
         [Fact]

@@ -156,7 +156,8 @@ namespace SELTEVIA.MelsecQ.Model
         protected TagValue(string value, int size)
         {
             this.format = eDataFormat.A;
-            this.value = McConverter.To4ASCIIBytesFillSpace(value, size * 2);
+            // Swapped per word the way UpdateValue swaps a read, so the text reads back as written.
+            UpdateValue(McConverter.To4ASCIIBytesFillSpace(value, size * 2));
             this.size = size;
         }
         #endregion
