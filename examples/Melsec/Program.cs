@@ -46,6 +46,11 @@ namespace MelsecExample
 
             // 1. Load, read and save the tag map (the PLC address and port are overridden).
             McTagConfig config = melsec.ReadConfig(map, "127.0.0.1", plc.Port.ToString());
+            if (config == null)
+            {
+                Console.WriteLine("tag map {0} {1}", map, File.Exists(map) ? "could not be read" : "is missing");
+                return 1;
+            }
             Check("1 read tag map", config != null && config.MessageList.Count == 3, string.Join(", ", config.MessageList.Select(m => m.Type + " " + m.Name)));
             string saved = Path.Combine(home, "McTagMap.saved.xml");
             melsec.SaveConfig(config, saved);
@@ -59,6 +64,15 @@ namespace MelsecExample
             melsec.LogEvent += (level, time, name, text) => Interlocked.Increment(ref logLines);
             melsec.McMessageChangedEvent += m => events.Add(m);
             melsec.Initialize(saved, Path.Combine(home, "log"), "", "");
+            // The jobs below use these tags of the sample map.
+            string[] names = melsec.GetMcMessageList().Select(m => m.Name).ToArray();
+            string absent = new[] { "LoadReq", "LoadReqRPY", "LoadReq.Data.LotId", "LoadReq.Data.Count", "LoadReq.Data.Total",
+                "LoadReqRPY.Data.Ack", "Mon.G.Run", "Mon.G.Speed" }.FirstOrDefault(name => !names.Contains(name));
+            if (absent != null)
+            {
+                Console.WriteLine("tag map {0} has no tag {1}", map, absent);
+                return 1;
+            }
             melsec.Start();
             Check("2 Start connects", connected.WaitOne(5000) && melsec.IsConnected, "IsConnected=" + melsec.IsConnected);
 
