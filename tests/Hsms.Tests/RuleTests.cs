@@ -216,7 +216,7 @@ namespace Hsms.Tests
             {
                 Assert.True(Rig.WaitFor(() => link.Events.Timeouts.Contains(TimerType.T7)));
                 Assert.Null(link.Peer.Read());
-                Assert.False(link.Driver.IsConnected);
+                Assert.True(Rig.WaitFor(() => !link.Driver.IsConnected));
             }
         }
     }
