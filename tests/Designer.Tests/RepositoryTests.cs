@@ -158,6 +158,18 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void RepositoryListShowsTheItemTypesOfTheSelectedElement()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                s.View.ElementMetadataGrid.CurrentRow = s.View.ElementMetadataGrid.Rows.First(r => ((VsbElementMetadata)r.Cells["Content"].Value).Element is BorderPrimitive);
+                Application.DoEvents();
+
+                Assert.Empty(RepositoryGrid(s).GridControl.Rows);
+            }
+        }
+
+        [Fact]
         public void ClearRepositoryEmptiesTheSavedRepository()
         {
             using (DesignerSession s = OpenTheme())

@@ -16,7 +16,13 @@ namespace Telerik.WinControls.UI
         public object DataBoundItem { get; internal set; }
         public GridViewCellInfoCollection Cells { get; }
         public int Index => ViewTemplate.Rows.IndexOf(this);
-        public bool IsVisible { get; set; } = true;
+        private bool isVisible = true;
+        /// <summary>Whether the row is shown; a change redraws its grid.</summary>
+        public bool IsVisible
+        {
+            get => isVisible;
+            set { if (isVisible != value) { isVisible = value; ViewTemplate.Owner?.RefreshView(); } }
+        }
         public bool IsSelected { get; set; }
         /// <summary>Whether the row is its grid's current row; setting it makes the row current.</summary>
         public bool IsCurrent
