@@ -158,6 +158,28 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void ClickedRowIsDeletedRightAfterNew()
+        {
+            using (DesignerSession s = OpenTheme())
+            {
+                DesignerSession.Answer<RepositoryItemTypeDialog>(d => DialogResult.OK);
+                DesignerSession.Answer<EditRepositoryItemDialog>(d => { Click(d, "&Ok"); return d.DialogResult; });
+                Click(s.View.RepositoryView, "New...");
+
+                // The user clicks the row the view still shows as current.
+                DataGridView view = RepositoryGrid(s).GridControl;
+                Rectangle cell = view.GetCellDisplayRectangle(0, view.CurrentCell.RowIndex, false);
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+                foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { click });
+                DesignerSession.Answer<DeleteRepositoryItemDialog>(d => DialogResult.OK);
+                Click(s.View.RepositoryView, "Delete");
+
+                Assert.Equal(new[] { "GradientItem" }, Keys(s));
+            }
+        }
+
+        [Fact]
         public void RepositoryListShowsTheItemTypesOfTheSelectedElement()
         {
             using (DesignerSession s = OpenTheme())

@@ -180,7 +180,7 @@ namespace Telerik.WinControls.UI
             this.view.CurrentCellChanged += (sender, e) => this.ReportCurrentRow();
 
             // The rows the user selects in the view are the grid's selected rows.
-            this.view.SelectionChanged += (sender, e) =>
+            EventHandler takeSelection = (sender, e) =>
             {
                 if (this.building)
                 {
@@ -196,11 +196,14 @@ namespace Telerik.WinControls.UI
                     }
                 }
             };
+            this.view.SelectionChanged += takeSelection;
 
-            // A click on a row makes it the current row, also when the view already showed its
-            // cell as current (a rebinding leaves the grid with no current row).
+            // A click on a row selects it and makes it the current row, also when the view already
+            // showed its cell as current and selected (a rebinding leaves the grid with no current
+            // or selected row, and the view raises no SelectionChanged then).
             this.view.CellClick += (sender, e) =>
             {
+                takeSelection(sender, e);
                 GridViewRowInfo row = this.RowAt(e.RowIndex);
                 if (row != null && row != this.currentRow)
                 {
