@@ -49,7 +49,7 @@ namespace Telerik.WinControls.UI
         private object boundSource;
         private bool bindPending;
 
-        /// <summary>Follows the source's own changes (rows added, removed, the list cleared or reset); a grid in an update bracket rebinds when it ends.</summary>
+        /// <summary>Follows the source's own changes (rows added, removed, the list cleared or reset; an item's changed values redraw the view); a grid in an update bracket rebinds when it ends.</summary>
         private void Listen(object dataSource)
         {
             boundSource = dataSource;
@@ -63,6 +63,7 @@ namespace Telerik.WinControls.UI
 
         private void OnSourceListChanged(object sender, ListChangedEventArgs e)
         {
+            if (e.ListChangedType == ListChangedType.ItemChanged) Owner?.BeginInvokeRefresh();
             if (e.ListChangedType != ListChangedType.ItemAdded && e.ListChangedType != ListChangedType.ItemDeleted && e.ListChangedType != ListChangedType.Reset) return;
             if (Owner != null && Owner.IsUpdating) { bindPending = true; return; }
             Bind(boundSource);

@@ -457,7 +457,7 @@ namespace Telerik.WinControls.UI
             if (!building) BeginInvokeRefresh();
         }
 
-        private void BeginInvokeRefresh()
+        internal void BeginInvokeRefresh()
         {
             if (IsHandleCreated) BeginInvoke(new MethodInvoker(RefreshView)); else RefreshView();
         }
