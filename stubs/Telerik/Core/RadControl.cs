@@ -169,7 +169,7 @@ namespace Telerik.WinControls
         /// <summary>A control given no size gets room for one line of text (a preview shows it at its own size).</summary>
         protected override Size DefaultSize => new Size(120, 24);
 
-        /// <summary>Paints the visible elements, parents first: each one's back colour, then its text.</summary>
+        /// <summary>Paints the visible elements, parents first: each one's back colour, then its text (html-like text as plain lines).</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -197,7 +197,7 @@ namespace Telerik.WinControls
                     }
                 }
 
-                string text = (element as RadItem)?.Text;
+                string text = UI.RadLabel.PlainText((element as RadItem)?.Text);
                 if (!string.IsNullOrEmpty(text))
                 {
                     TextRenderer.DrawText(graphics, text, visual.Font ?? this.Font, bounds, visual.ForeColor.A > 0 ? visual.ForeColor : this.ForeColor,

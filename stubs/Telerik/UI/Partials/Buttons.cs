@@ -383,7 +383,7 @@ namespace Telerik.WinControls.UI
             Rectangle box = new Rectangle(0, Math.Max(0, (this.Height - 13) / 2), 13, 13);
             ControlPaint.DrawCheckBox(e.Graphics, box, this.ToggleState == ToggleState.On ? ButtonState.Checked : this.ToggleState == ToggleState.Indeterminate ? ButtonState.Checked | ButtonState.Inactive : ButtonState.Normal);
             Rectangle text = new Rectangle(box.Right + 3, 0, Math.Max(0, this.Width - box.Right - 3), this.Height);
-            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, text, this.ButtonElement.ForeColor.A > 0 ? this.ButtonElement.ForeColor : this.ForeColor,
+            TextRenderer.DrawText(e.Graphics, RadLabel.PlainText(this.Text), this.Font, text, this.ButtonElement.ForeColor.A > 0 ? this.ButtonElement.ForeColor : this.ForeColor,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
     }

@@ -87,7 +87,7 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>An html-like text ("&lt;html&gt;...&lt;br /&gt;...") shown as plain lines.</summary>
-        private static string PlainText(string text)
+        internal static string PlainText(string text)
         {
             if (text == null || !text.TrimStart().StartsWith("<html>", StringComparison.OrdinalIgnoreCase))
             {
