@@ -457,9 +457,15 @@ namespace Telerik.WinControls.UI
             if (!building) BeginInvokeRefresh();
         }
 
+        private bool refreshPending;
+
+        /// <summary>Redraws the view once the current message is handled; changes made meanwhile share that one redraw.</summary>
         internal void BeginInvokeRefresh()
         {
-            if (IsHandleCreated) BeginInvoke(new MethodInvoker(RefreshView)); else RefreshView();
+            if (!IsHandleCreated) { RefreshView(); return; }
+            if (refreshPending) return;
+            refreshPending = true;
+            BeginInvoke(new MethodInvoker(() => { refreshPending = false; RefreshView(); }));
         }
 
         /// <summary>Right-click: asks ContextMenuOpening for the menu and shows it at the location; returns the shown strip.</summary>

@@ -21,7 +21,7 @@ namespace Telerik.WinControls.UI
         public bool IsVisible
         {
             get => isVisible;
-            set { if (isVisible != value) { isVisible = value; ViewTemplate.Owner?.RefreshView(); } }
+            set { if (isVisible != value) { isVisible = value; ViewTemplate.Owner?.BeginInvokeRefresh(); } }
         }
         public bool IsSelected { get; set; }
         /// <summary>Whether the row is its grid's current row; setting it makes the row current.</summary>
