@@ -40,7 +40,7 @@ namespace Fenvatec.Tests
             {
                 (ItemFormat.B, "0 255"), (ItemFormat.BL, "1 0"), (ItemFormat.A, "LOT-01"), (ItemFormat.J, "41 42" + System.Environment.NewLine),
                 (ItemFormat.I1, "-3 5"), (ItemFormat.I2, "-32768 12"), (ItemFormat.I4, "-2147483648"), (ItemFormat.I8, "-9223372036854775808"),
-                (ItemFormat.U1, "200"), (ItemFormat.U2, "7"), (ItemFormat.U4, "4294967295"), (ItemFormat.U8, "18446744073709551615"),
+                (ItemFormat.U1, "200"), (ItemFormat.U2, "1 40000"), (ItemFormat.U4, "4294967295"), (ItemFormat.U8, "18446744073709551615"),
                 (ItemFormat.F4, "1.5 -2.25"), (ItemFormat.F8, "3.25"),
             };
             SECSItem l = new SECSItem(ItemFormat.L);

@@ -492,9 +492,9 @@ namespace FENVATEC.SECS
                         string[] array = value.Split(new char[1] { ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
                         foreach (string item in array)
                         {
-                            // Each space-separated token must fit Int16, or Convert throws. For
+                            // Each space-separated token must fit UInt16, or Convert throws. For
                             // example, "1 2" becomes 00 01 00 02 and gives Length 2.
-                            byte[] bytes = System.BitConverter.GetBytes(System.Convert.ToInt16(item));
+                            byte[] bytes = System.BitConverter.GetBytes(System.Convert.ToUInt16(item));
                             #region "Source is is BigEndian"
                             // Stored most significant byte first. On little-endian hosts, the
                             // bytes from BitConverter are reversed to match.
