@@ -217,12 +217,19 @@ namespace SELTEVIA.Hsms
                 }
 
                 // The timeout is never set below 3000 ms. The header read passes -1, so it gets
-                // 3000. This property governs synchronous reads on the socket.
+                // 3000. This property governs synchronous reads on the socket; body reads also
+                // get a timer on the pending read below.
                 Socket.ReceiveTimeout = (timeout < 3000) ? 3000 : timeout;
+                System.Net.Sockets.Socket sock = Socket;
 
                 //Start receive data asynchronously using BeginReceive() function.
-                Socket.BeginReceive(_socketStateObject.Buffer, _socketStateObject.Pos,
+                IAsyncResult ar = Socket.BeginReceive(_socketStateObject.Buffer, _socketStateObject.Pos,
                     size, SocketFlags.None, callback, _socketStateObject);
+                if (timeout >= 0)
+                {
+                    ThreadPool.RegisterWaitForSingleObject(ar.AsyncWaitHandle, ReceiveTimeoutCallback,
+                        sock, sock.ReceiveTimeout, true);
+                }
             }
             catch (SocketException socketEx)
             {
@@ -240,6 +247,13 @@ namespace SELTEVIA.Hsms
                 raiseLogEvent("Receive()", e);
                 Close();
             }
+        }
+
+        private void ReceiveTimeoutCallback(object state, bool timedOut)
+        {
+            if (!timedOut || !ReferenceEquals(state, Socket)) return;
+            raiseLogEvent("Receive timeout.");
+            Close();
         }
         #endregion
 
