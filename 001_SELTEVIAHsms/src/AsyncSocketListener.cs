@@ -42,6 +42,11 @@ namespace SELTEVIA.Hsms
             catch (Exception ex)
             {
                 this.raiseLogEvent("Listen()", ex);
+                if (_listener != null)
+                {
+                    _listener.Close();
+                }
+                _listener = null;
                 throw ex;
             }
         }
@@ -93,7 +98,14 @@ namespace SELTEVIA.Hsms
                 Socket socket = listener.EndAccept(ar);
 
                 this.raiseLogEvent("Accepted. RemoteEnd({0})", socket.RemoteEndPoint.ToString());
-                this.OnAccept(new SocketAcceptEventArgs(socket));
+                try
+                {
+                    this.OnAccept(new SocketAcceptEventArgs(socket));
+                }
+                catch (Exception ex)
+                {
+                    this.raiseLogEvent("AcceptCallback()", ex);
+                }
                 this.Accept();
             }
             catch (SocketException ex)
