@@ -80,7 +80,7 @@ namespace SELTEVIA.Hsms
         {
             stopThread();
             thread = new Thread(new ThreadStart(doWorkChack));
-            thread.IsBackground = false;
+            thread.IsBackground = true;
             thread.Start();
         }
 
@@ -251,6 +251,12 @@ namespace SELTEVIA.Hsms
         {
             try
             {
+                if (IsStarted)
+                {
+                    driverLogEvent("Driver already started.");
+                    throw new InvalidOperationException("Driver already started.");
+                }
+
                 startThread();
                 Configuration = configuration;
 
@@ -415,6 +421,13 @@ namespace SELTEVIA.Hsms
                         break;
                     case HsmsConnectionState.CONNECTED_SELECTED:
                         sendControlMessage(HsmsSessionType.SeparateReq);
+                        // On Stop the peer closes the link on the Separate; a reset while started
+                        // (T6, T8) closes it here, so T5 does not dial on a connected client.
+                        if (IsStarted)
+                        {
+                            driverLogEvent("Close client");
+                            asyncClient.Close();
+                        }
                         break;
                     default:
                         break;
