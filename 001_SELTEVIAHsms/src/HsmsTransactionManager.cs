@@ -146,7 +146,13 @@ namespace SELTEVIA.Hsms
                             // Add, Remove or Reset from another thread waits until the tick ends.
                             if (ReplyTimeout != null)
                             {
-                                ReplyTimeout(this, new ReplyTimeoutEventArgs(_transactions[key].Request));
+                                try
+                                {
+                                    ReplyTimeout(this, new ReplyTimeoutEventArgs(_transactions[key].Request));
+                                }
+                                catch (Exception)
+                                {
+                                }
                             }
                             // Each entry is removed after its event, so every timed-out request
                             // raises ReplyTimeout at most once.
