@@ -830,6 +830,8 @@ namespace SELTEVIA.Hsms.SECSII
         {
             try
             {
+                if ((object)x == null)
+                    return (object)y == null;
                 if (y == null)
                     return x.Value == null;
                 else
@@ -841,7 +843,9 @@ namespace SELTEVIA.Hsms.SECSII
         {
             try
             {
-                // Mirrors operator ==, with the same non-null left-operand precondition.
+                // Mirrors operator ==, including its handling of a null left operand.
+                if ((object)x == null)
+                    return (object)y != null;
                 if (y == null)
                     return x.Value != null;
                 else
