@@ -157,8 +157,8 @@ namespace SELTEVIA.MelsecQ.Melsec
                     foreach (var tag in tagGroup.TagList)
                     {
                         // Owner and polling are both true only for Monitoring items; the division
-                        // comes from the item, not from the tag.
-                        var newTag = makeTag(tag.Name, tag.Address, tag.Size, tag.DataFormat, tag.DeviceType, item.Type.Equals(eEventType.Monitoring), item.Type.Equals(eEventType.Monitoring), item.Division);
+                        // comes from the tag itself.
+                        var newTag = makeTag(tag.Name, tag.Address, tag.Size, tag.DataFormat, tag.DeviceType, item.Type.Equals(eEventType.Monitoring), item.Type.Equals(eEventType.Monitoring), tag.Division);
                         tags.Add(newTag);
                         // Only device B goes to the bit list and is cast to BitTag; every other
                         // device is cast to WordTag, so a non-word tag there would throw.
