@@ -51,8 +51,8 @@ namespace SELTEVIA.MelsecQ.Melsec
 
         public McClient()
         {
-            // netNo and pcNo are still at their default of zero here, so values set later through
-            // NetNo or PcNo do not reach this command maker.
+            // netNo and pcNo are still at their default of zero here; the NetNo and PcNo setters
+            // rebuild this command maker with the new values.
             cmdMaker = new McCommandMaker(netNo, pcNo);
             tcpConnector = new TcpConnector();
             tcpConnector.Connected += new ConnectionChangeEventHandler(tcpConnector_Connected);
@@ -101,8 +101,12 @@ namespace SELTEVIA.MelsecQ.Melsec
             // Gives the polling thread a moment to start before subscribers are told of the
             // connection.
             System.Threading.Thread.Sleep(5);
-            // This is not null-checked, so a connect with no Connected subscriber throws here.
-            Connected(info);
+            // Raised only when a Connected subscriber exists.
+            ConnectionChangeEventHandler handler = Connected;
+            if (handler != null)
+            {
+                handler(info);
+            }
             return;
         }
 
@@ -608,12 +612,12 @@ namespace SELTEVIA.MelsecQ.Melsec
         public byte PcNo
         {
             get { return pcNo; }
-            set { pcNo = value; }
+            set { pcNo = value; cmdMaker = new McCommandMaker(netNo, pcNo); }
         }
         public byte NetNo
         {
             get { return netNo; }
-            set { netNo = value; }
+            set { netNo = value; cmdMaker = new McCommandMaker(netNo, pcNo); }
         }
         public string IpAddress
         {
