@@ -58,7 +58,7 @@ namespace SELTEVIA.MelsecQ.Melsec
             // Only the data length is checked here; the header array is adopted as given, so its
             // length is not enforced.
             Verify.IsRangeIn(data.Length,
-                11,
+                0,
                 65535, "Range Over");
 
             // The caller's array is stored without copying, so later changes to it show through
