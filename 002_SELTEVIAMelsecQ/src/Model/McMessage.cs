@@ -151,9 +151,9 @@ namespace SELTEVIA.MelsecQ.Model
                     }
                     break;
                 default:
-                    // This path assumes an owner tag; a WordGroupMessage has none and would throw
-                    // here if its type were not Event.
-                    callerRtn.Append(this.ownerTag.ToLogString(result, MaxItemLen, false));
+                    // This path logs the owner tag when there is one; a WordGroupMessage has none.
+                    if (this.ownerTag != null)
+                        callerRtn.Append(this.ownerTag.ToLogString(result, MaxItemLen, false));
                     break;
             }
             return callerRtn.ToString();
