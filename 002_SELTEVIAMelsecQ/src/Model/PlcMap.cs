@@ -111,9 +111,9 @@ namespace SELTEVIA.MelsecQ.Model
 				// Device Address select type and add to "Dictionary WordAddress"
 				WordAddress.Add(type, new List<AddressCollection>());
 
-				// Fixed length of 0xFFFF / 4 = 16383 slots; a tag address at or above that index
-				// throws when stored.
-				TagArray = new WORD_ITEM[0xFFFF / 4];
+				// At least 0xFFFF / 4 = 16383 slots, extended one past the highest tag end address,
+				// because Update_W looks at the slot after a group's last tag.
+				TagArray = new WORD_ITEM[Math.Max(0xFFFF / 4, tags.Max(a => a.AddressDec + a.Size) + 1)];
 				foreach (var group in wordTags.Values)
 				{
 					var groupOrderTags = group.OrderBy(a => a.AddressDec).ToList();
@@ -194,8 +194,7 @@ namespace SELTEVIA.MelsecQ.Model
 			}
 
 			Array_B = getTagList4Bit();
-			// Every W, D or ZR entry may be null when that device has no tags, and GetWordList
-			// then throws.
+			// Every W, D or ZR entry may be null when that device has no tags.
 			Array_Word.Add(DEVICE.W, getTagList4Word(DEVICE.W));
 			Array_Word.Add(DEVICE.D, getTagList4Word(DEVICE.D));
 			Array_Word.Add(DEVICE.ZR, getTagList4Word(DEVICE.ZR));
@@ -354,10 +353,10 @@ namespace SELTEVIA.MelsecQ.Model
 		public List<WORD_ITEM> GetWordList()
 		{
 			List<WORD_ITEM> list = new List<WORD_ITEM>();
-			// The returned list holds the full fixed-length arrays, including all null slots.
-			list.AddRange(Array_Word[DEVICE.W]);
-			list.AddRange(Array_Word[DEVICE.D]);
-			list.AddRange(Array_Word[DEVICE.ZR]);
+			// The returned list holds the full arrays, including all null slots.
+			list.AddRange(Array_Word[DEVICE.W] ?? new WORD_ITEM[0]);
+			list.AddRange(Array_Word[DEVICE.D] ?? new WORD_ITEM[0]);
+			list.AddRange(Array_Word[DEVICE.ZR] ?? new WORD_ITEM[0]);
 
 			return list.ToList();
 		}
