@@ -49,17 +49,17 @@ namespace SELTEVIA.MelsecQ.Model
             switch (DataFormat)
             {
                 case eDataFormat.U2:
-                    // The cast runs before the check, so out-of-range input has already wrapped by
-                    // the time it is tested, e.g. 70000 becomes 4464.
-                    Verify.IsRangeIn((ushort)value, (ushort)0, (ushort)ushort.MaxValue, "Range Over");
+                    // The check runs on the int before the cast, so out-of-range input is rejected
+                    // instead of wrapping, e.g. 70000 would otherwise become 4464.
+                    Verify.IsRangeIn(value, (int)ushort.MinValue, (int)ushort.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To2Bytes((ushort)value));
                     break;
                 case eDataFormat.I2:
-                    Verify.IsRangeIn((short)value, (short)short.MinValue, (short)short.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, (int)short.MinValue, (int)short.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To2Bytes((short)value));
                     break;
                 case eDataFormat.U4:
-                    Verify.IsRangeIn((uint)value, (uint)0, (uint)uint.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, (int)0, (int)int.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To4Bytes((uint)value));
                     break;
                 case eDataFormat.I4:
@@ -81,6 +81,7 @@ namespace SELTEVIA.MelsecQ.Model
             switch (DataFormat)
             {
                 case eDataFormat.U2:
+                    Verify.IsRangeIn(value, (uint)ushort.MinValue, (uint)ushort.MaxValue, "Range Over");
                     Values = new U2TagValue((ushort)value);
                     break;
                 case eDataFormat.I2:
