@@ -33,8 +33,9 @@ namespace SELTEVIA.MelsecQ
                 this.m_Buffer.Enqueue(task);
                 // A new thread is started only when none is running. The check and the enqueue
                 // share one lock, so a task added while the worker is about to exit is not lost.
-                if (this.m_Thread == null || this.m_Thread.ThreadState != ThreadState.Running)
+                if (this.m_Thread == null || !this.m_Running)
                 {
+                    this.m_Running = true;
                     this.m_Thread = new Thread(DoWork);
                     this.m_Thread.IsBackground = true;
                     this.m_Thread.Priority = this.DefaultThreadPriority;
@@ -52,6 +53,7 @@ namespace SELTEVIA.MelsecQ
                 {
                     if (this.m_Buffer.Count == 0)
                     {
+                        this.m_Running = false;
                         break;
                     }
                     work = this.m_Buffer.Dequeue();
@@ -76,6 +78,7 @@ namespace SELTEVIA.MelsecQ
         private static readonly object syncRoot = new object();
         private Queue<IWorkerTask> m_Buffer = new Queue<IWorkerTask>();
         private Thread m_Thread = null;
+        private bool m_Running = false;
         #endregion
     }//end class
 }
