@@ -57,7 +57,11 @@ namespace BRILELIN.Communication
                     // Raises with an empty name and the sum of pending replies across all
                     // communicators, not the count of the one that changed; BeginInvoke runs it on
                     // a thread-pool thread, so handlers must not touch UI directly.
-                    this.WaitCallBackCountChangedEvent.BeginInvoke("", this.callBackList.Values.Sum(), null, null);
+                    int total = this.callBackList.Values.Sum();
+                    foreach (WaitCallBackCountChangedEventHandler handler in this.WaitCallBackCountChangedEvent.GetInvocationList())
+                    {
+                        handler.BeginInvoke("", total, null, null);
+                    }
                 }
             }
         }
@@ -101,11 +105,17 @@ namespace BRILELIN.Communication
 
         public void ServerListClear()
         {
+            List<string> names;
             lock (m_CommList)
             {
-                // Drops the entries without stopping them or detaching handlers, so their
-                // connections and events stay live.
-                this.m_CommList.Clear();
+                // Takes the names under the lock; each entry is then unhooked and stopped by
+                // Remove outside it.
+                names = this.m_CommList.Keys.ToList();
+            }
+
+            foreach (string name in names)
+            {
+                this.Remove(name);
             }
         }
 
