@@ -235,7 +235,15 @@ namespace BRILELIN.Communication
             {
                 m_LastTime = Environment.TickCount;
                 SendLinkTestRequest();                
-                ClearCallBack();
+                List<string> keys;
+                lock (_callbackList)
+                {
+                    keys = _callbackList.Keys.ToList();
+                }
+                foreach (string key in keys)
+                {
+                    transactionMgr_ReplyTimeout(key);
+                }
             }
         }
 
