@@ -120,7 +120,7 @@ namespace BRILELIN.Data
                         }
                         if (IsNumeric(type))
                         {
-                            return VALUE.ToString();
+                            return Convert.ToString(VALUE, System.Globalization.CultureInfo.InvariantCulture);
                         }
                         // Any other type, such as a Guid, is quoted as its ToString() text.
                         return String.Format("'{0}'", VALUE.ToString().Replace("'", "''"));
