@@ -40,9 +40,10 @@ namespace BRILELIN.Data
 
         #region connection
         /// <summary>
-        /// Static, so every instance shares this one field, and each Execute or CreateDB call
+        /// Thread-static, so each thread has its own field, and each Execute or CreateDB call
         /// replaces it with a new connection.
         /// </summary>
+        [ThreadStatic]
         private static SqlConnection connection;       
         #endregion
 
