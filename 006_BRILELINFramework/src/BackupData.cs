@@ -29,10 +29,11 @@ namespace BRILELIN.Framework
         /// <returns></returns>
         public bool Restore(string path)
         {
-            this.DataList = ReadData(path) as Dictionary<string, object>;
+            Dictionary<string, object> restored = ReadData(path) as Dictionary<string, object>;
 
-            if (this.DataList != null)
+            if (restored != null)
             {
+                this.DataList = restored;
                 return true;
             }
 
