@@ -214,7 +214,11 @@ namespace BRILELIN.Framework.Common
 
                             foreach (PropertyInfo item in exportType.GetProperties())
                             {                               
-                                paraList.Add(item.Name + "=" + item.GetValue(driver, null).ToString());
+                                if (item.GetIndexParameters().Length > 0)
+                                {
+                                    continue;
+                                }
+                                paraList.Add(item.Name + "=" + Convert.ToString(item.GetValue(driver, null)));
                             }
 
                             return paraList.ToArray();
