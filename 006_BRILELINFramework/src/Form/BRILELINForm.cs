@@ -358,7 +358,8 @@ namespace BRILELIN.Framework.Form
                     // Events for any other equipment ID are ignored.
                     if (this.brilelinApp.EQPID == eqpid)
                     {
-                        lock (this.ColorFormatEQPState)
+                        Color modeColor;
+                        lock (this.ColorFormatControlMode)
                         {
                             if (!this.ColorFormatControlMode.ContainsKey(mode))
                             {
@@ -366,8 +367,9 @@ namespace BRILELIN.Framework.Form
                                 // always finds a key.
                                 this.ColorFormatControlMode.Add(mode, Color.Silver);
                             }
+                            modeColor = this.ColorFormatControlMode[mode];
                         }
-                        this.ucConnStateList.ControlStateChange(driverName, mode, this.ColorFormatControlMode[mode]);
+                        this.ucConnStateList.ControlStateChange(driverName, mode, modeColor);
                     }
                 });
             }
@@ -386,6 +388,7 @@ namespace BRILELIN.Framework.Form
                 {
                     if (this.brilelinApp.EQPID == eqpid)
                     {
+                        Color stateColor;
                         lock (this.ColorFormatEQPState)
                         {
                             if (!this.ColorFormatEQPState.ContainsKey(state))
@@ -394,9 +397,11 @@ namespace BRILELIN.Framework.Form
                                 // cannot miss.
                                 this.ColorFormatEQPState.Add(state, Color.Silver);
                             }
+                            stateColor = this.ColorFormatEQPState[state];
                         }
-                        this.ucConnStateList.EqpStateChange(driverName, state, this.ColorFormatEQPState[state]);
+                        this.ucConnStateList.EqpStateChange(driverName, state, stateColor);
 
+                        IconType stateIcon;
                         lock (this.IconFormatEQPState)
                         {
                             if (!this.IconFormatEQPState.ContainsKey(state))
@@ -404,8 +409,9 @@ namespace BRILELIN.Framework.Form
                                 // An unseen state maps to the default BRILELIN_BI icon.
                                 this.IconFormatEQPState.Add(state, IconType.BRILELIN_BI);
                             }
+                            stateIcon = this.IconFormatEQPState[state];
                         }
-                        this.changeIcon(this.IconFormatEQPState[state]);
+                        this.changeIcon(stateIcon);
                     }
                 });
             }
