@@ -54,7 +54,8 @@ namespace BRILELIN.Framework.Service.Data
             {
                 try
                 {
-                    isSuccess = m.WaitOne(5000, false);
+                    try { isSuccess = m.WaitOne(5000, false); }
+                    catch (AbandonedMutexException) { isSuccess = true; }
                     if (!isSuccess)
                     {
                         throw new TimeoutException("Timeout waiting for exclusive access");
@@ -91,7 +92,8 @@ namespace BRILELIN.Framework.Service.Data
             {
                 try
                 {
-                    isSuccess = m.WaitOne(5000, false);
+                    try { isSuccess = m.WaitOne(5000, false); }
+                    catch (AbandonedMutexException) { isSuccess = true; }
                     if (!isSuccess)
                     {
                         throw new TimeoutException("Timeout waiting for exclusive access");
