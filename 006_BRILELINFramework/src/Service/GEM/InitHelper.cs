@@ -51,7 +51,14 @@ namespace BRILELIN.Framework.Service.GEM
                         sendHelper.MessageSend("S2F31", gemService.GEMSetting.TIMEDATE_Pattern);
                     }
                     else if (gemService.GEMSetting.DisableS2F33.Equals(true))
+                    {
+                        if (gemService.GEMSetting.UseTraceData.Equals(true))
+                        {
+                            GEMInitState = eGEMInitState.TraceStop;
+                            gemService.StopTraceAll();
+                        }
                         return;
+                    }
                     else
                         Task.Factory.StartNew(() => { GEMInitState = eGEMInitState.RepConfWait; if (gemService.GEMSetting.ReportConfigStartUpDelay >= 0) Thread.Sleep(gemService.GEMSetting.ReportConfigStartUpDelay); GEMInitState = eGEMInitState.RepConfStart; this.ProcessGEMInit(stream, function); });    
                     break;
