@@ -305,22 +305,27 @@ namespace BRILELIN.Framework
                     // overwritten while they are in use.
                     wfMgr.RemoveDomain();
 
-                    LogEvent("▶ STEP 2. Copy Files");
-                    foreach (string file in Directory.GetFiles(@".\Custom Library"))
+                    try
                     {
-                        FileInfo src = new FileInfo(file);
-                        FileInfo des = new FileInfo(string.Format(@".\{0}", src.Name));
+                        LogEvent("▶ STEP 2. Copy Files");
+                        foreach (string file in Directory.GetFiles(@".\Custom Library"))
+                        {
+                            FileInfo src = new FileInfo(file);
+                            FileInfo des = new FileInfo(string.Format(@".\{0}", src.Name));
 
-                        // Overwrites the copies in the working directory, which is where the new
-                        // domain loads them from.
-                        File.Copy(src.FullName, des.FullName, true);
-                        LogEvent(string.Format("\tCopy {0} => {1}", src.FullName, des.FullName));
+                            // Overwrites the copies in the working directory, which is where the new
+                            // domain loads them from.
+                            File.Copy(src.FullName, des.FullName, true);
+                            LogEvent(string.Format("\tCopy {0} => {1}", src.FullName, des.FullName));
+                        }
                     }
+                    finally
+                    {
+                        LogEvent("▶ STEP 3 Create Doamain & Load Dlls");
 
-                    LogEvent("▶ STEP 3 Create Doamain & Load Dlls");
-
-                    log = wfMgr.CreateDomain(customLibFileNames.ToArray());
-                    LogEvent(log);
+                        log = wfMgr.CreateDomain(customLibFileNames.ToArray());
+                        LogEvent(log);
+                    }
                 }
                 LogEvent("● 'custom library patch' Complete in run-time ●");
 
