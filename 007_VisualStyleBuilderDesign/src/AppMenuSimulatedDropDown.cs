@@ -14,11 +14,11 @@ namespace VisualStyleBuilder.Design
         #region Overrides
         public override bool ControlDefinesThemeForElement(RadElement element)
         {
-            // Exact type match only: button items are themed by their own definitions, while
+            // Exact type match only: button items are themed by this control's definitions, while
             // subclasses still go through the base check.
             if (element.GetType().Equals(typeof(RadMenuButtonItem)))
             {
-                return false;
+                return true;
             }
 
             return base.ControlDefinesThemeForElement(element);
