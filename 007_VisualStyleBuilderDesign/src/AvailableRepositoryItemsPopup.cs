@@ -84,7 +84,7 @@ namespace VisualStyleBuilder.Design
             // filter box and the toggle; e.g. 10 rows with 6 px vertical padding, a 20 px box and
             // an 18 px toggle give 350 + 6 + 20 + 18 = 394. Rows hidden by the applied-only switch
             // are still counted here.
-            var rowsCount = this.GridViewControl.TableElement.RowHeight * this.GridViewControl.RowCount + this.Padding.Vertical + this.filterItemsBox.Height + this.showOnlyAppliedRepositoriesCheckBox.Height;
+            var rowsCount = this.GridViewControl.TableElement.RowHeight * this.GridViewControl.ChildRows.Count + this.Padding.Vertical + this.filterItemsBox.Height + this.showOnlyAppliedRepositoriesCheckBox.Height;
             // The 800 cap matches the layout size used above; above it the grid scrolls instead of
             // the popup growing.
             if (rowsCount > 800)
