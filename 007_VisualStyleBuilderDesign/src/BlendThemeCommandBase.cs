@@ -85,9 +85,13 @@ namespace VisualStyleBuilder.Design
             // The theme is unloaded only after unsaved changes have been dealt with.
             if (!loaded)
             {
-                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.Unload);
                 // An empty path comes back when no matching resource exists or the export fails.
                 var path = ExportTheme();
+                if (string.IsNullOrEmpty(path))
+                {
+                    return false;
+                }
+                VSBApplication.Instance.CommandManager.ExecuteCommand(CommandID.Unload);
                 this.LoadTheme(path);
             }
 
