@@ -200,13 +200,20 @@ namespace VisualStyleBuilder.Design
                     {
                         var bgColor = mixedBackgroundFilterData.BackgroundColor;
                         // Each ratio shows where the pixel lies between the background (0) and the
-                        // source color (1). The average of the three ratios is used to place the
-                        // new color between the background and NewColor.
-                        float redDistance = (float)Math.Abs(currentColor.R - bgColor.R) / Math.Abs(filterData.SourceColor.R - bgColor.R);
-                        float greenDistance = (float)Math.Abs(currentColor.G - bgColor.G) / Math.Abs(filterData.SourceColor.G - bgColor.G);
-                        float blueDistance = (float)Math.Abs(currentColor.B - bgColor.B) / Math.Abs(filterData.SourceColor.B - bgColor.B);
+                        // source color (1). The average of the ratios of the channels on which the
+                        // two colors differ is used to place the new color between the background
+                        // and NewColor.
+                        int redSpan = Math.Abs(filterData.SourceColor.R - bgColor.R);
+                        int greenSpan = Math.Abs(filterData.SourceColor.G - bgColor.G);
+                        int blueSpan = Math.Abs(filterData.SourceColor.B - bgColor.B);
+                        // Off the shared value of such a channel the pixel is not between the two
+                        // colors: its ratio is infinite and the pixel is left alone.
+                        float redDistance = redSpan == 0 ? (currentColor.R == bgColor.R ? 0f : float.PositiveInfinity) : (float)Math.Abs(currentColor.R - bgColor.R) / redSpan;
+                        float greenDistance = greenSpan == 0 ? (currentColor.G == bgColor.G ? 0f : float.PositiveInfinity) : (float)Math.Abs(currentColor.G - bgColor.G) / greenSpan;
+                        float blueDistance = blueSpan == 0 ? (currentColor.B == bgColor.B ? 0f : float.PositiveInfinity) : (float)Math.Abs(currentColor.B - bgColor.B) / blueSpan;
+                        int channelCount = (redSpan != 0 ? 1 : 0) + (greenSpan != 0 ? 1 : 0) + (blueSpan != 0 ? 1 : 0);
 
-                        float mixRatio = (redDistance + greenDistance + blueDistance) / 3;
+                        float mixRatio = channelCount == 0 ? float.MaxValue : (redDistance + greenDistance + blueDistance) / channelCount;
                         // A ratio above 1 means the pixel is further from the background than the
                         // source color is, so it is left alone.
                         if (mixRatio <= 1.0f)
