@@ -81,8 +81,8 @@ namespace VisualStyleBuilder.Design
         private RadContextMenu menu;
 
         /// <summary>
-        /// Detaches handlers and disposes items, going from last to first. Items are not removed
-        /// from the collection here.
+        /// Detaches handlers, removes items from the collection and disposes them, going from
+        /// last to first.
         /// </summary>
         private void ClearMenuItems()
         {
@@ -93,7 +93,9 @@ namespace VisualStyleBuilder.Design
                 {
                     mi.Click -= new EventHandler(this.OnMenuItem_Click);
                 }
-                this.menu.Items[i].Dispose();
+                RadItem oldItem = this.menu.Items[i];
+                this.menu.Items.RemoveAt(i);
+                oldItem.Dispose();
             }
         }
 
