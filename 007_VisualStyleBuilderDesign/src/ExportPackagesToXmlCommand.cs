@@ -91,11 +91,17 @@ namespace VisualStyleBuilder.Design
                     // Theme changes stay suspended around the package load and are resumed before
                     // the Edit message is dispatched.
                     ThemeResolutionService.SuspendThemeChange();
-                    string extractedInFolder = loadPackageCommand.LoadPackageFromFile(entry.TsspPath);
-                    // Records the extracted folder as the current package source.
-                    storageManager.LoadMode = ThemeLoadMode.Package;
-                    storageManager.LastFolder = extractedInFolder;
-                    ThemeResolutionService.ResumeThemeChange(true);
+                    try
+                    {
+                        string extractedInFolder = loadPackageCommand.LoadPackageFromFile(entry.TsspPath);
+                        // Records the extracted folder as the current package source.
+                        storageManager.LoadMode = ThemeLoadMode.Package;
+                        storageManager.LastFolder = extractedInFolder;
+                    }
+                    finally
+                    {
+                        ThemeResolutionService.ResumeThemeChange(true);
+                    }
                     VSBApplication.Instance.DispatchMessage(new VsbMessage(EnumCommandParameters.Edit, null, this));
 
                     // Example: theme Aqua writes to RadControlsThemes.Aqua\AquaXML, the folder
