@@ -75,9 +75,15 @@ namespace VisualStyleBuilder.Design
                     // Theme changes stay suspended while the files load and are resumed just once
                     // afterwards.
                     ThemeResolutionService.SuspendThemeChange();
-                    storageManager.SaveAsPackage = false;
-                    loadCommand.ProcessSelectedFiles(xmlFiles);
-                    ThemeResolutionService.ResumeThemeChange(true);
+                    try
+                    {
+                        storageManager.SaveAsPackage = false;
+                        loadCommand.ProcessSelectedFiles(xmlFiles);
+                    }
+                    finally
+                    {
+                        ThemeResolutionService.ResumeThemeChange(true);
+                    }
                     storageManager.LoadMode = ThemeLoadMode.Directory;
 
                     // The folder is set to the XML folder only to refresh the title, then switched
