@@ -160,11 +160,16 @@ namespace VisualStyleBuilder.Design
         protected virtual bool RecordActionCore(HistoryAction action)
         {
             // Only acts when the count already exceeds depth, so the stack can hold depth plus one
-            // entries; the entry removed is the newest one on top, not the oldest.
+            // entries; the entry removed is the oldest one at the bottom.
             if (this.undoStack.Count > this.depth)
             {
-                HistoryAction top = this.undoStack.Pop();
-                this.DetachAction(top);
+                HistoryAction[] items = this.undoStack.ToArray();
+                this.undoStack.Clear();
+                for (int i = items.Length - 2; i >= 0; i--)
+                {
+                    this.undoStack.Push(items[i]);
+                }
+                this.DetachAction(items[items.Length - 1]);
             }
             this.AttachAction(action);
             this.ClearStack(this.redoStack);
