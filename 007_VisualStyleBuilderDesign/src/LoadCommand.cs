@@ -204,6 +204,8 @@ namespace VisualStyleBuilder.Design
 			ThemeLoadContext themeLoadContext = new ThemeLoadContext(this.LoadMode, context as List<XmlTheme>);
             Telerik.WinControls.ThemeResolutionService.SuspendThemeChange();
 			string directoryName = "";
+			try
+			{
 			switch (this.loadMode)
 			{
 				case ThemeLoadMode.Directory:
@@ -290,6 +292,12 @@ namespace VisualStyleBuilder.Design
                     VSBApplication.Instance.StorageManager.UpdateRecentEntry(directoryName, this.loadMode);
                     ProcessSelectedFiles(files);
 					break;
+			}
+			}
+			catch
+			{
+				Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
+				throw;
 			}
             // LastFolder is the save target for SaveAs, so it is set only after a successful load.
             Telerik.WinControls.ThemeResolutionService.ResumeThemeChange(true);
