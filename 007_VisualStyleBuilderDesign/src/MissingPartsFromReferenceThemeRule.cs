@@ -169,14 +169,18 @@ namespace VisualStyleBuilder.Design
         }
 
         /// <summary>
-        /// This assumes the target's StyleRepository is not null. Only the reference repository is
-        /// checked for null.
+        /// A target with no StyleRepository is given an empty one before items are merged into it.
         /// </summary>
         private int MergeRepository(Telerik.WinControls.XmlTheme targetTheme)
         {
             if (this.referenceTheme.StyleRepository == null || this.referenceTheme.StyleRepository.RepositoryItems.Count == 0)
             {
                 return 0;
+            }
+
+            if (targetTheme.StyleRepository == null)
+            {
+                targetTheme.StyleRepository = new XmlStyleRepository();
             }
 
             int transformationCount = 0;
