@@ -70,7 +70,7 @@ namespace VisualStyleBuilder.Design
 
 		private void ModifyPaletteButton_Click(object sender, EventArgs e)
 		{
-			// The palette in Tag is edited in place, and the list item keeps that same object.
+			// The palette in Tag is read here and replaced by a new object on submit.
 			var palette = this.accentColorsDropDownList.SelectedItem.Tag as Office2019AccentPalette;
 
 			this.modifyPaletteDialog.PaletteName = palette.Name;
@@ -86,6 +86,7 @@ namespace VisualStyleBuilder.Design
 
 			if (this.modifyPaletteDialog.DialogResult == DialogResult.OK)
 			{
+				palette = new Office2019AccentPalette();
 				palette.Name = this.modifyPaletteDialog.PaletteName;
 				palette.NormalColor = this.modifyPaletteDialog.NormalColor;
 				palette.MouseOverBackgroundColor = this.modifyPaletteDialog.MouseOverBackgroundColor;
@@ -94,6 +95,7 @@ namespace VisualStyleBuilder.Design
 
 				// The item does not track palette changes, so its text and swatch are refreshed
 				// here.
+				this.accentColorsDropDownList.SelectedItem.Tag = palette;
 				this.accentColorsDropDownList.SelectedItem.Text = palette.Name;
 				this.accentColorsDropDownList.SelectedItem.Image = this.CreateBitmapFromColor(palette.NormalColor);
 			}
