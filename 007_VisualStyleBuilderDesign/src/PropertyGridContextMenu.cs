@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.IO;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -302,7 +303,8 @@ public class PropertyGridContextMenu : RadContextMenu
             // The "PNG" format takes precedence over the standard bitmap.
             if (Clipboard.ContainsData("PNG"))
             {
-                item.Value = Clipboard.GetData("PNG");
+                object pngData = Clipboard.GetData("PNG");
+                item.Value = pngData is Stream pngStream ? Image.FromStream(pngStream) : pngData;
             }
             else if (Clipboard.ContainsImage())
             {
@@ -352,7 +354,7 @@ public class PropertyGridContextMenu : RadContextMenu
 
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    img.Save(dlg.FileName);
+                    img.Save(dlg.FileName, encoders[dlg.FilterIndex - 1], null);
                 }
             }
         }
