@@ -45,9 +45,12 @@ namespace VisualStyleBuilder.Design
             if (Control.MouseButtons == MouseButtons.Middle)
             {
                 // Returns null when nothing is selected or the item is not an
-                // EditableObjectPropertyDescriptor, so the lines below assume a descriptor is
-                // present.
+                // EditableObjectPropertyDescriptor; there is then nothing to apply.
                 EditableObjectPropertyDescriptor desciptor = this.GetSelectedDescriptor();
+                if (desciptor == null)
+                {
+                    return;
+                }
                 ValueSource valueSource = desciptor.Owner.Element.GetValueSource(desciptor.RadProperty);
 
                 // Writing back the value it already reads pins whatever the element currently
