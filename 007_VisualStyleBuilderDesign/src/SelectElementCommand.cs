@@ -101,7 +101,7 @@ namespace VisualStyleBuilder.Design
         private RadObject SelectItem()
         {
             RadObject e = this.selectContext.SelectedElement;
-            while (e != null)
+            while (e != null && this.selector != null)
             {
                 if (this.CanSelectElement(e, this.selector))
                 {
