@@ -478,9 +478,10 @@ namespace VisualStyleBuilder.Design
 
             if (group == null && createGroup)
             {
-                // A created group uses the selected state, not stateName. So asking for another
-                // state with createGroup set can register a group for the wrong state.
-                group = this.RegisterGroupWithStylesheet(selection);
+                // A created group uses the selector for stateName, so it matches the cache key.
+                group = new PropertySettingGroup();
+                group.Selector = this.ConvertSelector(selection.SelectedItemMetadata.CreateSelectorForChildMetadata(selection.SelectedElementMetadata, stateName));
+                this.RegisterGroupWithStylesheet(currentBuilder, group);
             }
 
             if (group != null)
