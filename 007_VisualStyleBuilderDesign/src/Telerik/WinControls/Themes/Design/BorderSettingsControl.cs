@@ -140,9 +140,9 @@ namespace Telerik.WinControls.Themes.Design
                 this.colorPrimitive.BackColor = (Color)this.Designer.GetValue(this.element, "ForeColor");
 
                 this.radCheckBoxPaint.ToggleState = ((bool)this.designer.GetValue(this.element, "ShouldPaint")) ? Enumerations.ToggleState.On : Enumerations.ToggleState.Off;
-                // The box reflects whether BackColor is animated, while the Animate click works on
-                // the ForeColor settings.
-                this.radCheckBoxAnimate.ToggleState = this.Designer.IsValueAnimated(this.element, "BackColor") ? Enumerations.ToggleState.On : Enumerations.ToggleState.Off;
+                // The box reflects whether ForeColor is animated, matching the ForeColor settings
+                // the Animate click works on.
+                this.radCheckBoxAnimate.ToggleState = this.Designer.IsValueAnimated(this.element, "ForeColor") ? Enumerations.ToggleState.On : Enumerations.ToggleState.Off;
 
                 BorderPrimitive border = (BorderPrimitive)element;
 
