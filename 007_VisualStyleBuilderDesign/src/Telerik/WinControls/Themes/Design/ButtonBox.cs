@@ -58,8 +58,6 @@ namespace Telerik.WinControls.Themes.Design
 
 			this.SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
 
-			this.ControlStyleChanged += new EventHandler(ButtonBox_ControlStyleChanged);
-
 		}
 
 		private void textBox1_TextChanged(object sender, System.EventArgs e)
@@ -92,6 +90,7 @@ namespace Telerik.WinControls.Themes.Design
 							
 			}
 
+			this.ButtonBox_ControlStyleChanged(this, e);
 		}
 
 		private void ButtonBox_ControlStyleChanged(object sender, EventArgs e)
