@@ -222,7 +222,7 @@ namespace Telerik.WinControls.Themes.Design
                 group.Selectors.Add(selector);
             }
 
-            (group.Selectors[group.Selectors.Count - 1] as XmlSelectorBase).AutoUnapply = this.checkBox1.Checked;
+            selector.AutoUnapply = this.checkBox1.Checked;
         }
 
         private void radButtonOk_Click(object sender, System.EventArgs e)
