@@ -94,9 +94,9 @@ namespace Telerik.WinControls.Themes.Design
             set
             {
                 // Designer must be set before Element, since every value below is read through it.
-                // While loading is true, the padding handlers skip their write-back, so filling
-                // the spin boxes does not push the same padding straight back. Only those four
-                // handlers test the flag.
+                // While loading is true, the padding and font combo handlers skip their write-back,
+                // so filling the spin boxes and combos does not push the same values straight back.
+                // Only those six handlers test the flag.
                 loading = true;
                 
                 element = value;
@@ -287,6 +287,7 @@ namespace Telerik.WinControls.Themes.Design
  
         private void radComboBox1_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (loading) return;
 			Font f = (Font)Designer.GetValue(element, "Font");
 			FontStyle fs = f.Style;
 			float size = f.Size;
@@ -298,6 +299,7 @@ namespace Telerik.WinControls.Themes.Design
  
         private void radComboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (loading) return;
             Font f = (Font)Designer.GetValue(element, "Font");
             FontStyle fs = f.Style;
             float size = int.Parse((this.radComboBox2.SelectedItem as RadComboBoxItem).Text);
