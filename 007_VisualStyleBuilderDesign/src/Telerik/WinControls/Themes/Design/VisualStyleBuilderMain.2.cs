@@ -982,15 +982,22 @@ namespace Telerik.WinControls.Themes.Design
                 return;
             }
 
-            this.CurrentFileName = this.openFileDialog1.FileName;
-            using (XmlReader reader = XmlReader.Create(this.CurrentFileName))
+            try
             {
-                XmlTheme theme = XmlTheme.LoadFromReader(reader);
+                using (XmlReader reader = XmlReader.Create(this.openFileDialog1.FileName))
+                {
+                    XmlTheme theme = XmlTheme.LoadFromReader(reader);
 
-                this.InitializeFromExistingTheme(theme);
-                this.InitializePreviewControls();
+                    this.CurrentFileName = this.openFileDialog1.FileName;
+                    this.InitializeFromExistingTheme(theme);
+                    this.InitializePreviewControls();
 
-                this.treeView1.SelectedNode = this.treeView1.Nodes[0];
+                    this.treeView1.SelectedNode = this.treeView1.Nodes[0];
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error opening theme document: " + ex.ToString(), "Telerik Visual Style Builder", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
