@@ -526,7 +526,8 @@ namespace Telerik.WinControls.Themes.Design
 
         private void PasteItem_Click(object sender, EventArgs e)
         {
-            if (this.CurrentGroup != null && this.clipboardData is XmlPropertySettingGroup)
+            if (this.CurrentGroup != null && this.clipboardData is XmlPropertySettingGroup &&
+                !object.ReferenceEquals(this.clipboardData, this.CurrentGroup))
             {
                 XmlPropertySettingGroup copyFrom = (XmlPropertySettingGroup)this.clipboardData;
                 CopySettingsToGroup(copyFrom, this.CurrentGroup);
@@ -676,10 +677,11 @@ namespace Telerik.WinControls.Themes.Design
                     else
                         selector = new XmlTypeSelector(this.selectedStructureElement.GetThemeEffectiveType().FullName);
 
-                    // From each copied group, only the first selector's condition and AutoUnapply
-                    // are carried over.
+                    // From each copied group, the property settings and the first selector's
+                    // condition and AutoUnapply are carried over.
                     XmlPropertySettingGroup copyTo = new XmlPropertySettingGroup();
                     copyTo.Selectors.Add(selector);
+                    CopySettingsToGroup(groupToCopy, copyTo);
                     if(groupToCopy.Selectors.Count > 0)
                     {
                         // The selector must already be in copyTo, because
