@@ -418,6 +418,8 @@ namespace Telerik.WinControls.Themes.Design
                     return null;
 
                 XmlPropertySettingGroup currentGroup = this.radTabStrip1.SelectedTab.Tag as XmlPropertySettingGroup;
+                if (currentGroup == null)
+                    return null;
 
                 foreach (XmlPropertySetting setting in currentGroup.PropertySettings)
                 {
