@@ -149,6 +149,7 @@ namespace VisualStyleBuilder.Design
         {
             if (this.comboFonts == control)
             {
+                this.comboFonts.Items.Clear();
                 foreach (FontFamily fam in FontFamily.Families)
                 {
                     var itemFont = new RadListDataItem(fam.Name, fam);
@@ -161,6 +162,7 @@ namespace VisualStyleBuilder.Design
             }
             else if (this.comboFontSize == control)
             {
+                this.comboFontSize.Items.Clear();
                 foreach (float size in AvailableFontSizes)
                 {
                     var itemFontSize = new RadListDataItem(String.Format("{0}pt", size), size);
