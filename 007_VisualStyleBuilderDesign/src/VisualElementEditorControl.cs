@@ -41,7 +41,13 @@ namespace VisualStyleBuilder.Design
             {
                 // The parsed Size is widened to SizeF, so the offset written back always has
                 // whole-number components.
-                item.PositionOffset = ( SizeF ) this.GetSizeValue( this.txtPositionOffset.Text );
+                try
+                {
+                    item.PositionOffset = ( SizeF ) this.GetSizeValue( this.txtPositionOffset.Text );
+                }
+                catch ( Exception )
+                {
+                }
             }
         }
 
@@ -49,7 +55,7 @@ namespace VisualStyleBuilder.Design
         {
             RadElement item = this.EditedElement as RadElement;
 
-            if ( item != null )
+            if ( item != null && this.comboVisibility.SelectedValue is ElementVisibility )
             {
                 // Unboxing needs SelectedValue to be an ElementVisibility, which holds for the
                 // three items added in OnEditedObjectChanged.
@@ -63,7 +69,13 @@ namespace VisualStyleBuilder.Design
 
             if ( item != null )
             {
-                item.MinSize = this.GetSizeValue( this.txtMinSize.Text );
+                try
+                {
+                    item.MinSize = this.GetSizeValue( this.txtMinSize.Text );
+                }
+                catch ( Exception )
+                {
+                }
             }
         }
 
@@ -73,7 +85,13 @@ namespace VisualStyleBuilder.Design
 
             if ( item != null )
             {
-                item.MaxSize = this.GetSizeValue( this.txtMaxSize.Text );
+                try
+                {
+                    item.MaxSize = this.GetSizeValue( this.txtMaxSize.Text );
+                }
+                catch ( Exception )
+                {
+                }
             }
         }
 
