@@ -138,6 +138,11 @@ namespace VisualStyleBuilder.Design
             VsbViewSelection selection = message.Selection;
             ElementEditedMessageData data = message.Data as ElementEditedMessageData;
             string stateName = string.Empty;
+            // Without a selected state there is no style group to edit.
+            if (selection.SelectedState == null)
+            {
+                return;
+            }
             stateName = selection.SelectedState.StateName;
 
             // A missing style group is created only for a modify; removing a setting from a state
