@@ -27,8 +27,7 @@ namespace VisualStyleBuilder.Design
 
             // Base node element
             BaseDataFilterNodeElement nodeElement = control.DataFilterElement.GetElement(((RadTreeView)control).Nodes[0].Nodes[0]) as BaseDataFilterNodeElement;
-            // The same node is tried both as a base node and as a group node; each cast only
-            // registers when the element matches its type.
+            // The first node, the criteria in expression order, is also listed as the base node.
             if (nodeElement != null)
             {
                 VsbItemMetadata nodeElementMetadata = new VsbItemMetadata(nodeElement);
@@ -43,7 +42,7 @@ namespace VisualStyleBuilder.Design
             }
 
             // Group element
-            DataFilterGroupElement groupElement = control.DataFilterElement.GetElement(((RadTreeView)control).Nodes[0].Nodes[0]) as DataFilterGroupElement;
+            DataFilterGroupElement groupElement = control.DataFilterElement.GetElement(((RadTreeView)control).Nodes[0].Nodes[1]) as DataFilterGroupElement;
             if (groupElement != null)
             {
                 VsbItemMetadata groupElementMetadata = new VsbItemMetadata(groupElement);
@@ -56,7 +55,7 @@ namespace VisualStyleBuilder.Design
             }
 
             // Criteria element
-            DataFilterCriteriaElement criteriaElement = control.DataFilterElement.GetElement(((RadTreeView)control).Nodes[0].Nodes[1]) as DataFilterCriteriaElement;
+            DataFilterCriteriaElement criteriaElement = control.DataFilterElement.GetElement(((RadTreeView)control).Nodes[0].Nodes[0]) as DataFilterCriteriaElement;
             if (criteriaElement != null)
             {
                 VsbItemMetadata criteriaElementMetadata = new VsbItemMetadata(criteriaElement);

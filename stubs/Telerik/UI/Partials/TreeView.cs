@@ -486,7 +486,7 @@ namespace Telerik.WinControls.UI
 
         public object DataSource { get; set; }
 
-        /// <summary>Setting it rebuilds the nodes: a root group holding nested groups, then criteria, then an add node.</summary>
+        /// <summary>Setting it rebuilds the nodes: a root group holding nested groups and criteria in expression order, then an add node.</summary>
         public string Expression
         {
             get { return this.expression; }
@@ -505,7 +505,6 @@ namespace Telerik.WinControls.UI
             string logicalOperator;
             List<string> terms = SplitTopLevel(text.Trim(), out logicalOperator);
             RadTreeNode group = new DataFilterGroupNode(logicalOperator);
-            List<RadTreeNode> criteria = new List<RadTreeNode>();
             foreach (string term in terms)
             {
                 string t = term.Trim();
@@ -515,13 +514,8 @@ namespace Telerik.WinControls.UI
                 }
                 else if (t.Length > 0)
                 {
-                    criteria.Add(new DataFilterCriteriaNode(t));
+                    group.Nodes.Add(new DataFilterCriteriaNode(t));
                 }
-            }
-
-            foreach (RadTreeNode node in criteria)
-            {
-                group.Nodes.Add(node);
             }
 
             group.Nodes.Add(new DataFilterAddNode());
