@@ -424,10 +424,10 @@ namespace VisualStyleBuilder.Design
             // Without an element tree the caption and splitter elements read below would not be
             // created yet.
             autoHideTabStrip.LoadElementTree();
-            // Passing false keeps the tab strip element out; this in turn reaches
-            // CreateBaseTabStripMetadata with includeTabStripElement true, since the flag is
+            // Passing true keeps the tab strip element out; this in turn reaches
+            // CreateBaseTabStripMetadata with includeTabStripElement false, since the flag is
             // negated there.
-            VsbItemMetadata itemMetadata = this.CreateToolTabStripMetadata(autoHideTabStrip, false);
+            VsbItemMetadata itemMetadata = this.CreateToolTabStripMetadata(autoHideTabStrip, true);
             itemMetadata.DisplayText = "AutoHideToolWindow";
 
             VsbElementMetadata splitter = new VsbElementMetadata(autoHideTabStrip.SplitterElement);
