@@ -29,6 +29,7 @@ namespace VisualStyleBuilder.Design
         private VSBShortcutProvider shortcutProvider;
         private System.Windows.Forms.Timer autoRecoverDataTimer;
         private VsbControlMetadata previousControlMetadata;
+        private readonly HashSet<VsbItemMetadata> metadataWithDefaultActions = new HashSet<VsbItemMetadata>();
 
         private System.ComponentModel.IContainer components;
         private Telerik.WinControls.UI.RadTreeView controlStructureTreeView;
@@ -595,8 +596,8 @@ namespace VisualStyleBuilder.Design
         /// <summary>
         /// Recursively replaces the nodes with one node per visible metadata item. An invisible
         /// item is skipped together with its whole subtree. Each loaded item gets the default
-        /// action list for its kind appended, and each node's Tag holds its metadata for later
-        /// lookups.
+        /// action list for its kind appended the first time it is loaded, and each node's Tag
+        /// holds its metadata for later lookups.
         /// </summary>
         private void LoadMetadataTreeView(RadTreeNodeCollection nodes, IEnumerable<VsbItemMetadata> metadataCollection)
         {
@@ -608,12 +609,14 @@ namespace VisualStyleBuilder.Design
                     continue;
 
                 var newNode = new RadTreeNode(metadata.DisplayText);
+                var addDefaultActions = this.metadataWithDefaultActions.Add(metadata);
 
                 // Child-control metadata is treated as a control even when its MetadataType is not
                 // Control, so it receives the control actions.
                 if (metadata.MetadataType == VsbMetadataType.Control || metadata.IsChildControlMetadata)
                 {
-                    metadata.Actions.AddRange(VSBApplication.Instance.defaultControlMetadataActions);
+                    if (addDefaultActions)
+                        metadata.Actions.AddRange(VSBApplication.Instance.defaultControlMetadataActions);
 
                     var cmeta = metadata as VsbControlMetadata;
 
@@ -622,11 +625,13 @@ namespace VisualStyleBuilder.Design
                 }
                 else if (metadata.MetadataType == VsbMetadataType.Item)
                 {
-                    metadata.Actions.AddRange(VSBApplication.Instance.defaultItemMetadataActions);
+                    if (addDefaultActions)
+                        metadata.Actions.AddRange(VSBApplication.Instance.defaultItemMetadataActions);
                 }
                 else 
                 {
-                    metadata.Actions.AddRange(VSBApplication.Instance.defaultElementMetadataActions);
+                    if (addDefaultActions)
+                        metadata.Actions.AddRange(VSBApplication.Instance.defaultElementMetadataActions);
                 }
 
                 newNode.Tag = metadata;
