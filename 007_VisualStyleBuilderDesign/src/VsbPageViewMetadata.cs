@@ -140,7 +140,7 @@ namespace VisualStyleBuilder.Design
 		{
 			RadPageViewStripGroupItem groupItem = element as RadPageViewStripGroupItem;
 			// Repeated group items return true without being added, so only one header entry
-			// exists. Unlike page items, this flag is never reset.
+			// exists. Like the page item flag, this flag is reset when the view is switched.
 			if (groupItem != null && !groupItem.IsSystemItem)
 			{
 				if (!this.headerItemRegistered)
@@ -643,10 +643,10 @@ namespace VisualStyleBuilder.Design
             // The metadata tree is reset before the view changes, and each mode then adds its own
             // element tree in the switch below.
             this.CreateDefaultControlMetadataTree();
-            // Clearing the flag lets the first non-system page item of the new view be registered
-            // again when its tree is rebuilt. The header flag is left set, so later trees skip
-            // strip group items.
+            // Clearing the flags lets the first non-system page item and strip group item of the
+            // new view be registered again when its tree is rebuilt.
             this.itemRegistered = false;
+            this.headerItemRegistered = false;
 			PageViewMode viewMode = (PageViewMode)(sender as VsbMetadataAction).Tag;
 
 			// Setting ViewMode replaces ViewElement, so the drag mode and close button settings
