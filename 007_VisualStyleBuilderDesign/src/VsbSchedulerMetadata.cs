@@ -18,9 +18,8 @@ namespace VisualStyleBuilder.Design
             : base("RadScheduler")
         {
             this.AddActionItem("Show Month View", SwitchToMonthView, InitializeMonthViewUI);
-            // This action reuses the month-view enabling check, so it is disabled only while the
-            // month view is active, not while the timeline view is.
-            this.AddActionItem("Show Timeline View", SwitchToTimelineView, InitializeMonthViewUI);
+            // This action is disabled only while the timeline view is active.
+            this.AddActionItem("Show Timeline View", SwitchToTimelineView, InitializeTimelineViewUI);
         }
 
         protected override RadScheduler CreatePreviewControl()
@@ -134,6 +133,12 @@ namespace VisualStyleBuilder.Design
         {
             // The action is enabled only while the preview is not already in the month view.
             args.UIProperties.IsEnabled = (((RadScheduler)args.ElementMetadata.ControlMetadata.PreviewControl).ActiveViewType != SchedulerViewType.Month);
+        }
+
+        private void InitializeTimelineViewUI(object sender, MetadataActionEventArgs args)
+        {
+            // The action is enabled only while the preview is not already in the timeline view.
+            args.UIProperties.IsEnabled = (((RadScheduler)args.ElementMetadata.ControlMetadata.PreviewControl).ActiveViewType != SchedulerViewType.Timeline);
         }
 
         public void SwitchToMonthView(object sender, MetadataActionEventArgs args)
