@@ -129,9 +129,9 @@ namespace VisualStyleBuilder.Design
                 tickContainerInfo.AddChildMetadata(tickElementMetaData);
             }
 
-            // Same as the ticks: only the first label element is listed, and none is listed when
-            // the container has no labels.
-            TrackBarLabelContainerElement labelContainerElement = control.TrackBarElement.BodyElement.ScaleContainerElement.TopScaleElement.LabelContainerElement;
+            // Same as the ticks: only the first label element is listed, taken from the bottom
+            // scale where BottomRight labels are shown; none is listed when it has no labels.
+            TrackBarLabelContainerElement labelContainerElement = control.TrackBarElement.BodyElement.ScaleContainerElement.BottomScaleElement.LabelContainerElement;
             TrackBarLabelElement e = null;
             for (int j = 0; j < labelContainerElement.Children.Count; j++)
             {
