@@ -100,10 +100,9 @@ namespace VisualStyleBuilder.Design
 
             if (grid.SelectedRows.Count > 0)
             {
-                // The stored index is the row's position in its own template's rows, which for a
-                // child-level row may differ from its position in grid.Rows. It stays -1 when the
-                // cast yields null and IndexOf finds nothing.
-                info.SelectedIndex = grid.SelectedRows[0].ViewTemplate.Rows.IndexOf(grid.SelectedRows[0] as GridViewDataRowInfo);
+                // The stored index is the row's position in grid.Rows, so a child-level row is not
+                // found there. It stays -1 when the cast yields null and IndexOf finds nothing.
+                info.SelectedIndex = grid.Rows.IndexOf(grid.SelectedRows[0] as GridViewDataRowInfo);
             }
         }
 
