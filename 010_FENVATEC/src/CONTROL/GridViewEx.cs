@@ -462,6 +462,7 @@ namespace FENVATEC.CONTROL
         {
             try
             {
+                if (InvokeRequired) { Invoke(new MethodInvoker(() => { AutoBinding(data, reset); })); return; }
                 DataBindingItems.Clear();
                 if (data == null) { return; }
                 DataBindingItems.AddRange(data);
@@ -1025,7 +1026,7 @@ namespace FENVATEC.CONTROL
             int propertyIndex = descriptor.PropertyIndex;
             object value = row.Cells[propertyIndex].Value;
             GridViewDateTimeColumn col = row.Cells[propertyIndex].ColumnInfo as GridViewDateTimeColumn;
-            if (value == DBNull.Value)
+            if (value == null || value == DBNull.Value)
             {
                 value = null;
             }
@@ -1105,7 +1106,7 @@ namespace FENVATEC.CONTROL
             try
             {
                 StringBuilder sb = new StringBuilder();
-                foreach (GridViewRowInfo row in this.SelectedRows)
+                foreach (GridViewRowInfo row in (this.SelectedRows.Count > 0 ? this.SelectedRows.AsEnumerable() : this.SelectedCells.Select(c => c.RowInfo).Distinct()))
                 {
                     StringBuilder rowData = new StringBuilder();
                     foreach (GridViewCellInfo cell in row.Cells)

@@ -120,6 +120,11 @@ namespace Telerik.WinControls.UI
 
         public ReadOnlyCollection<GridViewRowInfo> SelectedRows => Rows.Where(r => r.IsSelected).ToList().AsReadOnly();
 
+        /// <summary>The cells selected in the hosted table that belong to a bound row and column.</summary>
+        public ReadOnlyCollection<GridViewCellInfo> SelectedCells => view.SelectedCells.Cast<DataGridViewCell>()
+            .Where(c => RowAt(c.RowIndex) != null && ColumnAt(c.ColumnIndex) != null)
+            .Select(c => RowAt(c.RowIndex).Cells[ColumnAt(c.ColumnIndex).Name]).ToList().AsReadOnly();
+
         /// <summary>The hosted table the view is drawn in.</summary>
         public DataGridView GridControl => view;
 
