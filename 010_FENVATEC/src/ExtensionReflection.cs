@@ -99,7 +99,8 @@ namespace FENVATEC
                         if (!destInfo.CanWrite)
                             continue;
 
-                        object value = Convert.ChangeType(pair.Value, destInfo.PropertyType);
+                        Type destType = Nullable.GetUnderlyingType(destInfo.PropertyType) ?? destInfo.PropertyType;
+                        object value = pair.Value == null && destType != destInfo.PropertyType ? null : Convert.ChangeType(pair.Value, destType);
                         destInfo.SetValue(dest, value);
                     }
                     catch (Exception e)
@@ -131,7 +132,7 @@ namespace FENVATEC
                 }
                 if (destInfo == null) return;
 
-                if (destInfo.PropertyType != value.GetType())
+                if (value != null && destInfo.PropertyType != value.GetType())
                 {
                     try { value = Convert.ChangeType(value, destInfo.PropertyType); }
                     catch { return; }
@@ -248,8 +249,11 @@ namespace FENVATEC
                                 continue;
 
                             var value = row[prop.Name];
+                            Type propType = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
                             prop.SetValue(obj,
-                                Convert.ChangeType(value, prop.PropertyType, CultureInfo.CurrentCulture),
+                                propType.IsEnum
+                                    ? (value is string ? Enum.Parse(propType, (string)value, true) : Enum.ToObject(propType, value))
+                                    : Convert.ChangeType(value, propType, CultureInfo.CurrentCulture),
                                 null);
                         }
                         catch { }
@@ -329,7 +333,12 @@ namespace FENVATEC
             if (control == null) throw new ArgumentNullException("control");
 
             Bitmap bm = new Bitmap(rect.Width, rect.Height);
-            control.DrawToBitmap(bm, rect);
+            using (Bitmap full = new Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(full, new Rectangle(new Point(0, 0), control.Size));
+                using (Graphics g = Graphics.FromImage(bm))
+                    g.DrawImage(full, new Rectangle(0, 0, rect.Width, rect.Height), rect, GraphicsUnit.Pixel);
+            }
             if (clipboard) Clipboard.SetImage(bm);
             return bm;
         }
