@@ -356,6 +356,7 @@ namespace FENVATEC.NETWORK
         {
             try
             {
+                if (m_Socket == null) return;
                 // A connected socket is shut down and disconnected asynchronously, and OnClose
                 // fires from the callback. An unconnected one is closed at once, nulled, and
                 // raises no OnClose.
@@ -400,6 +401,7 @@ namespace FENVATEC.NETWORK
                 {
                     socket.EndDisconnect(ar);
                     socket.Close();
+                    if (m_Socket == socket) m_Socket = null;
                 }
             }
             catch (SocketException e)
@@ -698,7 +700,20 @@ namespace FENVATEC.NETWORK
 
                 if (!parentSocket.IsBound) return;
 
-                Socket childSocket = parentSocket.EndAccept(ar);
+                Socket childSocket;
+                try
+                {
+                    childSocket = parentSocket.EndAccept(ar);
+                }
+                catch (SocketException se)
+                {
+                    AsyncSocketEventArgs errArg = new AsyncSocketEventArgs(m_Socket);
+                    errArg.Exception = se;
+                    Raise_OnError(errArg);
+
+                    m_Socket.BeginAccept(new AsyncCallback(OnAcceptCallback), m_Socket);
+                    return;
+                }
 
                 AsyncSocketEventArgs arg = new AsyncSocketEventArgs(childSocket);
                 // OnAccept receives the raw child socket, and wrapping it in AsyncSocket is what
