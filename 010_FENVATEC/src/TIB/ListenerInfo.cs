@@ -49,7 +49,7 @@ namespace FENVATEC.TIB
         {
             // The finalizer runs the same cleanup as Dispose, which can run twice, so every step
             // checks for null and clears the field after releasing it.
-            Dispose();
+            try { Dispose(); } catch (Exception) { }
         }
 
         public void Dispose() {
