@@ -126,6 +126,9 @@ namespace TIBCO.Rendezvous
             NetTransport = transport; Name = cmName;
         }
 
+        /// <summary>The ledger and old-message settings have no effect here.</summary>
+        public CMTransport(NetTransport transport, string cmName, bool requestOld, string ledgerName, bool syncLedger) : this(transport, cmName) { }
+
         public NetTransport NetTransport { get; }
         public string Name { get; }
 

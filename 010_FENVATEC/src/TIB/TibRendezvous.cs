@@ -428,7 +428,7 @@ namespace FENVATEC.TIB
                 NetTransport netTransport = new NetTransport(ServerInfo.Service, ServerInfo.Network, ServerInfo.Daemon);
 
                 Logger.Info($"CMTransport(NetTransport, {ServerInfo.CMName}, {ServerInfo.RequestOld}, {ServerInfo.LedgerName}, {ServerInfo.SyncLedger})");
-                CMQueueTransport cmTransport = new CMQueueTransport(netTransport, ServerInfo.CMName);
+                CMTransport cmTransport = new CMTransport(netTransport, ServerInfo.CMName, ServerInfo.RequestOld, ServerInfo.LedgerName, ServerInfo.SyncLedger);
                 Transport = cmTransport;
 
                 #region System Listener
@@ -808,10 +808,14 @@ namespace FENVATEC.TIB
                         }
                         catch (RendezvousException ex)
                         {
+                            Logger.Fatal(ex);
+                            Raise_OnTimeout(xmlMessage, ex);
                             throw ex;
                         }
                         catch (Exception ex)
                         {
+                            Logger.Fatal(ex);
+                            Raise_OnTimeout(xmlMessage, ex);
                             throw ex;
                         }
                     });
@@ -928,14 +932,22 @@ namespace FENVATEC.TIB
                     {
                         System.Threading.Tasks.Task.Factory.StartNew(() =>
                         {
-                            Logger.Debug($"SendSubject='{msg.SendSubject}', ReplySubject='{msg.ReplySubject}', SendRequestFlag='{xmlMessage.SendRequestFlag}'");
-                            // In threaded mode, OnSent and the callback fire from the pool task
-                            // after Transport.Send returns.
-                            Transport.Send(msg);
-                            Raise_OnSent(xmlMessage);
-                            if (callback != null)
+                            try
                             {
-                                callback(this, xmlMessage);
+                                Logger.Debug($"SendSubject='{msg.SendSubject}', ReplySubject='{msg.ReplySubject}', SendRequestFlag='{xmlMessage.SendRequestFlag}'");
+                                // In threaded mode, OnSent and the callback fire from the pool task
+                                // after Transport.Send returns.
+                                Transport.Send(msg);
+                                Raise_OnSent(xmlMessage);
+                                if (callback != null)
+                                {
+                                    callback(this, xmlMessage);
+                                }
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.Fatal(ex);
+                                throw;
                             }
                         });
                     }
