@@ -271,9 +271,8 @@ namespace FENVATEC.TIB
             XmlNode childNode = Document.CreateNode(XmlNodeType.Element, name, "");
             if (!string.IsNullOrEmpty(value)) childNode.InnerXml = value;
 
-            // The insert is made at document level, so node must be a direct child of the
-            // document, such as the root, or the call throws.
-            Document.InsertBefore(childNode, node);
+            // The insert is made as a sibling of node, under node's parent.
+            node.ParentNode.InsertBefore(childNode, node);
 
             return childNode;
         }
@@ -283,7 +282,7 @@ namespace FENVATEC.TIB
             XmlNode childNode = Document.CreateNode(XmlNodeType.Element, name, "");
             if (!string.IsNullOrEmpty(value)) childNode.InnerXml = value;
 
-            Document.InsertAfter(childNode, node);
+            node.ParentNode.InsertAfter(childNode, node);
 
             return childNode;
         }
