@@ -207,7 +207,7 @@ namespace FENVATEC.TIB
         /// </summary>
         private void SendReplyTimer_TimeOut(object state)
         {
-            SendReplyTimer.Dispose();
+            SendReplyTimer?.Dispose();
             SendReplyTimer = null;
             Raise_OnTimeOut();
         }
