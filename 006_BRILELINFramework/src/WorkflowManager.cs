@@ -366,8 +366,8 @@ namespace BRILELIN.Framework
             stopThread();
 
             thread = new Thread(doWorkChack);
-            // This is a foreground thread, so the process stays alive until stopThread aborts it.
-            thread.IsBackground = false;
+            // A background thread, so it does not keep the process alive once the host exits.
+            thread.IsBackground = true;
             thread.Start();
         }
 
