@@ -112,6 +112,10 @@ namespace SELTEVIA.Hsms
             {
                 this.raiseLogEvent("AcceptCallback()", ex);
                 this.OnError(new SocketErrorEventArgs("AsyncSocketListener", "AcceptCallBack()", ex));
+                if (ar.AsyncState == _listener)
+                {
+                    this.Accept();
+                }
             }            
             catch (Exception ex)
             {
