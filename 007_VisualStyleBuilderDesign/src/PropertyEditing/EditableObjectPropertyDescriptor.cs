@@ -149,6 +149,11 @@ namespace VisualStyleBuilder.Design
 
         private void SendEdit(ElementEditAction action, object value)
         {
+            if (VSBApplication.Instance.ViewSelection.SelectedState == null)
+            {
+                return;
+            }
+
             ElementEditedMessageData data = new ElementEditedMessageData(this.owner.Element, this.RadProperty, action, value);
             VsbMessage message = new VsbMessage(MessageType.ElementEdited, data, this);
             VSBApplication.Instance.HistoryService.RecordAction(new EditElementHistoryAction(message));
