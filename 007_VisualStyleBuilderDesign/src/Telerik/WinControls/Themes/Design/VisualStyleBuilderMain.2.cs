@@ -852,6 +852,8 @@ namespace Telerik.WinControls.Themes.Design
             }
 
             XmlPropertySettingGroup group = this.radTabStrip1.SelectedTab.Tag as XmlPropertySettingGroup;
+            if (group == null)
+                return;
 
             string name = propertyGrid1.SelectedGridItem.Label;
             RadProperty prop = selectedStructureElement.GetRegisteredRadProperty(name);
