@@ -115,8 +115,8 @@ namespace VisualStyleBuilder.Design
 
         private void ModifyPaletteButton_Click(object sender, EventArgs e)
         {
-            // Tag holds the palette object itself, not a copy. Saving changes that object in
-            // place, including entries shared with CrystalPalette.AccentColors.
+            // The palette in Tag is read here and replaced by a new object on save, so entries
+            // shared with CrystalPalette.AccentColors stay as they are.
             var accentPalette = this.accentColorsDropDownList.SelectedItem.Tag as CrystalAccentPalette;
 
             this.modifyPaletteDialog.PaletteName = accentPalette.Name;
@@ -137,6 +137,7 @@ namespace VisualStyleBuilder.Design
 
             if (this.modifyPaletteDialog.DialogResult == DialogResult.OK)
             {
+                accentPalette = new CrystalAccentPalette();
                 accentPalette.Name = this.modifyPaletteDialog.PaletteName;
                 accentPalette.Focus = this.modifyPaletteDialog.FocusBrush;
                 accentPalette.Normal = this.modifyPaletteDialog.NormalBrush;
@@ -147,6 +148,7 @@ namespace VisualStyleBuilder.Design
                 
                 // The item's text and swatch are built once, so they must be refreshed by hand
                 // after an edit.
+                this.accentColorsDropDownList.SelectedItem.Tag = accentPalette;
                 this.accentColorsDropDownList.SelectedItem.Text = accentPalette.Name;
                 this.accentColorsDropDownList.SelectedItem.Image = CreateBitmapFromColor(accentPalette.Normal.MainColor, accentPalette.Normal.SecondaryColor);
             }

@@ -81,8 +81,8 @@ namespace VisualStyleBuilder.Design
 
         private void ModifyPaletteButton_Click(object sender, EventArgs e)
         {
-            // The Tag holds the palette object itself, so the assignments below edit it in place,
-            // including built-in palettes shared through FluentPalette.AccentColors.
+            // The palette in Tag is read here and replaced by a new object on submit, so built-in
+            // palettes shared through FluentPalette.AccentColors stay as they are.
             FluentAccentPalette palette = this.accentColorsDropDownList.SelectedItem.Tag as FluentAccentPalette;
 
             this.modifyPaletteDialog.PaletteName = palette.Name;
@@ -98,6 +98,7 @@ namespace VisualStyleBuilder.Design
 
             if (this.modifyPaletteDialog.DialogResult == System.Windows.Forms.DialogResult.OK)
             {
+                palette = new FluentAccentPalette();
                 palette.Name = this.modifyPaletteDialog.PaletteName;
                 palette.NormalColor = this.modifyPaletteDialog.NormalColor;
                 palette.HoverColor = this.modifyPaletteDialog.HoverColor;
@@ -106,6 +107,7 @@ namespace VisualStyleBuilder.Design
 
                 // The item caches the text and swatch, so both must be rebuilt after the palette
                 // changes.
+                this.accentColorsDropDownList.SelectedItem.Tag = palette;
                 this.accentColorsDropDownList.SelectedItem.Text = palette.Name;
                 this.accentColorsDropDownList.SelectedItem.Image = CreateBitmapFromColor(palette.NormalColor);
             }
