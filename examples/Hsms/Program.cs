@@ -1,5 +1,5 @@
-// HSMS example: an equipment (passive) and a host (active) HsmsDriver on 127.0.0.1 run the jobs
-// of issue 2 and print what they see. Exit code 0 only when every expected event arrived.
+// HSMS example: an equipment (passive) and a host (active) HsmsDriver on 127.0.0.1 run the
+// driver's jobs and print what they see. Exit code 0 only when every expected event arrived.
 using System;
 using System.IO;
 using System.Linq;

@@ -10,7 +10,7 @@ using Xunit;
 namespace Hsms.Tests
 {
     /// <summary>
-    /// One test per job of issue 2, through two HsmsDriver instances on loopback.
+    /// One test per job of the driver, through two HsmsDriver instances on loopback.
     /// </summary>
     public class JobTests
     {
