@@ -51,19 +51,19 @@ namespace SELTEVIA.MelsecQ.Model
                 case eDataFormat.U2:
                     // The check runs on the int before the cast, so out-of-range input is rejected
                     // instead of wrapping, e.g. 70000 would otherwise become 4464.
-                    Verify.IsRangeIn(value, (int)ushort.MinValue, (int)ushort.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, ushort.MinValue, ushort.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To2Bytes((ushort)value));
                     break;
                 case eDataFormat.I2:
-                    Verify.IsRangeIn(value, (int)short.MinValue, (int)short.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, short.MinValue, short.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To2Bytes((short)value));
                     break;
                 case eDataFormat.U4:
-                    Verify.IsRangeIn(value, (int)0, (int)int.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, 0, int.MaxValue, "Range Over");
                     Values.UpdateValue(McConverter.To4Bytes((uint)value));
                     break;
                 case eDataFormat.I4:
-                    Verify.IsRangeIn(value, (int)int.MinValue, (int)int.MaxValue , "Range Over"); 
+                    Verify.IsRangeIn(value, int.MinValue, int.MaxValue , "Range Over"); 
                     Values.UpdateValue(McConverter.To4Bytes(value));
                     break;               
                 default:
@@ -81,7 +81,7 @@ namespace SELTEVIA.MelsecQ.Model
             switch (DataFormat)
             {
                 case eDataFormat.U2:
-                    Verify.IsRangeIn(value, (uint)ushort.MinValue, (uint)ushort.MaxValue, "Range Over");
+                    Verify.IsRangeIn(value, ushort.MinValue, ushort.MaxValue, "Range Over");
                     Values = new U2TagValue((ushort)value);
                     break;
                 case eDataFormat.I2:
