@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using McPlc;
 using SELTEVIA.MelsecQ.Model;
@@ -70,6 +71,25 @@ namespace Melsec.Tests
                     text = rig.WaitEvent("Big.G.Text").OwnerTag.Values.ASCIIVal;
                 } while (!text.StartsWith("AB"));
                 Assert.Equal("XY", text.Substring(1920, 2));
+            }
+        }
+
+        [Fact]
+        public void AWordTagAtD20000InitialisesAndReportsItsValue()
+        {
+            string map = Path.Combine(Path.GetTempPath(), "Melsec.Tests.FarTagMap.xml");
+            File.WriteAllText(map,
+@"<McTagConfig><IPAddress>127.0.0.1</IPAddress><Port>5000</Port><MessageList>
+  <McMessageConfig><Type>Monitoring</Type><Name>Far</Name><Address>4E20</Address><Size>2</Size><DataFormat>I4</DataFormat><DeviceType>D</DeviceType><Division>0</Division>
+    <TagGroupList><McTagGroupConfig><Name>Far.G</Name><TagList>
+      <McTagItemConfig><Name>Far.G.Value</Name><Address>4E20</Address><Size>2</Size><DataFormat>I4</DataFormat><DeviceType>D</DeviceType><Division>0</Division></McTagItemConfig>
+    </TagList></McTagGroupConfig></TagGroupList>
+  </McMessageConfig>
+</MessageList></McTagConfig>");
+            using (Rig rig = new Rig(map))
+            {
+                rig.Plc.SetWords(McPlcServer.D, 20000, 0x86A0, 0x0001);
+                Assert.Equal(100000, rig.WaitEvent("Far.G.Value").OwnerTag.Values.IntVal);
             }
         }
 
