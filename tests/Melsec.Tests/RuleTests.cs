@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using McPlc;
+using SELTEVIA.MelsecQ;
 using SELTEVIA.MelsecQ.Model;
 using Xunit;
 
@@ -91,6 +92,21 @@ namespace Melsec.Tests
                 rig.Plc.SetWords(McPlcServer.D, 20000, 0x86A0, 0x0001);
                 Assert.Equal(100000, rig.WaitEvent("Far.G.Value").OwnerTag.Values.IntVal);
             }
+        }
+
+        [Fact]
+        public void WorkerQueueRunsTasksOneAtATimeInOrder()
+        {
+            var queue = new WorkerQueue("T");
+            var gate = new System.Threading.ManualResetEvent(false);
+            var done = new System.Collections.Concurrent.BlockingCollection<object>();
+            queue.Add(new HandlerWorkerTask(null, 1, (s, p, n) => { gate.WaitOne(5000); done.Add(p); }));
+            queue.Add(new HandlerWorkerTask(null, 2, (s, p, n) => done.Add(p)));
+            queue.Add(new HandlerWorkerTask(null, 3, (s, p, n) => done.Add(p)));
+            object ran;
+            Assert.False(done.TryTake(out ran, 300), "a task ran while the first was busy");
+            gate.Set();
+            Assert.Equal(new object[] { 1, 2, 3 }, Enumerable.Range(0, 3).Select(i => { object p; done.TryTake(out p, 5000); return p; }));
         }
 
         [Fact]
