@@ -216,6 +216,14 @@ namespace Hsms.Tests
         }
 
         /// <summary>
+        /// Sends the bytes as they are, for frames cut short.
+        /// </summary>
+        public void SendRaw(params byte[] bytes)
+        {
+            socket.Send(bytes);
+        }
+
+        /// <summary>
         /// Reads one frame and returns it without its length field (header + body); null when the
         /// peer closed the connection.
         /// </summary>

@@ -29,7 +29,7 @@ namespace Hsms.Tests
             public readonly Events Events;
             public RawPeer Peer;
 
-            public Link(bool host, bool catalogue = true)
+            public Link(bool host, bool catalogue = true, Action<CommParameters> tune = null)
             {
                 string dir = Rig.TempDir();
                 int port = Rig.FreePort();
@@ -39,7 +39,9 @@ namespace Hsms.Tests
                     listener.Start();
                     port = ((IPEndPoint)listener.LocalEndpoint).Port;
                 }
-                Driver.Initialize(catalogue ? Rig.WriteCatalogue(dir) : null, Rig.Config(host, port, dir));
+                Configuration config = Rig.Config(host, port, dir);
+                if (tune != null) tune(config.CommParameters);
+                Driver.Initialize(catalogue ? Rig.WriteCatalogue(dir) : null, config);
                 Events = new Events(Driver);
                 Driver.Start();
                 Peer = host ? Accept() : RawPeer.Connect(port);
@@ -176,6 +178,20 @@ namespace Hsms.Tests
                     Assert.Equal(new byte[] { 0x21, 0x0A }.Concat(c.Item1).ToArray(), s9.Skip(10).ToArray());
                 }
                 Assert.Empty(link.Events.Received);
+            }
+        }
+
+        [Fact]
+        public void T8_PeerStoppingInsideAMessage_ClosesTheLink()
+        {
+            using (var link = new Link(host: true, tune: p => p.T8 = 500))
+            {
+                link.Select();
+                // Announces a 10-byte message, sends 4 bytes of its header and then nothing.
+                link.Peer.SendRaw(0, 0, 0, 10, 0xFF, 0xFF, 0, 0);
+                // The 3000 ms floor applies; the peer's own read gives up after 5000 ms.
+                Assert.Null(link.Peer.Read());
+                Assert.True(Rig.WaitFor(() => link.Events.States.Contains(HsmsConnectionState.NOT_CONNECTED)));
             }
         }
 
