@@ -84,6 +84,26 @@ namespace Communication.Tests {
 		}
 
 		[Fact]
+		public void EveryWaitCallBackCountSubscriberIsTold() {
+			var manager = new CommunicationManager();
+			var links = new BlockingCollection<string>();
+			var first = new BlockingCollection<int>();
+			var second = new BlockingCollection<int>();
+			manager.Connected += name => links.Add(name);
+			manager.WaitCallBackCountChangedEvent += (name, count) => first.Add(count);
+			manager.WaitCallBackCountChangedEvent += (name, count) => second.Add(count);
+			try {
+				manager.Add("agent1", "127.0.0.1", _agent.Port, 1000);
+				Assert.Equal("agent1", Take(links));
+				Assert.True(manager["agent1"].SendBRILELINStopRequest("EQ1", (name, cmd, args) => { }));
+				Assert.Equal(new[] { 0, 1 }, new[] { Take(first), Take(first) }.OrderBy(c => c));
+				Assert.Equal(new[] { 0, 1 }, new[] { Take(second), Take(second) }.OrderBy(c => c));
+			} finally {
+				manager.Terminate();
+			}
+		}
+
+		[Fact]
 		public void OneWayReportsCarryNoCallbackAndAgentMessagesAreRaised() {
 			Communicator communicator = Connect();
 			var messages = new BlockingCollection<string>();
