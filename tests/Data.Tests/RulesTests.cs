@@ -32,6 +32,22 @@ namespace Data.Tests
             Assert.Equal("'00000000-0000-0000-0000-000000000000'", new KV("G", Guid.Empty).QUERY_VAL);
         }
 
+        [Fact]
+        public void KV_WritesNumbersWithAPointUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("1.5", new KV("F", 1.5).QUERY_VAL);
+                Assert.Equal("[M] = 2.25", new KV("M", 2.25m).STRING_VAL);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         static ModelParameter Mp(string model, string name, string value) =>
             new ModelParameter { ModelID = model, Name = name, Value = value };
 
