@@ -975,7 +975,7 @@ namespace SELTEVIA.Hsms
                     SecsMessage msg = new SecsMessage() { Name = name, Stream = 9, Function = function, WaitBit = false, DeviceID = receivedMessage.DeviceID, SystemBytes = receivedMessage.SystemBytes };
                     // The item carries a 10-byte binary copy of the 10-byte HSMS header of the
                     // message that caused the error.
-                    msg.Items[0] = new SecsItem() { Name = itemName, FormatCode = ItemFormatCode.B, Count = 10, Value = receivedMessage.HsmsHeader };
+                    msg.Items[0] = new SecsItem() { Name = itemName, FormatCode = ItemFormatCode.B, Count = HsmsHeader.Length, Value = receivedMessage.HsmsHeader };
                     SendDataMessage(msg);
                 });
 
@@ -1472,17 +1472,17 @@ namespace SELTEVIA.Hsms
                 // Frames shorter than 14 bytes (a 4-byte length field plus a 10-byte header) are
                 // dumped whole. Longer frames print bytes 4 to 13 as the header line and skip the
                 // length field.
-                if (data.Length >= 14)
+                if (data.Length >= 4 + HsmsHeader.Length)
                 {
                     StringBuilder sb = new StringBuilder();
-                    sb.AppendFormat("{0}\t\t\t({1})", BitConverter.ToString(data, 4, 10).Replace("-", " "), name);
+                    sb.AppendFormat("{0}\t\t\t({1})", BitConverter.ToString(data, 4, HsmsHeader.Length).Replace("-", " "), name);
 
-                    if (data.Length > 14)
+                    if (data.Length > 4 + HsmsHeader.Length)
                     {
                         // The body starts at byte 14 and is printed 16 bytes per line. For
                         // example, a 31-byte frame gives one line for bytes 14 to 29 and a second
                         // line for byte 30 alone.
-                        for (int i = 14; i < data.Length; i += 16)
+                        for (int i = 4 + HsmsHeader.Length; i < data.Length; i += 16)
                         {
                             sb.AppendFormat("{0}\t\t\t\t\t\t\t\t", Environment.NewLine);
 
@@ -1700,7 +1700,7 @@ namespace SELTEVIA.Hsms
 
                     // The minimum is 14 bytes: a 4-byte length field plus a 10-byte header. The
                     // logged value subtracts 4 so it shows the length without the length field.
-                    if (buffer.Length < 14)
+                    if (buffer.Length < 4 + HsmsHeader.Length)
                     {
                         driverLogEvent(string.Format("Received abnormal message length: {0}", buffer.Length - 4));
                         Logger.Hsms(LogType.WARN, "Received abnormal message length: {0}", buffer.Length - 4);

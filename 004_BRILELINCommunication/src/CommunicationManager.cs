@@ -141,7 +141,7 @@ namespace BRILELIN.Communication
                 cc.ClearCallBack();
             }
         }
-        public void Add(string name, string ipAddress, int portNo = 8000, int timeout = 5000)
+        public void Add(string name, string ipAddress, int portNo = Communicator.DefaultPortNo, int timeout = 5000)
         {
             Communicator cc = new Communicator(ipAddress, portNo, timeout, 120000);
 

@@ -84,16 +84,16 @@ namespace VisualStyleBuilder.Design
             // filter box and the toggle; e.g. 10 rows with 6 px vertical padding, a 20 px box and
             // an 18 px toggle give 350 + 6 + 20 + 18 = 394. Rows hidden by the applied-only switch
             // are still counted here.
-            var rowsCount = this.GridViewControl.TableElement.RowHeight * this.GridViewControl.ChildRows.Count + this.Padding.Vertical + this.filterItemsBox.Height + this.showOnlyAppliedRepositoriesCheckBox.Height;
+            var popupHeight = this.GridViewControl.TableElement.RowHeight * this.GridViewControl.ChildRows.Count + this.Padding.Vertical + this.filterItemsBox.Height + this.showOnlyAppliedRepositoriesCheckBox.Height;
             // The 800 cap matches the layout size used above; above it the grid scrolls instead of
             // the popup growing.
-            if (rowsCount > 800)
+            if (popupHeight > 800)
             {
-                rowsCount = 800;
+                popupHeight = 800;
                 var activeScreen = Screen.FromControl(this);
-                if (activeScreen.Bounds.Height < rowsCount)
+                if (activeScreen.Bounds.Height < popupHeight)
                 {
-                    rowsCount = activeScreen.Bounds.Height;
+                    popupHeight = activeScreen.Bounds.Height;
                 }
 
                 // While the popup is opening its Location is not final yet, so the space below it
@@ -103,9 +103,9 @@ namespace VisualStyleBuilder.Design
                     // Space from the popup's top edge to the bottom of its screen; the height is
                     // shrunk to this so the popup never runs off the screen.
                     var availableHeightFromScreenLocation = activeScreen.Bounds.Bottom - this.Location.Y;
-                    if (availableHeightFromScreenLocation < rowsCount)
+                    if (availableHeightFromScreenLocation < popupHeight)
                     {
-                        rowsCount = availableHeightFromScreenLocation;
+                        popupHeight = availableHeightFromScreenLocation;
                     }
                 }
             }
@@ -116,10 +116,10 @@ namespace VisualStyleBuilder.Design
             {
                 // Two extra pixels leave room for the top and bottom border lines when there is at
                 // least one row.
-                rowsCount += 2;//borders
+                popupHeight += 2;//borders
             }
 
-            return new Size(width, rowsCount);
+            return new Size(width, popupHeight);
         }
 
         protected override void CreateChildItems(RadElement parent)

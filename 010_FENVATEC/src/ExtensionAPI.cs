@@ -65,15 +65,15 @@ namespace FENVATEC
             Graphics g = sender.CreateGraphics();
             int avergW = 4;
 
-            int[] nikes = new int[tabWidths.Length];
+            int[] tabStops = new int[tabWidths.Length];
             for (int i = 0; i < tabWidths.Length; i++)
             {
-                nikes[i] = tabWidths[i] * avergW;
+                tabStops[i] = tabWidths[i] * avergW;
                 if (i > 0)
-                    nikes[i] += nikes[i - 1];
+                    tabStops[i] += tabStops[i - 1];
             }
 
-            IntPtr result = SendMessage(sender.Handle, EM_SETTABSTOPS, nikes.Length, nikes);
+            IntPtr result = SendMessage(sender.Handle, EM_SETTABSTOPS, tabStops.Length, tabStops);
         }
     }
 }
