@@ -320,5 +320,28 @@ namespace Designer.Tests
                 Assert.False(s.Run(CommandID.Redo));
             }
         }
+
+        [Fact]
+        public void AnEditPastTheHistoryDepthDropsTheOldestStepAndThePreviousOneStillUndoes()
+        {
+            using (DesignerSession s = Open())
+            {
+                s.App.HistoryService.Depth = 1;
+                Select(s, "RadButton", "FillPrimitive");
+                RadObject fill = s.App.ViewSelection.SelectedElement;
+                GridItem(s, "ForeColor").Value = Color.Green;
+                GridItem(s, "BackColor").Value = Color.Blue;
+                GridItem(s, "BackColor").Value = Color.Yellow;
+
+                // The history holds depth plus one steps: the two BackColor edits undo, the
+                // ForeColor edit, the oldest, was dropped.
+                Assert.True(s.Run(CommandID.Undo));
+                Assert.Equal(Color.Blue, fill.GetValue(VisualElement.BackColorProperty));
+                Assert.True(s.Run(CommandID.Undo));
+                Assert.Equal(Color.Red, fill.GetValue(VisualElement.BackColorProperty));
+                Assert.False(s.Run(CommandID.Undo));
+                Assert.Equal(Color.Green, fill.GetValue(VisualElement.ForeColorProperty));
+            }
+        }
     }
 }
