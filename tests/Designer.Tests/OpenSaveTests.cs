@@ -174,6 +174,29 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void AMalformedThemeFileFailsToOpenAndTheNextThemeOpenedStillRestylesThePreview()
+        {
+            using (DesignerSession s = NewSession())
+            {
+                DesignerSession.AnswerFileDialog(Write(s.Folder, "A.xml", Theme("A", "Red", "Fill1", "Blue")));
+                Assert.True(s.Run(CommandID.Open));
+                RadTreeView tree = (RadTreeView)typeof(VsbMainForm).GetField("controlStructureTreeView", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(s.View);
+                tree.SelectedNode = tree.Nodes.Cast<RadTreeNode>().First(n => n.Text == "RadButton");
+                Application.DoEvents();
+                RadButton preview = (RadButton)s.App.ViewSelection.SelectedControlMetadata.GetDisplayControl();
+                Assert.Equal(System.Drawing.Color.Red, preview.ButtonElement.ForeColor);
+
+                // The malformed file fails to load; the theme loaded next still restyles the shown preview.
+                DesignerSession.AnswerFileDialog(Write(s.Folder, "Bad.xml", "<XmlTheme ThemeName=\"Bad\"><BuilderRegistrations>"));
+                Assert.Throws<InvalidOperationException>(() => s.Run(CommandID.Open));
+
+                DesignerSession.AnswerFileDialog(Write(s.Folder, "B.xml", Theme("B", "Green", "Fill2", "Yellow")));
+                Assert.True(s.Run(CommandID.Open));
+                Assert.Equal(System.Drawing.Color.Green, preview.ButtonElement.ForeColor);
+            }
+        }
+
+        [Fact]
         public void OpeningAnotherThemeOverAnEditedOneAsksToSaveItAndThenReplacesIt()
         {
             using (DesignerSession s = NewSession())
