@@ -38,6 +38,16 @@ namespace ThemeDesigner.Tests
         }
 
         [Fact]
+        public void Merge_GivesATargetWithNoRepositoryTheReferenceItems()
+        {
+            XmlTheme target = new XmlTheme { ThemeName = "Bare", ThemeVersion = "2.0", StyleRepository = null };
+
+            // Both registrations and both repository items of the reference.
+            Assert.Equal(4, new MissingPartsFromReferenceThemeRule(Data("Fluent.xml")).Apply(target, new ThemeBatchTransformationContext()));
+            Assert.Equal(new[] { "ButtonBorder", "Accent" }, target.StyleRepository.RepositoryItems.Select(i => i.Key));
+        }
+
+        [Fact]
         public void Merge_GroupKeyTakesConditionsAndChildSelectors()
         {
             XmlTheme reference = Data("Conditions.xml");
