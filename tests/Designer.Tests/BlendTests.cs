@@ -201,6 +201,35 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void Office2019PaletteModifiedInTheDialogLeavesThePresetForTheNextDialog()
+        {
+            using (var s = new DesignerSession())
+            {
+                RunBlend<Office2019BlendDialog>(s, CommandID.BlendOffice2019GrayTheme, d =>
+                {
+                    Pick(d.accentColorsDropDownList, "BlueGreen");
+                    DesignerSession.Answer<ModifyOffice2019PaletteDialog>(p =>
+                    {
+                        p.PaletteName = "Sea";
+                        p.NormalColor = Rgb(10, 90, 120);
+                        return DialogResult.OK;
+                    });
+                    Click(d, "Modify selected palette");
+                });
+
+                Assert.Equal("Office2019GraySea", s.App.StorageManager.ThemeSaveName);
+                Assert.Contains(Rgb(10, 90, 120), ThemeColors(s));
+
+                // The next dialog offers the preset as it was.
+                using (Office2019BlendDialog again = new Office2019BlendDialog())
+                {
+                    Assert.Contains("BlueGreen", again.accentColorsDropDownList.Items.Select(i => i.Text));
+                    Assert.DoesNotContain("Sea", again.accentColorsDropDownList.Items.Select(i => i.Text));
+                }
+            }
+        }
+
+        [Fact]
         public void VisualStudio2022VariationTurnsTheHueOfOnePaletteAndSavesUnderADatedName()
         {
             using (var s = new DesignerSession())
