@@ -151,5 +151,15 @@ namespace Fenvatec.Tests
             Assert.Equal("T-6", received.XmlData.TransactionID);
             Assert.False(received.SendRequestFlag);
         }
+
+        [Fact]
+        public void XmlData_InsertBeforeAndAfter_AddSiblingsOfTheNode()
+        {
+            XmlData data = new XmlData(Request("LotInfo", "T-7", "<LotID>L1</LotID>"));
+            data.InsertBefore(data.GetNode("LotID"), "PortID", "P1");
+            data.InsertAfter(data.GetNode("LotID"), "Qty", "3");
+            Assert.Equal(new[] { "PortID", "LotID", "Qty" }, System.Linq.Enumerable.Select(System.Linq.Enumerable.Cast<System.Xml.XmlNode>(data.Body.ChildNodes), n => n.Name));
+            Assert.Equal(("P1", "3"), (data.GetValue("PortID"), data.GetValue("Qty")));
+        }
     }
 }
