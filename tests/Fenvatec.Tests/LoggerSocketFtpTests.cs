@@ -67,6 +67,30 @@ namespace Fenvatec.Tests
         }
 
         [Fact]
+        public void Job3_AsyncSocket_ConnectsAgainAfterClose()
+        {
+            int port = Helpers.FreePort();
+            var peers = new System.Collections.Generic.List<AsyncSocket>();
+            AsyncSocket server = new AsyncSocket();
+            server.OnAccept += (s, a) => peers.Add(new AsyncSocket(a.Socket));
+            server.Listen("127.0.0.1", port);
+
+            bool closed = false;
+            AsyncSocket client = new AsyncSocket("127.0.0.1", port);
+            client.OnClose += (s, a) => closed = true;
+            client.Connect();
+            Assert.True(Helpers.Wait(() => client.Connected && peers.Count == 1));
+            client.Close();
+            Assert.True(Helpers.Wait(() => closed));
+            Helpers.Wait(() => client.Socket == null, 1000); // the socket is let go just after OnClose
+
+            client.Connect();
+            Assert.True(Helpers.Wait(() => client.Connected && peers.Count == 2));
+            client.Close();
+            server.Close();
+        }
+
+        [Fact]
         public void Job4_Ftp_ListBrowseDownloadTree()
         {
             string root = Helpers.TempDir();
