@@ -79,6 +79,19 @@ namespace Framework.Tests
         }
 
         [Fact]
+        public void GemSequence_ReportSetupDisabled_GoesFromS1F1ToTraceStopAndStart()
+        {
+            var settings = DemoSetup.GemSettings();
+            settings.DisableS2F33 = true;
+            var drv = new FakeSecsDriver();
+            new GEMService(drv, settings);
+            drv.Connect();
+            Assert.Equal("S1F1", Next(drv, M(1, 14, L(B(0), L()))));
+            Assert.Equal("S2F23 [1 000001 0 1 [1001 1002]]", Next(drv, M(1, 2, L())));
+            Assert.Equal("S2F23 [1 000001 3 1 [1001 1002]]", Next(drv, M(2, 24, B(0))));
+        }
+
+        [Fact]
         public void TraceData_VidNamesCycleOverSamples_LastSampleRestartsTrace_UnknownTridDropped()
         {
             var drv = new FakeSecsDriver();
