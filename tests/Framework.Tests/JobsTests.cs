@@ -180,6 +180,27 @@ namespace Framework.Tests
         }
 
         [Fact]
+        public void Job4_ReinitializeWithoutCustomLibraryFolderFails_LaterWorkflowsStillRun()
+        {
+            var wm = new WorkflowManager();
+            var logs = new ConcurrentQueue<string>();
+            wm.LogEvent += logs.Enqueue;
+            try
+            {
+                wm.Initialize("WFTEST", new[] { "LotLib" });
+                Assert.False(Directory.Exists("Custom Library"));
+                Assert.ThrowsAny<Exception>(() => wm.ReInitialize(new List<string> { "LotLib" }));
+
+                wm.RunWorkflow("LotStart.xaml", "SIM_GEM", "CEID=8", "data");
+                Assert.True(DemoFixture.WaitFor(() => logs.Any(l => l.Contains("Workflow: LotStart.xaml, Invoker: SIM_GEM, Message: CEID=8, Result: SIM reported CEID=8"))), string.Join("\n", logs));
+            }
+            finally
+            {
+                wm.Terminate();
+            }
+        }
+
+        [Fact]
         public void Job5_SharedMemoryWriteRead_LogFileWritten()
         {
             BRILELINSharedMemory.CreateOrOpen("FWTEST_MAP");
