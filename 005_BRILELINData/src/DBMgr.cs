@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using BRILELIN.Data.Model;
 using FileInfo = BRILELIN.Data.Model.FileInfo;
@@ -226,6 +227,7 @@ namespace BRILELIN.Data
                 if (array == null) return null;
                 MemoryStream ms = new MemoryStream();
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new GEMObjectBinder();
                 ms.Write(array, 0, array.Length);
                 ms.Seek(0, SeekOrigin.Begin);
 
@@ -331,6 +333,35 @@ namespace BRILELIN.Data
             get
             {
                 return _TYPE;
+            }
+        }
+
+        /// <summary>
+        /// Lets a stored GEM object bring back only what such objects are made of: the product's own
+        /// BRILELIN types, plain values and the generic collections that hold them.
+        /// </summary>
+        private sealed class GEMObjectBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException(string.Format("Type {0} is not allowed in a GEM object.", typeName));
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type definition = type.GetGenericTypeDefinition();
+                    return (definition == typeof(List<>) || definition == typeof(Dictionary<,>) || definition == typeof(KeyValuePair<,>)
+                        || definition == EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition())
+                        && type.GetGenericArguments().All(IsAllowed);
+                }
+                return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal)
+                    || type.Assembly.GetName().Name.StartsWith("BRILELIN.");
             }
         }
     }

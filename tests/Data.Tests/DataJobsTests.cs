@@ -114,6 +114,8 @@ namespace Data.Tests
             db.SetGEMObject("M4", "GEM1", new List<string> { "CEID=100", "TRID=1" }, "admin");
             Assert.Equal(new[] { "CEID=100", "TRID=1" }, (List<string>)db.GetGEMObject("M4", "GEM1"));
             Assert.Single(db.GetGEMObject("M4"));
+            db.SetGEMObject("M4x", "GEM1", new System.Collections.ArrayList { "CEID=100" }, "admin");
+            Assert.Null(db.GetGEMObject("M4x", "GEM1"));
 
             db.SET_DATA(DBNAME.Equipment, new Equipment { EquipmentID = "EQ4", ModelID = "M4", Version = "2" });
             db.SET_DATA(DBNAME.FileInfo, new FileInfo { ModelID = "M4", Version = "1", FileName = "Old.exe", FileType = "MainEXE" });
