@@ -27,8 +27,8 @@ namespace BRILELIN.Framework.Service.Data
             MMF_SIZE = capacity;
 
             MemoryMappedFileSecurity mmfSecurity = new MemoryMappedFileSecurity();
-            // Everyone, IIS_IUSRS and IUSR by their fixed SIDs: account names are not translated everywhere.
-            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier(WellKnownSidType.WorldSid, null), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
+            // The owner's account (OWNER RIGHTS), IIS_IUSRS and IUSR by their fixed SIDs: account names are not translated everywhere.
+            mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier("S-1-3-4"), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
             mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier("S-1-5-32-568"), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
             mmfSecurity.AddAccessRule(new AccessRule<MemoryMappedFileRights>(new SecurityIdentifier("S-1-5-17"), MemoryMappedFileRights.FullControl, AccessControlType.Allow));
 
