@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 
@@ -358,6 +359,7 @@ namespace FENVATEC
                 using (MemoryStream ms = new MemoryStream(array))
                 {
                     BinaryFormatter bf = new BinaryFormatter();
+                    bf.Binder = new ObjectBinder(typeof(T));
                     ms.Position = 0;
                     result = (T)bf.Deserialize(ms);
                     return result;
@@ -367,6 +369,41 @@ namespace FENVATEC
             {
                 XLogger.Instance.Fatal(e);
                 return default(T);
+            }
+        }
+
+        /// <summary>
+        /// Lets received bytes bring back only the expected type's own assembly types, plain values and
+        /// the generic collections that hold them.
+        /// </summary>
+        private sealed class ObjectBinder : SerializationBinder
+        {
+            private readonly System.Reflection.Assembly owner;
+
+            public ObjectBinder(Type expected)
+            {
+                owner = expected.Assembly;
+            }
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(string.Format("{0}, {1}", typeName, assemblyName));
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException(string.Format("Type {0} is not allowed here.", typeName));
+                return type;
+            }
+
+            private bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                {
+                    Type definition = type.GetGenericTypeDefinition();
+                    return (definition == typeof(List<>) || definition == typeof(Dictionary<,>) || definition == typeof(KeyValuePair<,>)
+                        || definition == EqualityComparer<string>.Default.GetType().GetGenericTypeDefinition())
+                        && type.GetGenericArguments().All(IsAllowed);
+                }
+                return type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type == typeof(decimal) || type.Assembly == owner;
             }
         }
     }

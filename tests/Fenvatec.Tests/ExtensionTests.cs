@@ -53,5 +53,21 @@ namespace Fenvatec.Tests
             Assert.True(doc.DocumentElement.RemoveChildNodes("c"));
             Assert.Null(doc.GetSingleNodeByName("c"));
         }
+
+        [System.Serializable]
+        public class Packet { public List<string> Lots = new List<string>(); public object Extra; }
+
+        [Fact]
+        public void ToObject_BringsBackOnlyTheExpectedTypesOwnParts()
+        {
+            byte[] Bytes(Packet p)
+            {
+                var ms = new System.IO.MemoryStream();
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(ms, p);
+                return ms.ToArray();
+            }
+            Assert.Equal(new[] { "L1" }, Bytes(new Packet { Lots = { "L1" } }).ToObject<Packet>().Lots);
+            Assert.Null(Bytes(new Packet { Extra = new System.Collections.ArrayList { "L1" } }).ToObject<Packet>());
+        }
     }
 }
