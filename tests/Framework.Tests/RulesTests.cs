@@ -92,6 +92,23 @@ namespace Framework.Tests
         }
 
         [Fact]
+        public void TraceRequest_VidsTakeVidDataType_NotTotsmps()
+        {
+            var settings = DemoSetup.GemSettings();
+            settings.DisableS2F33 = true;
+            settings.VID_DataType = eSECSDataType.Ascii;
+            var drv = new FakeSecsDriver();
+            new GEMService(drv, settings);
+            drv.Connect();
+            Next(drv, M(1, 14, L(B(0), L())));
+            Assert.Equal("S2F23 [1 000001 0 1 [1001 1002]]", Next(drv, M(1, 2, L())));
+
+            var items = drv.Sent.Last().Items[0].Items;
+            Assert.Equal(ItemFormatCode.U4, items[2].FormatCode);
+            Assert.Equal(new[] { "A 4", "A 4" }, items[4].Items.Cast<SecsItem>().Select(v => v.FormatCode + " " + v.Count));
+        }
+
+        [Fact]
         public void TraceData_VidNamesCycleOverSamples_LastSampleRestartsTrace_UnknownTridDropped()
         {
             var drv = new FakeSecsDriver();

@@ -32,7 +32,9 @@ namespace BRILELIN.Framework.Service.GEM
                 totsmpCode =
                     settings.TOTSMP_DataType.ToFormatCode(),
                 repgszCode =
-                    settings.REPGSZ_DataType.ToFormatCode();
+                    settings.REPGSZ_DataType.ToFormatCode(),
+                vidCode =
+                    settings.VID_DataType.ToFormatCode();
             // The trying ID must already be configured in settings.TRIDList.
             TRIDInfo info = settings.TRIDList[tryingId];
             string dsper = info.SamplingPeriod;
@@ -88,8 +90,8 @@ namespace BRILELIN.Framework.Service.GEM
                 // Each VID is appended to the fifth child, the VIDLIST item added above.
                 message.Items[0][4].Items.Add(new SecsItem
                                                 {
-                                                    FormatCode = totsmpCode,
-                                                    Count = totsmpCode.Equals(ItemFormatCode.A) ? vidList[i].Length : 1,
+                                                    FormatCode = vidCode,
+                                                    Count = vidCode.Equals(ItemFormatCode.A) ? vidList[i].Length : 1,
                                                     Name = string.Format("VID_{0}", i),
                                                     Value = vidList[i]
                                                 });
