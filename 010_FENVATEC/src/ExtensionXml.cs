@@ -536,8 +536,8 @@ namespace FENVATEC
                 XmlNode node = document.CreateElement(name);
                 if (!string.IsNullOrEmpty(innerText))
                     node.InnerText = innerText;
-                // A negative index means "append at the end".
-                if (index < 0 || index > sender.ChildNodes.Count)
+                // A negative index, or one with no child at it, means "append at the end".
+                if (index < 0 || index >= sender.ChildNodes.Count)
                 {
                     sender.AppendChild(node);
                     return node;

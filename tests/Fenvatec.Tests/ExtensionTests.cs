@@ -46,6 +46,16 @@ namespace Fenvatec.Tests
         }
 
         [Fact]
+        public void CreateChildNode_AfterTheLastIndex_AppendsAtTheEnd()
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml("<a><b/><c/></a>");
+            doc.DocumentElement.CreateChildNode("d", "", 2, true);
+            doc.DocumentElement.CreateChildNode("e", "", 0, true);
+            Assert.Equal("<a><b /><e /><c /><d /></a>", doc.OuterXml);
+        }
+
+        [Fact]
         public void RemoveChildNode_FindsGrandchildren()
         {
             XmlDocument doc = new XmlDocument();
