@@ -67,6 +67,28 @@ namespace Fenvatec.Tests
         }
 
         [Fact]
+        public void Job3_AsyncSocket_AcceptedPeerGetsDataSentBeforeItsHandler()
+        {
+            int port = Helpers.FreePort();
+            AsyncSocket peer = null;
+            AsyncSocket server = new AsyncSocket();
+            server.OnAccept += (s, a) => peer = new AsyncSocket(a.Socket);
+            server.Listen("127.0.0.1", port);
+
+            AsyncSocket client = new AsyncSocket("127.0.0.1", port);
+            client.Connect();
+            Assert.True(Helpers.Wait(() => client.Connected && peer != null));
+            client.Send("hello");
+            System.Threading.Thread.Sleep(300); // the data is there before the handler
+            string received = null;
+            peer.OnReceive += (s, a) => received = Encoding.ASCII.GetString(a.Bytes);
+            Assert.True(Helpers.Wait(() => received != null));
+            Assert.Equal("hello", received);
+            client.Close();
+            server.Close();
+        }
+
+        [Fact]
         public void Job3_AsyncSocket_ConnectsAgainAfterClose()
         {
             int port = Helpers.FreePort();

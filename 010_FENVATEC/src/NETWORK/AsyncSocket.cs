@@ -15,12 +15,28 @@ namespace FENVATEC.NETWORK
         private string m_Address = string.Empty;
         private int m_Port = 5000;
         private string m_Name = string.Empty;
+        private bool m_ReceiveOnSubscribe = false;
+        private AsyncSocketEventHandler m_OnReceive;
 
         public event AsyncSocketEventHandler OnAccept;
         public event AsyncSocketEventHandler OnConnect;
         public event AsyncSocketEventHandler OnClose;
         public event AsyncSocketEventHandler OnSend;
-        public event AsyncSocketEventHandler OnReceive;
+        public event AsyncSocketEventHandler OnReceive
+        {
+            add
+            {
+                m_OnReceive += value;
+                // An accepted socket starts receiving with its first handler, so data the peer
+                // sends at once waits in the socket instead of being raised to no one.
+                if (m_ReceiveOnSubscribe)
+                {
+                    m_ReceiveOnSubscribe = false;
+                    Receive();
+                }
+            }
+            remove => m_OnReceive -= value;
+        }
         public event AsyncSocketEventHandler OnError;
 
         /////////////////////////////////////////////////////////////////////////
@@ -75,8 +91,9 @@ namespace FENVATEC.NETWORK
         }
 
         /// <summary>
-        /// Wraps an accepted socket and starts receiving at once. For an unconnected socket,
-        /// reading the remote endpoint throws, so the local endpoint is used instead.
+        /// Wraps an accepted socket, which starts receiving when the first OnReceive handler is
+        /// added. For an unconnected socket, reading the remote endpoint throws, so the local
+        /// endpoint is used instead.
         /// </summary>
         public AsyncSocket(Socket socket)
         {
@@ -99,7 +116,7 @@ namespace FENVATEC.NETWORK
 
                 if (m_Socket != null && m_Socket.Connected)
                 {
-                    Receive();
+                    m_ReceiveOnSubscribe = true;
                 }
             }
             catch(Exception e)
@@ -244,7 +261,7 @@ namespace FENVATEC.NETWORK
         {
             try
             {
-                OnReceive?.Invoke(this, e);
+                m_OnReceive?.Invoke(this, e);
             }
             catch (Exception ex)
             {
@@ -716,8 +733,8 @@ namespace FENVATEC.NETWORK
                 }
 
                 AsyncSocketEventArgs arg = new AsyncSocketEventArgs(childSocket);
-                // OnAccept receives the raw child socket, and wrapping it in AsyncSocket is what
-                // starts receiving on it.
+                // OnAccept receives the raw child socket. Wrapped in AsyncSocket, it starts
+                // receiving when the wrapper gets its first OnReceive handler.
                 Raise_OnAccept(arg);
 
                 m_Socket.BeginAccept(new AsyncCallback(OnAcceptCallback), m_Socket);
