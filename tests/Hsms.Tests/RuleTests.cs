@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -149,6 +150,19 @@ namespace Hsms.Tests
                 terminal.Items[0].Value = "hi";
                 link.Driver.Send(terminal);
                 Assert.Equal(new byte[] { 0x41, 0x02, 0x68, 0x69 }, link.Peer.Read().Skip(10).ToArray());
+            }
+        }
+
+        [Fact]
+        public void ItemCodec_CatalogueTextWithMultibyteCharacters_IsSentWhole()
+        {
+            using (var link = new Link(host: true))
+            {
+                link.Select();
+                string file = Path.Combine(Rig.TempDir(), "utf8.xml");
+                File.WriteAllText(file, Rig.Catalogue.Replace("FixedCount=\"false\">hello<", "FixedCount=\"false\" CharacterEncoding=\"UTF_8\">héllo<"));
+                link.Driver.Send(SecsMessageDefinition.Load(file).MessageCollection["Terminal"]);
+                Assert.Equal(new byte[] { 0x41, 0x06, 0x68, 0xC3, 0xA9, 0x6C, 0x6C, 0x6F }, link.Peer.Read().Skip(10).ToArray());
             }
         }
 

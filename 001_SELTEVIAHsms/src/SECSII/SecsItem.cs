@@ -670,7 +670,7 @@ namespace SELTEVIA.Hsms.SECSII
 
                         if (FixedCount == false && strBytes.Length < Count)
                         {
-                            nLength = str.Length;
+                            nLength = strBytes.Length;
                         }
                         else
                         {
