@@ -167,6 +167,27 @@ namespace Hsms.Tests
         }
 
         [Fact]
+        public void ReceivedVariableList_LongerThanItsTemplate_TakesTheTemplateNames()
+        {
+            using (var link = new Link(host: true))
+            {
+                link.Select();
+                string file = Path.Combine(Rig.TempDir(), "variable.xml");
+                File.WriteAllText(file, "<MessageDefinition Project=\"T\"><Message Name=\"EventList\" Stream=\"6\" Function=\"13\">"
+                    + "<Item Name=\"CEIDS\" Format=\"L\" Count=\"10\" FixedCount=\"false\"><Item Name=\"CEID\" Format=\"U4\" Count=\"1\">0</Item></Item>"
+                    + "</Message></MessageDefinition>");
+                link.Driver.SecsMessageCollection.Add(SecsMessageDefinition.Load(file).MessageCollection["EventList"]);
+
+                link.Peer.Send(RawPeer.Header(1, 6, 13, 0, 30), 0x01, 0x03, 0xB1, 0x04, 0, 0, 0, 1, 0xB1, 0x04, 0, 0, 0, 2, 0xB1, 0x04, 0, 0, 0, 3);
+                var received = link.Events.WaitReceived(6, 13);
+                Assert.NotNull(received);
+                Assert.Equal("EventList", received.Name);
+                Assert.Equal("CEIDS", received.Items[0].Name);
+                Assert.Equal(new[] { "CEID", "CEID", "CEID" }, received.Items[0].Items.Select(i => i.Name).ToArray());
+            }
+        }
+
+        [Fact]
         public void Equipment_AnswersControlMessages_AndErrorsWithS9CarryingTheHeader()
         {
             using (var link = new Link(host: false))

@@ -1415,9 +1415,9 @@ namespace SELTEVIA.Hsms.SECSII
             Value = Value;
             for (int i = 0; i < Items.Count; i++)
             {
-                Items[i].Name = definition.Items[i].Name;
-                Items[i].ItemDictionary = definition.Items[i].ItemDictionary;
-                Items[i].CharacterEncoding = definition.Items[i].CharacterEncoding;
+                Items[i].Name = definition.Items[FixedCount ? i : 0].Name;
+                Items[i].ItemDictionary = definition.Items[FixedCount ? i : 0].ItemDictionary;
+                Items[i].CharacterEncoding = definition.Items[FixedCount ? i : 0].CharacterEncoding;
                 if (Items[i].Items.Count > 0)
                 {
                     Items[i].CopyNameTo(definition.Items[FixedCount ? i : 0]);
