@@ -222,5 +222,12 @@ namespace Hsms.Tests
                 rebuilt[0].SML.Replace("\r\n", "\n"));
             Assert.Equal("<L [2], >\n\t<U4 [1], DATAID, '0'>\n\t<U4 [1], CEID, '0'>", rebuilt[1].SML.Replace("\r\n", "\n"));
         }
+
+        [Fact]
+        public void Job7_LoggedI1Array_ReadsBackWithItsValues()
+        {
+            var body = LogParseUtil.MakeSecsItem(new[] { "<L [1], >", "\t<I1 [2], OFFSET, '-5 3'>" }.ToList());
+            Assert.Equal(new sbyte[] { -5, 3 }, (sbyte[])body["OFFSET"].Value);
+        }
     }
 }

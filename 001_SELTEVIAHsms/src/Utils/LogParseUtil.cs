@@ -224,8 +224,8 @@ namespace SELTEVIA.Hsms.Utils
                         Array.Copy(proc.ToArray(), 0, procs, 0, procs.Length);
                         proc = procs.ToList();
                     }
-                    // Each element that fails to parse becomes zero. I1 and I2 give double arrays,
-                    // and U1 gives an sbyte array.
+                    // Each element that fails to parse becomes zero. I2 gives a double array, and U1
+                    // gives an sbyte array.
                     switch (item.FormatCode)
                     {
                         case ItemFormatCode.B:
@@ -280,11 +280,11 @@ namespace SELTEVIA.Hsms.Utils
                             item.Value = proc.ConvertAll(delegate (String a) {
                                 try
                                 {
-                                    return (double)Byte.Parse(a);
+                                    return (sbyte)sbyte.Parse(a);
                                 }
                                 catch (Exception)
                                 {
-                                    return 0.0;
+                                    return (sbyte)0;
                                 }
                             }).ToArray();
                             break;
