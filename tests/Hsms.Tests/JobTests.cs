@@ -224,10 +224,11 @@ namespace Hsms.Tests
         }
 
         [Fact]
-        public void Job7_LoggedI1Array_ReadsBackWithItsValues()
+        public void Job7_LoggedI1AndU1Arrays_ReadBackWithTheirValues()
         {
-            var body = LogParseUtil.MakeSecsItem(new[] { "<L [1], >", "\t<I1 [2], OFFSET, '-5 3'>" }.ToList());
+            var body = LogParseUtil.MakeSecsItem(new[] { "<L [2], >", "\t<I1 [2], OFFSET, '-5 3'>", "\t<U1 [2], LEVEL, '200 3'>" }.ToList());
             Assert.Equal(new sbyte[] { -5, 3 }, (sbyte[])body["OFFSET"].Value);
+            Assert.Equal(new byte[] { 200, 3 }, (byte[])body["LEVEL"].Value);
         }
     }
 }

@@ -224,8 +224,7 @@ namespace SELTEVIA.Hsms.Utils
                         Array.Copy(proc.ToArray(), 0, procs, 0, procs.Length);
                         proc = procs.ToList();
                     }
-                    // Each element that fails to parse becomes zero. I2 gives a double array, and U1
-                    // gives an sbyte array.
+                    // Each element that fails to parse becomes zero. I2 gives a double array.
                     switch (item.FormatCode)
                     {
                         case ItemFormatCode.B:
@@ -328,11 +327,11 @@ namespace SELTEVIA.Hsms.Utils
                             item.Value = proc.ConvertAll(delegate (String a) {
                                 try
                                 {
-                                    return (sbyte)sbyte.Parse(a);
+                                    return (Byte)Byte.Parse(a);
                                 }
                                 catch (Exception)
                                 {
-                                    return (sbyte)0;
+                                    return (Byte)0;
                                 }
                             }).ToArray();
                             break;
