@@ -230,5 +230,15 @@ namespace Hsms.Tests
             Assert.Equal(new sbyte[] { -5, 3 }, (sbyte[])body["OFFSET"].Value);
             Assert.Equal(new byte[] { 200, 3 }, (byte[])body["LEVEL"].Value);
         }
+
+        [Fact]
+        public void Job1_DuplicatedItem_GetsANameItsSiblingsDoNotUse()
+        {
+            var list = new SecsItem("RPT", ItemFormatCode.L, 3);
+            list.Add("VID", ItemFormatCode.U4, 1, new uint[] { 1 });
+            list.Duplicate();
+            list.Duplicate();
+            Assert.Equal(new[] { "VID", "VID 1", "VID 2" }, list.Items.Select(i => i.Name).ToArray());
+        }
     }
 }

@@ -542,7 +542,7 @@ namespace SELTEVIA.Hsms.SECSII
         string uniqueItemName(SecsItem secsItem)
         {
             string _name = secsItem.Name;
-            List<string> itemNames = secsItem.Items.Select(a => a.Name).ToList();
+            List<string> itemNames = Items.Select(a => a.Name).ToList();
 
             while (itemNames.Contains(_name))
             {
