@@ -232,6 +232,19 @@ namespace Hsms.Tests
         }
 
         [Fact]
+        public void Job7_LoggedMessageWithoutBody_FollowedByADriverLine_IsReadBack()
+        {
+            string text = "[2026-12-17 16:16:17.057] INFO  [2026-12-17 16:16:17.057] SEND  S1F13 W S1F13 SystemBytes[5]\n"
+                + "[2026-12-17 16:16:18.610] INFO  [2026-12-17 16:16:18.610] WARN  Reply timeout. (1500)msec. Message(S1F13 W S1F13), SystemBytes(5)\n"
+                + "[2026-12-17 16:16:18.657] INFO  [2026-12-17 16:16:18.657] SEND  S1F1 W S1F1 SystemBytes[6]\n";
+            string file = Path.Combine(Rig.TempDir(), "Secs2.log");
+            File.WriteAllText(file, text);
+            var expected = new[] { "S1F13 W", "S1F1 W" };
+            Assert.Equal(expected, LogParseUtil.ReadSecsLogFile(file).Select(m => m.ToString()).ToArray());
+            Assert.Equal(expected, LogParseUtil.ReadSecsLogByText(text).Select(m => m.ToString()).ToArray());
+        }
+
+        [Fact]
         public void Job1_DuplicatedItem_GetsANameItsSiblingsDoNotUse()
         {
             var list = new SecsItem("RPT", ItemFormatCode.L, 3);

@@ -479,18 +479,16 @@ namespace SELTEVIA.Hsms.Utils
                         //시작라인 처리
                         var msg = lines[i];
 
-                        // When the next line is also a header, or the end of the file, the message
-                        // has no body and is stored with an empty log string.
-                        if (isStartLine(lines, i + 1))
+                        // When the next line is also a header, another log line ("[" first) or the
+                        // end of the file, the message has no body and is stored with an empty log
+                        // string.
+                        if (isStartLine(lines, i + 1) || lines[i + 1].StartsWith("["))
                         {
                             //다음라인이 시작라인이면 BODY가 없고 PUT된경우 처리.
                             msgs.Add(MakeSimpleLogSecsMessage(msg, ""));
                         }
                         else
                         {
-                            // A following line that starts with "[" but is not a header makes the
-                            // whole message get skipped. Its body lines are then rescanned as
-                            // possible headers.
                             if (!lines[i + 1].StartsWith("["))
                             {
                                 List<String> logMsgs = new List<string>();
@@ -699,7 +697,7 @@ namespace SELTEVIA.Hsms.Utils
                         //시작라인 처리
                         var msg = lines[i];
 
-                        if (isStartLine(lines, i + 1))
+                        if (isStartLine(lines, i + 1) || lines[i + 1].StartsWith("["))
                         {
                             //다음라인이 시작라인이면 BODY가 없고 PUT된경우 처리.
                             msgs.Add(MakeSimpleLogSecsMessage(msg, ""));
