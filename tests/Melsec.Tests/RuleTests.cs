@@ -137,5 +137,30 @@ namespace Melsec.Tests
             Assert.Equal(12.34, unsigned.Values.DoubleVal, 6);
             Assert.Equal(0x10, unsigned.AddressDec);
         }
+
+        [Fact]
+        public void LogCleanupDeletesOnlyOldFilesOfItsOwnLog()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "Melsec.Tests.cleanup");
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            string backup = Path.Combine(dir, "App.log_2000-01-01.Log"), other = Path.Combine(dir, "Notes.txt");
+            foreach (string file in new[] { backup, other })
+            {
+                File.WriteAllText(file, "old");
+                File.SetLastWriteTime(file, DateTime.Now.AddDays(-10));
+            }
+            var appender = new SELTEVIA.MelsecQ.Log.RollingFileAppender
+            {
+                File = Path.Combine(dir, "App.log_"), DatePattern = "yyyy-MM-dd.'Log'", StaticLogFileName = false,
+                RollingStyle = log4net.Appender.RollingFileAppender.RollingMode.Date, MaxDaysRollBackups = 7,
+                Layout = new log4net.Layout.PatternLayout("%m%n"),
+            };
+            appender.ActivateOptions();
+            Assert.True(System.Threading.SpinWait.SpinUntil(() => !File.Exists(backup), 5000), "old backup kept");
+            System.Threading.Thread.Sleep(500);
+            appender.Close();
+            Assert.True(File.Exists(other), "a file not of this log was deleted");
+        }
     }
 }

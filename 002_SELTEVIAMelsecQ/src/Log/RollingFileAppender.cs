@@ -5,12 +5,13 @@ using System.Threading;
 namespace SELTEVIA.MelsecQ.Log
 {
     /// <summary>
-    /// A log appender that deletes files older than MaxDaysRollBackups days each time a log file is
-    /// opened.
+    /// A log appender that deletes its own log files older than MaxDaysRollBackups days each time a
+    /// log file is opened.
     /// </summary>
     public class RollingFileAppender : log4net.Appender.RollingFileAppender
     {
         private string _logDir;
+        private string _logName;
         /// <summary>
         /// Zero or less turns deletion off.
         /// </summary>
@@ -42,9 +43,10 @@ namespace SELTEVIA.MelsecQ.Log
             {
                 base.File = value;
 
-                // The directory is taken from the file path, and every file in it is checked, not
-                // only log backups.
+                // The directory is taken from the file path; only files named after the log file
+                // in it are checked.
                 _logDir = System.IO.Path.GetDirectoryName(base.File);
+                _logName = System.IO.Path.GetFileName(base.File);
             }
         }
 
@@ -65,7 +67,7 @@ namespace SELTEVIA.MelsecQ.Log
                 {
                     // The file list is read on the calling thread; the age checks and deletions
                     // run later on a pool thread.
-                    string[] files = Directory.GetFiles(_logDir);
+                    string[] files = Directory.GetFiles(_logDir, _logName + "*");
                     if (files != null)
                     {
                         ThreadPool.QueueUserWorkItem((o) =>
