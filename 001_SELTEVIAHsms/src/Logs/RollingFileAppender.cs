@@ -9,12 +9,13 @@ namespace SELTEVIA.Hsms.Logs
     #endregion
 
     /// <summary>
-    /// A log4net rolling appender that, each time a file is opened, also deletes files in the log
-    /// directory whose last write time is older than MaxDaysRollBackups days.
+    /// A log4net rolling appender that, each time a file is opened, also deletes its own files in the
+    /// log directory whose last write time is older than MaxDaysRollBackups days.
     /// </summary>
     internal class RollingFileAppender : log4net.Appender.RollingFileAppender
     {
         private string _logDir;
+        private string _logName;
         /// <summary>
         /// Zero or negative turns off age-based deletion. Fractional days are allowed, so 0.5 means
         /// twelve hours.
@@ -49,6 +50,7 @@ namespace SELTEVIA.Hsms.Logs
                 // The directory is taken from the final path that base.File returns, so old-file
                 // cleanup scans the folder that actually holds the log.
                 _logDir = Path.GetDirectoryName(base.File);
+                _logName = Path.GetFileName(base.File);
             }
         }
 
@@ -72,9 +74,9 @@ namespace SELTEVIA.Hsms.Logs
             {
                 if (this._maxDaysRollBackups > 0 && !string.IsNullOrEmpty(this._logDir))
                 {
-                    // Every file in the directory is a candidate, not only this appender's logs,
-                    // so other files there can be deleted by age too.
-                    string[] files = Directory.GetFiles(this._logDir);
+                    // Only files named after the log file are candidates, so other files there
+                    // stay.
+                    string[] files = Directory.GetFiles(this._logDir, this._logName + "*");
                     if (files != null)
                     {
                         // Deletion runs on a pool thread so opening a log file does not wait on
