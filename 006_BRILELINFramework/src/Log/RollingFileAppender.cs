@@ -5,12 +5,13 @@ using System.Threading.Tasks;
 namespace BRILELIN.Framework.Log
 {
     /// <summary>
-    /// Each time a log file is opened, this also deletes files in the log folder whose last write
-    /// is older than MaxDaysRollBackups days.
+    /// Each time a log file is opened, this also deletes its own files in the log folder whose last
+    /// write is older than MaxDaysRollBackups days.
     /// </summary>
     class RollingFileAppender : log4net.Appender.RollingFileAppender
     {
         string m_logDir;
+        string m_logName;
         double m_maxDaysRollBackups;
 
         DateTime m_Date = DateTime.MinValue;
@@ -28,6 +29,7 @@ namespace BRILELIN.Framework.Log
             {
                 base.File = value;
                 this.m_logDir = System.IO.Path.GetDirectoryName(this.File);
+                this.m_logName = System.IO.Path.GetFileName(this.File);
             }
         }
 
@@ -48,11 +50,11 @@ namespace BRILELIN.Framework.Log
             try
             {
                 m_Date = DateTime.Now;
-                // A value of 0 or less turns deletion off. The check covers every file in the
-                // folder, not only this appender's files.
+                // A value of 0 or less turns deletion off. The check covers only this appender's
+                // files in the folder.
                 if (m_maxDaysRollBackups > 0 && m_logDir != null && m_logDir.Length > 0)
                 {
-                    var files = Directory.GetFiles( m_logDir );
+                    var files = Directory.GetFiles( m_logDir, m_logName + "*" );
 
                     if (files != null)
                         Task.Factory.StartNew(() =>
