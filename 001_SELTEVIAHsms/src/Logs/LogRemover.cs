@@ -64,9 +64,9 @@ namespace SELTEVIA.Hsms.Logs
                     // Cutoff example: with 30 backup days at 10:00 on the 31st, files last written
                     // before 10:00 on the 1st are deleted.
                     DateTime dt = DateTime.Now.AddDays(-1 * _logBackupDays);
-                    // Only the top level of the folder is scanned, and every file in it is a
-                    // candidate regardless of name.
-                    string[] list = Directory.GetFiles(_logPath);
+                    // Only the top level of the folder is scanned, and only the driver's log files
+                    // in it (Secs2.log_..., Hsms.log_..., Debug.log_...) are candidates.
+                    string[] list = Directory.GetFiles(_logPath, "*.log_*");
                     foreach (var file in list)
                     {
                         if (File.GetLastWriteTime(file) < dt)
