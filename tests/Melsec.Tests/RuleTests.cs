@@ -95,6 +95,30 @@ namespace Melsec.Tests
         }
 
         [Fact]
+        public void BitPollReadsTheWordsSpanningItsBTags()
+        {
+            string map = Path.Combine(Path.GetTempPath(), "Melsec.Tests.FarBitMap.xml");
+            File.WriteAllText(map,
+@"<McTagConfig><IPAddress>127.0.0.1</IPAddress><Port>5000</Port><MessageList>
+  <McMessageConfig><Type>Monitoring</Type><Name>Bits</Name><Address>10</Address><Size>1</Size><DataFormat>BIT</DataFormat><DeviceType>B</DeviceType><Division>0</Division>
+    <TagGroupList><McTagGroupConfig><Name>Bits.G</Name><TagList>
+      <McTagItemConfig><Name>Bits.G.Near</Name><Address>10</Address><Size>1</Size><DataFormat>BIT</DataFormat><DeviceType>B</DeviceType><Division>0</Division></McTagItemConfig>
+      <McTagItemConfig><Name>Bits.G.Far</Name><Address>2010</Address><Size>1</Size><DataFormat>BIT</DataFormat><DeviceType>B</DeviceType><Division>0</Division></McTagItemConfig>
+    </TagList></McTagGroupConfig></TagGroupList>
+  </McMessageConfig>
+</MessageList></McTagConfig>");
+            using (Rig rig = new Rig(map))
+            {
+                // B10 to B2010 is 8208 points: 513 words from B10.
+                Assert.Contains(rig.Plc.Requests, f => f[11] == 0x01 && f[12] == 0x04 && f[18] == McPlcServer.B
+                    && f[15] == 0x10 && f[19] == 0x01 && f[20] == 0x02);
+                rig.Plc.SetBit(0x2010, true);
+                McMessage far = rig.WaitEvent("Bits.G.Far");
+                Assert.True(far != null && far.OwnerTag.Values.BitVal, "B2010 not polled");
+            }
+        }
+
+        [Fact]
         public void WorkerQueueRunsTasksOneAtATimeInOrder()
         {
             var queue = new WorkerQueue("T");

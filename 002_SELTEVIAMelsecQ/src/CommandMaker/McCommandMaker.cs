@@ -47,15 +47,12 @@ namespace SELTEVIA.MelsecQ.CommandMaker
 
         public CommandOrder MakeBitRead(DEVICE device, int sAdd, int devPoint)
         {
-            // The devPoint argument is overwritten here, so every bit read requests 512 points
-            // whatever the caller passes.
-            devPoint = 512;
-            // Rounds the point count up to the next multiple of 16, e.g. 100 becomes 112; 512 is
-            // already aligned and stays as is.
+            // Rounds the point count up to the next multiple of 16, e.g. 100 becomes 112; the read
+            // is in word units, 16 points to a word, so 112 points read 7 words.
             if(devPoint % 16 != 0)
                 while ( ((++devPoint) % 16) != 0);
 
-            return new CommandOrder(device.ToString(), sAdd, devPoint, makeReadCommand(device, sAdd, devPoint, cmd_Read, subCmd_W));
+            return new CommandOrder(device.ToString(), sAdd, devPoint, makeReadCommand(device, sAdd, devPoint / 16, cmd_Read, subCmd_W));
         }
 
         public CommandOrder[] MakeWordRead(DEVICE device, int sAdd, int devPoint)
