@@ -163,6 +163,13 @@ namespace Melsec.Tests
         }
 
         [Fact]
+        public void ABcdValueKeepsEachNibbleAsADigit()
+        {
+            // Lowest digit first: 0x4267 is 7, 6, 2, 4.
+            Assert.Equal("7-6-2-4", new BCDTagValue(0x4267, 1).StringVal);
+        }
+
+        [Fact]
         public void LogCleanupDeletesOnlyOldFilesOfItsOwnLog()
         {
             string dir = Path.Combine(Path.GetTempPath(), "Melsec.Tests.cleanup");

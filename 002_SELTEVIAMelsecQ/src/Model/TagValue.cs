@@ -123,12 +123,11 @@ namespace SELTEVIA.MelsecQ.Model
                     int index = 0;
                     foreach (var data in this.value)
                     {
-                        // Masking with 0x09 keeps only bits 0 and 3, so a nibble of 7 becomes 1,
-                        // whereas UpdateValue clamps any nibble above 9 to 9.
-                        bcd[index++] = data & 0x0F & 0x09;
+                        // The low nibble of the byte is one digit, e.g. 0x47 gives 7.
+                        bcd[index++] = data & 0x0F;
                         // The shift is applied before the mask, so this takes the high nibble of
-                        // the byte with the same 0x09 mask.
-                        bcd[index++] = data >> 4  & 0x09;
+                        // the byte, e.g. 0x47 gives 4.
+                        bcd[index++] = data >> 4  & 0x0F;
                     }
                     
                     break;
