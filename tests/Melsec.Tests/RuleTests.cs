@@ -170,6 +170,15 @@ namespace Melsec.Tests
         }
 
         [Fact]
+        public void WithNoDivisionDoubleValIsTheWholeValue()
+        {
+            Assert.Equal(-2, new I2TagValue(-2, 0).DoubleVal);
+            Assert.Equal(1234, new U2TagValue(1234, 0).DoubleVal);
+            Assert.Equal(-100000, new I4TagValue(-100000, 0).DoubleVal);
+            Assert.Equal(4000000000, new U4TagValue(4000000000, 0).DoubleVal);
+        }
+
+        [Fact]
         public void LogCleanupDeletesOnlyOldFilesOfItsOwnLog()
         {
             string dir = Path.Combine(Path.GetTempPath(), "Melsec.Tests.cleanup");

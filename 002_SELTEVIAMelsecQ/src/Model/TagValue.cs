@@ -385,9 +385,9 @@ namespace SELTEVIA.MelsecQ.Model
                     }
                 }
 
-                // With no Division the bytes are always read as UInt32, so signed values come out
-                // unsigned and a two-byte tag throws.
-                return double.Parse(BitConverter.ToUInt32(Bytes, 0).ToString());
+                // With no Division the value is read whole, signed for I2 and I4 and unsigned
+                // otherwise, from two or four bytes.
+                return this.Format.Equals(eDataFormat.I2) || this.Format.Equals(eDataFormat.I4) ? (double)this.IntVal : this.UIntVal;
             }
         }
 
