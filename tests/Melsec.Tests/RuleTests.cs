@@ -179,6 +179,14 @@ namespace Melsec.Tests
         }
 
         [Fact]
+        public void ABinTagOfThreeWordsTakesAllItsBits()
+        {
+            WordTag bin = new WordTag("T.G.B", "0", DEVICE.D, new BINTagValue(0, 3));
+            bin.UpdateValue(new byte[] { 0x01, 0x00, 0x00, 0x00, 0x00, 0x80 });
+            Assert.Equal("1" + new string('0', 46) + "1", bin.Values.StringVal);
+        }
+
+        [Fact]
         public void LogCleanupDeletesOnlyOldFilesOfItsOwnLog()
         {
             string dir = Path.Combine(Path.GetTempPath(), "Melsec.Tests.cleanup");

@@ -195,8 +195,9 @@ namespace SELTEVIA.MelsecQ.Model
                 case eDataFormat.BIN:
 
                     var bt = new BitArray(this.Bytes);
-                    // This reuses the array built by the constructor, so it throws when the tag
-                    // was not built through the BIN constructor and a longer input overflows it.
+                    // The array is sized to the bytes read, which may hold more words than the
+                    // constructor's one or two.
+                    binaray = new bool[bt.Length];
                     bt.CopyTo(binaray, 0);
                     Array.Reverse(binaray); 
 
