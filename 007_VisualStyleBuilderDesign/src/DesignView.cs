@@ -388,10 +388,11 @@ namespace VisualStyleBuilder.Design
             }
             
             Size gridSize = selectionHandle.GridCellSize;
-            // A grid cell in screen pixels is the cell size scaled by the zoom and rounded. For
-            // example, a 10×10 cell at zoom 1.25 gives 13×13, since 12.5 + 0.5 truncates to 13.
-            int width = (int)(gridSize.Width * zoomFactor + 0.5f);
-            int height = (int)(gridSize.Height * zoomFactor + 0.5f);
+            // A grid cell in screen pixels is the cell size scaled by the zoom and rounded, and at
+            // least one pixel. For example, a 10×10 cell at zoom 1.25 gives 13×13, since 12.5 + 0.5
+            // truncates to 13.
+            int width = Math.Max(1, (int)(gridSize.Width * zoomFactor + 0.5f));
+            int height = Math.Max(1, (int)(gridSize.Height * zoomFactor + 0.5f));
 
             int x, y;
             // The remainder is the distance past the previous grid line, so subtracting it aligns
@@ -584,8 +585,8 @@ namespace VisualStyleBuilder.Design
 
             // The grid step is scaled and rounded the same way as in GetPreviewControlLocation, so
             // snapped positions land on drawn lines.
-            int w = (int)(stepSize.Width * zoomFactor + 0.5f);
-            int h = (int)(stepSize.Height * zoomFactor + 0.5f);
+            int w = Math.Max(1, (int)(stepSize.Width * zoomFactor + 0.5f));
+            int h = Math.Max(1, (int)(stepSize.Height * zoomFactor + 0.5f));
             
             for (int y = displayRect.Y; y <= displayRect.Bottom; y += h)
             {
