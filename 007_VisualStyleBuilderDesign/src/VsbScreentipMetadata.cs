@@ -60,12 +60,12 @@ namespace VisualStyleBuilder.Design
         {
             base.CreateDefaultRegistrations();
 
-            // Adds a form-back registration keyed to the element's theme type, so the tip's
-            // background is styled with the element's theme.
+            // Adds an element-type default registration keyed to the element's theme type, so the
+            // element is styled by its type's default styles.
             StyleGroup group = this.GetStyleBuilderRegistration();
             Type backProviderType = this.TypedPreviewControl.ScreenTipElement.GetThemeEffectiveType();
             group.Registrations.Add(new StyleRegistration(
-                BuilderRegistrationType.FormBackElement.ToString(),
+                BuilderRegistrationType.ElementTypeDefault.ToString(),
                 backProviderType.FullName,
                 string.Empty,
                 string.Empty,

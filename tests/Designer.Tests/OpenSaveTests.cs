@@ -197,6 +197,31 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void ScreenTipStylesRegisteredForItsElementTypeAreLoadedAndSavedAgain()
+        {
+            using (DesignerSession s = NewSession())
+            {
+                string tip = "<XmlTheme ThemeName=\"A\" ThemeVersion=\"2.0\"><BuilderRegistrations><XmlStyleBuilderRegistration BuilderType=\"Telerik.WinControls.XmlStyleSheet\">" +
+                    "<StylesheetRelations><RadStylesheetRelation RegistrationType=\"ElementTypeDefault\" ElementType=\"Telerik.WinControls.UI.RadOffice2007ScreenTipElement\" /></StylesheetRelations>" +
+                    "<XmlStyleSheet><PropertySettingGroups><XmlPropertySettingGroup><Selectors><XmlTypeSelector ElementType=\"Telerik.WinControls.UI.RadOffice2007ScreenTipElement\" /></Selectors>" +
+                    "<PropertySettings><XmlPropertySetting Property=\"Telerik.WinControls.VisualElement.BackColor\" Value=\"Yellow\" /></PropertySettings></XmlPropertySettingGroup></PropertySettingGroups></XmlStyleSheet>" +
+                    "</XmlStyleBuilderRegistration></BuilderRegistrations></XmlTheme>";
+                DesignerSession.AnswerFileDialog(Write(Path.Combine(s.Folder, "in"), "A.xml", tip));
+                Assert.True(s.Run(CommandID.Open));
+                VsbControlMetadata screenTip = s.App.ViewModel.ControlMetadataList.First(m => m.DisplayText == "RadOffice2007ScreenTip");
+                Assert.Contains(screenTip.Registrations.SelectMany(g => g.PropertySettingGroups).SelectMany(g => g.PropertySettings), p => p.Name == "BackColor");
+
+                string xmlFolder = Path.Combine(s.Folder, "xml");
+                Directory.CreateDirectory(xmlFolder);
+                AnswerSaveAs(xmlFolder, "A", false);
+                Assert.True(s.Run(CommandID.SaveAs));
+                string saved = string.Concat(Directory.GetFiles(xmlFolder).Select(File.ReadAllText));
+                Assert.Contains("RegistrationType=\"ElementTypeDefault\" ElementType=\"Telerik.WinControls.UI.RadOffice2007ScreenTipElement\"", saved);
+                Assert.Contains("Value=\"Yellow\"", saved);
+            }
+        }
+
+        [Fact]
         public void OpeningAnotherThemeOverAnEditedOneAsksToSaveItAndThenReplacesIt()
         {
             using (DesignerSession s = NewSession())
