@@ -204,14 +204,14 @@ namespace VisualStyleBuilder.Design
 		}
 
 		/// <summary>
-		/// When reflections are off this returns before calling the base handler.
+		/// The base handler always runs; the animation is stopped only when reflections are on.
 		/// </summary>
 		protected override void OnMouseLeave(EventArgs e)
 		{
+			base.OnMouseLeave(e);
 			if (!VSBApplication.Instance.Settings.UseReflectionOnPreviewImages)
 				return;
 			this.StopRepositoryImageAnimation();
-			base.OnMouseLeave(e);
 		}
 
 		/// <summary>

@@ -147,6 +147,23 @@ namespace Designer.Tests
         }
 
         [Fact]
+        public void PreviewImageCellIsNoLongerUnderTheMouseOnceItLeavesWithReflectionsOnOrOff()
+        {
+            using (DesignerSession s = new DesignerSession())
+            {
+                foreach (bool reflection in new[] { true, false })
+                {
+                    s.App.Settings.UseReflectionOnPreviewImages = reflection;
+                    GridReflectiveImageCellElement cell = new GridReflectiveImageCellElement(null, null);
+                    typeof(RadElement).GetMethod("OnMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cell, new object[] { EventArgs.Empty });
+                    Assert.True(cell.IsMouseOver);
+                    typeof(RadElement).GetMethod("OnMouseLeave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cell, new object[] { EventArgs.Empty });
+                    Assert.False(cell.IsMouseOver, "reflection " + reflection);
+                }
+            }
+        }
+
+        [Fact]
         public void ThemeMenuChangesTheDesignersOwnLookAndTheNextStartKeepsIt()
         {
             string config;
