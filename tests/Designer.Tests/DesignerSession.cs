@@ -21,6 +21,8 @@ namespace Designer.Tests
             Directory.CreateDirectory(this.Folder);
             this.ConfigFolder = configFolder ?? Path.Combine(this.Folder, "config");
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", this.ConfigFolder);
+            // Mono's file dialog opens on the user's desktop folder and refuses a typed name while that folder is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory, Environment.SpecialFolderOption.DoNotVerify));
             VSBApplication.RecreateInstance();
             this.View = VSBApplication.Instance.View;
             this.View.Show();
