@@ -40,7 +40,7 @@ namespace Fenvatec.Tests
             TibRendezvous requester = Bus(daemon);
             requester.SendReplyTime = 2;
             List<Exception> timeouts = new List<Exception>();
-            requester.OnTimeout += (s, m, ex) => timeouts.Add(ex);
+            requester.OnTimeout += (s, m, ex) => { lock (timeouts) timeouts.Add(ex); };
             requester.Start();
             try
             {
@@ -55,8 +55,8 @@ namespace Fenvatec.Tests
                 Assert.True(Helpers.Wait(() => { lock (heard) return heard.Contains("LotEvent"); }));
 
                 requester.SendMessage(new XmlMessage(Request("LotRequest", "T-3")) { SendSubject = "NOBODY.HERE" });
-                Assert.True(Helpers.Wait(() => timeouts.Count > 0));
-                Assert.Equal("S10002", timeouts[0].Source);
+                Assert.True(Helpers.Wait(() => { lock (timeouts) return timeouts.Count > 0; }));
+                lock (timeouts) Assert.Equal("S10002", timeouts[0].Source);
                 Assert.True(Helpers.Wait(() => advisory != null));
                 Assert.Equal("INFO", advisory.Class);
             }
