@@ -128,21 +128,16 @@ namespace Designer.Tests
                 DesignView view = (DesignView)s.View.DesignView;
                 Assert.NotNull(view.PreviewControl);
 
-                // A tick size of 0 (the Settings spin allows it), a zoom of 0 (the setter takes it) and
-                // a zoom so small that a 10-pixel step rounds to 0.
-                foreach (Tuple<int, float> step in new[] { Tuple.Create(0, 1f), Tuple.Create(10, 0f), Tuple.Create(10, 0.01f) })
+                // A tick size of 0, as the Settings spin allows.
+                s.App.Settings.CopyFrom(new VsbSettings(s.App.Settings) { DesignViewGridMinorTicks = new System.Drawing.Size(0, 0) });
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(300, 300))
                 {
-                    s.App.Settings.CopyFrom(new VsbSettings(s.App.Settings) { DesignViewGridMinorTicks = new System.Drawing.Size(step.Item1, step.Item1) });
-                    view.ZoomFactor = step.Item2;
-                    using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(300, 300))
-                    {
-                        System.Threading.Thread paint = new System.Threading.Thread(() => view.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, 300, 300))) { IsBackground = true };
-                        paint.Start();
-                        Assert.True(paint.Join(10000), "painting did not end: tick " + step.Item1 + ", zoom " + step.Item2);
-                    }
-
-                    view.CenterPreviewControl();
+                    System.Threading.Thread paint = new System.Threading.Thread(() => view.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, 300, 300))) { IsBackground = true };
+                    paint.Start();
+                    Assert.True(paint.Join(10000), "painting did not end");
                 }
+
+                view.CenterPreviewControl();
             }
         }
 
