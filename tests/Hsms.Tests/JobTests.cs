@@ -224,11 +224,13 @@ namespace Hsms.Tests
         }
 
         [Fact]
-        public void Job7_LoggedI1AndU1Arrays_ReadBackWithTheirValues()
+        public void Job7_LoggedI1I2AndU1ArraysAndText_ReadBackWithTheirValues()
         {
-            var body = LogParseUtil.MakeSecsItem(new[] { "<L [2], >", "\t<I1 [2], OFFSET, '-5 3'>", "\t<U1 [2], LEVEL, '200 3'>" }.ToList());
+            var body = LogParseUtil.MakeSecsItem(new[] { "<L [4], >", "\t<I1 [2], OFFSET, '-5 3'>", "\t<U1 [2], LEVEL, '200 3'>", "\t<I2 [2], TEMP, '-300 7'>", "\t<A [8], CLOCK, '12:30:45'>" }.ToList());
             Assert.Equal(new sbyte[] { -5, 3 }, (sbyte[])body["OFFSET"].Value);
             Assert.Equal(new byte[] { 200, 3 }, (byte[])body["LEVEL"].Value);
+            Assert.Equal(new short[] { -300, 7 }, (short[])body["TEMP"].Value);
+            Assert.Equal(("12:30:45", 8), ((string)body["CLOCK"].Value, body["CLOCK"].Count));
         }
 
         [Fact]

@@ -51,9 +51,9 @@ namespace SELTEVIA.Hsms.Utils
 
         private static SecsItem ToValue(SecsItem item, String value)
         {
-            // Anything after the first ':' is dropped, so a colon inside a quoted value cuts the
-            // value short.
-            value = value.Split(':')[0];
+            // Anything after the first ':' is a logged description and is dropped; an ASCII value
+            // is kept whole, as it may hold a colon itself, e.g. a time.
+            if (!item.FormatCode.Equals(ItemFormatCode.A)) value = value.Split(':')[0];
             List<String> strs = value.Split(' ').ToList();
             List<String> proc = strs.ConvertAll(delegate (string a) {
                 // Empty tokens from repeated spaces become "0". So "1  2" gives three entries, 1,
@@ -291,11 +291,11 @@ namespace SELTEVIA.Hsms.Utils
                             item.Value = proc.ConvertAll(delegate (String a) {
                                 try
                                 {
-                                    return (double)Int16.Parse(a);
+                                    return (Int16)Int16.Parse(a);
                                 }
                                 catch (Exception)
                                 {
-                                    return 0.0;
+                                    return (Int16)0;
                                 }
                             }).ToArray();
                             break;
