@@ -187,6 +187,13 @@ namespace Melsec.Tests
         }
 
         [Fact]
+        public void BinAndBcdValuesBuiltFromBytesShowTheirBitsAndDigits()
+        {
+            Assert.Equal("0000000000000101", new TagValue(new byte[] { 0x05, 0x00 }, eDataFormat.BIN).StringVal);
+            Assert.Equal("4-2-6-7", new TagValue(new byte[] { 0x67, 0x42 }, eDataFormat.BCD).StringVal);
+        }
+
+        [Fact]
         public void LogCleanupDeletesOnlyOldFilesOfItsOwnLog()
         {
             string dir = Path.Combine(Path.GetTempPath(), "Melsec.Tests.cleanup");

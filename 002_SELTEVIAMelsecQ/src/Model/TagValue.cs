@@ -43,6 +43,9 @@ namespace SELTEVIA.MelsecQ.Model
             // The word count is the byte count halved, so an odd-length array loses its last byte
             // from the count, e.g. 5 bytes gives size 2.
             this.size = value.Length / 2;
+            // BIN and BCD tags take their bits or digits from the bytes, as a read fills them.
+            if (format.Equals(eDataFormat.BCD)) bcd = new int[value.Length * 2];
+            if (format.Equals(eDataFormat.BIN) || format.Equals(eDataFormat.BCD)) UpdateValue(value);
         }
 
         /// <summary>
