@@ -147,9 +147,18 @@ namespace Fenvatec.Tests
             XmlMessage sent = new XmlMessage(Request("Path", "T-6", @"<Dir>C:\temp\new</Dir><Text>a &amp; b</Text>")) { SendSubject = "X" };
             XmlMessage received = new XmlMessage(sent.Message);
             Assert.Equal(@"C:\temp\new", received.XmlData.GetValue("Dir"));
-            Assert.Equal("a &amp; b", received.XmlData.GetValue("Text"));
+            Assert.Equal("a & b", received.XmlData.GetValue("Text"));
             Assert.Equal("T-6", received.XmlData.TransactionID);
             Assert.False(received.SendRequestFlag);
+        }
+
+        [Fact]
+        public void XmlData_TakesTextWithMarkupCharactersAsText()
+        {
+            XmlData data = new XmlData(Request("LotInfo", "T-9", "<ReturnMessage/>"));
+            data.ReturnMessage = "Qty < 5 & <none>";
+            data.AddChildNode(data.Body, "Note", "a & b");
+            Assert.Equal(("Qty < 5 & <none>", "a & b"), (data.ReturnMessage, data.GetValue("Note")));
         }
 
         [Fact]

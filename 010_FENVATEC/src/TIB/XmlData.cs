@@ -222,7 +222,7 @@ namespace FENVATEC.TIB
 
             XmlNode node = Document.GetSingleNodeByName(name, true);
 
-            return node?.InnerXml;
+            return node?.InnerText;
         }
 
         /// <summary>
@@ -234,9 +234,8 @@ namespace FENVATEC.TIB
             XmlNode node = GetNode(name);
             if (node == null) return null;
 
-            // The value is assigned as InnerXml, so markup in value becomes child nodes, and an
-            // unbalanced string throws.
-            node.InnerXml = value;
+            // The value is assigned as text, so markup characters in it are escaped.
+            node.InnerText = value;
             return node;
         }
 
@@ -259,7 +258,7 @@ namespace FENVATEC.TIB
         public XmlNode AddChildNode(XmlNode node, string name, string value = "")
         {
             XmlNode childNode = Document.CreateNode(XmlNodeType.Element, name, "");
-            if (!string.IsNullOrEmpty(value)) childNode.InnerXml = value;
+            if (!string.IsNullOrEmpty(value)) childNode.InnerText = value;
 
             node.AppendChild(childNode);
 
@@ -269,7 +268,7 @@ namespace FENVATEC.TIB
         public XmlNode InsertBefore(XmlNode node, string name, string value = "")
         {
             XmlNode childNode = Document.CreateNode(XmlNodeType.Element, name, "");
-            if (!string.IsNullOrEmpty(value)) childNode.InnerXml = value;
+            if (!string.IsNullOrEmpty(value)) childNode.InnerText = value;
 
             // The insert is made as a sibling of node, under node's parent.
             node.ParentNode.InsertBefore(childNode, node);
@@ -280,7 +279,7 @@ namespace FENVATEC.TIB
         public XmlNode InsertAfter(XmlNode node, string name, string value = "")
         {
             XmlNode childNode = Document.CreateNode(XmlNodeType.Element, name, "");
-            if (!string.IsNullOrEmpty(value)) childNode.InnerXml = value;
+            if (!string.IsNullOrEmpty(value)) childNode.InnerText = value;
 
             node.ParentNode.InsertAfter(childNode, node);
 
